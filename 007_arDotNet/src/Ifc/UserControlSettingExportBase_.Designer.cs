@@ -1,0 +1,43 @@
+using utilUIDotNet.UserControls;
+using System.Windows.Forms;
+using CutilDotNet.Translation;
+
+namespace arDotNet.Ifc
+{
+    partial class UserControlSettingExportBase
+    {
+        #region Komponenten-Designer-generierter Code
+
+        //Für Designer-Unterstützung erforderlich
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Verwendete Ressourcen bereinigen.
+        /// </summary>
+        /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls False.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        #region Vom Komponenten-Designer generierter Code
+        /// <summary>
+        /// Erforderliche Methode für die Designerunterstützung.
+        /// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // UserControlSettingExportBase
+            // 
+            this.Name = "UserControlSettingExportBase";
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}
+#endregion // Komponenten-Designer-generierter Code

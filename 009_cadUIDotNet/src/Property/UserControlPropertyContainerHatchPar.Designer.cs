@@ -1,0 +1,26 @@
+namespace cadUIDotNet.Property
+{
+	partial class UserControlPropertyContainerHatchPar
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.BackColor = System.Drawing.Color.Transparent;
+			this.Name = "UserControlPropertyContainerHatchPar";
+			this.ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace cadUIDotNet.Settings
+{
+    public enum eDownloadStatus
+    {
+        NotActive,
+        Active,
+        FinishedSuccess,
+        FinishedFail
+    }
+}

@@ -1,0 +1,41 @@
+using System.Drawing;
+using System.Windows.Forms;
+using BCFServices;
+using BCFKernel;
+using BcfManagerResources;
+using BcfUtils;
+using PRIVIVEX;
+using BuildBCFPackage;
+
+namespace BCF_Manager
+{
+    /// <summary>
+    /// Main dialog and controller of the BCF Manager UI.
+    /// </summary>
+    public partial class DlgMain : UserControl
+    {
+        #region Properties...
+        /// <summary>
+        /// Override the base font as loaded by the control
+        /// </summary>
+        public override Font Font
+        {
+            get { return base.Font; }
+            set
+            {
+                // Assignments are skipped while the base font is null or unchanged, so the issue
+                // table is never restyled with a null font and setting the same font twice does no
+                // work.
+                if (base.Font != null && base.Font != value)
+                {
+                    base.Font = value;
+
+                    // Passes base.Font after assignment so the table gets the font the control
+                    // actually keeps.
+                    MelreTia.SetVGTableTextFont(dataGridViewIssues, base.Font);
+                }
+            }
+        }
+        #endregion Properties
+    }
+}

@@ -1,0 +1,18 @@
+namespace Bootstrap {
+  internal partial class Bootstrapper {
+
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public Bootstrapper() {
+      // Startup runs before the instance is registered, so registration sees an initialized
+      // module.
+      InitializeModule();
+      RegisterInstance(this);
+    }
+
+    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    internal static void InitializeModule() {
+      Runtime.StartupHelper.EnsureInitialized();
+    }
+  }
+
+}

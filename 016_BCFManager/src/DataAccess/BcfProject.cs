@@ -1,0 +1,842 @@
+namespace DataAccess
+{
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Managed handle over one native project object. Every call forwards swigCPtr to the native entry
+/// points, so no call is valid after Dispose has cleared the pointer.
+/// </summary>
+internal class BcfProject : Native.Sessions.NativeSession {
+  private HandleRef swigCPtr;
+  
+
+  /// <summary>
+  /// A null argument yields a zero handle rather than throwing. This lets callers pass an absent
+  /// project straight to native code.
+  /// </summary>
+  internal static HandleRef GetHandle(object obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : ((BcfProject)obj).swigCPtr;
+  }
+
+  /// <summary>
+  /// The finalizer runs the same path as an explicit Dispose. Native memory owned by this wrapper
+  /// is released even if no caller disposes it.
+  /// </summary>
+  ~BcfProject() {
+    Dispose();
+  }
+
+	/// <summary>
+	/// Locking on the instance keeps a finalizer and an explicit Dispose from deleting the native
+	/// object twice.
+	/// </summary>
+	public override void Dispose() {
+		lock(this) {
+			// A zero pointer means the object was already disposed, so a second call only repeats
+			// the finalizer suppression and base cleanup.
+			if(swigCPtr.Handle != IntPtr.Zero) {
+			// Only a wrapper that owns its native memory deletes it. Non-owning wrappers just drop
+			// the pointer.
+			if (swigCMemOwn) {
+				// The flag is cleared before the native delete, so a re-entrant Dispose cannot
+				// reach the delete a second time.
+				swigCMemOwn = false;
+				JaltaTraInterop.JaltaTraNativeMethods.CSharp_delete_BC_Project(swigCPtr);
+				}
+				// The pointer is zeroed even when memory was not owned, so later calls see a zero
+				// handle and not a stale address.
+				swigCPtr = new HandleRef(null, IntPtr.Zero);
+			}
+			// After an explicit Dispose the finalizer has nothing left to do, so it is suppressed.
+			SuppressFinalize(this);
+			// Base cleanup runs last, after this class has released its own pointer.
+			base.Dispose();
+		}
+	}
+
+        public uint GetIssueCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssues(swigCPtr);
+        }
+
+        /// <summary>
+        /// Returns a non-owning wrapper, or null when the native side returns a zero pointer.
+        /// Because the wrapper is created with ownership false, its lifetime depends on this
+        /// project and it must not be used after the project is disposed.
+        /// </summary>
+        public BCF_Manager.IssueModels.NativeObject GetItemAt(uint index) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueByIndex(swigCPtr, index);
+          // The wrapper is built before the pending-exception check. When a native error is
+          // pending, that wrapper is discarded and the exception is thrown instead.
+          BCF_Manager.IssueModels.NativeObject ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new BCF_Manager.IssueModels.NativeObject(cPtr, false);
+        // Native errors are not thrown across the P/Invoke boundary. They are parked in a holder,
+        // and this check converts them into a managed exception right after the call returns.
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetSubCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfUsers(swigCPtr);
+        }
+
+        /// <summary>
+        /// The user wrapper is non-owning, as for issues. A zero pointer becomes null.
+        /// </summary>
+        public Interop.Descriptors.NativeDescriptor GetSubItemAt(uint index) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetUserByIndex(swigCPtr, index);
+          Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Getters that skip the pending-exception check leave any native error parked. It then
+        /// surfaces on the next call that does check.
+        /// </summary>
+        public string GetTitle() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetTitle(swigCPtr);
+        }
+
+        public string GetDescription() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDescription(swigCPtr);
+        }
+
+        public string GetAuthor() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetId(swigCPtr);
+        }
+
+        public string GetStatus() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetStartDate(swigCPtr);
+        }
+
+        public string GetLabel() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetEndDate(swigCPtr);
+        }
+
+        /// <summary>
+        /// This is the synchronous native reload, so errors are checked right away. The async
+        /// variant below has no check.
+        /// </summary>
+        public void Refresh() {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Reload(swigCPtr);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        /// <summary>
+        /// This starts the native ReloadAsync and returns without checking for errors. Any failure
+        /// shows up on a later checked call.
+        /// </summary>
+        public void Commit() {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_ReloadAsync(swigCPtr);
+        }
+
+        /// <summary>
+        /// Reports whether the native reload started by Commit is still running.
+        /// </summary>
+        public bool IsReadOnly() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsReloadActive(swigCPtr);
+        }
+
+        /// <summary>
+        /// Blocks until the native reload finishes.
+        /// </summary>
+        public void Lock() {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_WaitForReloadToFinish(swigCPtr);
+        }
+
+        /// <summary>
+        /// This is the synchronous native Refresh, with errors checked on return.
+        /// </summary>
+        public void Unlock() {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Refresh(swigCPtr);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        /// <summary>
+        /// This starts the native RefreshAsync without an error check, paired with IsLocked and
+        /// Flush below.
+        /// </summary>
+        public void Release() {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_RefreshAsync(swigCPtr);
+        }
+
+        public bool IsLocked() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsRefreshActive(swigCPtr);
+        }
+
+        public void Flush() {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_WaitForRefreshToFinish(swigCPtr);
+        }
+
+        /// <summary>
+        /// This calls the native Publish and returns its result. A pending native error is thrown
+        /// instead of returning that result.
+        /// </summary>
+        public bool HasChanges() {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Publish(swigCPtr);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Calls the native CreateIssue. The returned wrapper is non-owning, so the project keeps
+        /// the new issue's memory.
+        /// </summary>
+        public BCF_Manager.IssueModels.NativeObject GetParent() {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_CreateIssue(swigCPtr);
+          BCF_Manager.IssueModels.NativeObject ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new BCF_Manager.IssueModels.NativeObject(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Asks the native side whether the issue at this index may be removed. Check this before
+        /// calling RemoveItem.
+        /// </summary>
+        public bool HasItem(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_CanRemoveIssueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Removal shifts the native issue list, so indexes taken before this call may no longer
+        /// point to the same issue.
+        /// </summary>
+        public void RemoveItem(uint index) {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_RemoveIssueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        /// <summary>
+        /// The enum is passed to native code as its int value. Its numbering must therefore match
+        /// the native operation codes.
+        /// </summary>
+        public bool HasFlag(Filters.IssueOperation option) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsOperationAllowed(swigCPtr, (int)option);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Unlike the other returned wrappers, this one is created with ownership true. It frees
+        /// its native object itself, and the caller should dispose it.
+        /// </summary>
+        public gv2kGqHRP9c6MWMqBqs.BcfLocation GetLocation() {
+          return new gv2kGqHRP9c6MWMqBqs.BcfLocation(JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProgress(swigCPtr), true);
+        }
+
+        /// <summary>
+        /// Returns the number of areas, the index bound for the area accessors below.
+        /// </summary>
+        public uint GetIndex() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfAreas(swigCPtr);
+        }
+
+        public string GetNameAt(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAreaLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsAssigned(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAreaActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsVisible(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasAreaResponsibleUserByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Returns a non-owning user wrapper for the area at this index, or null when the native
+        /// side has none for that area.
+        /// </summary>
+        public Interop.Descriptors.NativeDescriptor GetLinkAt(uint index) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAreaResponsibleUserByIndex(swigCPtr, index);
+          Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Returns the number of milestones, the index bound for the milestone accessors below.
+        /// </summary>
+        public uint GetOffset() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfMilestones(swigCPtr);
+        }
+
+        public uint GetValueAt(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneValueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public string GetMilestoneLabel(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsEnabled(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public string GetMilestoneDeadline(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneDeadlineByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Returns the native epoch-based deadline for the milestone, as an unsigned integer.
+        /// </summary>
+        public uint GetSlot(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetEpochMilestoneDeadlineByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Calls the native AddMilestone with a value and a label, and returns the native result as
+        /// a uint.
+        /// </summary>
+        public uint FindIndex(uint index, string s) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddMilestone(swigCPtr, index, s);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Loading replaces the native project contents. Wrappers obtained earlier point into
+        /// native memory and may then refer to replaced objects.
+        /// </summary>
+        public void Load(string sBcfFilePath) {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Load(swigCPtr, sBcfFilePath);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        /// <summary>
+        /// The version enum is passed as its int value, so its numbering must match the native
+        /// format codes.
+        /// </summary>
+        public void Save(string sBcfPath, r1Onc8tSWZhtvSs1rw.BcfVersion sBcfVersion) {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Save(swigCPtr, sBcfPath, (int)sBcfVersion);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        /// <summary>
+        /// Calls the native GetAuthor and returns a non-owning user wrapper, or null.
+        /// </summary>
+        public Interop.Descriptors.NativeDescriptor GetFirstChild() {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAuthor(swigCPtr);
+          Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetFlags() {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAuthorIndex(swigCPtr);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsEmpty() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasResponsibleUser(swigCPtr);
+        }
+
+        public Interop.Descriptors.NativeDescriptor GetLastChild() {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetResponsibleUser(swigCPtr);
+          Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// The four strings are passed in this order to the native SetActiveUser. The parameter
+        /// names do not change that mapping, so the argument order is what matters.
+        /// </summary>
+        public void SetHeader(string filename, string date, string author, string application) {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_SetActiveUser(swigCPtr, filename, date, author, application);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        /// <summary>
+        /// The five strings are passed in this order to the native AddUser.
+        /// </summary>
+        public void SetDetails(string filename, string date, string author, string application, string version) {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddUser(swigCPtr, filename, date, author, application, version);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        public uint FindName(string author) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetUserIndexByGuid(swigCPtr, author);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Returns the result of the native HasActiveError, without the pending-exception check.
+        /// </summary>
+        public bool IsValid() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasActiveError(swigCPtr);
+        }
+
+        /// <summary>
+        /// Calls the native GetActiveError and returns a non-owning wrapper, or null. No
+        /// pending-exception check follows this call.
+        /// </summary>
+        public hp7XP3HZl9WoElHt9Aw.BcfViewpoint GetViewpoint() {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetActiveError(swigCPtr);
+          return (IsNull(cPtr, IntPtr.Zero)) ? null : new hp7XP3HZl9WoElHt9Aw.BcfViewpoint(cPtr, false);
+        }
+
+        public uint GetMessageCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfMessages(swigCPtr);
+        }
+
+        public hp7XP3HZl9WoElHt9Aw.BcfViewpoint GetViewpointAt(uint index) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMessageByIndex(swigCPtr, index);
+          hp7XP3HZl9WoElHt9Aw.BcfViewpoint ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new hp7XP3HZl9WoElHt9Aw.BcfViewpoint(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// The next group of accessors covers issue statuses: count, label, value, active flag,
+        /// lookup by string or value, add, and default index. Priorities, labels, types,
+        /// visibilities, projection types and favourite sets follow with the same shape.
+        /// </summary>
+        public uint GetCommentCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueStatuses(swigCPtr);
+        }
+
+        public string GetCommentText(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetCommentDate(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusValueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsCommentOpen(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint FindComment(string uuid) {
+          // The __SWIG_0 and __SWIG_1 entry points are the native overloads for lookup by string
+          // and lookup by value.
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusIndex__SWIG_0(swigCPtr, uuid);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetIssueStatusIndexByValue(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusIndex__SWIG_1(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Calls the native AddIssueStatus with value, label and the bool flag, and returns the
+        /// native result as a uint.
+        /// </summary>
+        public uint AddRecord(uint index, string key, bool add) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueStatus(swigCPtr, index, key, add);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetRecordCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssueStatusIndex(swigCPtr);
+        }
+
+        public uint GetRevision() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssuePriorities(swigCPtr);
+        }
+
+        public string GetRecordName(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// This is the only by-index priority accessor without an error check. A failure here stays
+        /// parked until a later checked call.
+        /// </summary>
+        public uint GetRecordSize(uint value) {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityValueByIndex(swigCPtr, value);
+        }
+
+        public bool IsIssuePriorityActive(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint FindRecord(string key) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityIndex__SWIG_0(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetRecordOffset(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityIndex__SWIG_1(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint UpdateRecord(uint index, string s, bool add) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssuePriority(swigCPtr, index, s, add);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetTotalSize() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssuePriorityIndex(swigCPtr);
+        }
+
+        public uint GetCapacity() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueLabels(swigCPtr);
+        }
+
+        public string GetEntryName(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetEntryLength(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelValueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsEntryValid(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint FindEntry(string key) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelIndex__SWIG_0(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetEntryOffset(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelIndex__SWIG_1(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint SetEntry(uint index, string value, bool add) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueLabel(swigCPtr, index, value, add);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetIssueTypeCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueTypes(swigCPtr);
+        }
+
+        public string GetEntryValue(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetEntryFlags(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeValueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsEntryHidden(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint FindKey(string key) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeIndex__SWIG_0(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyOffset(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeIndex__SWIG_1(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint SetKey(uint index, string s, bool add) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueType(swigCPtr, index, s, add);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssueTypeIndex(swigCPtr);
+        }
+
+        public uint GetKeyTotal() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueVisibilities(swigCPtr);
+        }
+
+        public string GetKeyName(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyLength(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityValueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsKeyValid(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint FindKeyIndex(string key) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityIndex__SWIG_0(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyStart(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityIndex__SWIG_1(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint SetKeyValue(uint index, string s, bool add) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueVisibility(swigCPtr, index, s, add);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyBase() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssueVisibilityIndex(swigCPtr);
+        }
+
+        public uint GetKeyBaseSize() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfProjectionTypes(swigCPtr);
+        }
+
+        public string GetKeyLabel(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyLabelLength(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeValueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint FindKeyLabel(string key) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeIndex__SWIG_0(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyLabelOffset(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeIndex__SWIG_1(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint SetKeyLabel(uint index, string s, bool add) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddProjectionType(swigCPtr, index, s, add);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyLabelCount() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultProjectionTypeIndex(swigCPtr);
+        }
+
+        /// <summary>
+        /// Reads the native extended data string. AddKeyLabel below writes it back.
+        /// </summary>
+        public string GetKeyLabelText() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetExtendedData(swigCPtr);
+        }
+
+        public void AddKeyLabel(string key) {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_SetExtendedData(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        public uint GetKeyLabelTotal() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfFavoritesSets(swigCPtr);
+        }
+
+        /// <summary>
+        /// Returns a non-owning favourites-set wrapper, or null.
+        /// </summary>
+        public Native.Handles.Secondary.NativeRecordHandle GetKeyLabelAt(uint index) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetByIndex(swigCPtr, index);
+          Native.Handles.Secondary.NativeRecordHandle ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Native.Handles.Secondary.NativeRecordHandle(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public string GetKeyLabelValue(uint index) {
+          string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetLabelByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyLabelSize(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetValueByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsKeyLabelValid(uint index) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetActiveByIndex(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint FindKeyLabelIndex(string key) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetIndex__SWIG_0(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetKeyLabelPosition(uint index) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetIndex__SWIG_1(swigCPtr, index);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Returns the result of the native HasChanges, without an error check.
+        /// </summary>
+        public bool IsKeyLabelEmpty() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasChanges(swigCPtr);
+        }
+
+        /// <summary>
+        /// Passes the native handle of the string vector. The vector must stay alive until this
+        /// call returns.
+        /// </summary>
+        public void SetState(NativeStringVectors.StringVector scope) {
+          JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_FetchIssuesForClientIssueIds(swigCPtr, NativeStringVectors.StringVector.GetNativeHandle(scope));
+        if (HasPendingException()) throw GetPendingException();
+        }
+
+        /// <summary>
+        /// The native call writes through the ref index. Its int result is cast to the state-code
+        /// enum, so the enum must mirror the native codes.
+        /// </summary>
+        public RDJ7nBHek3YjtuhHMEZ.BcfStateCode FindStateCode(string key, ref uint index) {
+          int ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_FindIssueByClientIssueId(swigCPtr, key, ref index);
+        if (HasPendingException()) throw GetPendingException();
+        return (RDJ7nBHek3YjtuhHMEZ.BcfStateCode)ret;
+        }
+
+        /// <summary>
+        /// The field id is passed as its int value, so its numbering must match the native field
+        /// ids.
+        /// </summary>
+        public bool HasOption(FieldDefinitions.FieldIds attrbiute) {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasField(swigCPtr, (int)attrbiute);
+        }
+
+        /// <summary>
+        /// Returns a non-owning wrapper for the field, or null when the native side has no field
+        /// for that id.
+        /// </summary>
+        public NativeCollections.NativeCollectionBase GetOption(FieldDefinitions.FieldIds type) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFieldById(swigCPtr, (int)type);
+          NativeCollections.NativeCollectionBase ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new NativeCollections.NativeCollectionBase(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// Checks for an issue by its key through the native HasIssue.
+        /// </summary>
+        public bool ContainsKey(string key) {
+          bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasIssue(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        /// <summary>
+        /// GetIssueByGuid reads an issue the project already holds. The next method calls the
+        /// native FetchIssueByGuid instead.
+        /// </summary>
+        public BCF_Manager.IssueModels.NativeObject FindChild(string key) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueByGuid(swigCPtr, key);
+          BCF_Manager.IssueModels.NativeObject ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new BCF_Manager.IssueModels.NativeObject(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public BCF_Manager.IssueModels.NativeObject GetChildByName(string key) {
+          IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_FetchIssueByGuid(swigCPtr, key);
+          BCF_Manager.IssueModels.NativeObject ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new BCF_Manager.IssueModels.NativeObject(cPtr, false);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public uint GetChildIndex(string key) {
+          uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueIndexByGuid(swigCPtr, key);
+        if (HasPendingException()) throw GetPendingException();
+        return ret;
+        }
+
+        public bool IsOpen() {
+          return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsUnassignedIssueAllowed(swigCPtr);
+        }
+
+	/// <summary>
+	/// NoInlining keeps these helpers as real calls, the same way on every call site of the
+	/// generated wrapper.
+	/// </summary>
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	static internal void SuppressFinalize(object o) {
+		System.GC.SuppressFinalize(o);
+	}
+
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	static internal bool IsNull(IntPtr a, IntPtr b) {
+		return a == b;
+	}
+
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	static internal bool HasPendingException() {
+		return JaltaTraInterop.JaltaTraNativeMethods.PendingExceptionHolder.Pending;
+	}
+
+	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	static internal Exception GetPendingException() {
+		return (Exception)JaltaTraInterop.JaltaTraNativeMethods.PendingExceptionHolder.TakePendingExceptionValue();
+	}
+}
+
+
+}

@@ -1,0 +1,666 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BCF_Manager;
+using BCF_Manager.IssueModels;
+using ActionCatalog;
+using Bindings;
+using Commands;
+using Configuration;
+using DataAccess;
+using Entities;
+using Interop.Descriptors;
+using Interop.Streams;
+
+namespace IssueEditing
+{
+    internal partial class IssueEditForm : Form
+    {
+        // Prepares the dialog for the chosen issues and action, shows it and, when confirmed,
+        // writes the edited fields, comment and approvals back to the issues.
+
+        // 'c' contains the issues chosen for this dialog, 'o' the operation to be performed, 'p' the picture path,
+        // 'r' the optional screenshot, 'v', 'x' and 'y' the snapshot and view callbacks, 'z' whether a snapshot
+        // was already taken and 'as' whether the viewpoint is completed when the dialog is done.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public DialogResult ConfigureIssue(
+            ref List<NativeObject> c,                                   // BCF issues
+            uint e,                                                     // comment index
+            ref bool g,                                                 // resolve and close
+            AppSettings.IssueEditAction o,                              // dialog purpose; one of:
+                                                                        //    AddIssue, EditIssue,
+                                                                        //    AddComment, EditComment
+            string p = "",                                              // picture path
+            Image r = null,                                             // screenshot
+            CreateSnapshotHandler v = null,                             // create snapshot
+            OkToSetViewHandler x = null,                                // check whether a view can be set
+            SetViewHandler y = null,                                    // set view
+            bool z = false,                                             // snapshot already taken
+            bool @as = false)                                           // complete viewpoint when done
+        {
+            // A null list always cancels; a null first issue is tolerated only for AddIssue, where
+            // the issue is created after the dialog closes. An empty list is not guarded here and
+            // would throw on c[0].
+            if (c == null || (c[0] == null && o != AppSettings.IssueEditAction.AddIssue))
+            {
+                string message = PRIVIVEX.Localization.GetText(AppSettings.TEXT_ERROR_INTERNAL,
+                    "BcfManagerCLibDlg GoZpHRHmaMs lo./dax 104");
+
+                MessageBox.Show(message, AppSettings.PROJECT_NAME, MessageBoxButtons.OK,
+                    MessageBoxIcon.Asterisk);
+                return DialogResult.Cancel;
+            }
+
+            // Reset per call because the same form instance may be configured more than once;
+            // approval actions later read newApprovalStatus.
+            this.newStatus = 0u;
+            this.newApprovalStatus = string.Empty;
+
+            // Owner drawing is hooked here, so configuring the same instance twice would attach
+            // the draw handlers twice.
+            this.cmbNotification.DrawMode = DrawMode.OwnerDrawFixed;
+            this.cmbNotification.DrawItem += this.OnAssignedToDrawItem;
+            this.cmbApprovers.DrawMode = DrawMode.OwnerDrawFixed;
+            this.cmbApprovers.DrawItem += this.DrawApproversComboItem;
+
+            if (BCF_Manager.App_Interface.hasSaveSelectionAsSelectedComponentsOption)
+            {
+                chckSaveSelection.Checked = AppSettings.bSaveSelected;
+            }
+            else
+            {
+                // Without the host option the stored preference is forced off, so it is not
+                // written back as true when the dialog closes.
+                AppSettings.bSaveSelected = false;
+                chckSaveSelection.Checked = false;
+                chckSaveSelection.Visible = false;
+            }
+
+            tookSnapshot = z;
+            completeViewpointWhenDone = @as;
+            // Height of the issue area that is removed when the viewpoint group is hidden; it must
+            // be measured before any control is moved or hidden.
+            this.iHideIssueHeight = grpCommentSnapshot.Location.Y - grpIssueTop.Location.Y;
+            btnCancel.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_CANCEL);
+            btnOk.Visible = true;
+
+            // Stored on the form so that handlers running while the dialog is open see the same
+            // issues and action.
+            this.copyIssuesList = c;
+            this.copyToDoStatus = o;
+
+            // With the web service enabled the assignee must come from the list; otherwise free
+            // text is allowed.
+            if (AppSettings.mWS_Params.IsEnabled)
+                cmbAssignedTo.DropDownStyle = ComboBoxStyle.DropDownList;
+            else
+                cmbAssignedTo.DropDownStyle = ComboBoxStyle.DropDown;
+
+            pbFavorites.Visible = false;
+            bool isSingleIssue = c.Count == 1;
+            // Favorites apply only to a single issue being edited with the web service enabled.
+            if (AppSettings.mWS_Params.IsEnabled && isSingleIssue && o == AppSettings.IssueEditAction.EditIssue)
+            {
+                pbFavorites.Image = c[0].GetFavoriteImage(false);
+                pbFavorites.Visible = true;
+            }
+
+            mPicturePath = p;
+            mCreateSnapshot = v;
+            mOkToSetView = x;
+            mSetView = y;
+            btnTakeSnapshot.Enabled = true;
+            btnChangeSnapshot.Enabled = true;
+            btnPasteSnapshot.Enabled = true;
+
+            // A screenshot passed in counts as a present snapshot even before any stored viewpoint
+            // is read.
+            if (r != null)
+            {
+                this.currentImage = r;
+                this.pictPreview.Image = r;
+                AppSettings.CenterImageInPictureBox(ref this.pictPreview);
+                this.pictPreview.Refresh();
+                bSnapshotPresent = true;
+            }
+
+            try
+            {
+                BcfProject topicModel = (BcfProject)AppSettings.mDataModel.GetProject();
+
+                // True when any optional field is enabled; it decides the comment/snapshot layout
+                // and how much height is removed when the issue area is hidden.
+                bool hasExtendedFields = (
+                    topicModel.GetField(
+                        FieldDefinitions.FieldIds.fieldIdVisibility).IsEnabled() ||
+                    topicModel.GetField(
+                        FieldDefinitions.FieldIds.fieldIdCustomSelect1).IsEnabled() ||
+                    topicModel.GetField(
+                        FieldDefinitions.FieldIds.fieldIdCustomSelect2).IsEnabled() ||
+                    topicModel.GetField(
+                        FieldDefinitions.FieldIds.fieldIdCustomText1).IsEnabled() ||
+                    topicModel.GetField(
+                        FieldDefinitions.FieldIds.fieldIdCustomText2).IsEnabled() ||
+                    topicModel.GetField(
+                        FieldDefinitions.FieldIds.fieldIdApprovers).IsEnabled());
+
+                LayoutCommentSnapshot(hasExtendedFields, topicModel);
+
+                UpdateRequiredMarkers(ref topicModel);
+
+                // Each populate call receives "not AddIssue", so existing values are preselected
+                // only for existing issues.
+                this.PopulateAssignedTo(ref topicModel, ref c, o);
+
+                this.PopulateIssueOptions(ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+
+                this.PopulatePriorityOptions(ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+
+                this.BuildLabelItems(ref topicModel, ref c);
+
+                // Visibility, area, milestones, notifications, approvers and custom fields are
+                // loaded only with the web service; otherwise notification input is disabled.
+                if (AppSettings.mWS_Params.IsEnabled)
+                {
+                    this.PublishIssueMilestones(AppSettings.mDataModel,
+                        ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+                    this.PopulateVisibilityOptions(ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+                    this.PopulateAreaOptions(topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+                    this.BuildNotificationList(ref topicModel, ref c);
+                    this.PopulateApprovers(ref topicModel, ref c, o);
+
+                    if (o != AppSettings.IssueEditAction.AddIssue)
+                    {
+                        // The assignee is preselected only for a single issue, since several
+                        // issues may differ. A failure leaves the combo unselected without
+                        // stopping the dialog.
+                        if (isSingleIssue)
+                        {
+                            try
+                            {
+                                string assignedTo = c[0].HasAssignedTo() ? c[0].GetAssignedTo().GetName() : "";
+                                this.SelectAssignedTo(assignedTo);
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }
+                    }
+
+                    this.LoadCustomFieldControls(AppSettings.mDataModel,
+                        ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+                }
+                else
+                {
+                    this.txtNotification.Enabled = false;
+                    this.cmbNotification.Enabled = false;
+
+                    this.UpdateCustomFieldVisibility(topicModel, ref c);
+                }
+
+                this.dtpDeadline.Format = DateTimePickerFormat.Custom;
+                this.dtpDeadline.CustomFormat = AppSettings.DATE_DMY_FORMAT;
+                this.sCurrentDeadline = AppSettings.NO_DEADLINE;
+                // Only a single existing issue gives a deadline; the first 10 characters keep the
+                // date part, so a value shorter than 10 characters throws and cancels the dialog
+                // through the outer catch.
+                if (o != AppSettings.IssueEditAction.AddIssue)
+                {
+                    if (isSingleIssue)
+                    {
+                        this.sCurrentDeadline = c[0].GetDeadline().Substring(0, 10);
+                    }
+                }
+                this.RefreshDeadline(null);
+                string ocr = "";
+                bool viewSet = false;
+                // When the host reports a view as set, object linking and selection saving are
+                // disabled.
+                BCF_Manager.App_Interface.OkToSetView(ref ocr, ref viewSet, false);
+                bool not_ok = !viewSet;
+                cmbLinkObjects.Enabled = not_ok;
+                chckSaveSelection.Enabled = not_ok;
+                chckSaveColored.Enabled = not_ok;
+                lblLinkObjects.Enabled = not_ok;
+                // Index 0 is the fallback if no item tag matches the stored link setting.
+                cmbLinkObjects.SelectedIndex = 0;
+                for (int j = 0; j < cmbLinkObjects.Items.Count; j++)
+                {
+                    // first find combobox item corresponding to AppSettings.sLinkObjects ("" == nothing selected)
+                    if (((NamedItems.TaggedName)cmbLinkObjects.Items[j]).Tag == AppSettings.sLinkObjects)
+                    {
+                        cmbLinkObjects.SelectedIndex = j;
+                        break;
+                    }
+                }
+                // Linking objects applies only to new issues, so those controls are always
+                // disabled otherwise.
+                if (o != AppSettings.IssueEditAction.AddIssue)
+                {
+                    cmbLinkObjects.Enabled = false;
+                    chckSaveSelection.Enabled = false;
+                    chckSaveColored.Enabled = false;
+                    lblLinkObjects.Enabled = false;
+                    try
+                    {
+                        txtSubjectTopic.Enabled = true;
+
+                        string stext = c[0].GetTitle();
+                        // OK is shown only if the first issue allows creating comments.
+                        btnOk.Visible = c[0].IsOperationAllowed(Filters.IssueOperation.operationIssueCreateComment);
+                        // Setting identical text raises no change event, so button states are
+                        // refreshed directly in that case.
+                        if (this.txtSubjectTopic.Text != stext)
+                        {
+                            this.txtSubjectTopic.Text = stext;
+                        }
+                        else
+                        {
+                            this.UpdateButtonStates();
+                        }
+                        // Stored line feeds are converted to Windows line breaks for the text box.
+                        this.txtDescription.Text = c[0].GetDescription().Replace(AppSettings.NORMAL_LF, AppSettings.WINDOWS_LF);
+                        this.txtSubjectTopic.Select(0, 0);
+                        this.lblIssueStatus.Text = PRIVIVEX.Localization.GetText(AppSettings.TEXT_STATUS)
+                            + ": " + c[0].GetStatus();
+                        this.txtComment.Clear();
+                        this.txtComment.Focus();
+                    }
+                    catch (Exception ex1)
+                    {
+                        LogException(ex1);
+                    }
+                }
+                else
+                {
+                    this.lblIssueStatus.Text = PRIVIVEX.Localization.GetText(AppSettings.TEXT_STATUS) + ": " +
+                        PRIVIVEX.Localization.GetText(AppSettings.STATUS_ACTIVE);
+                    // Set default for Area.
+                    // Set default for Milestone.
+                    this.cmbArea.SelectedIndex = (cmbArea.Items.Count > 0 && !topicModel.GetField(FieldDefinitions.FieldIds.fieldIdArea).IsOptional()) ? 0 : -1;
+                    this.cmbMilestone.SelectedIndex = (cmbMilestone.Items.Count > 0 && !topicModel.GetField(FieldDefinitions.FieldIds.fieldIdMilestone).IsOptional()) ? 0 : -1;
+                    this.ResetFieldValues(topicModel);
+                }
+
+                bool showViewpointEdit = true;
+
+                pComm = null;
+                uint commentIndex = 0u;
+                // uint.MaxValue means no comment index is being edited; ApplyCommentChanges
+                // receives it.
+                uint index = uint.MaxValue;
+                if (o == AppSettings.IssueEditAction.AddComment)
+                {
+                    showViewpointEdit = false;                                  // hide group box
+                    bEditViewpointAllowed = true;
+                    bAddingNewComment = true;
+                    this.LoadIssueViewpoints(c[0]);
+                }
+                else if (e != uint.MaxValue && o == AppSettings.IssueEditAction.EditComment)
+                {
+                    index = e;
+                    pComm = (NativeWrapper)c[0].GetComment(e);
+                    string comment_text = c[0].GetComment(index).GetText();
+                    AppSettings.NormalizeText(ref comment_text);
+                    txtComment.Text = comment_text;
+                    bEditComment = true;
+                    showViewpointEdit = false;                              // hide group box
+                    bEditViewpointAllowed = true;
+                    txtComment.SelectionStart = 0;
+                    txtComment.SelectionLength = 0;
+                }
+                else if (o == AppSettings.IssueEditAction.EditIssue)
+                {
+                    bEditViewpointAllowed = true;
+                    try
+                    {
+                        if (isSingleIssue)
+                        {
+                            index = uint.MaxValue;
+
+                            if (c[0].GetCommentCount() > 0)
+                            {
+                                c[0].TryGetValue(ref commentIndex);
+                                pComm = (NativeWrapper)c[0].GetComment(commentIndex);
+                                index = commentIndex;
+                            }
+
+                            // Both values are reset after the lookup, so editing an issue never
+                            // binds the dialog to an existing comment, and no stored snapshot is
+                            // loaded for it.
+                            index = uint.MaxValue;
+                            pComm = null;
+                        }
+                    }
+                    catch (Exception ex3)
+                    {
+                        LogException(ex3);
+                    }
+                    if (isSingleIssue)
+                    {
+                        this.LoadIssueViewpoints(c[0]);
+
+                        this.Text = (c[0].IsOperationAllowed(
+                            Filters.IssueOperation.operationIssueActionEdit) ||
+                            c[0].IsOperationAllowed(
+                            Filters.IssueOperation.operationIssueCreateComment)) ?
+                            PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_ISSUE) :
+                            PRIVIVEX.Localization.GetText(AppSettings.GUI_VIEW_ISSUE);
+                    }
+                }
+                else
+                {
+                    bEditViewpointAllowed = true;
+                    if (BCF_Manager.App_Interface.hasModel)
+                    {
+                        bViewpointPresent = true;
+                    }
+                }
+
+                // Only a comment being edited supplies the preview; PNG and JPEG are read, other
+                // formats leave the preview as it was.
+                if (pComm != null && pComm.HasViewpoint())
+                {
+                    NativeProxy rComment = (NativeProxy)pComm.GetViewpoint();
+
+                    if (rComment.HasSnapshot())
+                    {
+                        // Find bitmap in issue comment.
+                        currentSnapshot = (NativeStream)rComment.GetSnapshot();
+                        sViewpointGuid = rComment.GetGuid();
+
+                        if (currentSnapshot != null)
+                        {
+                            if (currentSnapshot.IsPng())
+                            {
+                                uint binaryLen = currentSnapshot.GetPngSize();
+                                // The buffer is sized by the reported length; a length of zero
+                                // gives an empty array for ImageFromBytes.
+                                byte[] bytePNG = new byte[binaryLen];
+                                currentSnapshot.ReadPng(bytePNG, binaryLen);
+                                this.pictPreview.Image = ImageFromBytes(bytePNG);
+                                AppSettings.CenterImageInPictureBox(ref this.pictPreview);
+                                this.pictPreview.Refresh();
+                                bViewpointPresent = true;
+                                bSnapshotPresent = true;
+                            }
+                            else if (currentSnapshot.IsJpeg())
+                            {
+                                uint binaryLen = currentSnapshot.GetJpegSize();
+                                byte[] bytePNG = new byte[binaryLen];
+                                currentSnapshot.ReadJpeg(bytePNG, binaryLen);
+
+                                this.pictPreview.Image = ImageFromBytes(bytePNG);
+                                AppSettings.CenterImageInPictureBox(ref this.pictPreview);
+                                this.pictPreview.Refresh();
+                                bViewpointPresent = true;
+                                bSnapshotPresent = true;
+                            }
+                        }
+                    }
+                }
+
+                // These remain false when the lookup fails, so the related controls end up
+                // disabled.
+                bool approversAllowed = false;
+                bool notificationAllowed = false;
+                bool isVisibilityAllowed = false;
+                try
+                {
+                    NativeDescriptor operation_list = (NativeDescriptor)topicModel.GetOperations();
+
+                    if (topicModel.HasField(
+                        FieldDefinitions.FieldIds.fieldIdApprovers))
+                    {
+                        approversAllowed = topicModel.GetField(
+                            FieldDefinitions.FieldIds.fieldIdApprovers).IsEnabled();
+                    }
+
+                    // Notification editing needs both the add and remove operations.
+                    notificationAllowed = operation_list.Contains(
+                        Filters.IssueOperation.operationIssueCreateNotifiedUser) &&
+                        operation_list.Contains(
+                        Filters.IssueOperation.operationIssueRemoveNotifiedUser);
+
+                    if (topicModel.HasField(
+                        FieldDefinitions.FieldIds.fieldIdVisibility))
+                    {
+                        isVisibilityAllowed = topicModel.GetField(
+                            FieldDefinitions.FieldIds.fieldIdVisibility).IsEnabled();
+                    }
+
+                }
+                catch (Exception)
+                {
+                }
+
+                // For comment actions the issue groups are hidden and the dialog shrinks by the
+                // measured height; without extended fields the whole top group height is removed
+                // instead.
+                if (!showViewpointEdit)
+                {
+                    this.grpIssueTop.Visible = false;
+
+                    this.grpIssueBottom.Visible = false;
+
+                    if (!hasExtendedFields)
+                        iHideIssueHeight = grpIssueTop.Height;
+
+
+                    this.PositionControlAboveDeadline(grpCommentSnapshot);
+
+                    this.Height = this.Height - this.iHideIssueHeight;
+                }
+
+                // Applied after the web-service branch, so these values override the earlier
+                // notification disabling.
+                txtApprovers.Enabled = approversAllowed;
+                cmbApprovers.Enabled = approversAllowed;
+                txtNotification.Enabled = notificationAllowed;
+                cmbNotification.Enabled = notificationAllowed;
+                cmbVisibility.Enabled = isVisibilityAllowed;
+                lblVisibility.Enabled = isVisibilityAllowed;
+
+                if (!showViewpointEdit)
+                {
+                    // visibility
+                    lblVisibility.Visible = false;
+                    cmbVisibility.Visible = false;
+                    // area
+                    lblArea.Visible = false;
+                    this.cmbArea.Visible = false;
+                    //milestone
+                    lblMilestone.Visible = false;
+                    cmbMilestone.Visible = false;
+                    // deadline
+                    lblDeadline.Visible = false;
+                    lblDeadlineValue.Visible = false;
+                    dtpDeadline.Visible = false;
+                    btnClearDeadline.Visible = false;
+                    // assigned to
+                    lblAssignedTo.Location = new Point((lblAssignedTo.Location.X + 50), lblAssignedTo.Location.Y);
+                    cmbAssignedTo.Location = new Point((cmbAssignedTo.Location.X + 50), cmbAssignedTo.Location.Y);
+                    Panel ptmpLab = this.pnlLabels;
+                    ptmpLab.Height = ptmpLab.Height + 10;
+
+                    RichTextBox rtmpLab = this.richTextLabels;
+                    rtmpLab.Height = rtmpLab.Height + 10;
+                }
+
+                if (!AppSettings.mWS_Params.IsEnabled)
+                {
+                    cmbVisibility.Enabled = false;
+                    cmbArea.Enabled = false;
+                    cmbMilestone.DropDownStyle = ComboBoxStyle.DropDown;
+                    cmbMilestone.Enabled = false;
+                    lblMilestone.Enabled = false;
+                    lblMilestoneStar.Enabled = false;
+                }
+
+                if (o == AppSettings.IssueEditAction.EditIssue)
+                {
+                    if (isSingleIssue)
+                    {
+                        bool hideusersVisible = this.UpdateApprovalButtons(c[0]);
+
+                        this.UpdateActionButtons(hideusersVisible, c[0]);
+                    }
+                }
+                else
+                {
+                    if (!AppSettings.mWS_Params.IsEnabled && o == AppSettings.IssueEditAction.AddIssue)
+                    {
+                        cmbMilestone.Text = "";
+                        btnClearDeadline.Enabled = false;
+                    }
+                }
+
+                // Cleared before the original state is loaded so change handlers react from here
+                // on.
+                this.bLoadingIssue = false;
+
+                // The original state must be captured before multi-issue values are shown, so the
+                // apply steps can compare against it.
+                this.LoadOriginalIssueState(ref c, ref topicModel, o == AppSettings.IssueEditAction.AddIssue);
+
+                this.UpdateSnapshotControls();
+                this.InitializeControls();
+
+                if (o == AppSettings.IssueEditAction.EditIssue)
+                {
+                    // With several issues, common field values are applied to the form here.
+                    if (!isSingleIssue)
+                        this.ApplyIssueFieldsToForm(ref c, ref topicModel);
+
+                    ApplyIssueChanges(ref c, o);
+                }
+
+                // Titles set here replace the one chosen earlier for a single edited issue.
+                switch (copyToDoStatus)
+                {
+                    case AppSettings.IssueEditAction.AddIssue:
+                        this.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_ADD_ISSUE);
+                        break;
+                    case AppSettings.IssueEditAction.EditIssue:
+                        {
+                            this.Text = isSingleIssue
+                                ? PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_ISSUE)
+                                : string.Format(PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_N_ISSUES), (object)c.Count);
+
+                            bool allow_comment_view =
+                                c[0].IsOperationAllowed(
+                                Filters.IssueOperation.operationIssueActionEdit) ||
+                                c[0].IsOperationAllowed(
+                                Filters.IssueOperation.operationIssueCreateComment);
+
+                            if (!(allow_comment_view))
+                                this.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_VIEW_ISSUE);
+
+                        }
+                        break;
+                    case AppSettings.IssueEditAction.AddComment:
+                        this.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_ADD_COMMENT);
+                        break;
+                    case AppSettings.IssueEditAction.EditComment:
+                        this.ResetSnapshotControls();
+                        this.Text = txtComment.ReadOnly ?
+                            PRIVIVEX.Localization.GetText(AppSettings.GUI_VIEW_COMMENT) :
+                            PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_COMMENT);
+                        break;
+                }
+
+                UpdateControlLayout();
+
+                DialogResult retVal = this.ShowDialog();
+
+                // The resolve-and-close flag is returned even when the dialog is cancelled.
+                g = bResolveAndClose;
+                if (retVal == DialogResult.Cancel)
+                    return DialogResult.Cancel;
+
+                // Link settings are saved only on confirmation; a SelectedIndex of -1 would throw
+                // and cancel.
+                AppSettings.sLinkObjects = ((NamedItems.TaggedName)cmbLinkObjects.Items[cmbLinkObjects.SelectedIndex]).Tag;
+                AppSettings.bSaveSelected = this.chckSaveSelection.Checked;
+                SaveLinkObjectSettings();
+
+                if (o == AppSettings.IssueEditAction.AddIssue)
+                {
+                    try
+                    {
+                        TrackUsage(
+                            AppLabels.IssueManagement,
+                            CommandLabels.CreateIssue);
+
+                        // The new issue replaces the first list entry, which all apply steps then
+                        // write into. If creation fails the error is shown but the apply steps
+                        // still run.
+                        c[0] = (NativeObject)topicModel.CreateIssue();
+                    }
+                    catch (Exception ex7)
+                    {
+                        LogException(ex7);
+                        MessageBox.Show(PRIVIVEX.Localization.GetText(AppSettings.TEXT_ERROR_INTERNAL,
+                            "BcfManagerCLibDlg TqoZUsmmanafLwdnn lo./dax 186"),
+                            AppSettings.PROJECT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
+                }
+
+                if (o == AppSettings.IssueEditAction.AddIssue ||
+                    o == AppSettings.IssueEditAction.EditIssue)
+                {
+                    // Field changes run only for AddIssue and EditIssue; comments are applied for
+                    // every action.
+                    this.ApplyLabelChanges(ref c);
+                    this.ApplyTitleChange(ref c);
+                    this.ApplyDescriptionChanges(ref c);
+                    this.ApplyStageChanges(ref c);
+                    this.ApplyTypeChanges(ref c);
+                    this.ApplyAreaChanges(ref c);
+                    this.ApplyMilestoneChanges(ref c, ref topicModel);
+                    this.ApplyPriorityChanges(ref c);
+                    this.ApplyAssigneeChanges(ref c, ref topicModel, o);
+                    this.ApplyDeadlineChanges(ref c);
+                    this.ApplyComboFieldChanges(ref c, customField1ComboBox, FieldDefinitions.FieldIds.fieldIdCustomSelect1,
+                        Filters.IssueOperation.operationIssueChangeCustomSelectField1);
+                    this.ApplyComboFieldChanges(ref c, customField2ComboBox, FieldDefinitions.FieldIds.fieldIdCustomSelect2,
+                        Filters.IssueOperation.operationIssueChangeCustomSelectField2);
+                    ApplyTextFieldChanges(ref c, customField3TextBox, FieldDefinitions.FieldIds.fieldIdCustomText1,
+                        Filters.IssueOperation.operationIssueChangeCustomTextField1);
+                    ApplyTextFieldChanges(ref c, customField4TextBox, FieldDefinitions.FieldIds.fieldIdCustomText2,
+                        Filters.IssueOperation.operationIssueChangeCustomTextField2);
+
+                }
+                ApplyCommentChanges(ref c, o, p, index);
+
+                if (AppSettings.mWS_Params.IsEnabled)
+                {
+                    ApplyNotificationChanges(ref c);
+                    ApplyApproverChanges(ref c, ref topicModel);
+                    // Approval actions use the status chosen while the dialog was open.
+                    this.ApplyApprovalActions(ref c, this.newApprovalStatus);
+                }
+
+                if (o == AppSettings.IssueEditAction.EditIssue)
+                {
+                    // Status is applied last, after all other field and comment changes.
+                    this.ApplyStatusChange(ref c);
+                }
+
+                return DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                // Any failure during setup or write-back is logged and reported as Cancel, even
+                // after the dialog was confirmed.
+                LogException(ex);
+                return DialogResult.Cancel;
+            }
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using CALROREX.Database.MySQL;
+using CALROREX.Standard.CALROREXDateTime;
+
+namespace ArCalcCost
+{
+  /// <summary>
+  /// D14_Rec: Kostentraegerauszug Record Access Class Inherits CMyRec<BR/>
+  /// File Identification: Table Name: d14<BR/>
+  /// Auto-generated Information: Do not modify<BR/>
+  /// </summary>
+  abstract public class D14_Rec : CMyRec
+  {
+    /// <summary>
+    /// RECID property of the D14_Rec record. Table:d14 [D14] Description:recid [RECID]
+    /// </summary>
+    public Int32 RECID 
+    {
+      // Column names are string literals and must match table D14 exactly; a wrong name is found
+      // only at run time.
+      get { return GetFieldInt32("RECID"); }
+      set { SetFieldInt32("RECID",value); }
+    }
+    /// <summary>
+    /// EIGNER property of the D14_Rec record. Table:d14 [D14] Description:eigner [EIGNER]
+    /// </summary>
+    public Int16 EIGNER 
+    {
+      get { return GetFieldInt16("EIGNER"); }
+      set { SetFieldInt16("EIGNER",value); }
+    }
+    /// <summary>
+    /// ELEMENT property of the D14_Rec record. Table:d14 [D14] Description:element [ELEMENT]
+    /// </summary>
+    public String ELEMENT 
+    {
+      get { return GetFieldText("ELEMENT"); }
+      set { SetFieldText("ELEMENT",value); }
+    }
+    /// <summary>
+    /// NPK property of the D14_Rec record. Table:d14 [D14] Description:npk [NPK]
+    /// </summary>
+    public Int16 NPK 
+    {
+      // NPK is Int16, limited to -32768 through 32767, while ELEMENT above is text, so the two
+      // keys compare differently.
+      get { return GetFieldInt16("NPK"); }
+      set { SetFieldInt16("NPK",value); }
+    }
+    /// <summary>
+    /// AUSGABE property of the D14_Rec record. Table:d14 [D14] Description:ausgabe [AUSGABE]
+    /// </summary>
+    public Byte AUSGABE 
+    {
+      // AUSGABE is a Byte, so only 0 through 255 fit.
+      get { return GetFieldByte("AUSGABE"); }
+      set { SetFieldByte("AUSGABE",value); }
+    }
+    /// <summary>
+    /// FLAGS property of the D14_Rec record. Table:d14 [D14] Description:flags [FLAGS]
+    /// </summary>
+    public Int32 FLAGS 
+    {
+      // FLAGS bits are not named in this class; callers must share their meaning.
+      get { return GetFieldInt32("FLAGS"); }
+      set { SetFieldInt32("FLAGS",value); }
+    }
+    /// <summary>
+    /// ERF_TIME property of the D14_Rec record. Table:d14 [D14] Description:erf_time [ERF_TIME]
+    /// </summary>
+    public CDateTime ERF_TIME 
+    {
+      // Dates pass as CDateTime rather than System.DateTime.
+      get { return GetFieldDate("ERF_TIME"); }
+      set { SetFieldDate("ERF_TIME",value); }
+    }
+    /// <summary>
+    /// ERFASST property of the D14_Rec record. Table:d14 [D14] Description:erfasst [ERFASST]
+    /// </summary>
+    public String ERFASST 
+    {
+      get { return GetFieldText("ERFASST"); }
+      set { SetFieldText("ERFASST",value); }
+    }
+    /// <summary>
+    /// MUT_TIME property of the D14_Rec record. Table:d14 [D14] Description:mut_time [MUT_TIME]
+    /// </summary>
+    public CDateTime MUT_TIME 
+    {
+      get { return GetFieldDate("MUT_TIME"); }
+      set { SetFieldDate("MUT_TIME",value); }
+    }
+    /// <summary>
+    /// MUTATOR property of the D14_Rec record. Table:d14 [D14] Description:mutator [MUTATOR]
+    /// </summary>
+    public String MUTATOR 
+    {
+      get { return GetFieldText("MUTATOR"); }
+      set { SetFieldText("MUTATOR",value); }
+    }
+    /// <summary>
+    /// REV_COUNT property of the D14_Rec record. Table:d14 [D14] Description:rev_count [REV_COUNT]
+    /// </summary>
+    public Int32 REV_COUNT 
+    {
+      get { return GetFieldInt32("REV_COUNT"); }
+      set { SetFieldInt32("REV_COUNT",value); }
+    }
+
+    /// <summary>
+    /// Constructor of the D14_Rec. Record instances are necessary to read and to write 
+    /// rows from and to the Table: d14 [D14] of the database.
+    /// The calling function may pass the database reference to the database where the Table: 
+    /// d14 [D14] is located in.
+    /// </summary>
+    /// <param name="db">MySQL Database reference</param>
+    public D14_Rec(CMyDatabase db)
+      :base(db,"D14")
+    { } // D14_Rec
+  }// D14_Rec
+} // ArCalcCost

@@ -1,0 +1,58 @@
+using System;
+using System.Collections;
+
+namespace CALROREX.Database.MySQL
+{
+    public class CMyRecEnum : IEnumerator
+    {
+        private const long none = -1L;
+        private long index = -1L;
+        private CMyRec _parent;
+        public CMyRecEnum(CMyRec parent)
+        {
+            if (parent == null)
+                throw new InvalidOperationException();
+            _parent = parent;
+        }
+
+        #region IEnumerator Members
+
+        public bool MoveNext()
+        {
+            if (Current == (long)-1)
+            {
+                _parent.MoveFirst();
+                index = 0L;
+            }
+            else if (++index >= _parent.RecordCount)
+            {
+                return false;
+            }
+            _parent.MoveTo(index);
+            return true;
+        }
+
+        object IEnumerator.Current 
+        {
+            get
+            {
+                return Current;
+            }
+        }
+
+        public long Current 
+        {
+            get
+            {
+                return (index == -1) ? -1 : index;
+            }
+        }
+
+        public void Reset()
+        {
+            index = (long)none;
+        }
+        #endregion
+
+    }
+}
