@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using geoschleppDlg;
+using Xunit;
+
+namespace EnterpriseApps.Tests
+{
+    public class GeoschleppDlgTests
+    {
+        [Fact]
+        public unsafe void InfoDialogShowsModuleAndNewestRelease()
+        {
+            var geodir = Path.Combine(Path.GetTempPath(), "geodir_" + Guid.NewGuid().ToString("N"));
+            var versions = Directory.CreateDirectory(Path.Combine(geodir, "doc", "Version")).FullName;
+            File.WriteAllText(Path.Combine(versions, "GEOPAC_2014-05_Service_Release.pdf"), "");
+            File.WriteAllText(Path.Combine(versions, "GEOPAC_2014-09_Wartungsrelease.pdf"), "");
+            Environment.SetEnvironmentVariable("GEODIR", geodir);
+            string modul = "Schleppkurve", version = "1.2";
+
+            using (var form = new InfodialogForm(&modul, &version))
+            {
+                form.Show();
+                Assert.Equal("Schleppkurve", TestUtil.Field<TextBox>(form, "TextBox_Modul").Text);
+                Assert.Equal("GEOPAC Wartungsrelease.pdf September 2014", TestUtil.Field<TextBox>(form, "textBox_GEOPAC").Text);
+                Assert.NotNull(form.Icon);
+                TestUtil.Field<Button>(form, "OK_Button").PerformClick();
+                Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void ButtonDialogsOpenAndClose()
+        {
+            foreach (Form form in new Form[] { new SchleppkurveForm(), new StifteLinientypenForm() })
+                using (form)
+                {
+                    form.Show();
+                    Assert.True(form.Visible);
+                    form.Close();
+                }
+        }
+    }
+}
