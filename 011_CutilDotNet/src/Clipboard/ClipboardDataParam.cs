@@ -3,6 +3,20 @@ namespace CutilDotNet.Clipboard
     //  =======================================================
     //                       ClipboardDataParam classes
     //  =======================================================
+    public class ClipboardDataParam
+    {
+        /// <summary>
+        /// Lookups by name are exact and case-sensitive.
+        /// </summary>
+        public string Name { get; }
+
+        public ClipboardDataParam(string name)
+        {
+            Name = name;
+        }
+    }
+
+    //  -------------------------------------------------------
     public class ClipboardDataParamString : ClipboardDataParam
     {
         /// <summary>

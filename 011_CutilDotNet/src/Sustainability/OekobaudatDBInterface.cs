@@ -56,7 +56,7 @@ namespace CutilDotNet.Sustainability
 			Connection.Close();
 		}
 
-		private static string EscapeSql(object value)
+		internal static string EscapeSql(object value)
 		{
 			string text = Convert.ToString(value);
 			if (text == null)

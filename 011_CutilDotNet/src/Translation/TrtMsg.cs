@@ -20,6 +20,46 @@ namespace CutilDotNet.Translation
       ME = 2,
       BIM = 5,
       ALHO = 6,
+
+      // further groups; each reads the message file named after the group in lower case
+      //
+      Common = 7,
+      cadUIDotNet = 8,
+      Global = 9,
+      Base = 10,
+      DATAMOD = 11,
+      Std = 12,
+      GENERAL = 13,
+      UI = 14,
+      GuiWindow = 15,
+      CUTIL = 16,
+      Basis = 17,
+      GDAR = 18,
+      DotNetUI = 19,
+      global = 20,
+      VARIANT = 21,
+      General = 22,
+      UserControl = 23,
+      Project = 24,
+      Default = 25,
+      EditorMain = 26,
+      Unknown = 27,
+      Standard = 28,
+      Head = 29,
+      Dlg = 30,
+      Compose = 31,
+      CadUIMc = 32,
+      Cad = 33,
+      COMMON = 34,
+      ArGui = 35,
+      STAMMREGEL = 36,
+      PROJECT = 37,
+      None = 38,
+      Manager = 39,
+      HVAC = 40,
+      Elements = 41,
+      DocExcel = 42,
+      DefCaption = 43,
     }
 
     //! Describes text decoration which should be applied during translation
@@ -29,6 +69,13 @@ namespace CutilDotNet.Translation
       None = 0,
       //! Adds colon at the end if not already exists
       EndingColon = (1 << 1),
+    }
+
+    //! Message numbers of group ArGui
+    public enum ArGui
+    {
+      forActualProject = 1,
+      globalPresetValues = 2,
     }
     #endregion
 
@@ -138,6 +185,7 @@ namespace CutilDotNet.Translation
           return TrtMsg.TranslateMsg("bim_msg.txt", (short) messageNo, defaultText);
         if (group == TrtMsg.Group.ALHO)
           return TrtMsg.TranslateMsg("alho_msg.txt", (short) messageNo, defaultText);
+        return TrtMsg.TranslateMsg(group.ToString().ToLowerInvariant() + "_msg.txt", (short) messageNo, defaultText);
       }
 
       return defaultText;
@@ -157,6 +205,8 @@ namespace CutilDotNet.Translation
         str += "BIM";
       else if (group == 6)
         str += "ALHO";
+      else
+        str += ((TrtMsg.Group) group).ToString();
       return str;
     }
 

@@ -11,6 +11,16 @@ namespace CutilDotNet.Types
         OK = 0,
 
         /// <summary>
+        /// Success, same value as OK
+        /// </summary>
+        SUCCEEDED = OK,
+
+        /// <summary>
+        /// General failure
+        /// </summary>
+        FAILED = 1,
+
+        /// <summary>
         /// Required ressource not found
         /// </summary>
         E_NOT_FOUND = 1005,
@@ -38,6 +48,11 @@ namespace CutilDotNet.Types
         /// <summary>
         /// Program error
         /// </summary>
-        E_PROG_WRONG = 5000
+        E_PROG_WRONG = 5000,
+
+        /// <summary>
+        /// The result of a formula is not a valid value
+        /// </summary>
+        FormulaResultIsNotValid = 5001
     }
 }

@@ -1,4 +1,3 @@
-using Eagle;
 using System;
 using System.Drawing;
 using System.Diagnostics;
