@@ -20,6 +20,18 @@ namespace Cutil2dll
         }
 
         /// <summary>
+        /// Destroys the native handler once; later calls find it gone.
+        /// </summary>
+        private void DestroyHandler()
+        {
+            if (callbackHandler_ != null)
+            {
+                Module1.DestroyCallbackHandler(callbackHandler_);
+                callbackHandler_ = null;
+            }
+        }
+
+        /// <summary>
         /// KeepAlive holds this instance reachable until disposal has finished.
         /// </summary>
         public void Dispose()

@@ -46,6 +46,20 @@ namespace Cutil2dll
             return n5;
         }
 
+        /// <summary>
+        /// Restores the locale saved by Backup and frees its block; IntPtr.Zero does nothing.
+        /// </summary>
+        public unsafe void Restore(nint localeObject)
+        {
+            OsActLocale* locale = (OsActLocale*)localeObject;
+            if (locale != null)
+            {
+                Module1.DestructOsActLocale(locale);
+                Module1.delete((void*)locale, 48UL);
+            }
+            GC.KeepAlive(this);
+        }
+
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
         }

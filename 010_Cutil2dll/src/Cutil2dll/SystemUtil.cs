@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 using CutilDotNet.Utility;
 using CutilDotNet.Translation;
 using CutilDotNet.OsSpecific;
-using CutilDotNet.InternalTypes;
 
 namespace Cutil2dll
 {

@@ -12,5 +12,14 @@ namespace Cutil2dll
         {
             CutilDotNet.Translation.TrtMsg.TranslateMsg += TranslateMsg;
         }
+
+        /// <summary>
+        /// Asks the native message manager for the message of the file; it answers the default
+        /// text when it has none.
+        /// </summary>
+        public string TranslateMsg(string fileName, short msgId, string dfltMsg)
+        {
+            return Module1.UtTrtGetMsg(fileName, msgId, dfltMsg);
+        }
     }
 }
