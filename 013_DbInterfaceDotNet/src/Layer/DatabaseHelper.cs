@@ -1,5 +1,4 @@
 using CutilDotNet.Helper;
-using CutilDotNet.UI;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -71,6 +70,21 @@ namespace DbInterfaceDotNet.Layer
                 return this.SqlQuotation(inString.Replace("@", @"\\@"));
             }
             return this.SqlQuotation(inString);
+        }
+
+        /// <summary>
+        /// Platzhalter eines Parameters im SQL-Text, zugleich der Name des Parameters: ?name für
+        /// MySQL, @name für SQL Server, ? (nach Position) für ODBC
+        /// </summary>
+        /// <param name="name"></param>
+        /// <returns></returns>
+        public string ParameterMarker(string name)
+        {
+            if (this.DatabaseType == DatabaseConnection.DatabaseType.SqlServer)
+                return "@" + name;
+            if (this.DatabaseType == DatabaseConnection.DatabaseType.ODBC)
+                return "?";
+            return "?" + name;
         }
 
         /// <summary>

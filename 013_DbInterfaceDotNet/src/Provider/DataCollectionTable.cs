@@ -174,7 +174,7 @@ namespace DbInterfaceDotNet.Provider
             }
             try
             {
-                DatabaseQuery databaseQuery = new DatabaseQuery(this.DataProviderTable.DatabaseManager.DatabaseConnection, queryString);
+                DatabaseQuery databaseQuery = this.DataProviderTable.DatabaseManager.DatabaseConnection.OpenQuery(queryString);
                 if (databaseQuery.Read())
                 {
                     bool isNull;

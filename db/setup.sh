@@ -1,0 +1,50 @@
+#!/usr/bin/env bash
+# Database setup on this machine: starts MariaDB if it is not running, creates the CAD, the cost
+# catalogue (EKG) and the test database with the user the programs and tests connect as, loads
+# the schema files the parts ship into a database created now, and prints the connection settings
+# (the same as in stubs/CadHost/App.config). Installs nothing (see .ci/run). Run as root.
+#   db/setup.sh           create what is missing; existing databases stay as they are
+#   db/setup.sh --reset   drop and create the databases anew, loading the schema files again
+set -euo pipefail
+cd "$(dirname "$0")/.."
+
+DB_USER=ea
+DB_PASSWORD=ea
+# setting key, database name and the folder whose *.sql files (in name order) make its schema
+DATABASES=(
+  "CadDb:ea_cad:007_arDotNet/db"
+  "EkgDb:ea_ekg:021_ArCalcCost/db"
+  "TestDb:ea_test:"
+)
+
+if ! mysqladmin ping >/dev/null 2>&1; then
+  service mariadb start >/dev/null
+fi
+for _ in $(seq 30); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
+
+for entry in "${DATABASES[@]}"; do
+  IFS=: read -r key name dir <<< "$entry"
+  if [ "${1:-}" = "--reset" ]; then
+    mysql -e "DROP DATABASE IF EXISTS \`$name\`"
+  fi
+  if [ -z "$(mysql -N -e "SHOW DATABASES LIKE '$name'")" ]; then
+    mysql -e "CREATE DATABASE \`$name\` CHARACTER SET utf8mb4"
+    if [ -n "$dir" ] && [ -d "$dir" ]; then
+      for schema in "$dir"/*.sql; do
+        [ -e "$schema" ] || continue
+        echo "loading $schema into $name"
+        mysql "$name" < "$schema"
+      done
+    fi
+  fi
+  for host in localhost 127.0.0.1; do
+    mysql -e "CREATE USER IF NOT EXISTS '$DB_USER'@'$host' IDENTIFIED BY '$DB_PASSWORD';
+              GRANT ALL PRIVILEGES ON \`$name\`.* TO '$DB_USER'@'$host'"
+  done
+done
+
+echo "connection settings (stubs/CadHost/App.config appSettings):"
+for entry in "${DATABASES[@]}"; do
+  IFS=: read -r key name dir <<< "$entry"
+  echo "  $key = Server=127.0.0.1;Port=3306;Database=$name;Uid=$DB_USER;Pwd=$DB_PASSWORD;SslMode=None"
+done
