@@ -14,7 +14,7 @@ namespace DbInterfaceDotNet.Provider
     {
         public string TableName { get; private set; }
         public string DisplayName { get; private set; }
-        public List<DefinitionFieldBase> KeyFieldList { get; } = new List<DefinitionFieldBase>();
+        private List<DefinitionFieldBase> keyFieldList = new List<DefinitionFieldBase>();
         private Dictionary<string, int> lastKeys = new Dictionary<string, int>();
 
         //-------------------------------------------------------------------------------------------
@@ -58,7 +58,7 @@ namespace DbInterfaceDotNet.Provider
         //-------------------------------------------------------------------------------------------
         public void KeyFields(params DefinitionFieldBase[] definitionFieldsBase)
         {
-            KeyFieldList.AddRange(definitionFieldsBase);
+            keyFieldList.AddRange(definitionFieldsBase);
         }
 
         //-------------------------------------------------------------------------------------------
@@ -147,7 +147,7 @@ namespace DbInterfaceDotNet.Provider
                 List<IDataParameter> parameters = new List<IDataParameter>();
                 foreach (DataFieldBase dataFieldBase in dataObjectTable.DataFieldList)
                 {
-                    if (!KeyFieldList.Contains(dataFieldBase.DefinitionFieldBase))
+                    if (!keyFieldList.Contains(dataFieldBase.DefinitionFieldBase))
                     {
                         set.Append(set.Length > 0 ? ", " : "").Append(dataFieldBase.FieldName)
                            .Append(" = ").Append(AddParameter(parameters, dataFieldBase));
@@ -186,7 +186,7 @@ namespace DbInterfaceDotNet.Provider
             StringBuilder where = new StringBuilder();
             foreach (DataFieldBase dataFieldBase in dataObjectTable.DataFieldList)
             {
-                if (KeyFieldList.Contains(dataFieldBase.DefinitionFieldBase))
+                if (keyFieldList.Contains(dataFieldBase.DefinitionFieldBase))
                 {
                     where.Append(where.Length > 0 ? " AND " : "").Append(dataFieldBase.FieldName)
                          .Append(" = ").Append(AddParameter(parameters, dataFieldBase));
