@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using CALROREX.Standard.StandardExcpetionClass;
 
 namespace CALROREX.Database.DBDefs
 {

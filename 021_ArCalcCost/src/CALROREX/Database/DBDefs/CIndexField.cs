@@ -1,5 +1,4 @@
 using System.IO;
-using CALROREX.Standard.StandardExcpetionClass;
 
 namespace CALROREX.Database.DBDefs
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Runtime.InteropServices;
 using CALROREX.Standard.BasicFunc;
-using CALROREX.Standard.StandardExcpetionClass;
 
 namespace CALROREX.Database.DBDefs
 {

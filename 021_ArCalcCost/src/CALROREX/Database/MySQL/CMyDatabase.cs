@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using CALROREX.Database.MySQL.MySqlClasses;
 using CALROREX.Standard.BasicFunc;
 
 namespace CALROREX.Database.MySQL
