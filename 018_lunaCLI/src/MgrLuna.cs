@@ -3,7 +3,7 @@ namespace lunaCLI
 	using System.Runtime.ExceptionServices;
 	using CutilDotNet.Util;
 	using LunaDotNet;
-	using utilUIDotNet.Controls.Basic.ControlToolStrip;
+	using static utilUIDotNet.Controls.Basic.ControlToolStrip;
 
 	internal class MgrLuna : cadUIDll.MgrInterfaceBase
 	{

@@ -5,7 +5,7 @@ using utilUIDotNet.Controls;
 using utilUIDotNet.Forms;
 using utilUIDotNet.Util;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.Controls.Basic;
 using System.Windows.Forms;
 

@@ -1,5 +1,5 @@
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using CutilDotNet.Translation;
 
 namespace arDotNet.Ifc4

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.Listing;
 using utilUIDotNet.UserControls;
 using cadUIDotNet.Manager;

@@ -6,7 +6,7 @@ using utilUIDotNet;
 using utilUIDotNet.Types;
 using utilUIDotNet.UserControls;
 using utilUIDotNet.UserControls.UserControlElementItem;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property
 {

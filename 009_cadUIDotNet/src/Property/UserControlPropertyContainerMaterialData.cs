@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using utilUIDotNet;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property
 {

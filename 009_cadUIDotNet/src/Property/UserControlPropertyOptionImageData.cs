@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using cadUIDotNet;
 
 namespace cadUIDotNet.Property

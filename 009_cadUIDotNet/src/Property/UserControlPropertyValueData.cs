@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using CutilDotNet.utils;
 using CutilDotNet.Helper;
 using cad2dll2;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using BCF_Manager;
 using CutilDotNet.Translation;
 using cadUIDotNet.Manager;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using AppInterface.Properties;
 
 namespace jaltaTraDotNet

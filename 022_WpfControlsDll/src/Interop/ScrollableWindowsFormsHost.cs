@@ -4,7 +4,7 @@ using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 
 namespace WpfControlsDll.Interop
 {

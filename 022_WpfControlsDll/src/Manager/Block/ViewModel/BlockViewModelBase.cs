@@ -5,7 +5,7 @@ using WpfControlsDll.ViewModel;
 using WpfControlsDll.Command;
 using System.Drawing;
 using CutilDotNet.Data;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using CutilDotNet.CDLib;
 using WpfControlsDll.util;
 
