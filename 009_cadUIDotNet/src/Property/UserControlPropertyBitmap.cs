@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using utilUIDotNet;
 using utilUIDotNet.Types;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.UserControls.UserControlElementItem;
+using static utilUIDotNet.UserControls.UserControlElementItem;
 using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property

@@ -98,6 +98,12 @@ namespace utilUIDotNet.Controls
             ApplyTransparency();
         }
 
+        public new HorizontalAlignment TextAlign
+        {
+            get { return base.TextAlign == ContentAlignment.MiddleLeft ? HorizontalAlignment.Left : base.TextAlign == ContentAlignment.MiddleRight ? HorizontalAlignment.Right : HorizontalAlignment.Center; }
+            set { base.TextAlign = value == HorizontalAlignment.Left ? ContentAlignment.MiddleLeft : value == HorizontalAlignment.Right ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter; }
+        }
+
         /// <summary>Height of one line of the caption.</summary>
         public int TextHeight => TextRenderer.MeasureText("Ag", Font).Height;
 

@@ -68,13 +68,8 @@ namespace utilUIDotNet.Controls
                     return;
                 }
                 int d = utilUI.DpiScale.ScaledValue(8);
-                using (GraphicsPath path = new GraphicsPath())
+                using (GraphicsPath path = utilUI.Draw.RoundedPath(r, new Size(d, d)))
                 {
-                    path.AddArc(r.Left, r.Top, d, d, 180, 90);
-                    path.AddArc(r.Right - d, r.Top, d, d, 270, 90);
-                    path.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90);
-                    path.AddArc(r.Left, r.Bottom - d, d, d, 90, 90);
-                    path.CloseFigure();
                     e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     e.Graphics.DrawPath(pen, path);
                 }

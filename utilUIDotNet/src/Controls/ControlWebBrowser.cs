@@ -67,6 +67,11 @@ namespace utilUIDotNet.Controls
             Url = new Uri(url);
         }
 
+        public void Navigate(Uri url)
+        {
+            Url = url;
+        }
+
         /// <summary>Shows the given HTML text (as soon as the browser is ready).</summary>
         public string DisplayHtml
         {

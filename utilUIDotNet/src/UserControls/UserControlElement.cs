@@ -92,6 +92,17 @@ namespace utilUIDotNet.UserControls
             set { ContextMenuStripElementItem = value; }
         }
 
+        /// <summary>Size in points of the element's font.</summary>
+        public float FontSize
+        {
+            get { return Font.SizeInPoints; }
+            set
+            {
+                Font = new System.Drawing.Font(Font.FontFamily, value, Font.Style);
+                FontSizeChanged();
+            }
+        }
+
         /// <summary>How many context menus the element has (element, row).</summary>
         public int ContextMenuStripCount { get; set; }
 
@@ -243,7 +254,7 @@ namespace utilUIDotNet.UserControls
             Callback(new ItemDoubleClickEventArgs(this, itemData, e.X, e.Y));
         }
 
-        internal void ImageItemClicked(UserControlElementItemData itemData, int index, MouseEventArgs e)
+        internal void ImageItemClicked(UserControlElementItemData itemData, int index)
         {
             Callback(new ImageItemClickEventArgs(this, itemData, index));
         }
@@ -256,9 +267,9 @@ namespace utilUIDotNet.UserControls
                 textItem.Text = oldText;
         }
 
-        internal void ShowItemContextMenu(UserControlElementItem item, Point location)
+        internal void ShowItemContextMenu(UserControlElementItem item, Point location, ContextMenuStrip menu)
         {
-            ContextMenuStrip menu = ContextMenuStripElementItem;
+            menu = menu ?? ContextMenuStripElementItem;
             if (menu == null || item.ItemData == null)
                 return;
             ShowMenu(menu, item, location, item.ItemData);
@@ -303,6 +314,8 @@ namespace utilUIDotNet.UserControls
         {
             foreach (UserControlElementItemData item in items.DisplayOrder())
             {
+                if (expandedOnly && !item.Visible)
+                    continue;
                 list.Add(item);
                 if (item is UserControlElementTreeItemData treeItem && (treeItem.Expanded || !expandedOnly))
                     Collect(treeItem.Items, list, expandedOnly);
@@ -460,7 +473,7 @@ namespace utilUIDotNet.UserControls
                 {
                     treeItem.ParentCollection = this;
                     foreach (UserControlElementItemData child in treeItem.Items)
-                        Attach(child, owner);
+                        treeItem.Items.Attach(child, owner);
                 }
             }
 

@@ -112,7 +112,13 @@ namespace utilUIDotNet.UserControls
         protected virtual void ImageItemMouseClick(int index, MouseEventArgs e)
         {
             SelectItem(e.Button, ModifierKeys);
-            ItemData?.ParentElement?.ImageItemClicked(ItemData, index, e);
+            ExecuteImageItemClicked(index);
+        }
+
+        /// <summary>Tells the host of a click on the row's image.</summary>
+        protected void ExecuteImageItemClicked(int index)
+        {
+            ItemData?.ParentElement?.ImageItemClicked(ItemData, index);
         }
 
         protected virtual void ItemMouseEnter(EventArgs e)
@@ -134,7 +140,13 @@ namespace utilUIDotNet.UserControls
         /// <summary>Shows the element's row menu at the point of the row.</summary>
         public void ShowContextMenu(int x, int y)
         {
-            ItemData?.ParentElement?.ShowItemContextMenu(this, new Point(x, y));
+            ItemData?.ParentElement?.ShowItemContextMenu(this, new Point(x, y), null);
+        }
+
+        /// <summary>Shows the given menu for this row at a point of the screen.</summary>
+        public void ShowContextMenu(Point screenLocation, ContextMenuStrip menu)
+        {
+            ItemData?.ParentElement?.ShowItemContextMenu(this, PointToClient(screenLocation), menu);
         }
 
         protected override void OnMouseEnter(EventArgs e)

@@ -42,6 +42,24 @@ namespace utilUIDotNet.UserControls
         public Size Size { get; set; }
         public bool Enabled { get; set; }
 
+        /// <summary>A hidden row takes no place in the element.</summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                if (visible == value)
+                    return;
+                visible = value;
+                ParentElement?.NotifyUpdate(null);
+            }
+        }
+
+        private bool visible = true;
+
+        /// <summary>The data of the parts of a row made of several fields.</summary>
+        protected List<UserControlElementItemData> SubItems { get; } = new List<UserControlElementItemData>();
+
         /// <summary>Whether the row is drawn highlighted under the mouse and when selected.</summary>
         public bool Emphasizable { get; private set; }
 
@@ -128,6 +146,15 @@ namespace utilUIDotNet.UserControls
         public void Refresh()
         {
             Control?.Load(this, false);
+        }
+
+        /// <summary>Lays the element out anew after a change of the row's size or content.</summary>
+        public void Update()
+        {
+            if (ParentElement != null)
+                ParentElement.NotifyUpdate(null);
+            else
+                Refresh();
         }
 
         /// <summary>
@@ -225,11 +252,11 @@ namespace utilUIDotNet.UserControls
             {
                 this.owner = owner;
                 ImageIndex = -1;
-                Alignment = ContentAlignment.MiddleLeft;
+                Alignment = System.Windows.Forms.HorizontalAlignment.Left;
             }
 
             public int ImageIndex { get; set; }
-            public ContentAlignment Alignment { get; set; }
+            public System.Windows.Forms.HorizontalAlignment Alignment { get; set; }
             public int Left { get; set; }
             public int Top { get; set; }
 

@@ -58,7 +58,8 @@ namespace utilUIDotNet.UserControls
             int x = 0, y = 0, line = 0;
             foreach (UserControlElementItemData item in shown)
             {
-                Size size = new Size(RowWidth > 0 ? RowWidth : item.Size.Width, ColumnHeight > 0 ? ColumnHeight : item.Size.Height);
+                int minimumWidth = item is UserControlElementTableItemData cell ? cell.MinimumWidth : 0;
+                Size size = new Size(System.Math.Max(minimumWidth, RowWidth > 0 ? RowWidth : item.Size.Width), ColumnHeight > 0 ? ColumnHeight : item.Size.Height);
                 item.Size = size;
                 if (!byColumns && x > 0 && x + size.Width > ClientSize.Width)
                 {
@@ -117,6 +118,9 @@ namespace utilUIDotNet.UserControls
 
         public int DefaultHeight { get; set; }
 
+        /// <summary>The cell is never narrower.</summary>
+        public int MinimumWidth { get; set; }
+
         /// <summary>Width the cell's images take, spaces included.</summary>
         public int CalcImagesWidth()
         {
@@ -131,7 +135,7 @@ namespace utilUIDotNet.UserControls
         }
 
         /// <summary>Places the images from posX on; answers the x after the last one.</summary>
-        public virtual int SetImagePosition(int posX)
+        protected virtual int SetImagePosition(int posX)
         {
             for (int i = 0; i < ImageCount; i++)
             {

@@ -102,7 +102,10 @@ namespace utilUIDotNet.UserControls
         /// <summary>The depth: 0 for a top-level row.</summary>
         public int Level => ParentCollection?.ParentItem != null ? ParentCollection.ParentItem.Level + 1 : 0;
 
-        public bool HasChildren => Items.Count > 0;
+        public bool HasChildren => Items.Count > 0 || ExtendStateSymbolVisible;
+
+        /// <summary>The expander shows even while the row has no children (yet).</summary>
+        public bool ExtendStateSymbolVisible { get; set; }
 
         public bool Expanded
         {

@@ -29,10 +29,20 @@ namespace utilUIDotNet.Controls.Basic
         private ListViewItem hotItem;
         private readonly List<KeyValuePair<int, Control>> columnControls = new List<KeyValuePair<int, Control>>();
 
+        /// <summary>Set when the filter conditions changed; the rows are filtered anew on the next idle tick.</summary>
+        protected bool changed;
+
         public ControlListView()
         {
             DoubleBuffered = true;
             ImageList = new ResourceImageList();
+            CutilDotNet.Util.IdleHandler.Idle += FilterIfChanged;
+        }
+
+        private void FilterIfChanged()
+        {
+            if (changed && !IsDisposed)
+                ApplyFilter();
         }
 
         public ControlListView(IContainer container) : this()
@@ -158,6 +168,7 @@ namespace utilUIDotNet.Controls.Basic
 
         private void ApplyFilter()
         {
+            changed = false;
             Sync();
             if (shown == null)
             {
@@ -279,6 +290,7 @@ namespace utilUIDotNet.Controls.Basic
 
         protected override void Dispose(bool disposing)
         {
+            CutilDotNet.Util.IdleHandler.Idle -= FilterIfChanged;
             if (disposing)
                 baseList.Dispose();
             base.Dispose(disposing);
