@@ -75,7 +75,7 @@ namespace EnterpriseApps.Tests
             timer.Tick += (s, e) =>
             {
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                Button no = box?.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.No);
+                Button no = box?.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
                 if (no == null)
                     return;
                 timer.Stop();
