@@ -87,7 +87,9 @@ namespace utilUIDotNet.UserControls
                     groupBox.OnRadioChecked(this);
                     return;
                 }
-                foreach (Control sibling in Parent?.Controls ?? new ControlCollection(this))
+                if (Parent == null)
+                    return;
+                foreach (Control sibling in Parent.Controls)
                 {
                     if (sibling is UserControlRadioButton other && other != this)
                         other.Checked = false;

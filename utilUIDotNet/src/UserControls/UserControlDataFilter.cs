@@ -22,7 +22,7 @@ namespace utilUIDotNet.UserControls
         {
             textBox.Dock = DockStyle.Fill;
             textBox.SearchField = true;
-            textBox.TooltipText = TrtMsg.Get(TrtMsg.Group.CAD, 3466, "Suchen");
+            textBox.TooltipText = TrtMsg.Get(TrtMsg.Group.CAD, 2175, "Suchen");
             textBox.TextChanged += (s, e) =>
             {
                 delay.Stop();

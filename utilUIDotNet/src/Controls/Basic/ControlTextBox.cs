@@ -64,7 +64,7 @@ namespace utilUIDotNet.Controls.Basic
             if (m.Msg == 0x000F && SearchField && Text.Length == 0 && !Focused)
             {
                 using (Graphics g = CreateGraphics())
-                    TextRenderer.DrawText(g, TrtMsg.Get(TrtMsg.Group.CAD, 3466, "Suchen"), Font, ClientRectangle, SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                    TextRenderer.DrawText(g, TrtMsg.Get(TrtMsg.Group.CAD, 2175, "Suchen"), Font, ClientRectangle, SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
             }
         }
 

@@ -40,12 +40,41 @@ namespace utilUIDotNet.UserControls.Basic
             {
                 thumbNailSize = Math.Max(16, Math.Min(256, value));
                 thumbnails.ImageSize = new Size(thumbNailSize, thumbNailSize);
+                ApplySpacing();
                 ReLoadItems();
             }
         }
 
+        private Size spacing = new Size(5, 25);
+
         /// <summary>Space between the thumbnails.</summary>
-        public Size Spacing { get; set; } = new Size(5, 25);
+        public Size Spacing
+        {
+            get { return spacing; }
+            set
+            {
+                spacing = value;
+                ApplySpacing();
+            }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ApplySpacing();
+        }
+
+        /// <summary>The icon spacing of the native list view (Windows only).</summary>
+        private void ApplySpacing()
+        {
+            if (!IsHandleCreated || Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+            int cx = thumbNailSize + spacing.Width, cy = thumbNailSize + spacing.Height;
+            SendMessage(Handle, 0x1035, IntPtr.Zero, (IntPtr)((cy << 16) | (cx & 0xFFFF)));
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         /// <summary>File patterns shown, separated by ';' (empty: all files).</summary>
         public string FileFilter { get; set; } = "";

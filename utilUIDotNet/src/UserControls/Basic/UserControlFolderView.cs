@@ -81,7 +81,7 @@ namespace utilUIDotNet.UserControls.Basic
             title.Dock = DockStyle.Top;
             title.Height = utilUI.DpiScale.ScaledValue(20);
             title.TextAlign = ContentAlignment.MiddleLeft;
-            title.Text = TrtMsg.Get(TrtMsg.Group.CAD, 4760, "Ordner");
+            title.Text = TrtMsg.Get(TrtMsg.Group.CAD, 5471, "Pfad");
             title.Click += Title_Click;
             treeView.Dock = DockStyle.Fill;
             treeView.FolderStyle = true;
@@ -95,8 +95,8 @@ namespace utilUIDotNet.UserControls.Basic
             Controls.Add(treeView);
             Controls.Add(title);
             MinimumSize = new Size(0, title.Height);
-            menu.Items.Add(TrtMsg.Get(TrtMsg.Group.CAD, 4761, "Ordner hinzufügen"), null, (s, e) => AddPathNodeByDialog());
-            menu.Items.Add(TrtMsg.Get(TrtMsg.Group.CAD, 4762, "Ordner entfernen"), null, (s, e) => RemoveSelectedRootNode());
+            menu.Items.Add(TrtMsg.Get(TrtMsg.Group.CAD, 10011, "Hinzufügen"), null, (s, e) => AddPathNodeByDialog());
+            menu.Items.Add(TrtMsg.Get(TrtMsg.Group.CAD, 2643, "Entfernen"), null, (s, e) => RemoveSelectedRootNode());
             watcher.IncludeSubdirectories = false;
             watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
             watcher.Changed += Watcher_Changed;
