@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using MelreTia;
 
 // Class representing state of datagrid
 

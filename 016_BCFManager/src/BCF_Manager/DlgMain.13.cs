@@ -365,11 +365,11 @@ namespace BCF_Manager
                     if (IsToolStripItemEnabled(tsSplitButton_Publish))
                     {
 
-                        SetToolStripItemImage(tsSplitButton_Publish, IsDocumentLoaded(project) ? (Gt3wY8Nw6MYwr53Q3cF.IconLoader.LoadIconBitmap((string)WrapIntValue(22074))) : (Gt3wY8Nw6MYwr53Q3cF.IconLoader.LoadIconBitmap((string)WrapIntValue(21308))));
+                        SetToolStripItemImage(tsSplitButton_Publish, IsDocumentLoaded(project) ? (IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22074))) : (IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21308))));
                     }
                     else
                     {
-                        SetToolStripItemImage(tsSplitButton_Publish, (Gt3wY8Nw6MYwr53Q3cF.IconLoader.LoadIconBitmap((string)WrapIntValue(21308))));
+                        SetToolStripItemImage(tsSplitButton_Publish, (IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21308))));
                     }
 
                     SetToolStripItemEnabled(tsButton_Save, bAllowChange && ContainsDocumentFilter(project, Filters.IssueOperation.operationProjectActionSave));

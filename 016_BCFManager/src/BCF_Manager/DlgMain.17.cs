@@ -150,7 +150,7 @@ namespace BCF_Manager
                 ToolStripMenuItem clearMenu = new ToolStripMenuItem();
                 clearMenu.Text = (string)GetLocalizedText(Configuration.AppSettings.GUI_CLEAR_MENU);
                 clearMenu.Tag = tag;
-                clearMenu.Image = Gt3wY8Nw6MYwr53Q3cF.IconLoader.LoadIconBitmap((string)WrapIntValue(21142));
+                clearMenu.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21142));
                 tsSplitButton_Open.DropDownItems.Add(clearMenu);
             }
         }

@@ -171,7 +171,7 @@ namespace BCF_Manager
 				// Tag is set before the add, so it equals this item's own position in the
 				// drop-down, after the projects and the separator.
 				tsButtonItem.Tag = tsSplitButton_Connect.DropDownItems.Count;
-				tsButtonItem.Image = ImageLookup.LoadIconBitmap(ResourceLookup.ResourceLookup.GetString(21142));
+				tsButtonItem.Image = ImageLookup.IconScaling.LoadIconBitmap(ResourceLookup.ResourceLookup.GetString(21142));
 
 				tsSplitButton_Connect.DropDownItems.Add(tsButtonItem);
 			}

@@ -11,7 +11,6 @@ using DataAccess;
 using Configuration;
 using ActionCatalog;
 using Commands;
-using AboutDialogs;
 using BcfConnect;
 using Bindings;
 using Interop.Streams;

@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using System.Runtime.Versioning;
 
 using AppInterface;
-using BCF_Manager.BCFM;
 using BCF_Manager.IssueModels;
 using ActionCatalog;
 using Bindings;

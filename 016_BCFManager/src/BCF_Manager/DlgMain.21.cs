@@ -3,7 +3,6 @@ using AppInterface;
 using BCF_Manager.IssueModels;
 using Commands;
 using Configuration;
-using Gt3wY8Nw6MYwr53Q3cF;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -355,7 +354,7 @@ namespace BCF_Manager
                 TrackAnalyticsEvent(AppLabels.JaltaTra, CommandLabels.PutOnHold);
 
                 itemData.SetField(AppSettings.ISSUE_COLUMNNAME_TOPUBLISH,
-                    ImageLookup.LoadIconBitmap("PutOnHold"));
+                    ImageLookup.IconScaling.LoadIconBitmap("PutOnHold"));
 
                 return;
             }
@@ -365,7 +364,7 @@ namespace BCF_Manager
             if (!AppSettings.mWS_Params.IsEnabled)
             {
                 itemData.SetField(AppSettings.ISSUE_COLUMNNAME_TOPUBLISH,
-                    ImageLookup.LoadIconBitmap("NoPublish"));
+                    ImageLookup.IconScaling.LoadIconBitmap("NoPublish"));
 
                 return;
             }
@@ -373,7 +372,7 @@ namespace BCF_Manager
             TrackAnalyticsEvent(AppLabels.JaltaTra, CommandLabels.AllowToPublish);
 
             itemData.SetField(AppSettings.ISSUE_COLUMNNAME_TOPUBLISH,
-                ImageLookup.LoadIconBitmap("AllowToPublish"));
+                ImageLookup.IconScaling.LoadIconBitmap("AllowToPublish"));
         }
     }
 }

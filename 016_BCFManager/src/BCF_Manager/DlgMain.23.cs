@@ -7,7 +7,6 @@ using Configuration;
 using Events;
 using FavoriteItems;
 using Filters;
-using Gt3wY8Nw6MYwr53Q3cF;
 using IssueRows;
 
 namespace BCF_Manager
@@ -174,7 +173,7 @@ namespace BCF_Manager
             #region editIssueMenuItem
             ToolStripMenuItem editIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_EDIT));
             SetToolStripItemAutoSize(editIssueMenuItem, true);
-            editIssueMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(20956));
+            editIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(20956));
             editIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             editIssueMenuItem.Click += new System.EventHandler(handlers.RefreshDialog);
             // Edit is built every time but added only when no selected issue is active.
@@ -189,7 +188,7 @@ namespace BCF_Manager
             {
                 ToolStripMenuItem overwritePublishIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_OVERWRITE_PUBLISH));
                 SetToolStripItemAutoSize(overwritePublishIssueMenuItem, true);
-                overwritePublishIssueMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(22266));
+                overwritePublishIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22266));
                 overwritePublishIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
                 overwritePublishIssueMenuItem.Click += new System.EventHandler(handlers.ForwardEventA);
                 contextMenu.Items.Add(overwritePublishIssueMenuItem);
@@ -201,7 +200,7 @@ namespace BCF_Manager
             {
                 ToolStripMenuItem putOnHoldIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_PUT_ON_HOLD));
                 SetToolStripItemAutoSize(putOnHoldIssueMenuItem, true);
-                putOnHoldIssueMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(22008));
+                putOnHoldIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22008));
                 putOnHoldIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
                 putOnHoldIssueMenuItem.Click += new System.EventHandler(handlers.ForwardEventB);
                 contextMenu.Items.Add(putOnHoldIssueMenuItem);
@@ -213,7 +212,7 @@ namespace BCF_Manager
             {
                 ToolStripMenuItem allowPublishIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_ALLOW_PUBLISH));
                 SetToolStripItemAutoSize(allowPublishIssueMenuItem, true);
-                allowPublishIssueMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(21940));
+                allowPublishIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21940));
                 allowPublishIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
                 allowPublishIssueMenuItem.Click += new System.EventHandler(handlers.ForwardEventC);
                 contextMenu.Items.Add(allowPublishIssueMenuItem);
@@ -232,7 +231,7 @@ namespace BCF_Manager
             {
                 ToolStripMenuItem publishIssueNowMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_PUBLISH_NOW));
                 SetToolStripItemAutoSize(publishIssueNowMenuItem, true);
-                publishIssueNowMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(22266));
+                publishIssueNowMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22266));
                 publishIssueNowMenuItem.ImageScaling = ToolStripItemImageScaling.None;
                 publishIssueNowMenuItem.Click += new System.EventHandler(handlers.ForwardEventD);
                 contextMenu.Items.Add(publishIssueNowMenuItem);
@@ -244,7 +243,7 @@ namespace BCF_Manager
             {
                 ToolStripMenuItem discardReloadIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_DISCARD_RELOAD));
                 SetToolStripItemAutoSize(discardReloadIssueMenuItem, true);
-                discardReloadIssueMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(22300));
+                discardReloadIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22300));
                 discardReloadIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
                 discardReloadIssueMenuItem.Click += new System.EventHandler(handlers.ForwardEventE);
                 contextMenu.Items.Add(discardReloadIssueMenuItem);
@@ -256,7 +255,7 @@ namespace BCF_Manager
             {
                 ToolStripMenuItem reloadIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_RELOAD));
                 SetToolStripItemAutoSize(reloadIssueMenuItem, true);
-                reloadIssueMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(22300));
+                reloadIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22300));
                 reloadIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
                 reloadIssueMenuItem.Click += new System.EventHandler(handlers.ForwardEventF);
                 contextMenu.Items.Add(reloadIssueMenuItem);
@@ -277,7 +276,7 @@ namespace BCF_Manager
 
                 ToolStripMenuItem viewInBcMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_VIEW_IN_BC));
                 SetToolStripItemAutoSize(viewInBcMenuItem, true);
-                viewInBcMenuItem.Image = IconResources.LoadIconBitmap((string)WrapIntValue(22326));
+                viewInBcMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22326));
                 viewInBcMenuItem.ImageScaling = ToolStripItemImageScaling.None;
                 viewInBcMenuItem.Click += new System.EventHandler(handlers.ForwardEventG);
                 contextMenu.Items.Add(viewInBcMenuItem);
@@ -398,7 +397,7 @@ namespace BCF_Manager
             SetToolStripItemAutoSize(setRedFavoriteMenuItem, true);
             // Icon follows enabledRed, the last issue's flag, so in a mixed selection the icon can
             // differ from the label, which follows the whole selection.
-            setRedFavoriteMenuItem.Image = IconResources.LoadIconBitmap((string)(enabledRed ? WrapIntValue(22356) : WrapIntValue(21442)));
+            setRedFavoriteMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)(enabledRed ? WrapIntValue(22356) : WrapIntValue(21442)));
             setRedFavoriteMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             setRedFavoriteMenuItem.Click += new System.EventHandler(handlers.SetRedFavoritesClicked);
             contextMenu.Items.Add(setRedFavoriteMenuItem);
@@ -408,7 +407,7 @@ namespace BCF_Manager
             ToolStripMenuItem setYellowFavoriteMenuItem = new ToolStripMenuItem();
             setYellowFavoriteMenuItem.Text = (string)GetLocalizedText(GetAllFavoritesYellow(handlers.eventData) ? AppSettings.GUI_MENU_RESET_YELLOW_FAVORITE : AppSettings.GUI_MENU_SET_YELLOW_FAVORITE);
             SetToolStripItemAutoSize(setYellowFavoriteMenuItem, true);
-            setYellowFavoriteMenuItem.Image = IconResources.LoadIconBitmap((string)(enabledYellow ? WrapIntValue(22400) : WrapIntValue(21468)));
+            setYellowFavoriteMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)(enabledYellow ? WrapIntValue(22400) : WrapIntValue(21468)));
             setYellowFavoriteMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             setYellowFavoriteMenuItem.Click += new System.EventHandler(handlers.SetYellowFavoritesClicked);
             contextMenu.Items.Add(setYellowFavoriteMenuItem);
@@ -418,7 +417,7 @@ namespace BCF_Manager
             ToolStripMenuItem setGreenFavoriteMenuItem = new ToolStripMenuItem();
             setGreenFavoriteMenuItem.Text = (string)GetLocalizedText(GetAllFavoritesGreen(handlers.eventData) ? AppSettings.GUI_MENU_RESET_GREEN_FAVORITE : AppSettings.GUI_MENU_SET_GREEN_FAVORITE);
             SetToolStripItemAutoSize(setGreenFavoriteMenuItem, true);
-            setGreenFavoriteMenuItem.Image = IconResources.LoadIconBitmap((string)(enabledGreen ? WrapIntValue(22444) : WrapIntValue(21494)));
+            setGreenFavoriteMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)(enabledGreen ? WrapIntValue(22444) : WrapIntValue(21494)));
             setGreenFavoriteMenuItem.ImageScaling = ToolStripItemImageScaling.None;
             setGreenFavoriteMenuItem.Click += new System.EventHandler(handlers.SetGreenFavoritesClicked);
             contextMenu.Items.Add(setGreenFavoriteMenuItem);

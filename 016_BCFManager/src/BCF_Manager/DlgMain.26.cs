@@ -64,7 +64,7 @@ namespace BCF_Manager
 
         private void UpdateOnlineStatusLabel()
         {
-            SetLabelImage(lblProjectOnlineStatus, IsWebServiceEnabled() ? Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.LoadIconBitmap("Tool_Project_Information_IsProjectOnline") : Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.LoadIconBitmap("Tool_Project_Information_IsProjectOffline"));
+            SetLabelImage(lblProjectOnlineStatus, IsWebServiceEnabled() ? IconResources.IconLoader.LoadIconBitmap("Tool_Project_Information_IsProjectOnline") : IconResources.IconLoader.LoadIconBitmap("Tool_Project_Information_IsProjectOffline"));
         }
 
         /// <summary>

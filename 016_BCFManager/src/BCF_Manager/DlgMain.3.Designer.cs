@@ -16,7 +16,7 @@ namespace BCF_Manager
 
     public partial class DlgMain : UserControl
     {
-        internal partial class CellCommand : Commands2.CommandBase
+        internal partial class CellCommand : Commands.ICommand
         {
             public void Execute()
             {
@@ -80,7 +80,7 @@ namespace BCF_Manager
             }
         }
 
-        internal class ApprovalCommandHandler : Commands2.CommandBase
+        internal class ApprovalCommandHandler : Commands.ICommand
         {
             private readonly DlgMain mDlgMain;
             private readonly ApprovalChoice mApprovalCommand;
@@ -99,7 +99,7 @@ namespace BCF_Manager
                 List<uint> lIssueIndices = mRightClickEventData.ItemData.Select(c => c.IssueIndex).ToList();
                 bool lExecuteCommand = false;
                 bool lApprove = mApprovalCommand == ApprovalChoice.Approve;
-                Filters.IssueOperation lCommandCount = lApprove ? Filters.IssueOperation.Approve : Filters.IssueOperation.Disapprove;
+                Filters.IssueOperation lCommandCount = lApprove ? Filters.IssueOperation.operationIssueActionApprove : Filters.IssueOperation.operationIssueActionDisapprove;
 
                 foreach (FavoriteItem lIssueItemData in mRightClickEventData.ItemData)
                 {
@@ -137,11 +137,6 @@ namespace BCF_Manager
                 mDlgMain.RefreshIssueView(true);
                 mDlgMain.UpdateIssueView(true);
             }
-        }
-
-        internal partial class DialogHolder : Commands2.CommandBase
-        {
-            private readonly DlgMain _dlgMain;
         }
     }
 }

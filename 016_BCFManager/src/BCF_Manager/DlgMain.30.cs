@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BCF_Manager.IssueModels;
 using Configuration;
 using DataAccess;
-using Gt3wY8Nw6MYwr53Q3cF;
 using ActionCatalog;
 using Commands;
 
@@ -71,14 +70,14 @@ namespace BCF_Manager
                 {
                     sIssueGUID = (string)ReadRecordTitle(issue);
                     if (publishIssueProblems.ContainsKey(sIssueGUID))
-                        sourceImage = IconResources.LoadIconBitmap((string)WrapIntValue(21204));
+                        sourceImage = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21204));
                     else if (AppSettings.mWS_Params.IsEnabled)
-                        sourceImage = IconResources.LoadIconBitmap((string)WrapIntValue(21940));
+                        sourceImage = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21940));
                     else
-                        sourceImage = IconResources.LoadIconBitmap((string)WrapIntValue(21984));
+                        sourceImage = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21984));
                 }
                 else
-                    sourceImage = IconResources.LoadIconBitmap((string)WrapIntValue(22008));
+                    sourceImage = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22008));
 
                 if (sourceImage != null)
                 {
@@ -235,7 +234,7 @@ namespace BCF_Manager
             }
 
             ResetSessionState();
-            tsDropDownButton_View.Image = IconResources.LoadIconBitmap((string)WrapIntValue(21390));
+            tsDropDownButton_View.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21390));
             dgvIssues.Select();
             dgvIssues.Focus();
         }
@@ -285,15 +284,15 @@ namespace BCF_Manager
                 // The tile size is stored as 0, 1 or 2 for small, medium or large.
                 case TileSize.Small:
                     AppSettings.iTileSize = 0;
-                    tsDropDownButton_View.Image = IconResources.LoadIconBitmap((string)WrapIntValue(21520));
+                    tsDropDownButton_View.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21520));
                     break;
                 case TileSize.Medium:
                     AppSettings.iTileSize = 1;
-                    tsDropDownButton_View.Image = IconResources.LoadIconBitmap((string)WrapIntValue(21562));
+                    tsDropDownButton_View.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21562));
                     break;
                 case TileSize.Large:
                     AppSettings.iTileSize = 2;
-                    tsDropDownButton_View.Image = IconResources.LoadIconBitmap((string)WrapIntValue(21606));
+                    tsDropDownButton_View.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21606));
                     break;
             }
 

@@ -1,11 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
-using BCFServices;
-using BCFKernel;
 using BcfManagerResources;
-using BcfUtils;
 using PRIVIVEX;
-using BuildBCFPackage;
 
 namespace BCF_Manager
 {
@@ -23,10 +19,10 @@ namespace BCF_Manager
             get { return base.Font; }
             set
             {
-                // Assignments are skipped while the base font is null or unchanged, so the issue
-                // table is never restyled with a null font and setting the same font twice does no
-                // work.
-                if (base.Font != null && base.Font != value)
+                // Assignments are skipped in the designer and while the base font is null or
+                // unchanged, so the issue table is never restyled with a null font and setting the
+                // same font twice does no work.
+                if (!this.DesignMode && base.Font != null && base.Font != value)
                 {
                     base.Font = value;
 

@@ -230,7 +230,7 @@ namespace BCF_Manager {
       /// The size comes from IconMetrics.GetSquareIconSize; no parameters are taken.
       /// </summary>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      static internal System.Drawing.Size GetDefaultSize() => Gt3wY8Nw6MYwr53Q3cF.IconMetrics.GetSquareIconSize();
+      static internal System.Drawing.Size GetDefaultSize() => ImageLookup.IconScaling.GetSquareIconSize();
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       static internal System.Drawing.Point GetItemPosition(object c) => (((System.Windows.Forms.ListViewItem)(c))).Position;
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -282,7 +282,7 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static float GetRenderScale()
             {
-                return Gt3wY8Nw6MYwr53Q3cF.DpiScaling.GetScaleFactor();
+                return IconResources.IconLoader.GetScaleFactor();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -341,85 +341,85 @@ namespace BCF_Manager
         internal class CommandFactory
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateAutoSyncCommand(DlgMain dlgMain)
+            internal Commands.ICommand CreateAutoSyncCommand(DlgMain dlgMain)
             {
                 return new AutoSyncEnableCommand(dlgMain);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateReloadCommand(DlgMain dlgMain)
+            internal Commands.ICommand CreateReloadCommand(DlgMain dlgMain)
             {
                 return new AutoSyncMenuUpdater(dlgMain);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateRefreshCommand(DlgMain dlgMain)
+            internal Commands.ICommand CreateRefreshCommand(DlgMain dlgMain)
             {
                 return new AutoSyncToggler(dlgMain);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateIssueFilterCommand(DlgMain dlgMain, AutoSyncState state, IList<NativeObject> issues, IList<uint> issueIndices, bool flag)
+            internal Commands.ICommand CreateIssueFilterCommand(DlgMain dlgMain, AutoSyncState state, IList<NativeObject> issues, IList<uint> issueIndices, bool flag)
             {
                 return new IssueAddSync(dlgMain, state, issues, issueIndices, flag);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateIssueSortCommand(DlgMain dlgMain, AutoSyncState state, IList<NativeObject> issues, IList<uint> issueIndices)
+            internal Commands.ICommand CreateIssueSortCommand(DlgMain dlgMain, AutoSyncState state, IList<NativeObject> issues, IList<uint> issueIndices)
             {
                 return new IssueRemoveSync(dlgMain, state, issues, issueIndices);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateIssueSearchCommand(DlgMain dlgMain, List<NativeObject> issues, List<uint> issueIndices, uint index, string text)
+            internal Commands.ICommand CreateIssueSearchCommand(DlgMain dlgMain, List<NativeObject> issues, List<uint> issueIndices, uint index, string text)
             {
                 return new IssueAccessors(dlgMain, issues, issueIndices, index, text);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateFilteredSearchCommand(DlgMain dlgMain, ContextMenuStatus status, FavoritesStatus favorites)
+            internal Commands.ICommand CreateFilteredSearchCommand(DlgMain dlgMain, ContextMenuStatus status, FavoritesStatus favorites)
             {
                 return new IssueAccessors(dlgMain, status, favorites);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateColumnCommand(DlgMain dlgMain, ColumnDescriptor column, FavoritesStatus favorites)
+            internal Commands.ICommand CreateColumnCommand(DlgMain dlgMain, ColumnDescriptor column, FavoritesStatus favorites)
             {
                 return new ColumnCommand(dlgMain, column, favorites);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateSelectionCommand(DlgMain dlgMain, IList<NativeObject> issues, IList<uint> issueIndices, uint index, bool flag)
+            internal Commands.ICommand CreateSelectionCommand(DlgMain dlgMain, IList<NativeObject> issues, IList<uint> issueIndices, uint index, bool flag)
             {
                 return new OwnerChangeJob(dlgMain, issues, issueIndices, index, flag);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateCellCommand(DlgMain dlgMain, NativeObject issue, uint row, uint column)
+            internal Commands.ICommand CreateCellCommand(DlgMain dlgMain, NativeObject issue, uint row, uint column)
             {
                 return new CellCommand(dlgMain, issue, row, column);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateRowCommand(DlgMain dlgMain, ApprovalChoice choice, FavoritesStatus favorites)
+            internal Commands.ICommand CreateRowCommand(DlgMain dlgMain, ApprovalChoice choice, FavoritesStatus favorites)
             {
                 return new ApprovalCommandHandler(dlgMain, choice, favorites);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateExportCommand(DlgMain dlgMain)
+            internal Commands.ICommand CreateExportCommand(DlgMain dlgMain)
             {
                 return new DialogHolder(dlgMain);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal Commands2.CommandBase CreateMainWindowCommand(DlgMain dlgMain)
+            internal Commands.ICommand CreateMainWindowCommand(DlgMain dlgMain)
             {
                 return new MainWindowCommand(dlgMain);
             }
         }
 
-        internal class AutoSyncEnableCommand : Commands2.CommandBase
+        internal class AutoSyncEnableCommand : Commands.ICommand
         {
             private readonly DlgMain mDlgMain;
 
@@ -430,7 +430,7 @@ namespace BCF_Manager
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void UpdateAutoSyncMenu()
+            public void Execute()
             {
                 // The menu item is enabled only while the web service is available; when it is
                 // not, auto-sync cannot be chosen.
@@ -451,7 +451,7 @@ namespace BCF_Manager
             }
         }
 
-        internal partial class MainWindowCommand : Commands2.CommandBase
+        internal partial class MainWindowCommand : Commands.ICommand
         {
             private readonly DlgMain mDlgMain;
 

@@ -13,23 +13,6 @@ namespace BCF_Manager
     /// </summary>
     public partial class DlgMain : UserControl
     {
-        public override Font Font
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get => base.Font;
-
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set
-            {
-                // Assignments made in the designer are dropped, so the control keeps its inherited
-                // font there. At run time the value is passed on to the base class.
-                if (!this.DesignMode)
-                {
-                    base.Font = value;
-                }
-            }
-        }
-
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LoadNativeLibrary(string c)
         {

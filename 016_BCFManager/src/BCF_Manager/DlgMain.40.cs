@@ -7,7 +7,6 @@ using ActionCatalog;
 using BCF_Manager.IssueModels;
 using BCF_Manager.UiHelpers;
 using Commands;
-using Commands2;
 using Configuration;
 using IdsPalette;
 
@@ -17,7 +16,7 @@ namespace BCF_Manager
     {
         #region Launching IDS Palette
 
-        internal partial class MainWindowCommand : CommandBase
+        internal partial class MainWindowCommand : ICommand
         {
             private const int GWL_HWNDPARENT = -8;
 
@@ -68,7 +67,7 @@ namespace BCF_Manager
 
         #endregion
 
-        internal class AutoSyncMenuUpdater : CommandBase
+        internal class AutoSyncMenuUpdater : ICommand
         {
             private readonly DlgMain mDlgMain;
 
@@ -83,7 +82,7 @@ namespace BCF_Manager
             }
         }
 
-        internal class AutoSyncToggler : CommandBase
+        internal class AutoSyncToggler : ICommand
         {
             private readonly DlgMain mDlgMain;
 
@@ -115,7 +114,7 @@ namespace BCF_Manager
 
         #region Button States & Sync
 
-        internal abstract class IssueSyncBase : CommandBase
+        internal abstract class IssueSyncBase : ICommand
         {
             protected readonly DlgMain mDlgMain;
             protected readonly AutoSyncState mAutoSyncState;

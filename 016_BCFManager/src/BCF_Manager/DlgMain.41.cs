@@ -9,7 +9,7 @@ namespace BCF_Manager
 {
     public partial class DlgMain : System.Windows.Forms.UserControl
     {
-        internal partial class IssueRemoveSync : IssueSyncCommandBase
+        internal partial class IssueRemoveSync : IssueSyncBase
         {
             /// <summary>
             /// Runs one auto-sync pass: rows not in the previous selection are unloaded and
@@ -81,7 +81,7 @@ namespace BCF_Manager
             }
         }
 
-        internal partial class IssueAccessors : Commands2.CommandBase
+        internal partial class IssueAccessors : Commands.ICommand
         {
             private readonly DlgMain mDlgMain;
             private readonly List<NativeObject> mIssues;
@@ -92,7 +92,7 @@ namespace BCF_Manager
             private readonly FavoritesStatus mRightClickEventData;
 
             /// <summary>
-            /// Status-change form: the command is set to NoCommand, so Run applies mStatus to the
+            /// Status-change form: the command is set to NoCommand, so Execute applies mStatus to the
             /// given issues.
             /// </summary>
             public IssueAccessors(DlgMain d, List<NativeObject> items, List<uint> itemIndices, uint status, string analyticsEvent)
@@ -106,7 +106,7 @@ namespace BCF_Manager
             }
 
             /// <summary>
-            /// Context-menu form: the issue lists stay null, so Run must take the command branch.
+            /// Context-menu form: the issue lists stay null, so Execute must take the command branch.
             /// </summary>
             public IssueAccessors(DlgMain d, ContextMenuStatus command, FavoritesStatus eventArgs)
             {
@@ -115,7 +115,7 @@ namespace BCF_Manager
                 mRightClickEventData = eventArgs;
             }
 
-            public void Run()
+            public void Execute()
             {
                 if (mContextMenuStatusCommand != ContextMenuStatus.NoCommand)
                     ExecuteStatusCommand();

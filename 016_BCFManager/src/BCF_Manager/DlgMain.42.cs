@@ -9,7 +9,7 @@ namespace BCF_Manager
 
     public partial class DlgMain : UserControl
     {
-        internal partial class IssueAccessors : Commands2.CommandBase
+        internal partial class IssueAccessors : Commands.ICommand
         {
             /// <summary>
             /// Moves every issue in mIssues to mStatus where allowed, flags each change, and

@@ -11,7 +11,7 @@ namespace BCF_Manager
 {
     public partial class DlgMain : UserControl
     {
-        internal partial class IssueAccessors : Commands2.CommandBase
+        internal partial class IssueAccessors : Commands.ICommand
         {
             /// <summary>
             /// Thin cast wrappers follow. Each casts its object argument to the concrete type and
@@ -182,7 +182,7 @@ namespace BCF_Manager
         /// changes out or reloads the affected rows. The issue list and index list are kept by
         /// reference, not copied, and are passed on unchanged at the end.
         /// </summary>
-        internal class OwnerChangeJob : Commands2.CommandBase
+        internal class OwnerChangeJob : Commands.ICommand
         {
             private readonly DlgMain mDlgMain;
 
@@ -373,7 +373,7 @@ namespace BCF_Manager
             }
         }
 
-        internal partial class ColumnCommand : Commands2.CommandBase
+        internal partial class ColumnCommand : Commands.ICommand
         {
             private readonly DlgMain mDlgMain;
             private readonly ColumnDescriptor mContextMenuFavoritesCommand;

@@ -16,7 +16,7 @@ namespace BCF_Manager
 		/// <summary>
 		///   Applies favorite markers to the issues of a right-click event.
 		/// </summary>
-		internal partial class ColumnCommand : Commands2.CommandBase
+		internal partial class ColumnCommand : Commands.ICommand
 		{
 			#region Methods
 
@@ -163,7 +163,7 @@ namespace BCF_Manager
 
 		#region class CellCommand
 
-		internal partial class CellCommand : Commands2.CommandBase
+		internal partial class CellCommand : Commands.ICommand
 		{
 			#region Init.
 

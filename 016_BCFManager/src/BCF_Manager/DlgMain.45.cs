@@ -13,7 +13,7 @@ namespace BCF_Manager
         /// <summary>
         /// Command bound to one panel. Running it saves that panel's current project.
         /// </summary>
-        internal class DialogHolder : Commands2.CommandBase
+        internal class DialogHolder : Commands.ICommand
         {
 
 	#region Constructors
@@ -87,77 +87,77 @@ namespace BCF_Manager
 
             public static Func<Interop.Descriptors.NativeDescriptor, string> TextItemSelector;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> OverwritePublishFilter;
+            public static Func<IssueRows.IssueRow, bool> OverwritePublishFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> PutOnHoldFilter;
+            public static Func<IssueRows.IssueRow, bool> PutOnHoldFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> AllowPublishFilter;
+            public static Func<IssueRows.IssueRow, bool> AllowPublishFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> PutOnHoldAltFilter;
+            public static Func<IssueRows.IssueRow, bool> PutOnHoldAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> AllowPublishAltFilter;
+            public static Func<IssueRows.IssueRow, bool> AllowPublishAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> PublishNowFilter;
+            public static Func<IssueRows.IssueRow, bool> PublishNowFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> DiscardReloadFilter;
+            public static Func<IssueRows.IssueRow, bool> DiscardReloadFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ReloadFilter;
+            public static Func<IssueRows.IssueRow, bool> ReloadFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ViewInBcFilter;
+            public static Func<IssueRows.IssueRow, bool> ViewInBcFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ResolveFilter;
+            public static Func<IssueRows.IssueRow, bool> ResolveFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ResolveCloseFilter;
+            public static Func<IssueRows.IssueRow, bool> ResolveCloseFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> CloseFilter;
+            public static Func<IssueRows.IssueRow, bool> CloseFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ReactivateFilter;
+            public static Func<IssueRows.IssueRow, bool> ReactivateFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ReopenFilter;
+            public static Func<IssueRows.IssueRow, bool> ReopenFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ApproveFilter;
+            public static Func<IssueRows.IssueRow, bool> ApproveFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> RejectFilter;
+            public static Func<IssueRows.IssueRow, bool> RejectFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> FavoritesFilter;
+            public static Func<IssueRows.IssueRow, bool> FavoritesFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ResolveAltFilter;
+            public static Func<IssueRows.IssueRow, bool> ResolveAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ResolveCloseAltFilter;
+            public static Func<IssueRows.IssueRow, bool> ResolveCloseAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> CloseAltFilter;
+            public static Func<IssueRows.IssueRow, bool> CloseAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ReactivateAltFilter;
+            public static Func<IssueRows.IssueRow, bool> ReactivateAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ReopenAltFilter;
+            public static Func<IssueRows.IssueRow, bool> ReopenAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ResolveAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> ResolveAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ResolveCloseAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> ResolveCloseAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> CloseAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> CloseAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ReactivateAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> ReactivateAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ReopenAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> ReopenAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ApproveAltFilter;
+            public static Func<IssueRows.IssueRow, bool> ApproveAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> RejectAltFilter;
+            public static Func<IssueRows.IssueRow, bool> RejectAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> FavoritesAltFilter;
+            public static Func<IssueRows.IssueRow, bool> FavoritesAltFilter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ApproveAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> ApproveAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> RejectAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> RejectAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> ApproveAlt3Filter;
+            public static Func<IssueRows.IssueRow, bool> ApproveAlt3Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> RejectAlt3Filter;
+            public static Func<IssueRows.IssueRow, bool> RejectAlt3Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> FavoritesAlt2Filter;
+            public static Func<IssueRows.IssueRow, bool> FavoritesAlt2Filter;
 
-            public static Func<jaZpBMxCjVGcbmsgaLq.IssueRow, bool> FavoritesAlt3Filter;
+            public static Func<IssueRows.IssueRow, bool> FavoritesAlt3Filter;
 
             public static DlgMain.CommandHandler SortCache;
 
@@ -246,126 +246,126 @@ namespace BCF_Manager
             /// NullReferenceException.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsOverwritePublish(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.OverwritePublish;
+            internal bool IsOverwritePublish(IssueRows.IssueRow c) => c.OverwritePublish;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsPutOnHold(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.PutOnHold;
+            internal bool IsPutOnHold(IssueRows.IssueRow c) => c.PutOnHold;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsPublishAllowed(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.AllowPublish;
+            internal bool IsPublishAllowed(IssueRows.IssueRow c) => c.AllowPublish;
 
             /// <summary>
             /// Reads the same flag as IsPutOnHold; the two give identical results.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsPutOnHoldAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.PutOnHold;
+            internal bool IsPutOnHoldAlt(IssueRows.IssueRow c) => c.PutOnHold;
 
             /// <summary>
             /// Reads the same flag as IsPublishAllowed.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsPublishAllowedAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.AllowPublish;
+            internal bool IsPublishAllowedAlt(IssueRows.IssueRow c) => c.AllowPublish;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsPublishNow(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.PublishNow;
+            internal bool IsPublishNow(IssueRows.IssueRow c) => c.PublishNow;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsDiscardReload(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.DiscardReload;
+            internal bool IsDiscardReload(IssueRows.IssueRow c) => c.DiscardReload;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReload(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reload;
+            internal bool IsReload(IssueRows.IssueRow c) => c.Reload;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsViewInBc(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.ViewInBc;
+            internal bool IsViewInBc(IssueRows.IssueRow c) => c.ViewInBc;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsResolve(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Resolve;
+            internal bool IsResolve(IssueRows.IssueRow c) => c.Resolve;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsResolveClose(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.ResolveClose;
+            internal bool IsResolveClose(IssueRows.IssueRow c) => c.ResolveClose;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsClose(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Close;
+            internal bool IsClose(IssueRows.IssueRow c) => c.Close;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReactivate(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reactivate;
+            internal bool IsReactivate(IssueRows.IssueRow c) => c.Reactivate;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReopen(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reopen;
+            internal bool IsReopen(IssueRows.IssueRow c) => c.Reopen;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsApprove(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Approve;
+            internal bool IsApprove(IssueRows.IssueRow c) => c.Approve;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReject(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reject;
+            internal bool IsReject(IssueRows.IssueRow c) => c.Reject;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsFavorite(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Favorites;
+            internal bool IsFavorite(IssueRows.IssueRow c) => c.Favorites;
 
             /// <summary>
             /// The Alt and Alt2 resolve, close, reactivate and reopen tests each repeat their base
             /// test on the same flag.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsResolveAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Resolve;
+            internal bool IsResolveAlt(IssueRows.IssueRow c) => c.Resolve;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsResolveCloseAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.ResolveClose;
+            internal bool IsResolveCloseAlt(IssueRows.IssueRow c) => c.ResolveClose;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsCloseAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Close;
+            internal bool IsCloseAlt(IssueRows.IssueRow c) => c.Close;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReactivateAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reactivate;
+            internal bool IsReactivateAlt(IssueRows.IssueRow c) => c.Reactivate;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReopenAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reopen;
+            internal bool IsReopenAlt(IssueRows.IssueRow c) => c.Reopen;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsResolveAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Resolve;
+            internal bool IsResolveAlt2(IssueRows.IssueRow c) => c.Resolve;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsResolveCloseAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.ResolveClose;
+            internal bool IsResolveCloseAlt2(IssueRows.IssueRow c) => c.ResolveClose;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsCloseAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Close;
+            internal bool IsCloseAlt2(IssueRows.IssueRow c) => c.Close;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReactivateAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reactivate;
+            internal bool IsReactivateAlt2(IssueRows.IssueRow c) => c.Reactivate;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsReopenAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reopen;
+            internal bool IsReopenAlt2(IssueRows.IssueRow c) => c.Reopen;
 
             /// <summary>
             /// The approve, reject and favorites variants (Alt through Alt3) each read the same
             /// flag as their base method.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsApproveAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Approve;
+            internal bool IsApproveAlt(IssueRows.IssueRow c) => c.Approve;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsRejectAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reject;
+            internal bool IsRejectAlt(IssueRows.IssueRow c) => c.Reject;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsFavoriteAlt(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Favorites;
+            internal bool IsFavoriteAlt(IssueRows.IssueRow c) => c.Favorites;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsApproveAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Approve;
+            internal bool IsApproveAlt2(IssueRows.IssueRow c) => c.Approve;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsRejectAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reject;
+            internal bool IsRejectAlt2(IssueRows.IssueRow c) => c.Reject;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsApproveAlt3(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Approve;
+            internal bool IsApproveAlt3(IssueRows.IssueRow c) => c.Approve;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsRejectAlt3(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Reject;
+            internal bool IsRejectAlt3(IssueRows.IssueRow c) => c.Reject;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsFavoriteAlt2(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Favorites;
+            internal bool IsFavoriteAlt2(IssueRows.IssueRow c) => c.Favorites;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsFavoriteAlt3(jaZpBMxCjVGcbmsgaLq.IssueRow c) => c.Favorites;
+            internal bool IsFavoriteAlt3(IssueRows.IssueRow c) => c.Favorites;
 
             /// <summary>
             /// Always returns true, so used as a filter it keeps every element. It is called for

@@ -6,12 +6,11 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using BCF_Manager.ControlExtension;
-using BCF_Manager.Properties;
 using Configuration;
 using DropDownButtonIcons;
 using MenuItemIcons;
 using SplitButtonIcons;
-using ToolStripButtonIcons;
+using ToolStripIcons;
 
 namespace BCF_Manager
 {

@@ -188,7 +188,7 @@ namespace BCF_Manager
 
             if (!IsRecordHidden(topic))
             {
-                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.LoadIconBitmap((string)WrapIntValue(22008));
+                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22008));
                 return;
             }
 
@@ -198,15 +198,15 @@ namespace BCF_Manager
             // web-service and local icons are considered.
             if (publishIssueProblems.ContainsKey(topicKey))
             {
-                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.LoadIconBitmap((string)WrapIntValue(21204));
+                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21204));
             }
             else if (AppSettings.mWS_Params.IsEnabled)
             {
-                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.LoadIconBitmap((string)WrapIntValue(21940));
+                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21940));
             }
             else
             {
-                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.LoadIconBitmap((string)WrapIntValue(21984));
+                issueRow[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH] = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21984));
             }
         }
 

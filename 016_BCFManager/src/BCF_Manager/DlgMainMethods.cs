@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using AppInterface;
-using BCF_Manager.BCF_API;
-using BCF_Manager.Properties;
-using TwoWayElements;
 using Microsoft.Win32;
 using Configuration;
 using DataAccess;

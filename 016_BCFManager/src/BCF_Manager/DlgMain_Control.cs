@@ -525,7 +525,7 @@ namespace BCF_Manager
         /// The file is written in the BCF version passed in, not in the version it was loaded from.
         /// The path must be a string.
         /// </summary>
-        internal static void SaveBcfFile(object c, object e, BcfVersion sBcfVersion)
+        internal static void SaveBcfFile(object c, object e, BcfVersions.BcfVersion sBcfVersion)
         {
             ((DataAccess.BcfProject)c).Save((string)e, sBcfVersion);
         }

@@ -103,7 +103,7 @@ namespace BCF_Manager
         {
             // Scales the requested zoom by the display DPI factor, e.g. base 100 at a 1.5 factor
             // gives 150; the cast truncates any fraction.
-            get { return (int)(_zoomBase * Gt3wY8Nw6MYwr53Q3cF.DpiScaling.GetScaleFactor()); }
+            get { return (int)(_zoomBase * IconResources.IconLoader.GetScaleFactor()); }
         }
 
         internal IdsPaletteViewModel ViewModel

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 
 using BcfManagerResources;
 using Configuration;
-using Gt3wY8Nw6MYwr53Q3cF;
-using IconButtons;
-using K0aNJxxqQNIysH02BGp;
-using Q0wpj13cctkHXkHbhpa;
+using ButtonIcons;
+using FlatControls;
 
 namespace BCF_Manager
 {
@@ -67,7 +65,7 @@ namespace BCF_Manager
             dtpDeadline.MinDate = MIN_DATE_TIME;
             dtpDeadline.MaxDate = MAX_DATE_TIME;
 
-            ImageLookup.ApplyControlIcons(new[] { new IconButton(btnClearDeadline, "Clear") });
+            ImageLookup.IconScaling.ApplyControlIcons(new[] { new ButtonIcons.ButtonIcon(btnClearDeadline, "Clear") });
 
             dtpDeadline.Format = DateTimePickerFormat.Custom;
 

@@ -2,7 +2,6 @@ using BCF_Manager.IssueModels;
 using Configuration;
 using DataAccess;
 using FieldDefinitions;
-using Gt3wY8Nw6MYwr53Q3cF;
 using Interop.Descriptors;
 using JEA70cwPAUd4MQcAK2;
 using PRIVIVEX;

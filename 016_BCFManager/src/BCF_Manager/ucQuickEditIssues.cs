@@ -4,7 +4,6 @@ namespace BCF_Manager
     using BCF_Manager.UiHelpers;
     using Configuration;
     using Filters;
-    using Actions;
     using EventHandler = System.EventHandler;
     using System;
     using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using BCF.LicenseManager;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -147,7 +146,7 @@ namespace BcfConnect
             InitializeComponent();
             InitializeConnectButtonText();
             InitializeTexts();
-            ReleaseResource(new IconButtons.IconButton[] { new IconButtons.IconButton(this.btnFilter, (string)GetItemByIndex(16140)) });
+            ReleaseResource(new ButtonIcons.ButtonIcon[] { new ButtonIcons.ButtonIcon(this.btnFilter, (string)GetItemByIndex(16140)) });
             // Calls the resize handler once so the project column is sized before the list is
             // first shown.
             OnProjectListResize(this.lvProjects, EventArgs.Empty);

@@ -1,7 +1,6 @@
 using Audio.Interop;
-using Caching;
 using DataAccess;
-using Geometry;
+using NativeWrappers2;
 using Graphics.Interop;
 using Interop.Streams;
 using Native.Handles;
@@ -768,7 +767,7 @@ namespace Bindings
 		/// with the native hint numbering.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool HasMode(CacheMode hint)
+		public bool HasMode(ViewSetup.ViewSetupHint hint)
 		{
 			bool result = ViewPointNativeMethods.CSharp_BC_ViewPoint_GetViewSetupHint(swigCPtr, (int)hint);
 			if (HasPendingError())
@@ -779,7 +778,7 @@ namespace Bindings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetMode(CacheMode hint, bool enabled)
+		public void SetMode(ViewSetup.ViewSetupHint hint, bool enabled)
 		{
 			ViewPointNativeMethods.CSharp_BC_ViewPoint_SetViewSetupHint(swigCPtr, (int)hint, enabled);
 			if (HasPendingError())

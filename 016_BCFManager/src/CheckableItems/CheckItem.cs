@@ -1,5 +1,5 @@
 using System.Drawing;
-using CheckStateTypes;
+using CheckState = SelectionState.SelectionState2;
 namespace CheckableItems
 {
   internal class CheckItem

@@ -197,7 +197,7 @@ namespace Configuration
          // codes.
          if (!IsNullOrEmptyText(g))
             {
-            return Gt3wY8Nw6MYwr53Q3cF.ImageLookup.LoadIconBitmap(g);
+            return ImageLookup.IconScaling.LoadIconBitmap(g);
             }
 
          return null;

@@ -12,14 +12,12 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using BcfManagerSetup;
 using PRIVIVEX;
-using oSYRlBTHburRWS7AMAj;
 using Codec;
 using BCF_Manager;
 using BCF_Manager.IssueModels;
 using DataAccess;
-using FieldIds2;
+using FieldDefinitions;
 using FieldValues;
 using Interop.Descriptors;
 using Messaging;
@@ -345,7 +343,7 @@ namespace Configuration
         internal static object GetItemProvider(object session) => ((Session)session).GetNextStatement();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RKBJhnHTJUXNTesk2fG.DescriptorKind GetImageBundle(object descriptor) => ((NativeDescriptor)descriptor).GetKind();
+        internal static TeamRoles.DescriptorKind GetImageBundle(object descriptor) => ((NativeDescriptor)descriptor).GetKind();
 
         /// <summary>
         /// GDI+ reads the stream lazily, so the stream must stay open for as long as the returned

@@ -22,12 +22,8 @@ namespace Configuration {
             return ((BCF_Manager.IssueModels.NativeObject)c).HasAccess(e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static ApprovalStatus GetStateSnapshot(object c) {
+        internal static Approval.ApprovalStatus GetStateSnapshot(object c) {
             return ((BCF_Manager.IssueModels.NativeObject)c).GetResult();
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static BCF_Manager.languageStatus GetLanguageStatus() {
-            return xMiko3vEQR();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetLanguageName(object c) {

@@ -1,8 +1,5 @@
 using System;
 using Microsoft.Win32;
-using BCF;
-using LogHelp;
-using static BCF_Manager;
 
 namespace Configuration
 {

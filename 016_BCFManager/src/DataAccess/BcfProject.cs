@@ -223,8 +223,8 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Unlike the other returned wrappers, this one is created with ownership true. It frees
         /// its native object itself, and the caller should dispose it.
         /// </summary>
-        public gv2kGqHRP9c6MWMqBqs.BcfLocation GetLocation() {
-          return new gv2kGqHRP9c6MWMqBqs.BcfLocation(JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProgress(swigCPtr), true);
+        public BcfLocation GetLocation() {
+          return new BcfLocation(JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProgress(swigCPtr), true);
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// The version enum is passed as its int value, so its numbering must match the native
         /// format codes.
         /// </summary>
-        public void Save(string sBcfPath, r1Onc8tSWZhtvSs1rw.BcfVersion sBcfVersion) {
+        public void Save(string sBcfPath, BcfVersions.BcfVersion sBcfVersion) {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Save(swigCPtr, sBcfPath, (int)sBcfVersion);
         if (HasPendingException()) throw GetPendingException();
         }
@@ -392,18 +392,18 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Calls the native GetActiveError and returns a non-owning wrapper, or null. No
         /// pending-exception check follows this call.
         /// </summary>
-        public hp7XP3HZl9WoElHt9Aw.BcfViewpoint GetViewpoint() {
+        public NativeCore.BcfViewpoint GetViewpoint() {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetActiveError(swigCPtr);
-          return (IsNull(cPtr, IntPtr.Zero)) ? null : new hp7XP3HZl9WoElHt9Aw.BcfViewpoint(cPtr, false);
+          return (IsNull(cPtr, IntPtr.Zero)) ? null : new NativeCore.BcfViewpoint(cPtr, false);
         }
 
         public uint GetMessageCount() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfMessages(swigCPtr);
         }
 
-        public hp7XP3HZl9WoElHt9Aw.BcfViewpoint GetViewpointAt(uint index) {
+        public NativeCore.BcfViewpoint GetViewpointAt(uint index) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMessageByIndex(swigCPtr, index);
-          hp7XP3HZl9WoElHt9Aw.BcfViewpoint ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new hp7XP3HZl9WoElHt9Aw.BcfViewpoint(cPtr, false);
+          NativeCore.BcfViewpoint ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new NativeCore.BcfViewpoint(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
@@ -751,10 +751,10 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// The native call writes through the ref index. Its int result is cast to the state-code
         /// enum, so the enum must mirror the native codes.
         /// </summary>
-        public RDJ7nBHek3YjtuhHMEZ.BcfStateCode FindStateCode(string key, ref uint index) {
+        public BcfStateCode FindStateCode(string key, ref uint index) {
           int ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_FindIssueByClientIssueId(swigCPtr, key, ref index);
         if (HasPendingException()) throw GetPendingException();
-        return (RDJ7nBHek3YjtuhHMEZ.BcfStateCode)ret;
+        return (BcfStateCode)ret;
         }
 
         /// <summary>

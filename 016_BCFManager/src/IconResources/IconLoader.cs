@@ -118,7 +118,7 @@ namespace IconResources
         {
             // args must be exactly this array type, or the cast throws InvalidCastException. A
             // null array throws when the loop starts.
-            UiHelpers.ControlBinding[] toolStripItemIcon = (UiHelpers.ControlBinding[])(args);
+            ButtonIcons.ButtonIcon[] toolStripItemIcon = (ButtonIcons.ButtonIcon[])(args);
             foreach (var icons in toolStripItemIcon)
             {
                 string strExtra = "_16";
@@ -144,8 +144,8 @@ namespace IconResources
         /// </summary>
         public static void ApplyButtonIcons(object args)
         {
-            // Needs a ButtonIconBinding array, and every bound control must be a ToolStripItem.
-            ButtonIconBinding[] toolStripItemIcon = (ButtonIconBinding[])(args);
+            // Needs a ToolStripIcons.ToolStripButtonIcon array, and every bound control must be a ToolStripItem.
+            ToolStripIcons.ToolStripButtonIcon[] toolStripItemIcon = (ToolStripIcons.ToolStripButtonIcon[])(args);
 
             foreach (var icons in toolStripItemIcon)
             {
@@ -172,8 +172,8 @@ namespace IconResources
         /// </summary>
         public static void ApplyMenuStripIcons(object args)
         {
-            // Needs a MenuIconBinding array, and every bound control must be a ToolStripItem.
-            MenuIconBinding[] toolStripItemIcon = (MenuIconBinding[])(args);
+            // Needs a MenuItemIcons.MenuItemIcon array, and every bound control must be a ToolStripItem.
+            MenuItemIcons.MenuItemIcon[] toolStripItemIcon = (MenuItemIcons.MenuItemIcon[])(args);
 
             foreach (var icons in toolStripItemIcon)
             {
@@ -199,8 +199,8 @@ namespace IconResources
         /// </summary>
         public static void ApplyToolStripItemIcons(object args)
         {
-            // Needs a ToolStripIconBinding array, and every bound control must be a ToolStripItem.
-            ToolStripIconBinding[] buttons = (ToolStripIconBinding[])(args);
+            // Needs a SplitButtonIcons.SplitButtonIcon array, and every bound control must be a ToolStripItem.
+            SplitButtonIcons.SplitButtonIcon[] buttons = (SplitButtonIcons.SplitButtonIcon[])(args);
             foreach (var controlToBitmap in buttons)
             {
                 string strExtra = "_16";
@@ -224,9 +224,9 @@ namespace IconResources
         /// </summary>
         public static void ApplyIconsToToolStripItems(object args)
         {
-            // Needs a ControlIconBinding array. Despite the element type's name, every bound
+            // Needs a DropDownButtonIcons.DropDownButtonIcon array. Despite the element type's name, every bound
             // control is cast to ToolStripItem, so anything else throws.
-            ControlIconBinding[] buttons = (ControlIconBinding[])(args);
+            DropDownButtonIcons.DropDownButtonIcon[] buttons = (DropDownButtonIcons.DropDownButtonIcon[])(args);
             foreach (var controlToBitmap in buttons)
             {
                 string strExtra = "_16";

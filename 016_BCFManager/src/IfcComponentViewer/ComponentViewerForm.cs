@@ -45,7 +45,7 @@ namespace IfcComponentViewer
             float scalingFactor;
             int diff;
             InitializeComponent();
-            scalingFactor = Gt3wY8Nw6MYwr53Q3cF.DpiScaling.GetScaleFactor();
+            scalingFactor = IconResources.IconLoader.GetScaleFactor();
             // Sizes are scaled first, so the width sums below work in scaled pixels.
             dgvIFC.RowTemplate.Height = (int)(dgvIFC.RowTemplate.Height * scalingFactor);
             dgvIFC.ColumnHeadersHeight = (int)(dgvIFC.ColumnHeadersHeight * scalingFactor);

@@ -120,12 +120,12 @@ namespace ImageLookup
 			// Throws InvalidCastException unless the resource manager is a ResourceManager.
 			ResourceManager resourceManager = (ResourceManager)GetResourceManager();
 			string suffix = BuildIconResourceName("");
-			// The argument must be an IconButtons.IconButton array; any other type throws
+			// The argument must be an ButtonIcons.ButtonIcon array; any other type throws
 			// InvalidCastException.
-			IconButtons.IconButton[] items = (IconButtons.IconButton[])icons;
+			ButtonIcons.ButtonIcon[] items = (ButtonIcons.ButtonIcon[])icons;
 			for (int i = 0; i < items.Length; i++)
 			{
-				IconButtons.IconButton item = items[i];
+				ButtonIcons.ButtonIcon item = items[i];
 				Bitmap bitmap = GetResourceObject(resourceManager, ConcatStrings(item.iconName, suffix)) as Bitmap;
 				// Items without a matching bitmap at this size keep their current image.
 				if (bitmap != null)
@@ -144,10 +144,10 @@ namespace ImageLookup
 			ResourceManager resourceManager = (ResourceManager)GetResourceManager();
 			string suffix = BuildIconResourceName("");
 			// The argument must be an array of this exact item type.
-			SQ7hrENRY3OBkZZESOF.ToolStripButtonIcon[] items = (SQ7hrENRY3OBkZZESOF.ToolStripButtonIcon[])icons;
+			ToolStripIcons.ToolStripButtonIcon[] items = (ToolStripIcons.ToolStripButtonIcon[])icons;
 			for (int i = 0; i < items.Length; i++)
 			{
-				SQ7hrENRY3OBkZZESOF.ToolStripButtonIcon item = items[i];
+				ToolStripIcons.ToolStripButtonIcon item = items[i];
 				Bitmap bitmap = GetResourceObject(resourceManager, ConcatStrings(item.iconName, suffix)) as Bitmap;
 				if (bitmap != null)
 				{

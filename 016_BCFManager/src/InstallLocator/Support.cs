@@ -174,16 +174,6 @@ namespace SelectionState
     }
 }
 
-namespace ViewSetup
-{
-    internal enum ViewSetupHint
-    {
-        viewSetupHintSpacesVisible,
-        viewSetupHintSpaceBoundariesVisible,
-        viewSetupHintOpeningsVisible
-    }
-}
-
 namespace WorkItemFields
 {
     /// <summary>

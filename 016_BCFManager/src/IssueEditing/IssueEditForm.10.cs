@@ -11,7 +11,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using CheckState = CheckStateTypes.CheckState;
+using CheckState = SelectionState.SelectionState2;
 
 namespace IssueEditing
 {

@@ -131,12 +131,6 @@ namespace IssueEditing
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnDeadlineChanged(object sender, EventArgs e)
-        {
-            UpdateButtonStates();
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnDeadlineChanged2(object sender, EventArgs e)
         {
             UpdateButtonStates();

@@ -173,7 +173,7 @@ namespace IssueEditing
                             // Compares by user id resolved through the project, while the removal
                             // loop below matches approvers by display name; two users with the
                             // same name resolve to the first match.
-                            JEA70cwPAUd4MQcAK2.NT0j2chr25caricuHK approver = (JEA70cwPAUd4MQcAK2.NT0j2chr25caricuHK)(issue.GetApproverAt(i));
+                            JEA70cwPAUd4MQcAK2.BC_Approver approver = (JEA70cwPAUd4MQcAK2.BC_Approver)(issue.GetApproverAt(i));
                             uint approverID = GetUserId(project, GetUserName(GetApproverUser(approver)));
 
                             // Try to find the approver in the selected approvers
@@ -232,7 +232,7 @@ namespace IssueEditing
                                     // uint.MaxValue marks "not found" and skips the removal.
                                     for (uint j = 0; j < issue.ApproverCount(); j++)
                                     {
-                                        if (approverName == GetUserName(GetApproverUser((JEA70cwPAUd4MQcAK2.NT0j2chr25caricuHK)issue.GetApproverAt(j))))
+                                        if (approverName == GetUserName(GetApproverUser((JEA70cwPAUd4MQcAK2.BC_Approver)issue.GetApproverAt(j))))
                                         {
                                             index = j;
                                             break;

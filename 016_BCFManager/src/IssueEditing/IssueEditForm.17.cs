@@ -7,11 +7,10 @@ using BCF_Manager;
 using BCF_Manager.IssueModels;
 using NativeCollections;
 using DataAccess;
-using Messages;
 using NativeCore;
 using Native.Handles.Secondary;
 using FieldValues;
-using FieldIds2;
+using FieldDefinitions;
 
 namespace IssueEditing
 {
@@ -372,7 +371,7 @@ namespace IssueEditing
         ((BCF_Manager.ImagedComboBox)c).SetItemheight(height);
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static object GetItemValue(object c, FieldIds2.FieldIds e) {
+    internal static object GetItemValue(object c, FieldDefinitions.FieldIds e) {
         return ((DataAccess.BcfProject)c).GetOption(e);
     }
         /// <summary>
@@ -393,7 +392,7 @@ namespace IssueEditing
         return ((BCF_Manager.IssueModels.NativeObject)c).GetPlace();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static Messages.PublishMessageCode GetRecordInfo(object c) {
+    internal static IssueCodes.PublishMessageCode GetRecordInfo(object c) {
         return ((NativeCore.BcfViewpoint)c).GetTarget();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,7 +12,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BCF_Manager;
 using BCF_Manager.IssueModels;
-using Approvals;
+using Approval;
 using Bindings;
 using CheckableItems;
 using Configuration;

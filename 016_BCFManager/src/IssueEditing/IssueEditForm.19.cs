@@ -89,12 +89,12 @@ namespace IssueEditing
             ((NativeObject)item).SetMode(value);
         }
 
-        internal static void SetColumnValue(object item, FieldIds2.FieldIds field, uint value)
+        internal static void SetColumnValue(object item, FieldDefinitions.FieldIds field, uint value)
         {
             ((NativeObject)item).SetSettingValue(field, value);
         }
 
-        internal static void SetColumnText(object item, FieldIds2.FieldIds field, object text)
+        internal static void SetColumnText(object item, FieldDefinitions.FieldIds field, object text)
         {
             ((NativeObject)item).SetSettingText(field, (string)text);
         }

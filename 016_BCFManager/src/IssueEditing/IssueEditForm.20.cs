@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Approvals;
+using Approval;
 using BCF_Manager.IssueModels;
 using CheckableItems;
 using FieldValues;

@@ -9,10 +9,8 @@ namespace IssueEditing
         /// Each filter class holds one captured value and exposes Matches, so an instance can serve
         /// as a predicate over issues or options.
         /// </summary>
-        private sealed class DeadlineFilter
+        private sealed partial class DeadlineFilter
         {
-            public string deadline;
-
             internal bool Matches(NativeObject issue)
             {
                 // Compares only the first ten characters of GetAuthor against deadline; Substring

@@ -13,7 +13,7 @@ using Bindings;
 using Configuration;
 using DataAccess;
 using Entities;
-using FieldIds2;
+using FieldDefinitions;
 using FieldValues;
 using Filters;
 using Interop.Descriptors;

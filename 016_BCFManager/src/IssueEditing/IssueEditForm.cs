@@ -7,7 +7,7 @@ using BCF_Manager.IssueModels;
 using Configuration;
 using Entities;
 using FlatControls;
-using IconButtons;
+using ButtonIcons;
 using Interop.Streams;
 using ItemSelection;
 using NamedItems;
@@ -180,14 +180,14 @@ namespace IssueEditing
             // shown, not during construction.
             Load += InitializeControls;
             // Each snapshot and deadline button is paired with an empty icon text here.
-            ApplyIconButtons(new IconButton[]
+            ApplyIconButtons(new ButtonIcon[]
             {
-                new IconButton(btnClearDeadline, ""),
-                new IconButton(btnEditSnapshot, ""),
-                new IconButton(btnChangeSnapshot, ""),
-                new IconButton(btnPasteSnapshot, ""),
-                new IconButton(btnTakeSnapshot, ""),
-                new IconButton(btnDeleteSnapshot, "")
+                new ButtonIcon(btnClearDeadline, ""),
+                new ButtonIcon(btnEditSnapshot, ""),
+                new ButtonIcon(btnChangeSnapshot, ""),
+                new ButtonIcon(btnPasteSnapshot, ""),
+                new ButtonIcon(btnTakeSnapshot, ""),
+                new ButtonIcon(btnDeleteSnapshot, "")
             });
         }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using NXkMbYauDlkQ75CcO1X;
+using SortableItems;
 
 namespace LabelComparison
 {

@@ -57,8 +57,8 @@ internal class NativeCollectionBase : IDisposable {
     return JaltaTraFieldInterop.FieldNativeMethods.IsCustom(swigCPtr);
   }
 
-  public R9HYBMHKU2ARBkc4F87.NativeEntry GetEntry() {
-    return (R9HYBMHKU2ARBkc4F87.NativeEntry)JaltaTraFieldInterop.FieldNativeMethods.GetFieldType(swigCPtr);
+  public FieldTypes.FieldType GetEntry() {
+    return (FieldTypes.FieldType)JaltaTraFieldInterop.FieldNativeMethods.GetFieldType(swigCPtr);
   }
 
   public uint GetLength() {

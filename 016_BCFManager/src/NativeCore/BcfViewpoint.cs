@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Messages;
-using NativeInterop;
+using IssueCodes;
 
 namespace NativeCore {
 

@@ -46,8 +46,8 @@ internal class NativeHandleBase : IDisposable {
     return JaltaTraInterop2.FeatureInterop.CSharp_BC_Feature_IsActive(swigCPtr);
   }
 
-  public s9Zvh1H2s8yP6hbIbX4.NativeStatus GetStatus() {
-    return (s9Zvh1H2s8yP6hbIbX4.NativeStatus)JaltaTraInterop2.FeatureInterop.CSharp_BC_Feature_GetLimitType(swigCPtr);
+  public FeatureLimits.FeatureLimitType GetStatus() {
+    return (FeatureLimits.FeatureLimitType)JaltaTraInterop2.FeatureInterop.CSharp_BC_Feature_GetLimitType(swigCPtr);
   }
 
   public int GetCount() {

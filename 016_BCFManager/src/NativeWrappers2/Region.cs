@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Audio.Interop;
-using JaltaTra.Interop4;
 using Native.Sessions;
 
 namespace NativeWrappers2 {

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Windows.Forms;
-using xBIMIDSValidatorWPF.Helper;
 
 namespace ObmeRen
 {

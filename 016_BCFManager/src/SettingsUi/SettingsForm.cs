@@ -7,7 +7,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using ProxyBridge;
 using Messaging;
 using Configuration;
 

@@ -55,7 +55,7 @@ public static class ToolStripExtension
 
       sEventHandlerList = new EventHandlerList();
 
-      int cw = Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.GLndRanp51();
+      int cw = IconResources.IconLoader.GetSmallIconDimension();
       sMenuItemImages.ImageSize = new Size(cw, cw);
 
       // Index 0 is a fully transparent image, which leaves the mark column empty but keeps its
@@ -67,7 +67,7 @@ public static class ToolStripExtension
 
       sMenuItemImages.Images.Add(bitmap);
 
-      sMenuItemImages.Images.Add(Gt3wY8Nw6MYwr53Q3cF.JpcIRkNheuLk9UEtmly.LoadIconBitmap(global::ResourceLookup.ResourceLookup.GetString(74454)));
+      sMenuItemImages.Images.Add(IconResources.IconLoader.LoadIconBitmap(global::ResourceLookup.ResourceLookup.GetString(74454)));
       sMenuItemImages.Images.Add(Resources.Icon_Check_Sign);
 
       bToolStripMenuItem_CheckedChangedInProgress = false;

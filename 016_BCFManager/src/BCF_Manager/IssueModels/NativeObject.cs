@@ -429,8 +429,8 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Unlike the pointer getters, this always builds a wrapper, with ownership true. The caller
   /// therefore owns the returned approver value and should dispose it.
   /// </summary>
-  public JEA70cwPAUd4MQcAK2.NT0j2chr25caricuHK GetSpan(uint c) {
-    JEA70cwPAUd4MQcAK2.NT0j2chr25caricuHK ret = new JEA70cwPAUd4MQcAK2.NT0j2chr25caricuHK(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApproverByIndex(swigCPtr, c), true);
+  public JEA70cwPAUd4MQcAK2.BC_Approver GetSpan(uint c) {
+    JEA70cwPAUd4MQcAK2.BC_Approver ret = new JEA70cwPAUd4MQcAK2.BC_Approver(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApproverByIndex(swigCPtr, c), true);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
@@ -707,7 +707,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Writes the issue to a BCF file at the given path in the given format version. The enum is
   /// passed as int, and both a false return and a pending exception can signal failure.
   /// </summary>
-  public bool Save(string sBcfPath, r1Onc8tSWZhtvSs1rw.BcfVersion sBcfVersion) {
+  public bool Save(string sBcfPath, BcfVersions.BcfVersion sBcfVersion) {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_Save(swigCPtr, sBcfPath, (int)sBcfVersion);
     if (HasPendingError()) throw TakePendingError();
     return ret;
@@ -721,9 +721,9 @@ internal class NativeObject : Native.Sessions.NativeSession {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasActiveError(swigCPtr);
   }
 
-  public hp7XP3HZl9WoElHt9Aw.BcfViewpoint GetPlace() {
+  public NativeCore.BcfViewpoint GetPlace() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetActiveError(swigCPtr);
-    hp7XP3HZl9WoElHt9Aw.BcfViewpoint ret = (cPtr == IntPtr.Zero) ? null : new hp7XP3HZl9WoElHt9Aw.BcfViewpoint(cPtr, false);
+    NativeCore.BcfViewpoint ret = (cPtr == IntPtr.Zero) ? null : new NativeCore.BcfViewpoint(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
@@ -735,9 +735,9 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// <summary>
   /// Messages are read by index, from 0 to GetTotal() minus 1.
   /// </summary>
-  public hp7XP3HZl9WoElHt9Aw.BcfViewpoint GetPlaceAt(uint c) {
+  public NativeCore.BcfViewpoint GetPlaceAt(uint c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetMessageByIndex(swigCPtr, c);
-    hp7XP3HZl9WoElHt9Aw.BcfViewpoint ret = (cPtr == IntPtr.Zero) ? null : new hp7XP3HZl9WoElHt9Aw.BcfViewpoint(cPtr, false);
+    NativeCore.BcfViewpoint ret = (cPtr == IntPtr.Zero) ? null : new NativeCore.BcfViewpoint(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
@@ -806,8 +806,8 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Casts the native int directly to the enum. A value with no named member is kept as a numeric
   /// value without any check.
   /// </summary>
-  public Ms3aDxA09bNuVZfNBE.ApprovalStatus GetResult() {
-    return (Ms3aDxA09bNuVZfNBE.ApprovalStatus)JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApprovalStatus(swigCPtr);
+  public Approval.ApprovalStatus GetResult() {
+    return (Approval.ApprovalStatus)JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApprovalStatus(swigCPtr);
   }
 
   public uint GetSerial() {

@@ -6,7 +6,7 @@ namespace Interop.Descriptors {
 using System;
 using Avatar.Interop;
 using Filters;
-using RKBJhnHTJUXNTesk2fG;
+using TeamRoles;
 
 /// <summary>
 /// Wraps one native user record; each getter forwards to the native call named in its body, which

@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+
+/// <summary>Opaque native pointer handed between SWIG calls; it cannot be read here.</summary>
+public class SWIGTYPE_p_JaltaTra_internal__BC_SpecificationModel {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_JaltaTra_internal__BC_SpecificationModel(System.IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef GetCPtr(SWIGTYPE_p_JaltaTra_internal__BC_SpecificationModel obj) {
+    return (obj == null) ? new HandleRef(null, System.IntPtr.Zero) : obj.swigCPtr;
+  }
+}
