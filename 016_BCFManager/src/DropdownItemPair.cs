@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 public partial class DropdownItemPair : IDisposable {
+    static void c3f4RS6gqQFnVOrEle(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 public partial class ICommonRule : IDisposable {
+    static void s0AlngRhHNtmRBbNef2(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
@@ -73,7 +74,7 @@ public partial class ICommonRule : IDisposable {
   /// must not be used after the rule is disposed.
   /// </summary>
   public virtual SWIGTYPE_p_std__vectorT_RuleValue_t GetValues() {
-    SWIGTYPE_p_std__vectorT_RuleValue_t ret = new SWIGTYPE_p_std__vectorT_RuleValue_t(BcfmCore.IssueFilterBindings.CoreNativeMethods.DmlyNfBRD4(swigCPtr), false);
+    SWIGTYPE_p_std__vectorT_RuleValue_t ret = new SWIGTYPE_p_std__vectorT_RuleValue_t(BcfmCore.IssueFilterBindings.CoreNativeMethods.CSharp_ICommonRule_GetValues(swigCPtr), false);
     return ret;
   }
 

@@ -80,7 +80,7 @@ public class IDSPaletteModel : BindableModel {
   /// in the list.
   /// </summary>
   public long SelectedIDSSpecificationSetId() {
-    long ret = global::BcfmCore.Interop2.NativeMethods.IDSPaletteModelSelectedSpecificationSetId(swigCPtr);
+    long ret = global::BcfmCore.Interop2.NativeMethods.IDSPaletteModelGetSelectedSpecificationSetId(swigCPtr);
     if (global::BcfmCore.Interop2.NativeMethods.PendingExceptionState.Pending) throw global::BcfmCore.Interop2.NativeMethods.PendingExceptionState.TakePendingException();
     return ret;
   }

@@ -20,3 +20,30 @@ namespace Bootstrap9
         }
     }
 }
+
+// The obfuscator replaced typeof(...) in lock statements by a lookup of a metadata token of the
+// protected build. The tokens mean nothing in this build; the lock objects only need to be types,
+// so every token answers the resolver's own type.
+namespace MetadataResolver
+{
+    internal static class TypeHandleResolver
+    {
+        internal static System.RuntimeTypeHandle GetTypeHandleFromToken(int token) => typeof(TypeHandleResolver).TypeHandle;
+    }
+}
+
+namespace Metadata
+{
+    internal static class TypeHandleResolver
+    {
+        internal static System.RuntimeTypeHandle ResolveTypeHandle(int token) => MetadataResolver.TypeHandleResolver.GetTypeHandleFromToken(token);
+    }
+}
+
+namespace ReflectionSupport
+{
+    internal static class TokenResolver
+    {
+        internal static System.RuntimeTypeHandle Wo4wJIX3hDoGd(int token) => MetadataResolver.TypeHandleResolver.GetTypeHandleFromToken(token);
+    }
+}

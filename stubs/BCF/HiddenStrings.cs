@@ -27,3 +27,19 @@ namespace Codec
         internal static object UnwrapPayload(object value) => value;
     }
 }
+
+namespace Fan9SootKojp08jGe1W
+{
+    internal static class ResourceLoader
+    {
+        internal static string cdOhHmGg3t(int id) => id.ToString();
+    }
+}
+
+namespace MessageCatalog
+{
+    internal static class StringTable
+    {
+        internal static string GetString(int id) => id.ToString();
+    }
+}

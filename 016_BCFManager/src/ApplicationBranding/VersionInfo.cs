@@ -4,6 +4,7 @@ namespace ApplicationBranding
 {
     partial class VersionInfo
     {
+        static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         public static string sDisplayVersion;
         public static string sDisplayCopyRight;
 

@@ -8,6 +8,7 @@ using System.Xml.Schema;
 using System.IO;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
+using MelreTia;
 
 namespace BCF_Manager
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Xml;
 using ErrorMessages;
+using MelreTia;
 
 // Class representing group of settings
 // (e.g. DataGridStyle)

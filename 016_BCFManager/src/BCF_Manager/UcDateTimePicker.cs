@@ -301,7 +301,7 @@ namespace BCF_Manager
         {
             // The picker shows a custom format string looked up from resources instead of a date,
             // so its Text no longer parses as DATE_FORMAT and DateIsValid reports no deadline set.
-            dtpDeadline.CustomFormat = ResourceLookup.GetString(16270);
+            dtpDeadline.CustomFormat = ResourceLookup.ResourceLookup.GetString(16270);
             dtpDeadline.Text = string.Empty;
         }
 

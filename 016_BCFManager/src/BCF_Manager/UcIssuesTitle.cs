@@ -10,6 +10,7 @@ namespace BCF_Manager
 {
     public sealed partial class UcIssuesTitle : UserControl
     {
+        static void PrepareInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         private IContainer components;
         private Panel pnlRoot;
         private Label lblIssueTitle;

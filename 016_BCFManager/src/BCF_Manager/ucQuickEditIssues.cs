@@ -4,6 +4,7 @@ namespace BCF_Manager
     using BCF_Manager.UiHelpers;
     using Configuration;
     using Filters;
+    using Commands;
     using EventHandler = System.EventHandler;
     using System;
     using System.Collections.Generic;

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace BcfExport {
     internal partial class ViewPointConverter {
+      internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 		/// <summary>
 		/// Finds where the perspective, orthogonal and drawing labels sit in the current project's
 		/// record list. The three positions are the identifiers that tell camera kinds apart in the
@@ -190,8 +191,8 @@ namespace BcfExport {
 					SetViewName(proxy, ((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewName);
 					SetViewportClient(proxy, ((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewportClient);
 					SetViewType(proxy, ((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewType);
-					SetLeftTop(proxy, new Graphics.Interop.TextureHandle(((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewLeftTop_X, ((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewLeftTop_Y));
-					SetRightBottom(proxy, new Graphics.Interop.TextureHandle(((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewRightBottom_X, ((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewRightBottom_Y));
+					SetLeftTop(proxy, new GraphicsInterop.TextureHandle(((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewLeftTop_X, ((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewLeftTop_Y));
+					SetRightBottom(proxy, new GraphicsInterop.TextureHandle(((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewRightBottom_X, ((BCF_Manager.ViewPoint)viewPoint).cameraDrawing.viewRightBottom_Y));
 					SetIdentifier(proxy, drawingIndex);
 				}
 				uint componentCount = (uint)CountComponents(((BCF_Manager.ViewPoint)viewPoint).components);
@@ -280,9 +281,9 @@ namespace BcfExport {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLeftTop(object c) { return ((Bindings.NativeProxy)c).GetContainer(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double GetPointX(object c) { return ((Graphics.Interop.TextureHandle)c).GetPrimaryValue(); }
+		internal static double GetPointX(object c) { return ((GraphicsInterop.TextureHandle)c).GetPrimaryValue(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double GetPointY(object c) { return ((Graphics.Interop.TextureHandle)c).GetSecondaryValue(); }
+		internal static double GetPointY(object c) { return ((GraphicsInterop.TextureHandle)c).GetSecondaryValue(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRightBottom(object c) { return ((Bindings.NativeProxy)c).GetPalette(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,9 +335,9 @@ namespace BcfExport {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetViewType(object c, uint e) { ((Bindings.NativeProxy)c).SetVersion(e); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetLeftTop(object c, object e) { ((Bindings.NativeProxy)c).SetContainer((Graphics.Interop.TextureHandle)e); }
+		internal static void SetLeftTop(object c, object e) { ((Bindings.NativeProxy)c).SetContainer((GraphicsInterop.TextureHandle)e); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetRightBottom(object c, object e) { ((Bindings.NativeProxy)c).SetPalette((Graphics.Interop.TextureHandle)e); }
+		internal static void SetRightBottom(object c, object e) { ((Bindings.NativeProxy)c).SetPalette((GraphicsInterop.TextureHandle)e); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int CountComponents(object c) { return ((System.Collections.Generic.List<BCF_Manager.Component>)c).Count; }
 		[MethodImpl(MethodImplOptions.NoInlining)]

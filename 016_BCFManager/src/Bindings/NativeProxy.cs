@@ -1,7 +1,7 @@
 using Audio.Interop;
 using DataAccess;
 using NativeWrappers2;
-using Graphics.Interop;
+using GraphicsInterop;
 using Interop.Streams;
 using Native.Handles;
 using Native.Sessions;
@@ -19,6 +19,11 @@ namespace Bindings
 	/// </summary>
 	internal class NativeProxy : NativeSession
 	{
+		internal NativeProxy(IntPtr cPtr, bool cMemoryOwn) : base(ViewPointNativeMethods.CSharp_BC_ViewPoint_SWIGUpcast(cPtr), cMemoryOwn)
+		{
+		    swigCPtr = new HandleRef(this, cPtr);
+		}
+
 		private HandleRef swigCPtr;
 
 		/// <summary>

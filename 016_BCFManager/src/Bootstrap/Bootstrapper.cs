@@ -1,5 +1,6 @@
 namespace Bootstrap {
   internal partial class Bootstrapper {
+      static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public Bootstrapper() {

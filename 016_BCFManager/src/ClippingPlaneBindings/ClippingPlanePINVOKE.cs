@@ -5,6 +5,7 @@ namespace ClippingPlaneBindings {
 
 [System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
 internal partial class ClippingPlanePINVOKE {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   protected static ExceptionHelper swigExceptionHelper;
   protected static StringHelper swigStringHelper;
 
@@ -39,6 +40,7 @@ internal partial class ClippingPlanePINVOKE {
   }
 
   protected partial class ExceptionHelper {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     public delegate void ExceptionCallback(string message);
     public delegate void ArgumentExceptionCallback(string message, string paramName);
 
@@ -188,6 +190,7 @@ internal partial class ClippingPlanePINVOKE {
   }
 
   public partial class PendingException {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     [ThreadStatic]
     static Exception pendingException = null;
     static int numExceptionsPending = 0;
@@ -269,6 +272,7 @@ internal partial class ClippingPlanePINVOKE {
   }
 
   protected partial class StringHelper {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     public delegate string StringCallback(string message);
     static StringCallback stringDelegate;
 

@@ -9,6 +9,11 @@ using System.Runtime.InteropServices;
 /// points, so no call is valid after Dispose has cleared the pointer.
 /// </summary>
 internal class BcfProject : Native.Sessions.NativeSession {
+    internal BcfProject(IntPtr cPtr, bool cMemoryOwn) : base(JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_SWIGUpcast(cPtr), cMemoryOwn)
+    {
+        swigCPtr = new HandleRef(this, cPtr);
+    }
+
   private HandleRef swigCPtr;
   
 

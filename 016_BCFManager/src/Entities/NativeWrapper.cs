@@ -8,6 +8,11 @@ using System.Runtime.InteropServices;
 /// through the handle in swigCPtr, which is zeroed once the object is disposed.
 /// </summary>
 internal class NativeWrapper : Native.Sessions.NativeSession {
+    internal NativeWrapper(IntPtr cPtr, bool cMemoryOwn) : base(CommentInterop.CommentNative.CSharp_BC_Comment_SWIGUpcast(cPtr), cMemoryOwn)
+    {
+        swigCPtr = new HandleRef(this, cPtr);
+    }
+
   private System.Runtime.InteropServices.HandleRef swigCPtr;
 
   internal static System.Runtime.InteropServices.HandleRef GetCPtr(object obj) {
@@ -135,7 +140,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public Bindings.NativeProxy GetFirstChild() {
-    System.IntPtr cPtr = CommentInterop.CommentNative.l3F9csmTj8(swigCPtr);
+    System.IntPtr cPtr = CommentInterop.CommentNative.CreateViewPointWithSortedComponents(swigCPtr);
     Bindings.NativeProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
     return ret;
@@ -143,7 +148,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   public Bindings.NativeProxy FindChild(string value) {
-    System.IntPtr cPtr = CommentInterop.CommentNative.BIo9rE41xM(swigCPtr, value);
+    System.IntPtr cPtr = CommentInterop.CommentNative.CreateViewPointWithSortedComponents(swigCPtr, value);
     Bindings.NativeProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
     return ret;

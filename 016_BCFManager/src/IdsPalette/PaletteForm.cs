@@ -16,6 +16,7 @@ namespace IdsPalette
 	internal partial class PaletteForm
 		: System.Windows.Forms.Form
 	{	
+		static void PrepareForm(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 		#region Konstruktory
 		/// <summary>
 		/// Order matters: the runtime is prepared first, and the title is applied after

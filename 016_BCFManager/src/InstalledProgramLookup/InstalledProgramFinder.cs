@@ -1,5 +1,6 @@
 namespace InstalledProgramLookup {
     internal partial class InstalledProgramFinder {
+        static void AifbWnRtEikfFgo77HJ8(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         private const string DISPLAY_NAME = "DisplayName";
         private const string INSTALL_LOCATION = "InstallLocation";
         private const string REG_PATH = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\";

@@ -32,12 +32,12 @@ namespace ItemSelection
                 {
                     // An item used by ID and fully unchecked is unhidden; an unused, fully checked
                     // one is hidden. Partial states change nothing.
-                    if (item.CurrentState == CheckStateTypes.CheckState.SelectedNone)
+                    if (item.CurrentState == SelectionState.SelectionState2.SelectedNone)
                     {
                         unhide.Add((uint)item.LabelIndex);
                     }
                 }
-                else if (item.CurrentState == CheckStateTypes.CheckState.SelectedAll)
+                else if (item.CurrentState == SelectionState.SelectionState2.SelectedAll)
                 {
                     hide.Add((uint)item.LabelIndex);
                 }

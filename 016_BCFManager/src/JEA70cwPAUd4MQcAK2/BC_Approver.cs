@@ -3,6 +3,7 @@ namespace JEA70cwPAUd4MQcAK2 {
     using System.Runtime.InteropServices;
     
     internal partial class BC_Approver : System.IDisposable {
+        static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         private HandleRef swigCPtr;
         protected bool swigCMemOwn;
         

@@ -4,6 +4,7 @@ namespace JaltaTraFieldInterop {
 
     [global::System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
     internal partial class FieldNativeMethods {
+      internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         /// <summary>
         /// Kept in a static field so the helper and its static constructor run once, as part of
         /// this class's static construction.
@@ -98,6 +99,7 @@ namespace JaltaTraFieldInterop {
         }
 
         protected partial class ExceptionHelper {
+          internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             /// <summary>
             /// These delegates are held in static fields for the life of the process. Native code
             /// keeps only the function pointers, so a delegate that got garbage collected would
@@ -286,6 +288,7 @@ namespace JaltaTraFieldInterop {
         }
 
         public partial class PendingExceptions {
+          internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             /// <summary>
             /// Thread-static, so each thread holds at most one pending exception. An error raised
             /// from native code on one thread is only seen by calls on that same thread.
@@ -413,6 +416,7 @@ namespace JaltaTraFieldInterop {
         }
 
         protected partial class StringHelper {
+          internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             /// <summary>
             /// Kept in a static field so native code's pointer to CreateString stays valid for the
             /// life of the process.
@@ -452,6 +456,7 @@ namespace JaltaTraFieldInterop {
         }
 
         protected partial class WStringHelper {
+          internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             /// <summary>
             /// Kept in a static field for the same reason as the narrow-string delegate: native
             /// code retains its pointer.

@@ -1,6 +1,14 @@
 namespace JaltaTraInterop3 {
   [System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
   internal class JaltaTraNativeMethods {
+      [System.Runtime.InteropServices.DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_Issue_Close", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+      public static extern void CSharp_BC_Issue_Close(System.Runtime.InteropServices.HandleRef p0);
+
+      [System.Runtime.InteropServices.DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_Issue_Load", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+      public static extern void CSharp_BC_Issue_Load(System.Runtime.InteropServices.HandleRef p0);
+
+      [System.Runtime.InteropServices.DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_Issue_Unload", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+      public static extern void CSharp_BC_Issue_Unload(System.Runtime.InteropServices.HandleRef p0);
     protected static JaltaTraNativeMethods.ExceptionHelper swigExceptionHelper;
     protected static JaltaTraNativeMethods.StringHelper swigStringHelper;
     protected static JaltaTraNativeMethods.WStringHelper swigWStringHelper;

@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace JaltaTraProxy {
     internal partial class ProxyConnector {
+        static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
         #region ----- AppSettings.mWS_Params properties -----
 

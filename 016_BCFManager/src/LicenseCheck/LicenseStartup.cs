@@ -7,6 +7,7 @@ namespace LicenseCheck
 {
     internal partial class LicenseStartup
     {
+        static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LicenseStartup()
         {

@@ -9,6 +9,17 @@ namespace Native2 {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
     internal class ProjectManagerPInvoke {
+        [System.Runtime.InteropServices.DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_ProjectManager_ConnectIsConnected", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+        public static extern bool ConnectIsConnected(System.Runtime.InteropServices.HandleRef p0);
+
+        [System.Runtime.InteropServices.DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_ProjectManager_ConnectIsReady", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+        public static extern bool ConnectIsReady(System.Runtime.InteropServices.HandleRef p0);
+
+        [System.Runtime.InteropServices.DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_ProjectManager_CreateProject", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+        public static extern uint CreateProject(System.Runtime.InteropServices.HandleRef p0);
+
+        [System.Runtime.InteropServices.DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_ProjectManager_GetVersionString", CharSet=System.Runtime.InteropServices.CharSet.Unicode)]
+        public static extern string GetVersionString(System.Runtime.InteropServices.HandleRef p0);
         
         /// <summary>
         /// These fields are never read. Assigning them is only a way to force the helper static

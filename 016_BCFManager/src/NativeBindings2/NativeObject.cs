@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 namespace NativeBindings2
 {
     internal partial class NativeObject : IDisposable {
+        static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
       /// <summary>
       /// Takes ownership only when cMemoryOwn is true; a non-owning wrapper never deletes the
       /// native object on dispose.

@@ -6,6 +6,7 @@ namespace NativeBindings4 {
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("SWIG", "3.0.2")]
 	internal partial class NativeMethods {
+		internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 		protected static ExceptionHelper swigExceptionHelper;
 		protected static StringHelper swigStringHelper;
 		protected static WStringHelper swigWStringHelper;
@@ -78,6 +79,7 @@ namespace NativeBindings4 {
 		}
 
 		protected partial class ExceptionHelper {
+			internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 			[DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterExceptionCallbacks_JaltaTra_Helper", CharSet=CharSet.Unicode)]
 			public static extern void SWIGRegisterExceptionCallbacks_JaltaTra_Helper(ExceptionCallback p0, ExceptionCallback p1, ExceptionCallback p2, ExceptionCallback p3, ExceptionCallback p4, ExceptionCallback p5, ExceptionCallback p6, ExceptionCallback p7, ExceptionCallback p8, ExceptionCallback p9, ExceptionCallback p10);
 			[DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterExceptionArgumentCallbacks_JaltaTra_Helper", CharSet=CharSet.Unicode)]
@@ -251,6 +253,7 @@ namespace NativeBindings4 {
 		}
 
 		public partial class PendingExceptionManager {
+			internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 			public static bool Pending {
 				[MethodImpl(MethodImplOptions.NoInlining)] get {
 					bool pending = false;
@@ -342,6 +345,7 @@ namespace NativeBindings4 {
 		}
 
 		protected partial class StringHelper {
+			internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 			[DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterStringCallback_JaltaTra_Helper", CharSet=CharSet.Unicode)]
 			public static extern void SWIGRegisterStringCallback_JaltaTra_Helper(StringCallback p0);
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -373,6 +377,7 @@ namespace NativeBindings4 {
 		}
 
 		protected partial class WStringHelper {
+			internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 			[DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterWStringCallback_JaltaTra_Helper", CharSet=CharSet.Unicode)]
 			public static extern void SWIGRegisterWStringCallback_JaltaTra_Helper(WStringCallback p0);
 			[MethodImpl(MethodImplOptions.NoInlining)]

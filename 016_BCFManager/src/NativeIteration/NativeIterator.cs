@@ -4,6 +4,11 @@ using System.Runtime.InteropServices;
 namespace NativeIteration
 {
     internal class NativeIterator : Native.Sessions.NativeSession {
+        internal NativeIterator(IntPtr cPtr, bool cMemoryOwn) : base(ClippingPlaneInterop.ClippingPlaneNative.UpcastClippingPlane(cPtr), cMemoryOwn)
+        {
+            swigCPtr = new HandleRef(this, cPtr);
+        }
+
       private global::System.Runtime.InteropServices.HandleRef swigCPtr;
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

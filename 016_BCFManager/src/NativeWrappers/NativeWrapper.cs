@@ -8,6 +8,11 @@ using System.Runtime.InteropServices;
 /// lets the base dispose.
 /// </summary>
 internal class NativeWrapper : Native.Sessions.NativeSession {
+    internal NativeWrapper(IntPtr cPtr, bool cMemoryOwn) : base(mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.CSharp_BC_IfcFile_SWIGUpcast(cPtr), cMemoryOwn)
+    {
+        swigCPtr = new HandleRef(this, cPtr);
+    }
+
   private HandleRef swigCPtr;
 
   /// <summary>

@@ -1,11 +1,17 @@
 using System;
 using System.Runtime.InteropServices;
 using Audio.Interop;
+using JaltaTra.Interop4;
 using Native.Sessions;
 
 namespace NativeWrappers2 {
 
 internal class Region : NativeSession {
+    internal Region(IntPtr cPtr, bool cMemoryOwn) : base(LinePInvoke.CSharp_BC_Line_SWIGUpcast(cPtr), cMemoryOwn)
+    {
+        swigCPtr = new HandleRef(this, cPtr);
+    }
+
   private HandleRef swigCPtr;
 
   internal static HandleRef GetNativePointer(object obj) {

@@ -4,6 +4,7 @@ namespace SnapShotInterop {
 
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("SWIG", "3.0.2")]
 	internal partial class SnapShotNativeMethods {
+		internal static void oYFx7YckuSNvF686gm7(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
     /// <summary>
     /// The length argument tells the native side how many bytes the array holds. It must not exceed
@@ -85,6 +86,7 @@ namespace SnapShotInterop {
 		}
 
 		protected partial class ExceptionHelper {
+			internal static void PDYyFeR2beI53G5Yqoi4(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
 			/// <summary>
 			/// These signatures must match the native callback types exactly. The string is
@@ -267,6 +269,7 @@ namespace SnapShotInterop {
 		}
 
 		public partial class PendingExceptionState {
+			internal static void rNpO67R2WMKoWTkoubGF(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 			/// <summary>
 			/// Each thread keeps its own pending exception, so an error raised by native code on
 			/// one thread is picked up only by the wrapper call on that same thread. The counter
@@ -381,6 +384,7 @@ namespace SnapShotInterop {
 		}
 
 		protected partial class StringHelper {
+			internal static void OTpEB9R2NbpSOgONou4Z(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
 			public delegate string StringCallback(string message);
 

@@ -169,6 +169,9 @@ namespace ViewPointInterop
     [DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_ViewPoint_RemoveLineByIndex", CharSet=CharSet.Unicode)]
     public static extern void CSharp_BC_ViewPoint_RemoveLineByIndex(HandleRef p0, uint p1);
   
+    [DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_ViewPoint_SWIGUpcast", CharSet=CharSet.Unicode)]
+    public static extern IntPtr CSharp_BC_ViewPoint_SWIGUpcast(IntPtr p0);
+  
     [DllImport("JaltaTra_csx", EntryPoint="CSharp_BC_ViewPoint_SetBitmapCenterLocation", CharSet=CharSet.Unicode)]
     public static extern void CSharp_BC_ViewPoint_SetBitmapCenterLocation(HandleRef p0, HandleRef p1);
   

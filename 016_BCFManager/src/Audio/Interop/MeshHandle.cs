@@ -7,6 +7,15 @@ namespace Audio.Interop {
     /// base cleanup last.
     /// </summary>
     internal class MeshHandle : Native.Sessions.NativeSession {
+        internal MeshHandle(IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.NativeModule.CSharp_BC_3DPoint_SWIGUpcast(cPtr), cMemoryOwn)
+        {
+            swigCPtr = new HandleRef(this, cPtr);
+        }
+
+        public MeshHandle(double x, double y, double z) : this(NativeBindings.NativeModule.CSharp_new_BC_3DPoint(x, y, z), true)
+        {
+        }
+
         private HandleRef swigCPtr;
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

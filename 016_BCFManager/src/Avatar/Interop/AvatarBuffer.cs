@@ -3,6 +3,7 @@ namespace Avatar.Interop {
     using System.Runtime.InteropServices;
     
     internal partial class AvatarBuffer : System.IDisposable {
+        static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         private HandleRef swigCPtr;
         protected bool swigCMemOwn;
         

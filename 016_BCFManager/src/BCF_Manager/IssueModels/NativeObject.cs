@@ -10,6 +10,11 @@ using System.Runtime.InteropServices;
 /// description. When changing a caller, go by the native call, not by the wrapper's name.
 /// </summary>
 internal class NativeObject : Native.Sessions.NativeSession {
+    internal NativeObject(IntPtr cPtr, bool cMemoryOwn) : base(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SWIGUpcast(cPtr), cMemoryOwn)
+    {
+        swigCPtr = new HandleRef(this, cPtr);
+    }
+
   private HandleRef swigCPtr;
 
   /// <summary>

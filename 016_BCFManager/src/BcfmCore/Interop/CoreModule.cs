@@ -1,5 +1,6 @@
 namespace BcfmCore.Interop {
 internal partial class CoreModule {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 protected static CoreModule.ExceptionHelper swigExceptionHelper;
 protected static CoreModule.StringHelper swigStringHelper;
 protected static CoreModule.WStringHelper swigWStringHelper;
@@ -30,6 +31,7 @@ RuntimeSupport.Bootstrapper.Initialize();
 }
 
 protected partial class ExceptionHelper {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 /// <summary>
 /// The delegates are held in static fields for the life of the process. Native code keeps only
 /// function pointers to them, and if these references were dropped the delegates could be garbage
@@ -222,6 +224,7 @@ public delegate void ArgumentExceptionCallback(string message, string paramName)
 }
 
 public partial class PendingExceptionState {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 /// <summary>
 /// Each thread keeps its own pending exception, so an error raised by native code on one thread is
 /// only collected by managed code on that same thread.
@@ -328,6 +331,7 @@ RuntimeSupport.Bootstrapper.Initialize();
 }
 
 protected partial class StringHelper {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 private static CoreModule.StringHelper.StringCallback stringDelegate;
 
 [System.Runtime.InteropServices.DllImport("BCFMCore.dll", EntryPoint = "SWIGRegisterStringCallback_Core_Common")]
@@ -366,6 +370,7 @@ public delegate string StringCallback(string message);
 }
 
 protected partial class WStringHelper {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 private static CoreModule.WStringHelper.WStringCallback wstringUTF16Delegate;
 private static CoreModule.WStringHelper.WStringCallback wstringUTF32Delegate;
 
@@ -448,6 +453,7 @@ public delegate string WStringCallback(nint message, int length);
 }
 
 protected partial class WStringExceptionHelper {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 private static CoreModule.WStringExceptionHelper.WStringExceptionCallback applicationExceptionUTF16Delegate;
 private static CoreModule.WStringExceptionHelper.WStringExceptionCallback applicationExceptionUTF32Delegate;
 

@@ -3,6 +3,7 @@ using System;
 using System.Runtime.InteropServices;
 
 internal partial class CoreNativeMethods {
+  internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   /// <summary>
   /// These four helpers exist only for their static constructors, which register the native
   /// callbacks. They are assigned in the static constructor below, so any call through this class
@@ -802,6 +803,7 @@ internal partial class CoreNativeMethods {
   }
 
   protected partial class ExceptionCallbacks {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
     [global::System.Runtime.InteropServices.DllImport("BCFMCore.dll", EntryPoint="SWIGRegisterExceptionCallbacks_Core_IssueFilter")]
     public static extern void SWIGRegisterExceptionCallbacks_Core_IssueFilter(ExceptionMessageCallback applicationDelegate, ExceptionMessageCallback arithmeticDelegate, ExceptionMessageCallback divideByZeroDelegate, ExceptionMessageCallback indexOutOfRangeDelegate, ExceptionMessageCallback invalidCastDelegate, ExceptionMessageCallback invalidOperationDelegate, ExceptionMessageCallback ioDelegate, ExceptionMessageCallback nullReferenceDelegate, ExceptionMessageCallback outOfMemoryDelegate, ExceptionMessageCallback overflowDelegate, ExceptionMessageCallback systemDelegate);
@@ -1010,6 +1012,7 @@ internal partial class CoreNativeMethods {
   }
 
   public partial class PendingExceptionManager {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     /// <summary>
     /// Holds the exception raised by a native callback until the managed wrapper rethrows it. It is
     /// per thread, so an error raised on one thread is never taken by another.
@@ -1119,6 +1122,7 @@ internal partial class CoreNativeMethods {
   }
 
   protected partial class StringCallbacks {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
     [global::System.Runtime.InteropServices.DllImport("BCFMCore.dll", EntryPoint="SWIGRegisterStringCallback_Core_IssueFilter")]
     public static extern void SWIGRegisterStringCallback_Core_IssueFilter(StringCallback stringDelegate);
@@ -1163,6 +1167,7 @@ internal partial class CoreNativeMethods {
   }
 
   protected partial class WStringCallbacks {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
     [global::System.Runtime.InteropServices.DllImport("BCFMCore.dll", EntryPoint="SWIGRegisterWStringCallback_Core_IssueFilter")]
     public static extern void SWIGRegisterWStringCallback_Core_IssueFilter(WStringCallback wstringUTF16Delegate, WStringCallback wstringUTF32Delegate);
@@ -1257,6 +1262,7 @@ internal partial class CoreNativeMethods {
   }
 
   protected partial class WStringExceptionCallbacks {
+    internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
     [global::System.Runtime.InteropServices.DllImport("BCFMCore.dll", EntryPoint="SWIGRegisterWStringExceptionCallback_Core_IssueFilter")]
     public static extern void SWIGRegisterWStringExceptionCallback_Core_IssueFilter(WStringExceptionCallback applicationExceptionUTF16Delegate, WStringExceptionCallback applicationExceptionUTF32Delegate);

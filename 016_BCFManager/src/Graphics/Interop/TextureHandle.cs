@@ -1,4 +1,4 @@
-namespace Graphics.Interop {
+namespace GraphicsInterop {
     using System;
     using System.Runtime.InteropServices;
     
@@ -7,6 +7,15 @@ namespace Graphics.Interop {
     /// runs after the native point is released.
     /// </summary>
     internal class TextureHandle : Native.Sessions.NativeSession {
+        internal TextureHandle(IntPtr cPtr, bool cMemoryOwn) : base(JaltaTra.Interop2.JaltaTraPINVOKE.CSharp_BC_2DPoint_SWIGUpcast(cPtr), cMemoryOwn)
+        {
+            swigCPtr = new HandleRef(this, cPtr);
+        }
+
+        public TextureHandle(double x, double y) : this(JaltaTra.Interop2.JaltaTraPINVOKE.CSharp_new_BC_2DPoint(x, y), true)
+        {
+        }
+
         private HandleRef swigCPtr;
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -4,6 +4,11 @@ using System.Runtime.InteropServices;
 namespace Interop.Streams {
 
 class NativeStream : Native.Sessions.NativeSession {
+    internal NativeStream(IntPtr cPtr, bool cMemoryOwn) : base(SnapShotInterop.SnapShotNativeMethods.Upcast(cPtr), cMemoryOwn)
+    {
+        swigCPtr = new HandleRef(this, cPtr);
+    }
+
   private HandleRef swigCPtr;
 
   internal static HandleRef GetHandle(object obj) {

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 
 [System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
 internal partial class UserNativeMethods {
+  internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   protected static ExceptionHelper swigExceptionHelper = null;
 
   protected static StringHelper swigStringHelper = null;
@@ -85,6 +86,7 @@ internal partial class UserNativeMethods {
   }
 
   protected partial class ExceptionHelper {
+    internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     [DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterExceptionCallbacks_JaltaTra_User", CharSet=CharSet.Unicode)]
     public static extern void RegisterExceptionCallbacks(ExceptionHelper.ExceptionCallback jarg1, ExceptionHelper.ExceptionCallback jarg2, ExceptionHelper.ExceptionCallback jarg3, ExceptionHelper.ExceptionCallback jarg4, ExceptionHelper.ExceptionCallback jarg5, ExceptionHelper.ExceptionCallback jarg6, ExceptionHelper.ExceptionCallback jarg7, ExceptionHelper.ExceptionCallback jarg8, ExceptionHelper.ExceptionCallback jarg9, ExceptionHelper.ExceptionCallback jarg10, ExceptionHelper.ExceptionCallback jarg11);
 
@@ -277,6 +279,7 @@ internal partial class UserNativeMethods {
   }
 
   public partial class PendingException {
+    internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     public static bool Pending {
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
@@ -373,6 +376,7 @@ internal partial class UserNativeMethods {
   }
 
   protected partial class StringHelper {
+    internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     [DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterStringCallback_JaltaTra_User", CharSet=CharSet.Unicode)]
     public static extern void RegisterStringCallback(StringHelper.StringCallback jarg1);
 
@@ -405,6 +409,7 @@ internal partial class UserNativeMethods {
   }
 
   protected partial class WStringHelper {
+    internal static void RegisterInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
     [DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterWStringCallback_JaltaTra_User", CharSet=CharSet.Unicode)]
     public static extern void RegisterWStringCallback(WStringHelper.WStringCallback jarg1);
 
