@@ -2,6 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 
 public partial class IDSModelIndex : IDisposable {
+    public IDSModelIndex(int setIndex, long specificationId) : this(global::BcfmCore.Interop2.NativeMethods.CreateIDSModelIndexWithValues(setIndex, specificationId), true) {
+    }
+
     static void LSOmGORGGvv1bmKd4K8(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   protected bool swigCMemOwn;

@@ -6,6 +6,9 @@ using System.Collections.Generic;
 using BcfmCore.Interop2;
 
 public partial class IDSModelIndices : IDisposable, IEnumerable, IEnumerable<IDSModelIndex> {
+    public IDSModelIndices() : this(NativeMethods.IDSModelIndicesCreate(), true) {
+    }
+
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

@@ -3,6 +3,9 @@
 /// wrapper owns it.
 /// </summary>
 public class IDSPaletteController : global::System.IDisposable {
+    public IDSPaletteController(IDSPaletteModel model, string disconnectedText) : this(global::BcfmCore.Interop2.NativeMethods.CreateIDSPaletteController(IDSPaletteModel.GetModelCPtr(model), disconnectedText), true) {
+    }
+
 	private global::System.Runtime.InteropServices.HandleRef swigCPtr;
 	private bool swigCMemOwnBase;
 	

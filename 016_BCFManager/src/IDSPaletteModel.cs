@@ -3,6 +3,14 @@
 /// base disposal.
 /// </summary>
 public class IDSPaletteModel : BindableModel {
+    internal IDSPaletteModel(global::System.IntPtr cPtr, bool cMemoryOwn) : base(global::BcfmCore.Interop2.NativeMethods.IDSPaletteModelSmartPtrUpcast(cPtr), true) {
+      swigCMemOwnDerived = cMemoryOwn;
+      swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
+    }
+
+    public IDSPaletteModel(LocalizationMap localizationMap) : this(global::BcfmCore.Interop2.NativeMethods.CreateIDSPaletteModelFromCopy(LocalizationMap.GetCPtr(localizationMap)), true) {
+    }
+
 	private global::System.Runtime.InteropServices.HandleRef swigCPtr;
 	private bool swigCMemOwnDerived;
 	

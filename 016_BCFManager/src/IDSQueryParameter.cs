@@ -7,6 +7,9 @@ using BcfmCore.Interop2;
 /// object when disposed.
 /// </summary>
 public class IDSQueryParameter : IDisposable {
+    public IDSQueryParameter() : this(global::BcfmCore.Interop2.NativeMethods.CreateIDSQueryParameter(), true) {
+    }
+
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

@@ -10,6 +10,10 @@ using BcfmCore.Interop2;
 /// </summary>
 public class IDSSpecificationSet : IDisposable
 {
+    public IDSSpecificationSet() : this(global::BcfmCore.Interop2.NativeMethods.CreateIDSSpecificationSet(), true)
+    {
+    }
+
     /// <summary>
     /// Native pointer paired with this wrapper so the object stays reachable while a native call
     /// uses it; zeroed once disposed.

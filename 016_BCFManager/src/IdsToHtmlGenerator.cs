@@ -10,6 +10,10 @@ using BcfmCore.Interop2;
 /// </summary>
 public class IDSToHTMLGenerator : IDisposable
 {
+    public IDSToHTMLGenerator(LocalizationMap localizationMap) : this(global::BcfmCore.Interop2.NativeMethods.CreateIDSToHtmlGeneratorFromCopy(LocalizationMap.GetCPtr(localizationMap)), true)
+    {
+    }
+
     private HandleRef swigCPtr;
     protected bool swigCMemOwn;
 

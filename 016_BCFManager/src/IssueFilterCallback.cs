@@ -12,6 +12,10 @@ using System.Runtime.InteropServices;
 using BcfmCore.IssueFilterBindings;
 
 public class IssueFilterCallback : IDisposable {
+    public IssueFilterCallback() : this(CoreNativeMethods.CSharp_new_IssueFilterCallback(), true) {
+      SwigDirectorConnect();
+    }
+
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

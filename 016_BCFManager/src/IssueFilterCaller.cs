@@ -156,7 +156,7 @@ public class IssueFilterCaller : global::System.IDisposable
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static global::System.Runtime.InteropServices.HandleRef GetCallbackCPtr(object c)
     {
-        return IssueFilterCallback.GetCPtrHandle(c);
+        return IssueFilterCallback.GetCPtrHandle((IssueFilterCallback)c);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

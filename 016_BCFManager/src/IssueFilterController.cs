@@ -186,7 +186,7 @@ public class IssueFilterController : IDisposable
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static global::System.Runtime.InteropServices.HandleRef GetFilterValuesCPtr(object c)
     {
-        return IssueFilterValues.GetNativeHandle(c);
+        return IssueFilterValues.GetNativeHandle((IssueFilterValues)c);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -7,6 +7,9 @@ using BcfmCore.IssueFilterBindings;
 public partial class IssueIndexVector : IDisposable, System.Collections.IEnumerable
     , System.Collections.Generic.IList<uint>
  {
+    public IssueIndexVector() : this(CoreNativeMethods.CSharp_new_IssueIndexVector__SWIG_0(), true) {
+    }
+
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
   [MethodImpl(MethodImplOptions.NoInlining)]

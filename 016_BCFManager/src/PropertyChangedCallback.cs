@@ -4,6 +4,10 @@ using System.Runtime.InteropServices;
 using BcfmCore.Interop2;
 
 public class PropertyChangedCallback : IDisposable {
+    public PropertyChangedCallback() : this(NativeMethods.CreatePropertyChangedCallback(), true) {
+      SwigDirectorConnect();
+    }
+
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

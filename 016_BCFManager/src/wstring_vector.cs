@@ -22,6 +22,16 @@ public class wstring_vector : IDisposable {
     Dispose();
   }
 
+  public int Count => (int)NativeMethods.WStringVectorSize(swigCPtr);
+
+  public void Clear() {
+    NativeMethods.WStringVectorClear(swigCPtr);
+  }
+
+  public void Add(string value) {
+    NativeMethods.WStringVectorAdd(swigCPtr, value);
+  }
+
   public void Dispose() {
     lock (this) {
       if (swigCPtr.Handle != IntPtr.Zero) {

@@ -462,6 +462,22 @@ namespace BCF_Manager
             return true;
         }
 
+        /// <summary>
+        /// A freshly loaded page gets the zoom level, the filter rules and the selection highlight,
+        /// which live in its style elements.
+        /// </summary>
+        private void IDSBrowser_OnLoadCompleted(object sender, System.Windows.Navigation.NavigationEventArgs e)
+        {
+            if (_IDSBrowser_OnLoadCompleted_Suspended)
+            {
+                return;
+            }
+
+            ApplyZoomLevel();
+            ApplyFilter(false, false);
+            UpdateSelectionStyle();
+        }
+
         public void ApplyZoomLevel()
         {
             // Reads a non-public field of the WPF WebBrowser by name through reflection to reach

@@ -264,7 +264,7 @@ namespace BCF_Manager {
                 lCommentText = (string)mComment.GetDescription();
                 if (mComment.IsReady()) {
                     var lProxy = (NativeProxy)mComment.GetParent();
-                    if (lProxy != null && lProxy.IsActive()) {
+                    if (lProxy != null && lProxy.HasSnapshot()) {
                         var lImageStream = (NativeStream)lProxy.GetItem();
                         if (lImageStream != null) {
                             try {

@@ -244,7 +244,7 @@ namespace BCF_Manager
             {
                 // Each test font is disposed in the finally block, so a failed measurement does
                 // not leak a GDI handle.
-                testFont = new Font(GetFontName(GetFont(this)), fontEmSize, FontStyle.Bold);
+                testFont = new Font((string)GetFontName(GetFont(this)), fontEmSize, FontStyle.Bold);
                 try
                 {
                     var testSize = MeasureTextSize(GetLibraryItem(37534), testFont, Size.Empty, TextFormatFlags.SingleLine);

@@ -24,10 +24,10 @@ namespace BCF_Manager
 				CommentCard card = mCommentCards[i];
 				// Card bounds are in content coordinates; cards outside the viewport are skipped
 				// before the scroll shift is applied for hit-testing.
-				if (!rectViewport.IntersectsWith(card.Bounds))
+				if (!rectViewport.IntersectsWith(card.CardWholeRectangle))
 					continue;
 
-				Rectangle rectCard = card.Bounds;
+				Rectangle rectCard = card.CardWholeRectangle;
 				rectCard.Offset(ptScrollShift);
 
 				if ((idAtDown == uint.MaxValue) && (rectCard.Contains(ptDown)))
@@ -199,23 +199,23 @@ namespace BCF_Manager
 			for (int i = 0; i < mCommentCards.Count; i++)
 			{
 				CommentCard card = mCommentCards[i];
-				if (!card.TextOverflows)
+				if (!card.CardTextOverflows)
 					continue;
 
-				if (!rectViewport.IntersectsWith(card.Bounds))
+				if (!rectViewport.IntersectsWith(card.CardWholeRectangle))
 					continue;
 
-				Rectangle rectText = card.TextRectangle;
+				Rectangle rectText = card.CardTextRectangle;
 				rectText.Offset(ptScrollShift);
 				if (!rectText.Contains(e.Location))
 					continue;
 
 				// The tooltip is reset only when the hovered comment changes, so moving within one
 				// card's text does not restart the tip.
-				if (!card.Comment.Guid.Equals(toolTipController.Tag))
+				if (!card.Comment.GetUrl().Equals(toolTipController.Tag))
 				{
-					toolTipController.SetToolTip(this, card.Comment.Text);
-					toolTipController.Tag = card.Comment.Guid;
+					toolTipController.SetToolTip(this, card.Comment.GetDescription());
+					toolTipController.Tag = card.Comment.GetUrl();
 
 					try
 					{

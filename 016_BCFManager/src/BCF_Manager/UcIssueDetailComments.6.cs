@@ -355,7 +355,7 @@ namespace BCF_Manager
             // Returns whatever CreateThumbnail produces for this object and index. Nothing is
             // checked here, so a null or an out-of-range index is handled, or not, by
             // CreateThumbnail.
-            return CreateThumbnail(c, e);
+            return CreateThumbnail((System.Drawing.Image)c, e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object SaveGraphicsState(object c) {

@@ -281,7 +281,7 @@ namespace BCF_Manager
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal static bool HasValue(object proxy)
 			{
-				return ((global::Bindings.NativeProxy)proxy).HasValue();
+				return ((global::Bindings.NativeProxy)proxy).HasSnapshot();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -21,7 +21,7 @@ namespace BCF_Manager
 				// A list containing any null issue is rejected as a whole and stored as null, so
 				// RowCount then reports 0 instead of counting the null entries.
 				mIssues = value != null && value.Any(issue => issue is null) ? null : value;
-				UpdateUi();
+				OnIssueChanged();
 			}
 		}
 		IList<NativeObject> mIssues;
@@ -288,7 +288,7 @@ namespace BCF_Manager
 			RefreshLayout();
 
 			// The scroll bars and cover panel start hidden and are shown only when needed.
-			ApplyControlOption(this, true);
+			SetDoubleBuffered(this, true);
 			vScrollBar.Visible = false;
 			hScrollBar.Visible = false;
 			pnlCover.Visible = false;

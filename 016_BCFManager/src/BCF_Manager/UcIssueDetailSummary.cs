@@ -102,7 +102,7 @@ namespace BCF_Manager
 
         private void InitializeGrid()
         {
-            float scale = ScaleHelper.GetScaleFactor();
+            float scale = IconResources.IconLoader.GetScaleFactor();
 
             // The designer heights are in unscaled pixels and are multiplied once here. This runs
             // only at construction, so the scale in effect at that time is used.
@@ -214,7 +214,7 @@ namespace BCF_Manager
                             editedValues[PROPERTY_ISSUE_LABEL] = issueLabelToString(project, issue);
 
                         if (project.HasOption(FieldIds.fieldIdMilestone))
-                            editedValues[PROPERTY_ISSUE_MILESTONE] = project.GetMilestoneName(issue.GetAlignment());
+                            editedValues[PROPERTY_ISSUE_MILESTONE] = project.GetMilestoneLabel(issue.GetAlignment());
 
                         if (project.HasOption(FieldIds.fieldIdDeadline))
                             editedValues[PROPERTY_ISSUE_DEADLINE] = issueDeadlineToString(project, issue);
@@ -299,7 +299,7 @@ namespace BCF_Manager
                     //Milestone
                     if (project.HasOption(FieldIds.fieldIdMilestone))
                     {
-                        if (!editedItems.Contains(PROPERTY_ISSUE_MILESTONE) && project.GetMilestoneName(issue.GetAlignment()) != editedValues[PROPERTY_ISSUE_MILESTONE])
+                        if (!editedItems.Contains(PROPERTY_ISSUE_MILESTONE) && project.GetMilestoneLabel(issue.GetAlignment()) != editedValues[PROPERTY_ISSUE_MILESTONE])
                             editedItems.Add(PROPERTY_ISSUE_MILESTONE);
                     }
 
@@ -426,7 +426,7 @@ namespace BCF_Manager
                 // text is returned. A blank label falls back to GetComment.
                 if (issue.IsEnabled())
                 {
-                    uint userId = issue.GetAssignedUserId();
+                    uint userId = issue.GetOwnerIndex();
                     var user = (NativeDescriptor)project.GetSubItemAt(userId);
                     value = user.GetLabel();
                     if (string.IsNullOrWhiteSpace(value))
@@ -492,7 +492,7 @@ namespace BCF_Manager
             {
                 // GetHash gives the number of approvers. A count of zero yields an empty string.
                 value = string.Join(SEPARATOR_GENERAL, Enumerable.Range(0, (int)issue.GetHash())
-                    .Select(c => ((NativeDescriptor)((ApproverEntry)issue.GetSpan((uint)c)).m_pUser).GetLabel()));
+                    .Select(c => ((NativeDescriptor)((JEA70cwPAUd4MQcAK2.BC_Approver)issue.GetSpan((uint)c)).m_pUser).GetLabel()));
             }
 
             return value;
@@ -518,7 +518,7 @@ namespace BCF_Manager
             // is treated as that index.
             for (uint nCount = 0; nCount < setOfViews.GetLength(); nCount++)
             {
-                result.Add(nCount, setOfViews.GetElement(nCount).GetDisplayName());
+                result.Add(nCount, setOfViews.GetElement(nCount).GetTitle());
             }
             return result;
         }
@@ -569,7 +569,7 @@ namespace BCF_Manager
 
             // Extra padding of 24 logical pixels is scaled for the display, for example 36 at a
             // scale of 1.5. It is added after the widest name has been found, so it applies once.
-            nameWidth += (int)(ScaleHelper.GetScaleFactor() * 24f);
+            nameWidth += (int)(IconResources.IconLoader.GetScaleFactor() * 24f);
             // The value column fills at least the remaining grid width. It grows beyond that when
             // a value is wider, and the grid can then scroll horizontally.
             valueWidth = Math.Max(valueWidth, dgvIssueDetails.Width - nameWidth);

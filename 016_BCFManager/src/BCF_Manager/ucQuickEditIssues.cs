@@ -91,6 +91,10 @@ namespace BCF_Manager
 
         private partial class UnassignedUserOption : AssignableUser
         {
+            public UnassignedUserOption() : base(Index, (string)GetLocalizedText(AppSettings.GUI_UNASSIGNED), AppSettings.UNASSIGNED, true)
+            {
+            }
+
             #region Public constants
 
             /// <summary>

@@ -301,7 +301,7 @@ namespace BcfExport {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool GetSelected(object c) { return ((Native.Handles.NativeObject)c).IsVisible(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool HasComponents(object c) { return ((Bindings.NativeProxy)c).HasNext(); }
+		internal static bool HasComponents(object c) { return ((Bindings.NativeProxy)c).MoveNext(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetIdCount(object c) { return ((Bindings.NativeProxy)c).GetCount(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -313,7 +313,7 @@ namespace BcfExport {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetDirection(object c, object e) { ((Bindings.NativeProxy)c).SetBounds((Audio.Interop.MeshHandle)e); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetUpVector(object c, object e) { ((Bindings.NativeProxy)c).SetUpVector((Audio.Interop.MeshHandle)e); }
+		internal static void SetUpVector(object c, object e) { ((Bindings.NativeProxy)c).SetTarget((Audio.Interop.MeshHandle)e); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetLocation(object c, object e) { ((Bindings.NativeProxy)c).SetSource((Audio.Interop.MeshHandle)e); }
 		[MethodImpl(MethodImplOptions.NoInlining)]

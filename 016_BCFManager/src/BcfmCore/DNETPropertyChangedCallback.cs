@@ -5,6 +5,11 @@ namespace BCFMCore
     /// </summary>
     public class DNETPropertyChangedCallback : PropertyChangedCallback
     {
+        public DNETPropertyChangedCallback(PropertyUpdated callback)
+        {
+            _callback = callback;
+        }
+
         private readonly PropertyUpdated _callback;
 
         public override void OnModelPropertyChanged(PropertyChangedArgs eventArgs)

@@ -17,6 +17,11 @@ namespace IdsPaletteUi
     /// </summary>
     internal class IdsPaletteViewModel : ModelPropertyNotifier
     {
+        public IdsPaletteViewModel(IDSPaletteModel model) : base(model)
+        {
+            _model = model;
+        }
+
         private readonly IDSPaletteModel _model;
         private ImageSource _cloudImageSource;
         private ImageSource _modelSelectionImageSource;

@@ -239,7 +239,7 @@ namespace ImageSnapshots
 			{
 				NativeProxy proxy = (NativeProxy)snapshot;
 
-				if (!proxy.avass3otHU())
+				if (!proxy.HasSnapshot())
 				{
 					return false;
 				}

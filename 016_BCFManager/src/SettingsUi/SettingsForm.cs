@@ -7,6 +7,7 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using JaltaTraProxy;
 using Messaging;
 using Configuration;
 

@@ -2,6 +2,12 @@ namespace BCFMCore.IssueFilter
 {
     public class DNETIssueFilterCallback : IssueFilterCallback
     {
+        public DNETIssueFilterCallback(ViewUpdatedCallback callback, TrackAnalyticsCallback trackAnalytics)
+        {
+            _callback = callback;
+            _cbTrackAnalytics = trackAnalytics;
+        }
+
         private readonly ViewUpdatedCallback _callback;
         private readonly TrackAnalyticsCallback _cbTrackAnalytics;
 
