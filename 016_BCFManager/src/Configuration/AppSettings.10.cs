@@ -370,7 +370,7 @@ namespace Configuration
          }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      internal static object GetResourceString(int c)
+      internal static string GetResourceString(int c)
          {
          return ResourceLookup.ResourceLookup.GetString(c);
          }
@@ -499,7 +499,7 @@ namespace Configuration
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       internal static void SetProxyOptions(object c, bool e, bool g, bool o, bool p)
          {
-         ((Messaging.Session)c).SetOptions(e, g, o, p);
+         ((Messaging.Session)c).SetIssueSelectionFilter(e, g, o, p);
          }
 
       /// <summary>
@@ -611,7 +611,7 @@ namespace Configuration
          }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      internal static object GetLocalizedText(object c)
+      internal static string GetLocalizedText(object c)
          {
          return PRIVIVEX.Localization.GetText((string)c);
          }

@@ -33,7 +33,7 @@ namespace Configuration
         /// the member call.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ForwardText(object form, object text) => ((NewVersionForm)form).ShowMessageDialog((string)text);
+        internal static void ForwardText(object form, object text) => ((BcfManagerSetup.NewVersionForm)form).ShowMessageDialog((string)text);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResolveName(object args) => ((ResolveEventArgs)args).Name;
@@ -456,7 +456,7 @@ namespace Configuration
         internal static bool IsValidState(object value) => IsBlankValue(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceData(object project, uint index) => ((BcfProject)project).GetRecordData(index);
+        internal static object GetResourceData(object project, uint index) => ((BcfProject)project).GetRecordName(index);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResourceStream(object project, uint index) => ((BcfProject)project).GetNameAt(index);

@@ -136,6 +136,7 @@ namespace Configuration {
             ((Messaging.Session)c).BindOutput((string)g, p, (string)ae, (string)af);
         }
         internal partial class LengthUnits {
+          internal static void gOHmV9RAkua3jOOrne1D(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             /// <summary>
             /// Each factor is how many of that unit make one meter: multiply meters by it to
             /// convert, divide to get back to meters. For example, 2.5 m × FEET ≈ 8.2021 ft, and
@@ -185,6 +186,7 @@ namespace Configuration {
             }
         }
         internal partial class WebServiceParams {
+          internal static void RlgLULRAIAEqCuCMDGXK(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             public bool IsEnabled;
             public string WS_URL;
             public string RefreshToken;

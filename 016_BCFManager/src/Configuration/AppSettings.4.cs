@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Win32;
+using BCF_Manager;
 
 namespace Configuration
 {
@@ -105,7 +106,7 @@ namespace Configuration
                     bSaveCameraAndSectionPlanesOnly = ReadRegistryInt(key, REG_VALUE31, 0) == 1;
                     bSaveSnapshotOnly = ReadRegistryInt(key, REG_VALUE32, 0) == 1;
                     showComponentColor = ReadRegistryInt(key, REG_VALUE_COLOR_ENABLED, 1) == 1;
-                    AutoSyncBCFTopicWithIssuesMgrPluginMgrHack.isSyncEnabled = ReadRegistryInt(key, REG_VALUE_AUTO_SYNC_ENABLED, 0) == 1;
+                    isAutoSyncEnabled = ReadRegistryInt(key, REG_VALUE_AUTO_SYNC_ENABLED, 0) == 1;
                     bAllowStatisticsTracking = ReadRegistryInt(key, REG_VALUE33, 1) == 1;
                    
 
@@ -184,7 +185,7 @@ namespace Configuration
             }
             catch (Exception e)
             {
-                LogHelper.LogException(e);
+                LogException(e);
             }
         }
 
@@ -209,7 +210,7 @@ namespace Configuration
                 }
                 catch (Exception e)
                 {
-                    LogHelper.LogException(e);
+                    LogException(e);
                 }
 
             }
@@ -238,7 +239,7 @@ namespace Configuration
                 }
                 catch (Exception e)
                 {
-                    LogHelper.LogException(e);
+                    LogException(e);
                 }
             }
             return i;

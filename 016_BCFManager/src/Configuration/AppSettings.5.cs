@@ -68,7 +68,7 @@ namespace Configuration
 
                 // The stored number is cast straight to the enum with no range check; a missing
                 // value gives 0.
-                state.iDeadlineFilter = (ID_DEADLINE_FILTER)ReadRegistryInt(c, sApplicationPrefixSettings + GetResourceString(72510) + suffix, 0);
+                state.iDeadlineFilter = ReadRegistryInt(c, sApplicationPrefixSettings + GetResourceString(72510) + suffix, 0);
 
                 text = ReadRegistryString(c, sApplicationPrefixSettings + GetResourceString(72554) + suffix, "");
                 OperatorType deadlineOperator;

@@ -102,7 +102,7 @@ namespace Configuration
                 LabelEntry labelEntry = item as LabelEntry;
                 Size size;
                 if (labelEntry != null)
-                    size = TextRenderer.MeasureText(labelEntry.Text, c.Font);
+                    size = TextRenderer.MeasureText(labelEntry.Label, c.Font);
                 else
                     size = TextRenderer.MeasureText(item.ToString(), c.Font);
 

@@ -28,7 +28,7 @@ namespace Configuration
 
             // Takes the second of at most three space-separated tokens, so only the code after the
             // prefix is read and any trailing text stays in the third token.
-            string code = (string)((object[])SplitText(errorText, new char[] { ' ' }, 3))[1];
+            string code = (string)((object[])SplitTextLimited(errorText, new char[] { ' ' }, 3))[1];
             if (code == null)
                 return (string)GetLocalizedText(ERROR_DATAMODEL_UNKNOWN);
 
@@ -132,7 +132,7 @@ namespace Configuration
             }
             else
             {
-                switch (((NativeObject)issue).GetPlace().GetMessageCode())
+                switch (((NativeObject)issue).GetPlace().GetTarget())
                 {
                     case PublishMessageCode.messageCodeAccessDenied:
                         ShowMessageIf(
@@ -255,7 +255,7 @@ namespace Configuration
             {
                 // Each of these refusals stops before the scan, so failedIssues keeps whatever the
                 // caller passed in.
-                PublishMessageCode projectCode = ((BcfProject)project).GetViewpoint().GetMessageCode();
+                PublishMessageCode projectCode = ((BcfProject)project).GetViewpoint().GetTarget();
                 if (projectCode == PublishMessageCode.messageCodeAccessDenied)
                 {
                     MessageBox.Show(
@@ -301,7 +301,7 @@ namespace Configuration
             NativeObject issue = null;
             // The count is re-read on every pass and the index is unsigned, so an empty project
             // runs no iterations.
-            for (uint index = 0u; index < ((BcfProject)project).GetItemCount(); ++index)
+            for (uint index = 0u; index < ((BcfProject)project).GetIssueCount(); ++index)
             {
                 issue = ((BcfProject)project).GetItemAt(index);
                 if (issue.IsVisible())
@@ -319,7 +319,7 @@ namespace Configuration
                             // Unlike ShowPublishFailure, edit-right revoked is listed here as an
                             // issue-level failure. Any code not listed, including the
                             // mandatory-field codes handled there, counts as a connection error.
-                            switch (issue.GetPlace().GetMessageCode())
+                            switch (issue.GetPlace().GetTarget())
                             {
                                 case PublishMessageCode.messageCodePublishFailedModified:
                                 case PublishMessageCode.messageCodePublishFailedEditRightRevoked:

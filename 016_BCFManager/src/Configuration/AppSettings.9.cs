@@ -14,7 +14,7 @@ namespace Configuration
                 return (string)GetLocalizedText(TEXT_FILTERINFO_ALL_ISSUES);
 
             return BuildFilterDescription(bShowActive, bShowResolved, bShowClosed, bShowToApprove,
-                bHideInvisibleForAll, mDataModel.issuesView, iFilterTypeIndex,
+                bHideInvisibleForAll, mDataModel.GetNextStatement(), iFilterTypeIndex,
                 iFilterCustom1Index, iFilterCustom2Index, iFilterPriorityIdx, filterPriorityOperator,
                 sFilterAssignedToEmail,
                 iFilterMilestoneIndex, iFilterAreaIndex, sFilterCreatedByEmail, sFilterApprovalEmail,
@@ -385,15 +385,15 @@ namespace Configuration
             {
                 switch (GetStateSnapshot(operation))
                 {
-                    case ApprovalStatus.approvalStatusUnchanged:
+                    case Approval.ApprovalStatus.approvalStatusUnchanged:
                         result = (string)GetLocalizedText(TEXT_LIST_MESSAGE_TO_APPROVE);
                         break;
 
-                    case ApprovalStatus.approvalStatusApproved:
+                    case Approval.ApprovalStatus.approvalStatusApproved:
                         result = (string)GetLocalizedText(TEXT_LIST_MESSAGE_APPROVED);
                         break;
 
-                    case ApprovalStatus.approvalStatusDisapproved:
+                    case Approval.ApprovalStatus.approvalStatusDisapproved:
                         result = (string)GetLocalizedText(TEXT_LIST_MESSAGE_DISAPPROVED);
                         break;
                 }

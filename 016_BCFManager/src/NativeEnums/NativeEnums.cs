@@ -8,6 +8,7 @@ public enum OperatorType
     Equals,
     NOT_EQUAL,
     GREATER,
+    GreaterThanOrEquals,
     LessThanOrEquals
 }
 
