@@ -2,6 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 
 public partial class DropdownItemPair : IDisposable {
+    public DropdownItemPair(uint first, string second) : this(global::BcfmCore.IssueFilterBindings.CoreNativeMethods.CSharp_new_DropdownItemPair__SWIG_1(first, second), true) {
+    }
+
     static void c3f4RS6gqQFnVOrEle(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   protected bool swigCMemOwn;

@@ -6,6 +6,10 @@ using System;
 /// </summary>
 public class IssueFilterController : IDisposable
 {
+    public IssueFilterController(IssueFilterPresenter presenter, string token, string userContext, string clientId) : this(BcfmCore.IssueFilterBindings.CoreNativeMethods.CSharp_new_IssueFilterController(IssueFilterPresenter.GetCPtr(presenter), token, userContext, clientId), true)
+    {
+    }
+
     private global::System.Runtime.InteropServices.HandleRef swigCPtr;
     private bool swigCMemOwnBase;
 

@@ -8,6 +8,9 @@ using BcfmCore.IssueFilterBindings;
 /// return value.
 /// </summary>
 public class IssueFilterPresenter : IDisposable {
+    public IssueFilterPresenter(string guiStringAll, string guiStringUnassigned) : this(BcfmCore.IssueFilterBindings.CoreNativeMethods.CSharp_new_IssueFilterPresenter(guiStringAll, guiStringUnassigned), true) {
+    }
+
   private HandleRef swigCPtr;
   /// <summary>
   /// True only when this wrapper must delete the native object; Dispose clears it before deleting,

@@ -2,6 +2,9 @@
 /// The criteria on which to filter issues
 /// </summary>
 public class IssueFilterValues : global::System.IDisposable {
+    public IssueFilterValues() : this(global::BcfmCore.IssueFilterBindings.CoreNativeMethods.CSharp_new_IssueFilterValues(), true) {
+    }
+
   /// <summary>
   /// Handle to the native filter object; it wraps the pointer with this instance so the wrapper is
   /// not collected while a native call that received the handle is still running.

@@ -12,22 +12,22 @@ namespace BCF_Manager {
         /// </summary>
         void RefreshFilterPanel(RefreshIssueFilterPanelEventArgs e) {
             ShowMainDialog(this);
-            UIRefreshHintFlag flag = e.RefreshHint;
+            UIRefreshHintFlag flag = (UIRefreshHintFlag)GetRefreshHint(e);
 
             //Fill filter "saved filters" combobox
             if( ( flag & UIRefreshHintFlag.FILTER_SAVED_FILTERS ) > 0 ) {
                 // The "none" entry always comes first and carries ITEM_NO_SELECTION. Each saved
                 // filter carries its loop index i, so its value equals its position in the
                 // presenter's list. For example, three titles give none, 0, 1 and 2.
-                // OnSavedFilterSelectionChanged relies on this when it passes AsUint32 to
+                // OnSavedFilterSelectionChanged relies on this when it passes first to
                 // GetSavedFilterGuidAt.
                 DropdownItemPair none = new DropdownItemPair( ITEM_NO_SELECTION, "" );
                 // The list is cleared before it is rebuilt, so titles from an earlier refresh
                 // never remain.
                 cmbSavedFilters.Items.Clear();
                 cmbSavedFilters.Items.Add(none);
-                for( UInt32 i = 0; i < this._presenter.FilterTitleCount; i++ ) {
-                    DropdownItemPair item = new DropdownItemPair( i, this._presenter.GetFilterTitle( i ) );
+                for( UInt32 i = 0; i < GetSavedFilterCount(this._presenter); i++ ) {
+                    DropdownItemPair item = new DropdownItemPair( i, (String)GetSavedFilterNameAt(this._presenter, i) );
                     this.cmbSavedFilters.Items.Add( item );
                 }
             }
@@ -38,11 +38,11 @@ namespace BCF_Manager {
                 // This stays the "none" entry when no saved filter's guid matches the selected
                 // guid.
                 DropdownItemPair selected = new DropdownItemPair( ITEM_NO_SELECTION, "" );
-                for( UInt32 i = 0; i < this._presenter.FilterTitleCount; i++ ) {
+                for( UInt32 i = 0; i < GetSavedFilterCount(this._presenter); i++ ) {
                     // The guid identifies the filter, but the dropdown item is found through its
                     // title text below.
                     if( (String)GetSavedFilterGuidAt( this._presenter, i ) == selectedGuid ) {
-                        String title = (String)this._presenter.GetFilterTitle( i );
+                        String title = (String)GetSavedFilterNameAt(this._presenter, i);
                         // Items are matched by title. If two filters share a title, the first item
                         // with that title is taken. The outer loop keeps running, so a later
                         // matching guid overrides an earlier one.
@@ -57,7 +57,7 @@ namespace BCF_Manager {
                 // The selection is applied by value, not by reference, so the "none" entry created
                 // above still matches the one in the list.
                 foreach( DropdownItemPair item in cmbSavedFilters.Items ) {
-                    if( item.AsUint32 == selected.AsUint32 ) {
+                    if( item.first == selected.first ) {
                         cmbSavedFilters.SelectedItem = item;
                     }
                 }
@@ -65,7 +65,7 @@ namespace BCF_Manager {
 
             //Filter deadline date
             if( ( flag & UIRefreshHintFlag.FILTER_DEADLINE_DATE ) > 0 ) {
-                this.dateTimePicker.Value = (int)_presenter.ExpiryInDays;
+                SetDeadlinePickerDays(this.dateTimePicker, (int)ReadDeadlineDays(this._presenter));
             }
 
             //Filter deadline operator
@@ -132,31 +132,31 @@ namespace BCF_Manager {
             if( ( flag & UIRefreshHintFlag.SHOW_ACTIVE ) > 0 ) {
                 // Checked and Enabled come from the presenter separately, so a box can show as
                 // checked but disabled.
-                this.chkShowActive.Checked = this._presenter.GetCheckedState( UICheckBoxId.ActiveIssues );
+                this.chkShowActive.Checked = ReadCheckBoxState(this._presenter, (UInt32)UICheckBoxId.ActiveIssues);
                 this.chkShowActive.Enabled = IsCheckBoxEnabledById( this._presenter, (UInt32)UICheckBoxId.ActiveIssues );
             }
 
             //Filter show resolved checkbox
             if( ( flag & UIRefreshHintFlag.SHOW_RESOLVED ) > 0 ) {
-                this.chkShowResolved.Checked = this._presenter.GetCheckedState( UICheckBoxId.ResolvedIssues );
+                this.chkShowResolved.Checked = ReadCheckBoxState(this._presenter, (UInt32)UICheckBoxId.ResolvedIssues);
                 this.chkShowResolved.Enabled = IsCheckBoxEnabledById( this._presenter, (UInt32)UICheckBoxId.ResolvedIssues );
             }
 
             //Filter show closed checkbox
             if( ( flag & UIRefreshHintFlag.SHOW_CLOSED ) > 0 ) {
-                this.chkShowClosed.Checked = this._presenter.GetCheckedState( UICheckBoxId.ClosedIssues );
+                this.chkShowClosed.Checked = ReadCheckBoxState(this._presenter, (UInt32)UICheckBoxId.ClosedIssues);
                 this.chkShowClosed.Enabled = IsCheckBoxEnabledById( this._presenter, (UInt32)UICheckBoxId.ClosedIssues );
             }
 
             //Filter agenda "hide invisible for all" checkbox
             if( ( flag & UIRefreshHintFlag.HIDE_INVISIBLE_FOR_ALL ) > 0 ) {
-                this.chkHideInvisibleForAll.Checked = this._presenter.GetCheckedState( UICheckBoxId.HideIssuesNotVisibleForAll );
+                this.chkHideInvisibleForAll.Checked = ReadCheckBoxState(this._presenter, (UInt32)UICheckBoxId.HideIssuesNotVisibleForAll);
                 this.chkHideInvisibleForAll.Enabled = IsCheckBoxEnabledById( this._presenter, (UInt32)UICheckBoxId.HideIssuesNotVisibleForAll );
             }
 
             //Filter show to approve checkbox
             if ((flag & UIRefreshHintFlag.SHOW_TO_APPROVE) > 0) {
-                this.chkShowToApprove.Checked = this._presenter.GetCheckedState(UICheckBoxId.IssuesIHaveToApprove);
+                this.chkShowToApprove.Checked = ReadCheckBoxState(this._presenter, (UInt32)UICheckBoxId.IssuesIHaveToApprove);
                 this.chkShowToApprove.Enabled = IsCheckBoxEnabledById( this._presenter, (UInt32)UICheckBoxId.IssuesIHaveToApprove );
             }
 
@@ -164,17 +164,17 @@ namespace BCF_Manager {
             if( ( flag & UIRefreshHintFlag.DELETE_FILTER ) > 0 ) {
                 // The button states mirror the presenter's flags and are only refreshed when their
                 // hint bit is set.
-                this.btnDelete.Enabled = this._presenter.DeleteButtonState;
+                this.btnDelete.Enabled = IsDeleteEnabled(this._presenter);
             }
 
             //Reset button state
             if( ( flag & UIRefreshHintFlag.RESET_FILTER ) > 0 ) {
-                this.btnReset.Enabled = this._presenter.ResetButtonState;
+                this.btnReset.Enabled = IsResetEnabled(this._presenter);
             }
 
             //Save button state
             if( ( flag & UIRefreshHintFlag.SAVE_FILTER ) > 0 ) {
-                this.btnSave.Enabled = this._presenter.SaveButtonState;
+                this.btnSave.Enabled = IsSaveEnabled(this._presenter);
             }
 
             ShowMessageDialog(this);
@@ -193,8 +193,8 @@ namespace BCF_Manager {
             }
 
             UInt32 index = (UInt32)e;
-            UInt32 selectedItem = (UInt32)this._presenter.SelectedItemIndex( index );
-            UInt32 count = this._presenter.GetFilterDropdownCount( index );
+            UInt32 selectedItem = GetDropdownSelection(this._presenter, index);
+            UInt32 count = GetDropdownItemCount(this._presenter, index);
 
             // With a count of zero the old items and selection stay as they are. Enabled is still
             // updated below.
@@ -202,7 +202,7 @@ namespace BCF_Manager {
                 c.Items.Clear();
 
                 for( UInt32 i = 0; i < count; i++) {
-                    DropdownItemPair item = (DropdownItemPair)this._presenter.GetFilterDropdownItem( index, i );
+                    DropdownItemPair item = (DropdownItemPair)FetchDropdownItem(this._presenter, index, i);
                     c.Items.Add( item );
                     // This sets the same display member on every pass. It has to be set before the
                     // items are shown with their text.
@@ -210,7 +210,7 @@ namespace BCF_Manager {
 
                     // The item is selected by value, not by position, so its order in the list
                     // does not matter.
-                    if( selectedItem == item.AsUint32 ) {
+                    if( selectedItem == item.first ) {
                         c.SelectedItem = item;
                     }
                 }
@@ -226,7 +226,7 @@ namespace BCF_Manager {
         /// </summary>
         void SaveDropdownSelection( object sender, UIDropDownId type ) {
             DropdownItemPair item = ((ComboBox)sender).SelectedItem as DropdownItemPair;
-            this._presenter.SetSelectedItem( (UInt32)type, item.AsUint32 );
+            ApplyDropdownSelection(this._presenter, (UInt32)type, item.first);
         }
 
         void SaveCheckBoxState( object sender, UICheckBoxId type ) {
@@ -237,7 +237,7 @@ namespace BCF_Manager {
             CheckBox check = sender as CheckBox;
             // The sender is expected to be a CheckBox. Its current Checked value is what gets
             // stored.
-            this._presenter.SetCheckedState( (UInt32)type, check.Checked );
+            SetCheckBoxState(this._presenter, (UInt32)type, check.Checked);
         }
         #endregion
 
@@ -247,7 +247,7 @@ namespace BCF_Manager {
             SaveIssueFilterDialog dialog = new SaveIssueFilterDialog();
             // Only OK saves the filter. Cancel or close leaves the filters unchanged.
             if( dialog.ShowDialog() == DialogResult.OK ) {
-                this._controller.SaveFilter(dialog.FilterName, true);
+                PersistFilterProject(this._controller, GetEnteredFilterName(dialog), true);
             }
         }
 
@@ -256,11 +256,11 @@ namespace BCF_Manager {
         /// </summary>
         private void OnFilterNameChanged(object sender, EventArgs e) {
             String selectFilter = (String)GetSelectedFilterGuid(_presenter);
-            _controller.ResetFilter(selectFilter);
+            RemoveProjectFilter(_controller, selectFilter);
         }
 
         private void OnApplyFilterClicked(object sender, EventArgs e) {
-            this._controller.DeleteFilter();
+            ResetFilterToDefaults(this._controller);
         }
 
         private void OnSavedFilterSelectionChanged(object sender, EventArgs e) {
@@ -270,14 +270,14 @@ namespace BCF_Manager {
             // Items.Clear. Nothing is done then.
             if( savedFilter != null ) {
                 // the none item restores the default filter
-                if( savedFilter.AsUint32 == ITEM_NO_SELECTION ) {
-                    this._presenter.ResetDefaultFilter();
+                if( savedFilter.first == ITEM_NO_SELECTION ) {
+                    ClearFilterSelection(this._presenter);
                 }
                 else {
-                    // AsUint32 is the list index assigned when the dropdown was filled, so it maps
+                    // first is the list index assigned when the dropdown was filled, so it maps
                     // straight to the presenter's saved-filter index.
-                    String selectName = (String)GetSavedFilterGuidAt( this._presenter, savedFilter.AsUint32 );
-                    this._controller.SelectFilter( selectName );
+                    String selectName = (String)GetSavedFilterGuidAt( this._presenter, savedFilter.first );
+                    ChooseProjectFilter(this._controller, selectName);
                 }
             }
         }

@@ -191,7 +191,7 @@ namespace BCF_Manager
             this.cmbAssignedTo.Name = LookupValueById(17104);
             this.cmbAssignedTo.Size = new System.Drawing.Size(224, 21);
             this.cmbAssignedTo.TabIndex = 1;
-            this.cmbAssignedTo.SelectedIndexChanged += new System.EventHandler(this.OnAssignedToChanged);
+            this.cmbAssignedTo.SelectedIndexChanged += new System.EventHandler(this.CmbAssignedToSelectedIndexChanged);
             this.lblAreaFilter.AccessibleName = LookupValueById(17134);
             this.lblAreaFilter.AutoSize = true;
             this.lblAreaFilter.Dock = DockStyle.Fill;

@@ -122,7 +122,7 @@ namespace BCF_Manager
             );
             // Subscribing after the controller is built means any view update the presenter raises
             // reaches RefreshFilterPanel only from this point on.
-            _presenter.Subscribe(_callback);
+            BindEventCallback(_presenter, _callback);
 
             // These dropdown ids are readonly and can only be set in the constructor; they are
             // fixed for the life of the dialog.
@@ -147,7 +147,7 @@ namespace BCF_Manager
             int num = ((UcDateTimePicker.DateUpdatedEventArgs)e).DaysSinceEpoch;
             // The day count is cast unchecked, so a negative value (a date before the epoch) wraps
             // to a large uint, for example -1 becomes 4294967295.
-            _presenter.SetTimeStamp((uint)num);
+            SetDeadlineDaysSinceEpoch(_presenter, (uint)num);
         }
 
         /// <summary>

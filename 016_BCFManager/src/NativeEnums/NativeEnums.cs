@@ -188,3 +188,32 @@ namespace TeamRoles
         teamMemberRoleProjectLeader
     }
 }
+
+/// <summary>Which parts of the issue filter window BCFMCore asks to refresh (bit flags).</summary>
+[System.Flags]
+public enum UIRefreshHintFlag : uint
+{
+    FILTER_SAVED_FILTERS = 1u << 0,
+    FILTER_SELECT = 1u << 1,
+    FILTER_DEADLINE_DATE = 1u << 2,
+    FILTER_DEADLINE_OPERATOR = 1u << 3,
+    FILTER_TYPE = 1u << 4,
+    FILTER_AREA = 1u << 5,
+    FILTER_MILESTONE = 1u << 6,
+    FILTER_LABEL = 1u << 7,
+    FILTER_PRIORITY = 1u << 8,
+    FILTER_PRIORITY_OPERATOR = 1u << 9,
+    FILTER_ASSIGNED_TO = 1u << 10,
+    FILTER_CREATEDBY = 1u << 11,
+    FILTER_APPROVAL = 1u << 12,
+    FILTER_CUSTOMLABEL_1 = 1u << 13,
+    FILTER_CUSTOMLABEL_2 = 1u << 14,
+    SHOW_ACTIVE = 1u << 15,
+    SHOW_RESOLVED = 1u << 16,
+    SHOW_CLOSED = 1u << 17,
+    SHOW_TO_APPROVE = 1u << 18,
+    HIDE_INVISIBLE_FOR_ALL = 1u << 19,
+    DELETE_FILTER = 1u << 20,
+    RESET_FILTER = 1u << 21,
+    SAVE_FILTER = 1u << 22
+}
