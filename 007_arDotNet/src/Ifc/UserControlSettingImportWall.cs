@@ -1,6 +1,3 @@
-using arCtrlLib;
-using cadUIDotNet.Controls;
-using commandDotNet;
 using System;
 using System.ComponentModel;
 using System.Globalization;

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using DbInterfaceDotNet;
-using utilDotNet;
 using arDotNet.Ifc;
-using arDotNet.Core.Environment;
 
 namespace arDotNet.Ifc
 {

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using CutilDotNet.Translation;
 using CutilDotNet.Helper;
-using CutilDotNet.Exceptions;
-using DbInterfaceDotNet.Interface;
 using utilUIDotNet;
 using utilUIDotNet.Controls.Basic;
 using utilUIDotNet.Util;

@@ -5,7 +5,7 @@ using utilUIDotNet.Controls;
 using utilUIDotNet.Forms;
 using utilUIDotNet.Util;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.Controls.Basic;
 using System.Windows.Forms;
 
@@ -229,7 +229,7 @@ namespace arDotNet.Ifc4
 
 			int dpiSizeIconSmall = DpiScale.ScaledValue(20);
 
-			ResourceImageList resourceImageList = utilUIDotNet.utilUI.utilUI.ResourceImageList;
+			ResourceImageList resourceImageList = utilUIDotNet.utilUI.ResourceImageList;
 
 			int indexSetting = resourceImageList.AddResource("gear_wheel_", dpiSizeIconSmall, Colors.TransparencyImage);
 			int indexHouse = resourceImageList.AddResource("witoolselect_", dpiSizeIconSmall, Colors.TransparencyImage);

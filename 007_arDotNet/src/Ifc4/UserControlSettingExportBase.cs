@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 
-using CutilDotNet.Exceptions;
-using DbInterfaceDotNet.Interface;
-using DbInterfaceDotNet.DbExceptions;
 
 namespace arDotNet.Ifc4
 {

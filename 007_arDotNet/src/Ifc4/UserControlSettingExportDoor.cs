@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using DbInterfaceDotNet.Interface;
 using CutilDotNet.Translation;
 using utilUIDotNet.Util;
 

@@ -1,4 +1,3 @@
-using cadUIDotNet.Controls;
 using System;
 using System.Windows.Forms;
 using utilUIDotNet.Controls;

@@ -1,5 +1,4 @@
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
 using CutilDotNet.Translation;
 
 namespace arDotNet.Ifc4

@@ -3,15 +3,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using utilDotNet;
 using utilUIDotNet;
 using utilUIDotNet.Controls;
 using utilUIDotNet.UserControls;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.Dbi4;
-using cadDotNet.arDotNet;
-using cadUIDotNet.arDotNet;
-using cadUIDotNet.arDotNet.Ifc4;
 
 
 namespace arDotNet.Ifc4 {

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CutilDotNet.Translation;
 using CutilDotNet.Util;
-using CutilDotNet.Util.File;
-using cadUIDotNet.Project;
 using utilUIDotNet.UserControls;
 
 namespace arDotNet.Manager

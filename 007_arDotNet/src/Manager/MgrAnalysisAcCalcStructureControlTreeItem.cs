@@ -1,12 +1,10 @@
 using System.Windows.Forms;
-using Talsalia.Versioning.Versioning1;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 using CutilDotNet.Translation;
 using CutilDotNet.Util;
 using cadUIDotNet.Manager;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.Controls.Helper;
 using utilUIDotNet.Controls;
 using utilUIDotNet;
 

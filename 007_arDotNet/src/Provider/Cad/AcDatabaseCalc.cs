@@ -6,11 +6,6 @@ using System.Linq;
 
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
-using DbInterfaceDotNet.Provider.Microsoft.SqlServer;
-using DbInterfaceDotNet.Provider.Oracle;
-using DbInterfaceDotNet.Schema.Cad;
-using DbInterfaceDotNet.Schema.Config;
-using DbInterfaceDotNet.Schema.System;
 
 using CutilDotNet.Types;
 using CutilDotNet.Translation;

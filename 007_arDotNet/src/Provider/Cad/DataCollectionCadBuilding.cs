@@ -1,6 +1,5 @@
 using CutilDotNet;
 using System.Text;
-using System.Data.SqlClient;
 using System.Collections.Generic;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;

@@ -38,9 +38,9 @@ namespace arDotNet.Provider.Cad
         public void Select(int projectId, int variantId, string name)
         {
             Select(
-                DatabaseHelper.Condition(DataProviderCadCamera.ProjectId.FullName, DatabaseHelper.Operator.EQUAL, projectId)
-                    + " AND " + DatabaseHelper.Condition(DataProviderCadCamera.VariantId.FullName, DatabaseHelper.Operator.EQUAL, variantId)
-                    + " AND " + DatabaseHelper.Condition(DataProviderCadCamera.Name.FullName, DatabaseHelper.Operator.EQUAL, name)
+                DatabaseHelper.Condition(DataProviderCadCamera.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId)
+                    + " AND " + DatabaseHelper.Condition(DataProviderCadCamera.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId)
+                    + " AND " + DatabaseHelper.Condition(DataProviderCadCamera.Name.FullName, DatabaseHelper.Operator.Equal, name)
             );
         }
     }

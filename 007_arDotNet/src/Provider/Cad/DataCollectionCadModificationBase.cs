@@ -52,8 +52,8 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectModification(int projectId, int variantId, int id)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, projectId) + " AND " +
-                   DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.ISEQUALTO, variantId) + " AND " + DatabaseHelper.Condition(DataProviderCadModificationBase.Id.FullName, DatabaseHelper.Operator.ISEQUALTO, id));
+            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                   DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId) + " AND " + DatabaseHelper.Condition(DataProviderCadModificationBase.Id.FullName, DatabaseHelper.Operator.Equal, id));
             
         }
         /// <summary>
@@ -61,14 +61,14 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectModifications(int projectId, int variantId)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, projectId) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.ISEQUALTO, variantId), DataProviderCadModificationBase.Id.FullName + " ASC");
+            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId), DataProviderCadModificationBase.Id.FullName + " ASC");
         }
         public void SelectModifications(int projectId, int variantId, int modType)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, projectId) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.ISEQUALTO, variantId) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.ModType.FullName, DatabaseHelper.Operator.ISEQUALTO, modType), DataProviderCadModificationBase.Id.FullName + " ASC");
+            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.ModType.FullName, DatabaseHelper.Operator.Equal, modType), DataProviderCadModificationBase.Id.FullName + " ASC");
         }
 
         /// <summary>
@@ -76,17 +76,17 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectModifications(int projectId, int variantId, string cadDbKey)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, projectId) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.ISEQUALTO, variantId) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.CadId.FullName, DatabaseHelper.Operator.ISEQUALTO, cadDbKey), DataProviderCadModificationBase.Id.FullName + " ASC");
+            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.CadId.FullName, DatabaseHelper.Operator.Equal, cadDbKey), DataProviderCadModificationBase.Id.FullName + " ASC");
         }        
 
         public void SelectModifications(int projectId, int variantId, string cadDbKey, int modType)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, projectId) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.ISEQUALTO, variantId) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.CadId.FullName, DatabaseHelper.Operator.ISEQUALTO, cadDbKey) + " AND " +
-                  DatabaseHelper.Condition(DataProviderCadModificationBase.ModType.FullName, DatabaseHelper.Operator.ISEQUALTO, modType), DataProviderCadModificationBase.Id.FullName + " ASC");
+            Select(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.CadId.FullName, DatabaseHelper.Operator.Equal, cadDbKey) + " AND " +
+                  DatabaseHelper.Condition(DataProviderCadModificationBase.ModType.FullName, DatabaseHelper.Operator.Equal, modType), DataProviderCadModificationBase.Id.FullName + " ASC");
         }
 
         /// <summary>
@@ -126,8 +126,8 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public int CountModifications(int projectId, int variantId)
         {
-			return SelectCount(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, projectId) + " AND " +
-                 DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.ISEQUALTO, variantId));
+			return SelectCount(DatabaseHelper.Condition(DataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                 DatabaseHelper.Condition(DataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId));
         }
         #endregion
     }

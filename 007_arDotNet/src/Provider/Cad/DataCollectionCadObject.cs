@@ -239,7 +239,7 @@ namespace arDotNet.Provider.Cad
             base.Select(
                 DatabaseHelper.Condition(DataProviderCadObject.ParentId.FullName, DatabaseHelper.Operator.Equal, parentId) +
                 " AND " +
-                DatabaseHelper.Condition(DataProviderCadObject.ParentId.FullName, DatabaseHelper.Operator.NotEqual, 0));
+                DatabaseHelper.Condition(DataProviderCadObject.ParentId.FullName, DatabaseHelper.Operator.UnEqual, 0));
         }
         /// <summary>
         /// The query stays empty when the helper produces none, and the collection is then left

@@ -59,7 +59,7 @@ namespace arDotNet.Provider.Cad
         public void SelectByObjectId(int objectId)
         {
             Select(
-                DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ObjectId.FullName, DatabaseHelper.Operator.EQUAL, objectId)
+                DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ObjectId.FullName, DatabaseHelper.Operator.Equal, objectId)
                     + " ORDER BY " + DataProviderCadObjectAttrTree.Id.FullName + " ASC"
             );
         }
@@ -70,15 +70,15 @@ namespace arDotNet.Provider.Cad
         public void SelectByParentId(int parentId)
         {
             Select(
-                DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ParentId.FullName, DatabaseHelper.Operator.EQUAL, parentId)
+                DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ParentId.FullName, DatabaseHelper.Operator.Equal, parentId)
             );
         }
 
         public void Select(int objectId, int parentId)
         {
             Select(
-                DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ObjectId.FullName, DatabaseHelper.Operator.EQUAL, objectId)
-                    + " AND " + DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ParentId.FullName, DatabaseHelper.Operator.EQUAL, parentId)
+                DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ObjectId.FullName, DatabaseHelper.Operator.Equal, objectId)
+                    + " AND " + DatabaseHelper.Condition(DataProviderCadObjectAttrTree.ParentId.FullName, DatabaseHelper.Operator.Equal, parentId)
             );
         }
     }

@@ -44,13 +44,13 @@ namespace arDotNet.Provider.Cad
 
 		public void SelectByObjectId(int objectId)
 		{
-			Select(DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.ObjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, objectId));
+			Select(DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.ObjectId.FullName, DatabaseHelper.Operator.Equal, objectId));
         }
 
 		public void SelectByObjectIdCraftId(int objectId, int craftId)
         {
-        	Select(DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.ObjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, objectId) + " AND " +
-        		   DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.CraftId.FullName, DatabaseHelper.Operator.ISEQUALTO, craftId));
+        	Select(DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.ObjectId.FullName, DatabaseHelper.Operator.Equal, objectId) + " AND " +
+        		   DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.CraftId.FullName, DatabaseHelper.Operator.Equal, craftId));
         }
         
         /// <summary>
@@ -78,7 +78,7 @@ namespace arDotNet.Provider.Cad
             // With no query there is nothing to extend, and the cleared collection stays empty.
             if (!string.IsNullOrEmpty(query))
             {
-            	query += " AND " + DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.CraftId.FullName, DatabaseHelper.Operator.ISEQUALTO, craftId);
+            	query += " AND " + DatabaseHelper.Condition(DataProviderCadObjectFormulaBase.CraftId.FullName, DatabaseHelper.Operator.Equal, craftId);
             	Query(query);
             }
         }

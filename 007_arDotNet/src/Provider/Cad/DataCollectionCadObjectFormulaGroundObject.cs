@@ -36,7 +36,7 @@ namespace arDotNet.Provider.Cad
         }
         public void SelectByObjectId(int objectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectFormulaGroundObject.ObjectId.FullName, DatabaseHelper.Operator.Equals, objectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectFormulaGroundObject.ObjectId.FullName, DatabaseHelper.Operator.Equal, objectId));
         }
         /// <summary>
         /// Linear scan of the rows already loaded; all five keys must match, and the first match

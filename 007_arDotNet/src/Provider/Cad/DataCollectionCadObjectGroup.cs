@@ -31,20 +31,20 @@ namespace arDotNet.Provider.Cad
         }
         public void SelectById(int id)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.Id.FullName, DatabaseHelper.Operator.Equals, id));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.Id.FullName, DatabaseHelper.Operator.Equal, id));
         }
         public void SelectByGroupId(int groupId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.GroupId.FullName, DatabaseHelper.Operator.Equals, groupId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.GroupId.FullName, DatabaseHelper.Operator.Equal, groupId));
         }
         /// <summary>
         /// All three conditions must hold; joined with AND, so no parentheses are needed.
         /// </summary>
         public void Select(int id, int groupId, int type)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.Id.FullName, DatabaseHelper.Operator.Equals, id) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.GroupId.FullName, DatabaseHelper.Operator.Equals, groupId) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.Type.FullName, DatabaseHelper.Operator.Equals, type));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.Id.FullName, DatabaseHelper.Operator.Equal, id) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.GroupId.FullName, DatabaseHelper.Operator.Equal, groupId) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadObjectGroup.Type.FullName, DatabaseHelper.Operator.Equal, type));
         }
     }
 }

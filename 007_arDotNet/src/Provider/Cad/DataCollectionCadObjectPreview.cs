@@ -47,7 +47,7 @@ namespace arDotNet.Provider.Cad
         
 		public void SelectByObjectId(int objectId)
 		{
-			Select(DatabaseHelper.Condition(DataProviderCadObjectPreview.ObjectId.FullName, DatabaseHelper.Operator.ISEQUALTO, objectId));
+			Select(DatabaseHelper.Condition(DataProviderCadObjectPreview.ObjectId.FullName, DatabaseHelper.Operator.Equal, objectId));
         }
 		
 		/// <summary>

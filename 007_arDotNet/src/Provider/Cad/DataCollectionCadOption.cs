@@ -48,29 +48,29 @@ namespace arDotNet.Provider.Cad
 		/// </summary>
 		public void Select(int optionId)
 		{
-			Select(DatabaseHelper.Condition(DataProviderCadOption.OptionId.FullName, DatabaseHelper.Operator.ISEQUALTO, optionId));
+			Select(DatabaseHelper.Condition(DataProviderCadOption.OptionId.FullName, DatabaseHelper.Operator.Equal, optionId));
         }
         public void SelectOptionByNormId(int normId)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadOption.NormId.FullName, DatabaseHelper.Operator.ISEQUALTO, normId));
+            Select(DatabaseHelper.Condition(DataProviderCadOption.NormId.FullName, DatabaseHelper.Operator.Equal, normId));
         }
         /// <summary>
         /// The norm id and the craft id must both match.
         /// </summary>
         public void SelectOptionByCraftId(int normId, int craftId)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadOption.NormId.FullName, DatabaseHelper.Operator.ISEQUALTO, normId) + " AND " + 
-                   DatabaseHelper.Condition(DataProviderCadOption.CraftId.FullName, DatabaseHelper.Operator.ISEQUALTO, craftId));
+            Select(DatabaseHelper.Condition(DataProviderCadOption.NormId.FullName, DatabaseHelper.Operator.Equal, normId) + " AND " + 
+                   DatabaseHelper.Condition(DataProviderCadOption.CraftId.FullName, DatabaseHelper.Operator.Equal, craftId));
         }
         /// <summary>
         /// All four ids must match for a row to be returned.
         /// </summary>
         public void SelectOption(int normId, int craftId, int objectKindId, int valueKindId)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadOption.NormId.FullName, DatabaseHelper.Operator.ISEQUALTO, normId) + " AND " + 
-                   DatabaseHelper.Condition(DataProviderCadOption.CraftId.FullName, DatabaseHelper.Operator.ISEQUALTO, craftId) + " AND " + 
-                   DatabaseHelper.Condition(DataProviderCadOption.ObjectKindId.FullName, DatabaseHelper.Operator.ISEQUALTO, objectKindId) + " AND " + 
-                   DatabaseHelper.Condition(DataProviderCadOption.ValueKindId.FullName, DatabaseHelper.Operator.ISEQUALTO, valueKindId));
+            Select(DatabaseHelper.Condition(DataProviderCadOption.NormId.FullName, DatabaseHelper.Operator.Equal, normId) + " AND " + 
+                   DatabaseHelper.Condition(DataProviderCadOption.CraftId.FullName, DatabaseHelper.Operator.Equal, craftId) + " AND " + 
+                   DatabaseHelper.Condition(DataProviderCadOption.ObjectKindId.FullName, DatabaseHelper.Operator.Equal, objectKindId) + " AND " + 
+                   DatabaseHelper.Condition(DataProviderCadOption.ValueKindId.FullName, DatabaseHelper.Operator.Equal, valueKindId));
         }
         
         /// <summary>

@@ -29,7 +29,7 @@ namespace arDotNet.Provider.Cad
         }
         public void Select(int presetId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionPreset.PresetId.FullName, DatabaseHelper.Operator.Equals, presetId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionPreset.PresetId.FullName, DatabaseHelper.Operator.Equal, presetId));
         }
         /// <summary>
         /// Loads every preset whose id is in the list. The collection is cleared first, so an empty

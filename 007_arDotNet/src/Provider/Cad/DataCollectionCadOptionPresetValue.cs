@@ -28,15 +28,15 @@ namespace arDotNet.Provider.Cad
         }
         public void Select(int presetId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionPresetValue.PresetId.FullName, DatabaseHelper.Operator.Equals, presetId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionPresetValue.PresetId.FullName, DatabaseHelper.Operator.Equal, presetId));
         }
         /// <summary>
         /// Narrows to one option within one preset; both conditions joined with AND.
         /// </summary>
         public void Select(int presetId, int optionId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionPresetValue.PresetId.FullName, DatabaseHelper.Operator.Equals, presetId) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadOptionPresetValue.OptionId.FullName, DatabaseHelper.Operator.Equals, optionId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionPresetValue.PresetId.FullName, DatabaseHelper.Operator.Equal, presetId) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadOptionPresetValue.OptionId.FullName, DatabaseHelper.Operator.Equal, optionId));
         }
         /// <summary>
         /// Scans only the rows already loaded, usually after Select(presetId), so the option id

@@ -30,8 +30,8 @@ namespace arDotNet.Provider.Cad
         }
         public void Select(int optionId, int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.OptionId.FullName, DatabaseHelper.Operator.Equals, optionId) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.OptionId.FullName, DatabaseHelper.Operator.Equal, optionId) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         /// <summary>
         /// Loads the rows of the project together with the rows of project 0. Sorting by project id
@@ -40,8 +40,8 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectOrdered(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId) + " OR " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equals, 0) + " ORDER BY " +
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " OR " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equal, 0) + " ORDER BY " +
                    this.DataProviderCadOptionProject.ProjectId.FullName + " DESC");
         }
         /// <summary>
@@ -50,21 +50,21 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectOrdered(int projectId, int optionId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.OptionId.FullName, DatabaseHelper.Operator.Equals, optionId) + " AND (" +
-                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId) + " OR " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equals, 0) + ") ORDER BY " +
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.OptionId.FullName, DatabaseHelper.Operator.Equal, optionId) + " AND (" +
+                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " OR " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equal, 0) + ") ORDER BY " +
                    this.DataProviderCadOptionProject.ProjectId.FullName + " DESC");
         }
         public void SelectByProjectId(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         /// <summary>
         /// All rows bound to a real project; rows with project id 0 are excluded.
         /// </summary>
         public void SelectProjectMappings()
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.NotEquals, 0));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProject.ProjectId.FullName, DatabaseHelper.Operator.UnEqual, 0));
         }
         /// <summary>
         /// Returns the first row for the option in load order. After SelectOrdered, this is the

@@ -32,34 +32,34 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectOrdered(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         public void Select(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         public void Select(int projectId, int presetId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.PresetId.FullName, DatabaseHelper.Operator.Equals, presetId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.PresetId.FullName, DatabaseHelper.Operator.Equal, presetId));
         }
         public void SelectByPresetId(int presetId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.PresetId.FullName, DatabaseHelper.Operator.Equals, presetId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.PresetId.FullName, DatabaseHelper.Operator.Equal, presetId));
         }
         /// <summary>
         /// Same condition as Select(projectId).
         /// </summary>
         public void SelectByProjectId(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         /// <summary>
         /// Loads every row tied to a real project; rows with project id 0 are left out.
         /// </summary>
         public void SelectProjectMappings()
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.NotEquals, 0));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadOptionProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.UnEqual, 0));
         }
     }
 }

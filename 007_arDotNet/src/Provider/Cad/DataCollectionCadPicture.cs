@@ -47,7 +47,7 @@ namespace arDotNet.Provider.Cad
         
 		public void SelectByPictureId(int pictureId)
 		{
-			Select(DatabaseHelper.Condition(DataProviderCadPicture.PictureId.FullName, DatabaseHelper.Operator.ISEQUALTO, pictureId));
+			Select(DatabaseHelper.Condition(DataProviderCadPicture.PictureId.FullName, DatabaseHelper.Operator.Equal, pictureId));
         }
 
 		/// <summary>

@@ -47,8 +47,8 @@ namespace arDotNet.Provider.Cad
 		/// </summary>
 		public void Select(int objectKindId, string previewType)
 		{
-            Select(DatabaseHelper.Condition(DataProviderCadPreviewType.ObjectKindId.FullName, DatabaseHelper.Operator.ISEQUALTO, objectKindId) + " AND " + 
-			       DatabaseHelper.Condition(DataProviderCadPreviewType.PreviewType.FullName, DatabaseHelper.Operator.ISEQUALTO, previewType));
+            Select(DatabaseHelper.Condition(DataProviderCadPreviewType.ObjectKindId.FullName, DatabaseHelper.Operator.Equal, objectKindId) + " AND " + 
+			       DatabaseHelper.Condition(DataProviderCadPreviewType.PreviewType.FullName, DatabaseHelper.Operator.Equal, previewType));
         }
 		
 		/// <summary>
@@ -57,13 +57,13 @@ namespace arDotNet.Provider.Cad
 		/// </summary>
 		public void Select(int previewTypeId, int objectKindId)
 		{
-            Select(DatabaseHelper.Condition(DataProviderCadPreviewType.PreviewTypeId.FullName, DatabaseHelper.Operator.ISEQUALTO, previewTypeId) + " AND " + 
-			       DatabaseHelper.Condition(DataProviderCadPreviewType.ObjectKindId.FullName, DatabaseHelper.Operator.ISEQUALTO, objectKindId));
+            Select(DatabaseHelper.Condition(DataProviderCadPreviewType.PreviewTypeId.FullName, DatabaseHelper.Operator.Equal, previewTypeId) + " AND " + 
+			       DatabaseHelper.Condition(DataProviderCadPreviewType.ObjectKindId.FullName, DatabaseHelper.Operator.Equal, objectKindId));
 		}
 
 		public void SelectByPictureId(int pictureId)
 		{
-			Select(DatabaseHelper.Condition(DataProviderCadPreviewType.PictureId.FullName, DatabaseHelper.Operator.ISEQUALTO, pictureId));
+			Select(DatabaseHelper.Condition(DataProviderCadPreviewType.PictureId.FullName, DatabaseHelper.Operator.Equal, pictureId));
         }
 		
 		/// <summary>

@@ -29,12 +29,12 @@ namespace arDotNet.Provider.Cad
         }
         public void Select(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectAttribute.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectAttribute.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         public void Select(int projectId, int attributeId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectAttribute.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadProjectAttribute.AttributeId.FullName, DatabaseHelper.Operator.Equals, attributeId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectAttribute.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadProjectAttribute.AttributeId.FullName, DatabaseHelper.Operator.Equal, attributeId));
         }
         /// <summary>
         /// Loads attributes for several projects in one query. The collection is cleared up front,

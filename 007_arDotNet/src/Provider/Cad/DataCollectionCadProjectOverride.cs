@@ -29,7 +29,7 @@ namespace arDotNet.Provider.Cad
         }
         public void Select(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectOverride.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectOverride.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         /// <summary>
         /// Multi-project load. The collection is cleared before the query is built, so an empty

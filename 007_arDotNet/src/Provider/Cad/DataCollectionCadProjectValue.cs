@@ -29,12 +29,12 @@ namespace arDotNet.Provider.Cad
         }
         public void Select(int projectId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectValue.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectValue.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId));
         }
         public void Select(int projectId, int valueKindId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectValue.ProjectId.FullName, DatabaseHelper.Operator.Equals, projectId) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderCadProjectValue.ValueKindId.FullName, DatabaseHelper.Operator.Equals, valueKindId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderCadProjectValue.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderCadProjectValue.ValueKindId.FullName, DatabaseHelper.Operator.Equal, valueKindId));
         }
         /// <summary>
         /// Loads values for all listed projects in one query. Clear runs first, so an empty list

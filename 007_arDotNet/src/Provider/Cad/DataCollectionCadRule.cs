@@ -46,12 +46,12 @@ namespace arDotNet.Provider.Cad
 		/// </summary>
 		public void SelectByRuleId(int ruleId)
 		{
-			Select(DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.ISEQUALTO, ruleId));
+			Select(DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.Equal, ruleId));
 		}
 
 		public void SelectByRuleId(int ruleId, int languageId)
 		{
-			Select(DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.ISEQUALTO, ruleId) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.ISEQUALTO, languageId));
+			Select(DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.Equal, ruleId) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.Equal, languageId));
             }
 
         /// <summary>
@@ -59,12 +59,12 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectByRuleKind(int ruleKind, int languageId)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadRule.RuleKind.FullName, DatabaseHelper.Operator.ISEQUALTO, ruleKind) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.ISEQUALTO, languageId), DataProviderCadRule.RuleId.FullName + " ASC");
+            Select(DatabaseHelper.Condition(DataProviderCadRule.RuleKind.FullName, DatabaseHelper.Operator.Equal, ruleKind) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.Equal, languageId), DataProviderCadRule.RuleId.FullName + " ASC");
         }
         
         public void SelectByLanguageId(int languageId)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.ISEQUALTO, languageId), DataProviderCadRule.RuleId.FullName + " ASC");
+            Select(DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.Equal, languageId), DataProviderCadRule.RuleId.FullName + " ASC");
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectByRuleKind_LanguageId_LanguageState(int ruleKind, int languageId, int languageState)
         {
-            Select(DatabaseHelper.Condition(DataProviderCadRule.RuleKind.FullName, DatabaseHelper.Operator.ISEQUALTO, ruleKind) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.ISEQUALTO, languageId) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageState.FullName, DatabaseHelper.Operator.ISEQUALTO, languageState), DataProviderCadRule.RuleId.FullName + " ASC");
+            Select(DatabaseHelper.Condition(DataProviderCadRule.RuleKind.FullName, DatabaseHelper.Operator.Equal, ruleKind) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageId.FullName, DatabaseHelper.Operator.Equal, languageId) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.LanguageState.FullName, DatabaseHelper.Operator.Equal, languageState), DataProviderCadRule.RuleId.FullName + " ASC");
         }
         
         /// <summary>
@@ -81,7 +81,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void SelectByIdRange(int startId, int lastId)
         {
-			Select(DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.ISGREATEROREQUALTO, startId) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.ISLESSOREQUALTO, lastId));
+			Select(DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.GreaterEqual, startId) + " AND " + DatabaseHelper.Condition(DataProviderCadRule.RuleId.FullName, DatabaseHelper.Operator.SmallerEqual, lastId));
         }
         
         /// <summary>

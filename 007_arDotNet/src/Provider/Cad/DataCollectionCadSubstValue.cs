@@ -134,7 +134,7 @@ namespace arDotNet.Provider.Cad
         {
             Select(DatabaseHelper.Condition(DataProviderCadSubstValue.ValueId.FullName, DatabaseHelper.Operator.GreaterEqual, startId) +
                 " AND " +
-                DatabaseHelper.Condition(DataProviderCadSubstValue.ValueId.FullName, DatabaseHelper.Operator.LessEqual, lastId));
+                DatabaseHelper.Condition(DataProviderCadSubstValue.ValueId.FullName, DatabaseHelper.Operator.SmallerEqual, lastId));
         }
 
         /// <summary>

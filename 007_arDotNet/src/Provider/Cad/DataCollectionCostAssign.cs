@@ -1,7 +1,6 @@
 using CutilDotNet;
 using System;
 using System.Text;
-using System.Data.SqlClient;
 using System.Collections.Generic;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;

@@ -28,14 +28,14 @@ namespace arDotNet.Provider.Cad
         }
         public void SelectByNormId(int normId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNorm.NormId.FullName, DatabaseHelper.Operator.Equals, normId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNorm.NormId.FullName, DatabaseHelper.Operator.Equal, normId));
         }
         /// <summary>
         /// The name is passed as a value to Condition, which builds the comparison.
         /// </summary>
         public void SelectByName(string name)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNorm.Name.FullName, DatabaseHelper.Operator.Equals, name));
+            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNorm.Name.FullName, DatabaseHelper.Operator.Equal, name));
         }
     }
 }

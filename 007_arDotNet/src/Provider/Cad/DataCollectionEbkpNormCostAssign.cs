@@ -28,19 +28,19 @@ namespace arDotNet.Provider.Cad
         }
         public void SelectByNormId(int normId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.NormId.FullName, DatabaseHelper.Operator.Equals, normId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.NormId.FullName, DatabaseHelper.Operator.Equal, normId));
         }
         public void SelectByAssignId(int assignId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.AssignId.FullName, DatabaseHelper.Operator.Equals, assignId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.AssignId.FullName, DatabaseHelper.Operator.Equal, assignId));
         }
         /// <summary>
         /// Narrows to one norm and one assignment; conditions joined with AND.
         /// </summary>
         public void Select(int normId, int assignId)
         {
-            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.NormId.FullName, DatabaseHelper.Operator.Equals, normId) + " AND " +
-                   this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.AssignId.FullName, DatabaseHelper.Operator.Equals, assignId));
+            Select(this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.NormId.FullName, DatabaseHelper.Operator.Equal, normId) + " AND " +
+                   this.DatabaseHelper.Condition(this.DataProviderEbkpNormCostAssign.AssignId.FullName, DatabaseHelper.Operator.Equal, assignId));
         }
         /// <summary>
         /// First loaded row with the norm id, or null. The loop stops at the first hit, so later

@@ -1,5 +1,4 @@
 using CutilDotNet;
-using System.Data.SqlClient;
 using System.Collections.Generic;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;

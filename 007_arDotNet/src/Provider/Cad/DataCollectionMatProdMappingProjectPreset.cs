@@ -50,7 +50,7 @@ namespace arDotNet.Provider.Cad
 		/// </summary>
 		public void SelectProjectMappings()
 		{
-			base.Select(base.DatabaseHelper.Condition(this.DataProviderMatProdMappingProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.NotEqual, 0));
+			base.Select(base.DatabaseHelper.Condition(this.DataProviderMatProdMappingProjectPreset.ProjectId.FullName, DatabaseHelper.Operator.UnEqual, 0));
 		}
 
 		/// <summary>

@@ -78,7 +78,7 @@ namespace arDotNet.Provider.Cad
 		/// </summary>
 		public void SelectProjectMappings()
 		{
-			base.Select(base.DatabaseHelper.Condition(this.DataProviderMatProdMappingRank.ProjectId.FullName, DatabaseHelper.Operator.NotEqual, 0));
+			base.Select(base.DatabaseHelper.Condition(this.DataProviderMatProdMappingRank.ProjectId.FullName, DatabaseHelper.Operator.UnEqual, 0));
 		}
 
 		/// <summary>

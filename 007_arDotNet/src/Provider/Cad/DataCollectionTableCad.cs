@@ -1,6 +1,5 @@
 using CutilDotNet;
 using System;
-using System.Data.SqlClient;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet;

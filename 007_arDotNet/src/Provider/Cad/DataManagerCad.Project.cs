@@ -1,4 +1,3 @@
-using cadUIDotNet.Provider;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 namespace arDotNet.Provider.Cad {

@@ -1,5 +1,4 @@
 using System;
-using cadUIDotNet.Provider;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 namespace arDotNet.Provider.Cad {

@@ -2,7 +2,6 @@ using System;
 
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
-using CutilDotNet.Type;
 
 namespace arDotNet.Provider.Cad
 {

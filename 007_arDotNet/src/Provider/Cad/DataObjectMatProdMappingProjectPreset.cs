@@ -1,6 +1,5 @@
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
-using CutilDotNet.Type;
 
 namespace arDotNet.Provider.Cad
 {

@@ -1,4 +1,3 @@
-using CutilDotNet.Type;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using System;

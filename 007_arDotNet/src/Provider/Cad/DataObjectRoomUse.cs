@@ -1,5 +1,4 @@
 using CutilDotNet.Translation;
-using CutilDotNet.Type;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 

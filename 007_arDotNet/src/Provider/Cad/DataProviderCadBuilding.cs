@@ -4,8 +4,6 @@ using System.Text;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
-using Velnevel.Define;
-using Velnevel.Define.Cad;
 
 namespace arDotNet.Provider.Cad {
   /// <summary>
@@ -83,8 +81,8 @@ namespace arDotNet.Provider.Cad {
     public void DeleteByProjectIdVariantId(Transaction transaction, int projectId, int variantId) {
       // Both conditions must hold, so only rows of this one variant in this one project are
       // removed. Other variants of the same project stay.
-      Delete(transaction, DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.EqualTo, projectId) + " AND " +
-                          DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.EqualTo, variantId));
+      Delete(transaction, DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                          DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.Equal, variantId));
     }
 
 

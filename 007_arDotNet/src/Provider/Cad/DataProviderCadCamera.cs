@@ -1,5 +1,4 @@
 using DbInterfaceDotNet.Provider;
-using DbInterfaceDotNet.BlockLib;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet;
 
@@ -38,8 +37,8 @@ namespace arDotNet.Provider.Cad
     /// </summary>
     public void DeleteByProjectIdVariantId(Transaction transaction, int projectId, int variantId)
     {
-      Delete(transaction, DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.EQUAL, projectId) + " AND " +
-                          DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.EQUAL, variantId));
+      Delete(transaction, DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                          DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.Equal, variantId));
     }
   }
 }

@@ -39,7 +39,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void DeleteByProjectIdVariantId(Transaction transaction, int projectId, int variantId)
         {
-            Delete(transaction, DatabaseHelper.Condition(ProjectId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.EQUAL_TO, projectId) + " AND " + DatabaseHelper.Condition(VariantId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.EQUAL_TO, variantId));
+            Delete(transaction, DatabaseHelper.Condition(ProjectId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.Equal, projectId) + " AND " + DatabaseHelper.Condition(VariantId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.Equal, variantId));
         }
 
 		/// <summary>

@@ -87,7 +87,7 @@ namespace arDotNet.Provider.Cad {
     /// <param name="storeyId">Geschossschlüssel</param>
     public void DeleteByStoreyId(Transaction transaction, int storeyId) {
       // This removes every object on the storey, whatever its kind or parent.
-      Delete(transaction, DatabaseHelper.Condition(StoreyId.FullName, DatabaseHelper.Operator.EqualTo, storeyId));
+      Delete(transaction, DatabaseHelper.Condition(StoreyId.FullName, DatabaseHelper.Operator.Equal, storeyId));
     }
 
 

@@ -1,7 +1,6 @@
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
-using Velnevel.Define.Cad;
 
 namespace arDotNet.Provider.Cad {
   /// <summary>

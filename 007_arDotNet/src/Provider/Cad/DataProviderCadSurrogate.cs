@@ -1,6 +1,5 @@
 namespace arDotNet.Provider.Cad {
   using DbInterfaceDotNet;
-  using DbInterfaceDotNet.Exception;
   using DbInterfaceDotNet.Layer;
   using DbInterfaceDotNet.Provider;
 
@@ -31,7 +30,7 @@ namespace arDotNet.Provider.Cad {
     /// </summary>
     public void DeleteSurrogateIds(Transaction transaction, int projectId, int variantId) {
       string condition;
-      condition = $"{DatabaseHelper.Condition(ProjectId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.EQ, projectId)} AND {DatabaseHelper.Condition(VariantId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.EQ, variantId)}";
+      condition = $"{DatabaseHelper.Condition(ProjectId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.Equal, projectId)} AND {DatabaseHelper.Condition(VariantId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.Equal, variantId)}";
       Delete(transaction, condition);
     }
   }

@@ -1,6 +1,5 @@
 namespace arDotNet.Provider.Cad {
   using DbInterfaceDotNet;
-  using DbInterfaceDotNet.Exception;
   using DbInterfaceDotNet.Layer;
   using DbInterfaceDotNet.Provider;
   using System;
@@ -43,7 +42,7 @@ namespace arDotNet.Provider.Cad {
     /// deletes nothing.
     /// </summary>
     public void DeleteByVariantId(Transaction transaction, int variantId) {
-      Delete(transaction, DatabaseHelper.Condition(VariantId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.EQ, variantId));
+      Delete(transaction, DatabaseHelper.Condition(VariantId.FullName, DbInterfaceDotNet.Layer.DatabaseHelper.Operator.Equal, variantId));
     }
   }
 

@@ -1,6 +1,5 @@
 namespace arDotNet.Provider.Cad {
   using DbInterfaceDotNet;
-  using DbInterfaceDotNet.Exception;
   using DbInterfaceDotNet.Layer;
   using DbInterfaceDotNet.Provider;
 

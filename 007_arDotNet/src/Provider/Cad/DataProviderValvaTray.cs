@@ -1,8 +1,6 @@
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
-using DbInterfaceDotNet.Syntax;
-using Velnevel.Define.Cad;
 
 namespace arDotNet.Provider.Cad {
   /// <summary>
@@ -95,7 +93,7 @@ namespace arDotNet.Provider.Cad {
     public void DeleteByBuildingId(Transaction transaction, int buildingId) {
       // This removes all storeys of the building. Objects on those storeys are removed separately
       // through DataProviderCadObject.DeleteByStoreyId.
-      Delete(transaction, DatabaseHelper.Condition(BuildingId.FullName, DatabaseHelper.Operator.EqualTo, buildingId));
+      Delete(transaction, DatabaseHelper.Condition(BuildingId.FullName, DatabaseHelper.Operator.Equal, buildingId));
     }
     #endregion Methoden
   }

@@ -1,13 +1,11 @@
 using System;
 
-using arDotNet.Common;
 
 using CutilDotNet;
 using CutilDotNet.Util;
 
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.Language;
-using DbInterfaceDotNet.Layer.DatabaseConnection;
+using static DbInterfaceDotNet.Layer.DatabaseConnection;
 using DbInterfaceDotNet.Provider;
 
 namespace arDotNet.Provider.Cad

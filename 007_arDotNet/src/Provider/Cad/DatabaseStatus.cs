@@ -253,7 +253,7 @@ namespace arDotNet.Provider.Cad
                 }
                 catch (Exception exc)
                 {
-                    Cutil2dll.ExceptionHandler.Log(exc);
+                    ExceptionHandler.Log(exc);
                 }
             Set(status);
         }
@@ -270,7 +270,7 @@ namespace arDotNet.Provider.Cad
                 }
                 catch (Exception exc)
                 {
-                    Cutil2dll.ExceptionHandler.Log(exc);
+                    ExceptionHandler.Log(exc);
                 }
             Set(status);
         }

@@ -1,4 +1,3 @@
-using arDotNet.Core.Data;
 using CutilDotNet.Translation;
 
 

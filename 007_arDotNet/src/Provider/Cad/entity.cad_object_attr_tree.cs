@@ -1,10 +1,5 @@
 using System;
-using arCadDotNet.Base;
-using CadInterfaceDotNet.Provider;
-using CadInterfaceDotNet.Base;
 using DbInterfaceDotNet.Provider;
-using DbInterfaceDotNet.Visitor;
-using DbInterfaceDotNet.Base;
 
 namespace arDotNet.Provider.Cad
 {

@@ -1,10 +1,5 @@
 using System;
-using arCadDotNet.Base;
-using CadInterfaceDotNet.Provider;
-using CadInterfaceDotNet.Base;
 using DbInterfaceDotNet.Provider;
-using DbInterfaceDotNet.Visitor;
-using arControlsDotNet.Visitor;
 
 namespace arDotNet.Provider.Cad
 {

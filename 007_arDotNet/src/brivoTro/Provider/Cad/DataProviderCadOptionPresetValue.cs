@@ -4,7 +4,7 @@ using DbInterfaceDotNet.Layer;
 using System.Collections.Generic;
 using System.Text;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <remarks>
     /// Created by Code Generator 1.0.0.14 on 10.05.2025 16:38:54  

@@ -1,7 +1,7 @@
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <remarks>
     /// Created by Code Generator 1.0.0.14 on 10.05.2025 16:38:54  

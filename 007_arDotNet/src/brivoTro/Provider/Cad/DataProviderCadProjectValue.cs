@@ -2,7 +2,7 @@ using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <remarks>
     /// Created by Code Generator 1.0.0.14 on 10.05.2025 16:38:53  

@@ -3,7 +3,7 @@ using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
 using System.Collections.Generic;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <summary>
     /// Table contains references between Ebkp-Norms and its assignments

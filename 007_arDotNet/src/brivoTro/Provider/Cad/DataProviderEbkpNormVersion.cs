@@ -2,7 +2,7 @@ using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <summary>
     /// Table contains assignments of versions to Ebkp-Norm

@@ -2,10 +2,9 @@ using System;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <summary>
     /// Table to store all correspondances between static data and additional score-sctructure

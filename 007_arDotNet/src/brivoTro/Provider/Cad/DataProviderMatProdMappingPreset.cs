@@ -1,9 +1,8 @@
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
-using System.Data.SqlClient;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <summary>
     /// Contains information for linkage between mp-preset and mp-value

@@ -1,7 +1,7 @@
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <summary>
     /// Contains values of different presets as extension of layer definitions

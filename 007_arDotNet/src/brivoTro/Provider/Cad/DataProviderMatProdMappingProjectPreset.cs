@@ -2,7 +2,7 @@ using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 using DbInterfaceDotNet.Layer;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
     /// <summary>
     /// Contains information about available layer and projects which contain the layers in presets.
