@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using arDotNet.Ifc;
 using arDotNet.Ifc4;
 using arDotNet.Provider.Cad;
 using CadHost;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace EnterpriseApps.Tests
@@ -13,8 +15,58 @@ namespace EnterpriseApps.Tests
     /// 007 arDotNet: the IFC settings dialogs as the host fills and reads them, and the CAD database
     /// layer against the CAD database of db/setup.sh (setting CadDb).
     /// </summary>
-    public class arDotNetTests
+    public class arDotNetTests : IClassFixture<arDotNetTests.CadDatabase>
     {
+        /// <summary>
+        /// The CAD database as the host finds it: the language tree (neutral, DE, DE-CH of the system and of the user) and the
+        /// SIA norm with its neutral row are there before the host opens it in DE-CH.
+        /// </summary>
+        public class CadDatabase
+        {
+            public readonly AcDatabaseCalc Calc;
+
+            public CadDatabase()
+            {
+                using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
+                {
+                    connection.Open();
+                    foreach (object[] row in new[] { new object[] { 0, "NEUTRAL", -1 }, new object[] { 1, "DE", 0 }, new object[] { 10, "DE-CH", 1 }, new object[] { 100, "DE-CH", 10 } })
+                        Execute(connection, "REPLACE INTO CALROREX_LANGUAGE (LANGUAGE_ID, NAME, DESCRIPTION, PARENT_ID) VALUES (@p0, @p1, @p1, @p2)", row);
+                    foreach (object[] row in new[] { new object[] { 0, "-", 0 }, new object[] { 3, "SIA", 0 }, new object[] { 3, "SIA 416", 100 } })
+                        Execute(connection, "REPLACE INTO CALROREX_NORM (NORM_ID, NAME, DESCRIPTION, LANGUAGE_ID) VALUES (@p0, @p1, @p1, @p2)", row);
+                }
+                Calc = ArDotNetEntries.OpenCadDatabase("de_CH");
+                DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 0);
+            }
+
+            public static void Execute(MySqlConnection connection, string sql, params object[] values)
+            {
+                using (var command = new MySqlCommand(sql, connection))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        command.Parameters.AddWithValue("@p" + i, values[i]);
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        readonly AcDatabaseCalc calc;
+
+        public arDotNetTests(CadDatabase database)
+        {
+            calc = database.Calc;
+        }
+
+        /// <summary>A project of its own with one variant, building and storey, as a calculation run makes them.</summary>
+        (int Project, int Variant, int Building, int Storey) NewProject()
+        {
+            string number = Guid.NewGuid().ToString("N").Substring(0, 12);
+            int project = calc.CheckProject(number, "Project " + number, "test project");
+            int variant = calc.GetVariantOfProject(project, "V1", 3);
+            int building = calc.CheckBuilding(project, variant, "House", "main building", 0.0);
+            int storey = calc.CheckStorey(building, "EG");
+            return (project, variant, building, storey);
+        }
         /// <summary>Shows the dialog modal as the host does and clicks the given button once it is up.</summary>
         static void Confirm(Form form, string button)
         {
@@ -99,15 +151,63 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void OpeningTheCadDatabaseSeedsIdRangesAndChecksSchemaVersionAndFunctions()
+        public void OpeningTheCadDatabaseResolvesTheLanguageAndChecksSchemaVersionAndFunctions()
         {
-            ArDotNetEntries.OpenCadDatabase();
             Assert.True(DB.Initialized());
-            DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 0);
+            Assert.Equal(new[] { 100, 10, 1, 0 }, DB.Get().LanguageInfoList.ConvertAll(l => l.Id));
+            Assert.Equal(Norm.eNorm.SIAD, (Norm.eNorm)DB.Get().Norm.Id);
+            // Every table but the counter table itself has its id counter in each of the four ranges.
+            DataCollectionCadLastId lastIds = DB.Get().NewDataCollectionCadLastId();
+            lastIds.SelectAll();
+            Assert.Equal(4 * (DB.Get().Tables.Select(t => t.TableName).Distinct().Count() - 1), lastIds.Count);
+
             DatabaseStatus status = DB.Get().DatabaseStatus;
             status.Reset();
             status.Update(ArDotNetEntries.Schema, ArDotNetEntries.MajorVersion, 0);
             Assert.True(status.Available, status.ToString());
+            // A host older than the database refuses it; a missing schema is told apart.
+            status.Reset();
+            status.Update(ArDotNetEntries.Schema, ArDotNetEntries.MajorVersion - 1, 0);
+            Assert.True(status.Is(DatabaseStatus.eStatus.IncompatibleDbVersion), status.ToString());
+            status.Reset();
+            status.Update("no_such_schema", ArDotNetEntries.MajorVersion, 0);
+            Assert.True(status.Is(DatabaseStatus.eStatus.SchemaNotFound), status.ToString());
+            status.Reset();
+            status.Update(ArDotNetEntries.Schema, ArDotNetEntries.MajorVersion, 0);
+        }
+
+        [Fact]
+        public void CalculationRunWritesResultsAndDropsWhatIsNoLongerReported()
+        {
+            var p = NewProject();
+            calc.IdentifyExistingReportData(p.Storey);
+            int wall = calc.AddObject("WALL-1", 11, 0, 20, null, "W1", p.Storey, 0);
+            int door = calc.AddObject("DOOR-1", 12, 0, 21, null, "D1", p.Storey, 0);
+            int value = calc.AddObjectValue(wall, 24, 1, 12.5);
+            calc.AddObjectValueFormula(wall, value, 1, 1, 0, "W1", "2.5*5", 12.5, new byte[] { 1, 2, 3 });
+            calc.AddObjectAttribute(wall, 11, "Beton", 0);
+            calc.CommitObjectData();
+            calc.DeleteObsoleteReportData();
+
+            double area = 0;
+            int valueId = 0;
+            Assert.True(calc.GetObjectValue(wall, 24, 1, ref area, ref valueId));
+            Assert.Equal((12.5, value), (area, valueId));
+            string material = null;
+            Assert.True(calc.GetObjectAttribute(p.Project, p.Variant, "WALL-1", 11, false, ref material));
+            Assert.Equal("Beton", material);
+            Assert.True(calc.GetObjectsOfStorey(p.Storey, out List<int> objects));
+            Assert.Equal(new[] { wall, door }, objects.ToArray());
+
+            // The next run reports the wall only: the door goes, the wall keeps its id.
+            calc.ResetExistingReportData();
+            calc.IdentifyExistingReportData(p.Storey);
+            Assert.Equal(wall, calc.AddObject("WALL-1", 13, 0, 20, null, "W1", p.Storey, 0));
+            calc.CommitObjectData();
+            calc.DeleteObsoleteReportData();
+            Assert.True(calc.GetObjectsOfStorey(p.Storey, out objects));
+            Assert.Equal(new[] { wall }, objects.ToArray());
+            Assert.Equal(13, calc.GetCadTime(p.Project, p.Variant, "WALL-1"));
         }
     }
 }
