@@ -209,5 +209,94 @@ namespace EnterpriseApps.Tests
             Assert.Equal(new[] { wall }, objects.ToArray());
             Assert.Equal(13, calc.GetCadTime(p.Project, p.Variant, "WALL-1"));
         }
+
+        [Fact]
+        public void HostReadsNamesBuildingsStoreysAndObjects()
+        {
+            var p = NewProject();
+            int og = calc.CheckStorey(p.Building, "OG");
+            int roof = calc.AddObject("ROOF-1", 1, 0, 30, null, "R1", og, 0);
+            int rafter = calc.AddObject("ROOF-1/1", 1, 0, 31, null, "R1.1", og, roof);
+            calc.CommitObjectData();
+            calc.AddAttributeKind(9001, "Dachform", "Form des Dachs", (int)Norm.eNorm.SIAD, 100);
+
+            Assert.Equal("Dachform", calc.GetAttributeName(9001));
+            List<int> buildingIds = new List<int>(), storeyIds = new List<int>();
+            List<string> buildingNames = new List<string>(), storeyNames = new List<string>();
+            calc.GetStoreyList(p.Project, p.Variant, ref buildingIds, ref buildingNames, ref storeyIds, ref storeyNames);
+            Assert.Equal(new[] { (p.Storey, "EG", "House"), (og, "OG", "House") },
+                         storeyIds.Select((id, i) => (id, storeyNames[i], buildingNames[i])).OrderBy(s => s.id));
+            Assert.Equal("House", calc.GetBuildingOfStorey(og));
+            calc.GetObjectId(p.Project, p.Variant, "ROOF-1", out int found);
+            Assert.Equal(roof, found);
+            var children = new List<int>();
+            calc.GetChildrenOfObject(roof, ref children);
+            Assert.Equal(new[] { rafter }, children);
+        }
+
+        [Fact]
+        public void MaintenanceAddsMissingRelationsAndMovesUserValuesIntoTheirRange()
+        {
+            var p = NewProject();
+            int kind = 9000 + new Random().Next(900);
+            int wall = calc.AddObject("WALL-R", 1, 0, kind, null, "W", p.Storey, 0);
+            calc.AddObjectAttribute(wall, 11, "Holz", 0);
+            calc.CommitObjectData();
+            calc.HandleMissingObjectRelations();
+            DataCollectionObjectAttrSel relations = DB.Get().NewDataCollectionObjectAttrSel();
+            relations.SelectByObjAttrId(kind, 11);
+            Assert.Equal(1, relations.Count);
+
+            // A value the user added that the main language (DE) also has belongs to the main range.
+            string text = "Holz " + Guid.NewGuid().ToString("N");
+            DataCollectionCadSubstValue values = DB.Get().NewDataCollectionCadSubstValue();
+            var user = new DataObjectCadSubstValue(values) { AttributeId = { Value = 11 }, Value = { Value = text }, LanguageId = { Value = 100 }, LanguageState = { Value = 0 } };
+            user.ValueId.NewId();
+            var main = new DataObjectCadSubstValue(values) { ValueId = { Value = user.ValueId.Value }, AttributeId = { Value = 11 }, Value = { Value = text }, LanguageId = { Value = 1 }, LanguageState = { Value = 0 } };
+            DbInterfaceDotNet.Transaction transaction = DB.Get().NewTransaction();
+            transaction.Start();
+            user.Save(transaction);
+            main.Save(transaction);
+            transaction.Commit();
+            Assert.True(LanguageModes.UserRegion.IsInRange(user.ValueId.Value));
+
+            calc.PrepareDatabase();
+            values = DB.Get().NewDataCollectionCadSubstValue();
+            values.SelectByValue(text, 100);
+            Assert.Equal(1, values.Count);
+            Assert.True(LanguageModes.Main.IsInRange(values[0].ValueId.Value), values[0].ValueId.Value.ToString());
+            values.SelectByValueId(user.ValueId.Value);
+            Assert.Equal(0, values.Count);
+        }
+
+        [Fact]
+        public void CalculationKeepsIfcGuidsModificationsDocuNumbersAndSurrogates()
+        {
+            var p = NewProject();
+            string guid = Guid.NewGuid().ToString("N"), cadId = null;
+            calc.SetOrGetCadIfcMapping(p.Project, p.Variant, "CAD-1", guid, ref cadId);
+            calc.SetOrGetCadIfcMapping(p.Project, p.Variant, "CAD-2", guid, ref cadId);
+            Assert.Equal("CAD-1", cadId);
+            calc.SetGuidMapping(p.Project, p.Variant, 4, guid);
+            string mapped = null;
+            Assert.True(calc.GetGuidMapping(p.Project, p.Variant, 4, ref mapped));
+            Assert.Equal(guid, mapped);
+
+            int id = 0;
+            calc.SaveModification(p.Project, p.Variant, ref id, "WALL-1", 2, new byte[] { 7, 8, 9 });
+            Assert.True(calc.LoadModification(p.Project, p.Variant, id, out string key, out int type, out byte[] data, out int size));
+            Assert.Equal(("WALL-1", 2, 3), (key, type, size));
+            Assert.Equal(new byte[] { 7, 8, 9 }, data);
+            Assert.Equal(1, calc.CountModifications(p.Project, p.Variant));
+            calc.DeleteModification(p.Project, p.Variant, id, ref key);
+            Assert.Equal(0, calc.CountModifications(p.Project, p.Variant));
+
+            // Documentation numbers count per storey and object kind; surrogates per object name.
+            Assert.Equal(1, calc.GetDocuNumber(p.Project, p.Variant, p.Storey, 20, null, true, 0));
+            Assert.Equal(2, calc.GetDocuNumber(p.Project, p.Variant, p.Storey, 20, null, true, 0));
+            Assert.Equal(1, calc.GetDocuNumber(p.Project, p.Variant, p.Storey, 21, null, true, 0));
+            Assert.Equal(1, calc.GetSurrogateId(p.Project, p.Variant, "Wand", false));
+            Assert.Equal(2, calc.GetSurrogateId(p.Project, p.Variant, "Wand", false));
+        }
     }
 }

@@ -15,6 +15,10 @@ namespace arDotNet.Provider.Cad {
     /// int.MinValue marks that no block has been fetched yet.
     /// </summary>
     private int Limit { get; set; } = int.MinValue;
+    /// <summary>
+    /// Id range of the block fetched last.
+    /// </summary>
+    private int LimitRangeId { get; set; }
 
     public int Step {
       get { return step; }
@@ -49,9 +53,11 @@ namespace arDotNet.Provider.Cad {
     }
 
     internal int GetNewKeyForTable(int rangeId) {
-      // A new block is fetched when none exists yet or the current one is used up.
-      if ((Limit == int.MinValue) || (LastId >= Limit)) {
+      // A new block is fetched when none exists yet, the current one is used up or it lies in
+      // another id range.
+      if ((Limit == int.MinValue) || (LastId >= Limit) || (rangeId != LimitRangeId)) {
         Limit = GetNewLimitForTable(rangeId);
+        LimitRangeId = rangeId;
         // Starting Step below the limit makes the next ids run up to the limit; for example a
         // limit of 110 with step 10 gives 101 to 110.
         LastId = Limit - Step;
