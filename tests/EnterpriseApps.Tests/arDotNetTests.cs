@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using arDotNet.Ifc;
@@ -297,6 +298,44 @@ namespace EnterpriseApps.Tests
             Assert.Equal(1, calc.GetDocuNumber(p.Project, p.Variant, p.Storey, 21, null, true, 0));
             Assert.Equal(1, calc.GetSurrogateId(p.Project, p.Variant, "Wand", false));
             Assert.Equal(2, calc.GetSurrogateId(p.Project, p.Variant, "Wand", false));
+        }
+
+        [Fact]
+        public void PreviewPicturesGoFromFileIntoTheDatabaseAndBackUntilReset()
+        {
+            var p = NewProject();
+            int door = calc.AddObject("DOOR-P", 1, 0, 21, "Drehtuer", "D", p.Storey, 0);
+            calc.CommitObjectData();
+            byte[] picture = Guid.NewGuid().ToByteArray();
+            string file = Path.GetTempFileName(), back = Path.GetTempFileName();
+            File.WriteAllBytes(file, picture);
+
+            var preview = new AcDatabasePreview();
+            preview.SavePicture(door, 21, file);
+            Assert.True(preview.ObjectHasPicture(door, 21));
+            Assert.Equal(picture.Length, preview.LoadPicture(door, 21, back));
+            Assert.Equal(picture, File.ReadAllBytes(back));
+            calc.DatabaseReset.ResetPreviews();
+            Assert.False(preview.ObjectHasPicture(door, 21));
+        }
+
+        [Fact]
+        public void DeletingVariantAndProjectRemovesTheirData()
+        {
+            var p = NewProject();
+            int wall = calc.AddObject("WALL-X", 1, 0, 20, null, "W", p.Storey, 0);
+            calc.AddObjectValue(wall, 24, 1, 3.0);
+            calc.CommitObjectData();
+
+            calc.DatabaseReset.DeleteVariant(p.Project, "V1");
+            Assert.False(calc.GetObjectsOfStorey(p.Storey, out _));
+            var buildings = new List<int>();
+            calc.GetBuildingList(p.Project, p.Variant, ref buildings);
+            Assert.Empty(buildings);
+            string number = null, name = null;
+            Assert.True(calc.GetProject(p.Project, ref number, ref name));
+            calc.DatabaseReset.DeleteProject(p.Project);
+            Assert.False(calc.GetProject(p.Project, ref number, ref name));
         }
     }
 }
