@@ -2,11 +2,12 @@ using System;
 using System.Globalization;
 using System.Linq;
 
-using VellerixDotNet.Translation;
+using CutilDotNet.Translation;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Drawing;
 using DocumentFormat.OpenXml.Drawing.Charts;
+using Chart = DocumentFormat.OpenXml.Drawing.Charts.Chart;
 
 namespace ExcelDotNet {
   public abstract class ExcelChart {

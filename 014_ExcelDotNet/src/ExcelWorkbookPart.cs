@@ -218,7 +218,7 @@ namespace ExcelDotNet
             }
 
             var sharedStringTablePart = workbookPart.SharedStringTablePart ?? workbookPart.AddNewPart<SharedStringTablePart>();
-            sharedStringTablePart.SharedStringTable = sharedStringTablePart.SharedStringTable ?? new SharedStringTable();
+            sharedStringTablePart.SharedStringTable ??= new SharedStringTable();
             sharedStringTable = sharedStringTablePart.SharedStringTable;
 
             return sharedStringTable != null;

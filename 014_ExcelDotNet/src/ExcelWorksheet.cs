@@ -506,6 +506,35 @@ namespace ExcelDotNet
             return pageMargins != null;
         }
 
+        /// <summary>
+        /// Paper sizes in points (1 inch = 72 pt) of the page setup's paperSize codes, portrait.
+        /// </summary>
+        static readonly Dictionary<uint, (double Width, double Height)> PaperSizesPt = new Dictionary<uint, (double, double)>
+        {
+            { 1, (612, 792) }, { 2, (612, 792) }, { 3, (792, 1224) }, { 4, (1224, 792) }, { 5, (612, 1008) },
+            { 6, (396, 612) }, { 7, (522, 756) }, { 8, (841.89, 1190.55) }, { 9, (595.28, 841.89) },
+            { 10, (595.28, 841.89) }, { 11, (419.53, 595.28) }, { 12, (708.66, 1000.63) }, { 13, (498.9, 708.66) }
+        };
+
+        /// <summary>
+        /// Paper width and height in points from the sheet's page setup, swapped for landscape.
+        /// False when the sheet sets no known paper size.
+        /// </summary>
+        public static bool GetPaperSize (this Worksheet worksheet, out double width, out double height)
+        {
+            PageSetup pageSetup = worksheet?.GetFirstChild<PageSetup> ();
+            (double Width, double Height) size = default;
+            bool      rc        = pageSetup?.PaperSize != null && PaperSizesPt.TryGetValue (pageSetup.PaperSize.Value, out size);
+
+            (width, height) = size;
+            if (rc && pageSetup.Orientation != null && pageSetup.Orientation.Value == OrientationValues.Landscape)
+            {
+                (width, height) = (height, width);
+            }
+
+            return rc;
+        }
+
         public static bool CopyPageMarginsFrom (this Worksheet worksheet, Worksheet sourceWorksheet, bool topBottom, bool leftRight)
         {
             PageMargins sourcePageMargins = null;

@@ -140,7 +140,7 @@ namespace ExcelDotNet
                 foreach (ColumnInfo columnInfo in dataTableColumnInfoList)
                 {
                     string cellReference = Util.GetCellReference(columnInfo.ExcelColumn, excelRow.RowIndex);
-                    SetCell(excelRow, sharedStringDictionary, cellReference, columnInfo.DataColumnName, false);
+                    excelRow.SetCell(sharedStringDictionary, cellReference, columnInfo.DataColumnName, false);
                 }
 
                 // write data rows
@@ -169,7 +169,7 @@ namespace ExcelDotNet
                                 cellText = columnData.ToString();
                             }
 
-                            SetCell(excelDataRow, sharedStringDictionary, cellReference, cellText, columnInfo.IsNumericData);
+                            excelDataRow.SetCell(sharedStringDictionary, cellReference, cellText, columnInfo.IsNumericData);
                         }
                     }
                 }

@@ -104,7 +104,7 @@ namespace ExcelDotNet
                     {
                         foreach (ColumnInfo columnInfo in columnInfoList)
                         {
-                            if (columnInfo.DataColumnName.Equals(placeholderInfo.DataName))
+                            if (columnInfo.DataColumnName.Equals(placeholderInfo.DataName?.Value))
                             {
                                 object columnValue = dataRow[columnInfo.DataColumnName];
 

@@ -812,7 +812,7 @@ namespace ExcelDotNet
         {
             return @"\b(" + string.Join("|", Enum.GetNames(typeof(TEnum))) + @")\b";
         }
-        public static void HandleError(string message, bool showMessageBox)
+        public static void HandleError(string message, bool showMessageBox = false)
         {
             AppLogging.LogError(message);
             if (showMessageBox)
