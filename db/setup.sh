@@ -15,6 +15,7 @@ DATABASES=(
   "CadDb:ea_cad:007_arDotNet/db"
   "EkgDb:ea_ekg:021_ArCalcCost/db"
   "TestDb:ea_test:"
+  "EpdDb:ecad_epd:011_CutilDotNet/db"
 )
 
 if ! mysqladmin ping >/dev/null 2>&1; then
@@ -42,6 +43,12 @@ for entry in "${DATABASES[@]}"; do
               GRANT ALL PRIVILEGES ON \`$name\`.* TO '$DB_USER'@'$host'"
   done
 done
+
+# ODBC data source of the EPD cache (CutilDotNet: Cutil.InitODBC, setting OdbcDsn of CadHost)
+if command -v odbcinst >/dev/null 2>&1; then
+  printf '[ecad_epd]\nDriver=MariaDB Unicode\nServer=127.0.0.1\nPort=3306\nUser=%s\nPassword=%s\nDatabase=ecad_epd\n' \
+    "$DB_USER" "$DB_PASSWORD" | odbcinst -i -s -l -r >/dev/null
+fi
 
 echo "connection settings (stubs/CadHost/App.config appSettings):"
 for entry in "${DATABASES[@]}"; do

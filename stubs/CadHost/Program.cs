@@ -41,6 +41,7 @@ namespace CadHost
         /// <summary>What the native program does once at start before any part is used.</summary>
         public static void Start()
         {
+            StartCutil();
         }
 
         /// <summary>Runs one entry with the main window as owner.</summary>
