@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 
 namespace OekobaudatServer
@@ -32,22 +31,8 @@ namespace OekobaudatServer
         }
 
         /// <summary>Answers requests on a background thread until the listener is stopped.</summary>
-        public static HttpListener Start(string root, string prefix = DefaultPrefix)
-        {
-            var listener = new HttpListener();
-            listener.Prefixes.Add(prefix);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    try { Answer(listener.GetContext(), root); }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
-        }
+        public static HttpListener Start(string root, string prefix = DefaultPrefix) =>
+            HttpStandIn.Server.Start(prefix, context => Answer(context, root));
 
         static void Answer(HttpListenerContext context, string root)
         {

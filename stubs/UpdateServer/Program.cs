@@ -13,7 +13,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Web;
 
 namespace UpdateServer
@@ -36,22 +35,8 @@ namespace UpdateServer
         }
 
         /// <summary>Answers requests on a background thread until the listener is stopped.</summary>
-        public static HttpListener Start(string root, string prefix = DefaultPrefix)
-        {
-            var listener = new HttpListener();
-            listener.Prefixes.Add(prefix);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    try { Answer(listener.GetContext(), root); }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
-        }
+        public static HttpListener Start(string root, string prefix = DefaultPrefix) =>
+            HttpStandIn.Server.Start(prefix, context => Answer(context, root));
 
         static void Answer(HttpListenerContext context, string root)
         {
