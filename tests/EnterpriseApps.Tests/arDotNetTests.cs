@@ -36,6 +36,7 @@ namespace EnterpriseApps.Tests
                     foreach (object[] row in new[] { new object[] { 0, "-", 0 }, new object[] { 3, "SIA", 0 }, new object[] { 3, "SIA 416", 100 } })
                         Execute(connection, "REPLACE INTO CALROREX_NORM (NORM_ID, NAME, DESCRIPTION, LANGUAGE_ID) VALUES (@p0, @p1, @p1, @p2)", row);
                 }
+                Program.Start();
                 Calc = ArDotNetEntries.OpenCadDatabase("de_CH");
                 DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 0);
             }
@@ -236,7 +237,7 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void MaintenanceAddsMissingRelationsAndMovesUserValuesIntoTheirRange()
+        public void MaintenanceAddsRelationsReportsDuplicatesAndMovesUserValuesIntoTheirRange()
         {
             var p = NewProject();
             int kind = 9000 + new Random().Next(900);
@@ -248,18 +249,26 @@ namespace EnterpriseApps.Tests
             relations.SelectByObjAttrId(kind, 11);
             Assert.Equal(1, relations.Count);
 
-            // A value the user added that the main language (DE) also has belongs to the main range.
-            string text = "Holz " + Guid.NewGuid().ToString("N");
+            // The user added a value twice, and one the main language (DE) also has.
+            string text = "Holz " + Guid.NewGuid().ToString("N"), twice = "Eiche " + Guid.NewGuid().ToString("N");
             DataCollectionCadSubstValue values = DB.Get().NewDataCollectionCadSubstValue();
-            var user = new DataObjectCadSubstValue(values) { AttributeId = { Value = 11 }, Value = { Value = text }, LanguageId = { Value = 100 }, LanguageState = { Value = 0 } };
-            user.ValueId.NewId();
-            var main = new DataObjectCadSubstValue(values) { ValueId = { Value = user.ValueId.Value }, AttributeId = { Value = 11 }, Value = { Value = text }, LanguageId = { Value = 1 }, LanguageState = { Value = 0 } };
+            DataObjectCadSubstValue SubstValue(string value, int languageId)
+            {
+                var row = new DataObjectCadSubstValue(values) { AttributeId = { Value = 11 }, Value = { Value = value }, LanguageId = { Value = languageId }, LanguageState = { Value = 0 } };
+                row.ValueId.NewId();
+                return row;
+            }
+            DataObjectCadSubstValue user = SubstValue(text, 100), main = SubstValue(text, 1);
+            main.ValueId.Value = user.ValueId.Value;
             DbInterfaceDotNet.Transaction transaction = DB.Get().NewTransaction();
             transaction.Start();
-            user.Save(transaction);
-            main.Save(transaction);
+            foreach (DataObjectCadSubstValue row in new[] { user, main, SubstValue(twice, 100), SubstValue(twice, 100) })
+                row.Save(transaction);
             transaction.Commit();
             Assert.True(LanguageModes.UserRegion.IsInRange(user.ValueId.Value));
+
+            calc.CheckConsistency();
+            Assert.Contains("duplicate substitution value \"" + twice + "\"", File.ReadAllText(CutilDotNet.Cutil.EliteLogFileName));
 
             calc.PrepareDatabase();
             values = DB.Get().NewDataCollectionCadSubstValue();
