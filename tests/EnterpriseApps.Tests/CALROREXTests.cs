@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -9,44 +10,34 @@ using Xunit;
 namespace EnterpriseApps.Tests
 {
     /// <summary>
-    /// The cost catalogue library on MariaDB: a catalogue database made from 021_ArCalcCost/db/ekg.sql
-    /// and a Server.ini for this machine, as the host gives it (password DES-encoded).
+    /// The cost catalogue library on MariaDB: a catalogue database of its own made from
+    /// 021_ArCalcCost/db/ekg.sql, reached through the Server.ini the host writes from its settings.
     /// </summary>
     public class CALROREXTests : IClassFixture<CALROREXTests.Catalogue>
     {
-        /// <summary>The catalogue database of these tests and the folder of its Server.ini.</summary>
+        /// <summary>The catalogue database of these tests on the server of the host's Server.ini.</summary>
         public class Catalogue
         {
-            public const string Name = "calrorex_test", User = "calrorex_test", Password = "Kat-2016";
-            public readonly string IniDir = Path.Combine(Path.GetTempPath(), "calrorex_" + Guid.NewGuid().ToString("N"));
+            public const string Name = "calrorex_test";
+            public readonly string ServerIni = CadHost.ServerIni.Write();
+            public readonly DbConnectionStringBuilder Setting = new DbConnectionStringBuilder { ConnectionString = CadHost.HostSettings.Get("EkgDb") };
 
             public Catalogue()
             {
-                if (Run("mysqladmin", "ping", null) != 0)
-                    Run("service", "mariadb start", null);
                 Run("mysql", "", $"DROP DATABASE IF EXISTS {Name}; CREATE DATABASE {Name} CHARACTER SET utf8mb4;" +
-                    $"CREATE USER IF NOT EXISTS '{User}'@'127.0.0.1' IDENTIFIED BY '{Password}';" +
-                    $"GRANT ALL ON {Name}.* TO '{User}'@'127.0.0.1';");
+                    $"GRANT ALL ON {Name}.* TO '{new CMyServer(ServerIni).User}'@'127.0.0.1';");
                 Run("mysql", Name, File.ReadAllText(Path.Combine(Root(), "021_ArCalcCost", "db", "ekg.sql")));
-                WriteServerIni(Password);
             }
 
-            public void WriteServerIni(string password)
-            {
-                Directory.CreateDirectory(IniDir);
-                File.WriteAllText(Path.Combine(IniDir, "Server.ini"), "[SQL-Server]\r\nServer=127.0.0.1\r\nPort=3306\r\n" +
-                    $"User={User}\r\nPassword={new CDES().EncodeFromString(password)}\r\n");
-            }
-
-            public static int Run(string exe, string args, string input)
+            static void Run(string exe, string args, string input)
             {
                 var info = new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardInput = true };
                 using (var p = Process.Start(info))
                 {
-                    p.StandardInput.Write(input ?? "");
+                    p.StandardInput.Write(input);
                     p.StandardInput.Close();
                     p.WaitForExit();
-                    return p.ExitCode;
+                    Assert.Equal(0, p.ExitCode);
                 }
             }
 
@@ -65,7 +56,7 @@ namespace EnterpriseApps.Tests
 
         EkgDatabase OpenCatalogue()
         {
-            var db = new EkgDatabase(new CMyServer(_catalogue.IniDir));
+            var db = new EkgDatabase(new CMyServer(_catalogue.ServerIni));
             Assert.True(db.Open(), db.ErrorMessage);
             return db;
         }
@@ -73,8 +64,11 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void OpensCatalogueFromServerIniAndChecksItsVersion()
         {
-            var server = new CMyServer(_catalogue.IniDir);
-            Assert.Equal(("127.0.0.1", 3306, Catalogue.User, Catalogue.Password), (server.Host, server.Port, server.User, server.Password));
+            var server = new CMyServer(_catalogue.ServerIni);
+            var setting = _catalogue.Setting;
+            Assert.Equal((setting["Server"], setting["Port"], setting["Uid"], setting["Pwd"]),
+                ((object)server.Host, (object)server.Port.ToString(), (object)server.User, (object)server.Password));
+            Assert.DoesNotContain("Password=" + setting["Pwd"], File.ReadAllText(_catalogue.ServerIni));
             using (var db = OpenCatalogue())
             {
                 Assert.Equal(2016002, db.GetCurrentVersion());
@@ -82,24 +76,19 @@ namespace EnterpriseApps.Tests
 
                 // An older structure version is refused.
                 db.ExecuteQuery("UPDATE dinf SET VERSION_STRUCT = 2015001");
-                using (var old = new EkgDatabase(new CMyServer(_catalogue.IniDir)))
+                using (var old = new EkgDatabase(new CMyServer(_catalogue.ServerIni)))
                     Assert.False(old.Open());
                 db.ExecuteQuery("UPDATE dinf SET VERSION_STRUCT = 2016002");
             }
 
             // A wrong password does not connect.
-            try
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "calrorex_" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(dir, "Server.ini"), File.ReadAllText(_catalogue.ServerIni)
+                .Replace(new CDES().EncodeFromString((string)setting["Pwd"]), new CDES().EncodeFromString("wrong")));
+            using (var db = new EkgDatabase(new CMyServer(dir)))
             {
-                _catalogue.WriteServerIni("wrong");
-                using (var db = new EkgDatabase(new CMyServer(_catalogue.IniDir)))
-                {
-                    Assert.False(db.Open());
-                    Assert.Equal(1045, db.ErrorCode);
-                }
-            }
-            finally
-            {
-                _catalogue.WriteServerIni(Catalogue.Password);
+                Assert.False(db.Open());
+                Assert.Equal(1045, db.ErrorCode);
             }
         }
 
@@ -124,9 +113,8 @@ namespace EnterpriseApps.Tests
                 Assert.Equal((short)7, rec.GetFieldInt16("EIGNER"));
                 Assert.Equal(3, rec.GetFieldInt32("FLAGS"));
                 Assert.True(rec.IsFieldNull("HINWEISTEXT"));
-                // Fields the record keeps itself: creator (the user name before its last '_'),
-                // creation time, revision.
-                Assert.Equal("calrorex", rec.GetFieldText("ERFASST"));
+                // Fields the record keeps itself: creator, creation time, revision.
+                Assert.Equal(_catalogue.Setting["Uid"], rec.GetFieldText("ERFASST"));
                 Assert.Equal(DateTime.Now.Year, rec.GetFieldDate("ERF_TIME").Year);
                 Assert.False(rec.GetFieldDate("MUT_TIME").Valid);
                 Assert.Equal(1, rec.GetFieldInt32("REV_COUNT"));
