@@ -22,7 +22,6 @@ namespace CALROREX.Database.MySQL
 
 		[DllImport(DLL)] public static extern IntPtr mysql_init(IntPtr mysql);
 		[DllImport(DLL)] public static extern int mysql_options(IntPtr mysql, eMysqlOptions option, string arg);
-		[DllImport(DLL)] public static extern IntPtr mysql_real_connect(IntPtr mysql, string host, string user, string passwd, string db, int port, string unix_socket, int client_flag);
 		[DllImport(DLL)] public static extern byte mysql_change_user(IntPtr mysql, string user, string passwd, string db);
 		[DllImport(DLL)] public static extern void mysql_close(IntPtr mysql);
 		[DllImport(DLL)] public static extern void mysql_server_end();
@@ -48,12 +47,23 @@ namespace CALROREX.Database.MySQL
 		[DllImport(DLL)] public static extern IntPtr mysql_fetch_row(IntPtr result);
 		[DllImport(DLL)] public static extern IntPtr mysql_fetch_lengths(IntPtr result);
 
+		[DllImport(DLL, EntryPoint = "mysql_real_connect")]
+		private static extern IntPtr real_connect(IntPtr mysql, string host, string user, string passwd, string db, int port, string unix_socket, int client_flag);
 		[DllImport(DLL, EntryPoint = "mysql_real_query")]
 		private static extern int real_query(IntPtr mysql, byte[] query, nuint length);
 		[DllImport(DLL, EntryPoint = "mysql_escape_string")]
 		private static extern nuint escape_string(byte[] to, byte[] from, nuint length);
 		[DllImport(DLL, EntryPoint = "mysql_real_escape_string")]
 		private static extern nuint real_escape_string(IntPtr mysql, byte[] to, byte[] from, nuint length);
+
+		/// <summary>
+		/// An empty socket name would be taken as the socket's path for "localhost"; it goes as
+		/// none, so the library's own socket is used.
+		/// </summary>
+		public static IntPtr mysql_real_connect(IntPtr mysql, string host, string user, string passwd, string db, int port, string unix_socket, int client_flag)
+		{
+			return real_connect(mysql, host, user, passwd, db, port, string.IsNullOrEmpty(unix_socket) ? null : unix_socket, client_flag);
+		}
 
 		public static int mysql_real_query(IntPtr mysql, string query, int length)
 		{
@@ -95,7 +105,8 @@ namespace CALROREX.Database.MySQL
 
 		/// <summary>
 		/// Escapes the bytes (up to two bytes out per byte in, plus the closing zero) and puts the
-		/// result into the builder, as the text the query will carry.
+		/// result into the builder, as the text the query will carry. That text goes as UTF-8, so
+		/// of binary data only bytes below 0x80 arrive as given.
 		/// </summary>
 		private static void Escape(IntPtr mysql, StringBuilder to, byte[] from)
 		{
