@@ -1,0 +1,183 @@
+using System;
+using System.Data.Common;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.CompilerServices;
+using CALROREX.Database.MySQL;
+using CALROREX.Standard.DES;
+using Xunit;
+
+namespace EnterpriseApps.Tests
+{
+    /// <summary>
+    /// The cost catalogue library on MariaDB: a catalogue database of its own made from
+    /// 021_ArCalcCost/db/ekg.sql, reached through the Server.ini the host writes from its settings.
+    /// </summary>
+    public class CALROREXTests : IClassFixture<CALROREXTests.Catalogue>
+    {
+        /// <summary>The catalogue database of these tests on the server of the host's Server.ini.</summary>
+        public class Catalogue
+        {
+            public const string Name = "calrorex_test";
+            public readonly string ServerIni = CadHost.ServerIni.Write();
+            public readonly DbConnectionStringBuilder Setting = new DbConnectionStringBuilder { ConnectionString = CadHost.HostSettings.Get("EkgDb") };
+
+            public Catalogue()
+            {
+                Run("mysql", "", $"DROP DATABASE IF EXISTS {Name}; CREATE DATABASE {Name} CHARACTER SET utf8mb4;" +
+                    $"GRANT ALL ON {Name}.* TO '{new CMyServer(ServerIni).User}'@'127.0.0.1';");
+                Run("mysql", Name, File.ReadAllText(Path.Combine(Root(), "021_ArCalcCost", "db", "ekg.sql")));
+            }
+
+            static void Run(string exe, string args, string input)
+            {
+                var info = new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardInput = true };
+                using (var p = Process.Start(info))
+                {
+                    p.StandardInput.Write(input);
+                    p.StandardInput.Close();
+                    p.WaitForExit();
+                    Assert.Equal(0, p.ExitCode);
+                }
+            }
+
+            static string Root([CallerFilePath] string file = "") => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
+        }
+
+        /// <summary>A catalogue database as the record classes describe it (EKG, version 2016002).</summary>
+        class EkgDatabase : CMySQLDatabase
+        {
+            public EkgDatabase(CMyServer server) : base(server, Catalogue.Name, eDatabaseTypes.EKG_DATABASE, 2016002, "dini", "dinf", "ekg") { }
+        }
+
+        readonly Catalogue _catalogue;
+
+        public CALROREXTests(Catalogue catalogue) => _catalogue = catalogue;
+
+        EkgDatabase OpenCatalogue()
+        {
+            var db = new EkgDatabase(new CMyServer(_catalogue.ServerIni));
+            Assert.True(db.Open(), db.ErrorMessage);
+            return db;
+        }
+
+        [Fact]
+        public void OpensCatalogueFromServerIniAndChecksItsVersion()
+        {
+            var server = new CMyServer(_catalogue.ServerIni);
+            var setting = _catalogue.Setting;
+            Assert.Equal((setting["Server"], setting["Port"], setting["Uid"], setting["Pwd"]),
+                ((object)server.Host, (object)server.Port.ToString(), (object)server.User, (object)server.Password));
+            Assert.DoesNotContain("Password=" + setting["Pwd"], File.ReadAllText(_catalogue.ServerIni));
+            using (var db = OpenCatalogue())
+            {
+                Assert.Equal(2016002, db.GetCurrentVersion());
+                Assert.True(server.ExistDatabase(Catalogue.Name));
+
+                // An older structure version is refused.
+                db.ExecuteQuery("UPDATE dinf SET VERSION_STRUCT = 2015001");
+                using (var old = new EkgDatabase(new CMyServer(_catalogue.ServerIni)))
+                    Assert.False(old.Open());
+                db.ExecuteQuery("UPDATE dinf SET VERSION_STRUCT = 2016002");
+            }
+
+            // A wrong password does not connect.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "calrorex_" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(dir, "Server.ini"), File.ReadAllText(_catalogue.ServerIni)
+                .Replace(new CDES().EncodeFromString((string)setting["Pwd"]), new CDES().EncodeFromString("wrong")));
+            using (var db = new EkgDatabase(new CMyServer(dir)))
+            {
+                Assert.False(db.Open());
+                Assert.Equal(1045, db.ErrorCode);
+            }
+        }
+
+        [Fact]
+        public void RecordsAreAppendedReadModifiedAndDeleted()
+        {
+            using (var db = OpenCatalogue())
+            using (var rec = new CMyRec(db, "d11"))
+            {
+                rec.AppendStart();
+                rec.SetFieldInt16("EIGNER", 7);
+                rec.SetFieldInt16("VERSION", 19);
+                rec.SetFieldText("ELEMENT", "C.123");
+                rec.SetFieldText("BEZEICHNUNG", "Türen 'innen' \\ Zarge");
+                rec.SetFieldInt32("FLAGS", 3);
+                rec.AppendEnd();
+                long recid = rec.GetLastInsertedID64();
+
+                var key = CMyKey.MakeKey("RECID", (int)recid);
+                Assert.Equal(1, rec.Select(key));
+                Assert.Equal("Türen 'innen' \\ Zarge", rec.GetFieldText("BEZEICHNUNG"));
+                Assert.Equal((short)7, rec.GetFieldInt16("EIGNER"));
+                Assert.Equal(3, rec.GetFieldInt32("FLAGS"));
+                Assert.True(rec.IsFieldNull("HINWEISTEXT"));
+                // Fields the record keeps itself: creator, creation time, revision.
+                Assert.Equal(_catalogue.Setting["Uid"], rec.GetFieldText("ERFASST"));
+                Assert.Equal(DateTime.Now.Year, rec.GetFieldDate("ERF_TIME").Year);
+                Assert.False(rec.GetFieldDate("MUT_TIME").Valid);
+                Assert.Equal(1, rec.GetFieldInt32("REV_COUNT"));
+
+                rec.ModifyStart();
+                rec.SetFieldText("BEZEICHNUNG", "Fenster");
+                rec.ModifyEnd();
+                Assert.Equal(1, rec.Select(key));
+                Assert.Equal("Fenster", rec.GetFieldText("BEZEICHNUNG"));
+                Assert.Equal(2, rec.GetFieldInt32("REV_COUNT"));
+                Assert.True(rec.GetFieldDate("MUT_TIME").Valid);
+
+                rec.ModifyStart();
+                rec.DeleteRec();
+                rec.ModifyEnd();
+                Assert.Equal(0, rec.Select(key));
+            }
+        }
+
+        [Fact]
+        public void IniTableKeepsValuesPerGroupAndUser()
+        {
+            using (var db = OpenCatalogue())
+            {
+                using (var ini = new CMyINITable(db, "dini"))
+                {
+                    ini.WriteString("Eigner", "7", "2;Besitzer;EKP;Katalog;" + Guid.Empty);
+                    ini.WriteString("Eigner", "8", "1;alt");
+                    ini.WriteString("Eigner", "8", "2;neu");
+                    ini.WriteInt32("Andere", "9", 42);
+                    Assert.Equal(new[] { "7", "8" }, ini.ReadAllKeys("Eigner"));
+                    Assert.Equal("2;neu", ini.ReadString("Eigner", "8"));
+                    Assert.Equal(42, ini.ReadInt32("Andere", "9"));
+                    Assert.Equal("leer", ini.ReadString("Eigner", "99", "leer"));
+
+                    Assert.True(ini.DeleteKey("Eigner", "8"));
+                    Assert.Equal(new[] { "7" }, ini.ReadAllKeys("Eigner"));
+                }
+                // A user's table does not see the global entries.
+                using (var user = new CMyINITable(db, "dini", "hans"))
+                {
+                    Assert.Empty(user.ReadAllKeys("Eigner"));
+                    user.WriteString("Eigner", "7", "privat");
+                }
+                Assert.StartsWith("2;Besitzer", db.GetIniTable().ReadString("Eigner", "7"));
+            }
+        }
+
+        [Fact]
+        public void DesEncodesAndDecodesTextAndNumbers()
+        {
+            var des = new CDES();
+            string text = "Kat-2016 Passwort", code = des.EncodeFromString(text);
+            Assert.Equal(48, code.Length);
+            Assert.DoesNotContain("Kat", code);
+            Assert.Equal(text, des.DecodeToString(code));
+            // Blocks are chained: equal blocks of text give different code.
+            string same = des.EncodeFromString("AAAAAAAAAAAAAAAA");
+            Assert.NotEqual(same.Substring(0, 16), same.Substring(16));
+            // Code whose length is not whole blocks decodes to nothing.
+            Assert.Equal("", des.DecodeToString(code.Substring(1)));
+
+            Assert.Equal(1234.5678, des.DecodeToDouble(des.EncodeFromDouble(1234.5678)));
+        }
+    }
+}
