@@ -180,7 +180,7 @@ namespace BcfConnect
         public DialogResult ShowConnectDialog(ref Messaging.Session session, ref int selectedProject, Configuration.AppSettings.ProjectSelectionMode connectingType, Configuration.AppSettings.ProjectFilterState projectInfo, ProjectSelectionForm.ClearAllCallback clearAll = null, ProjectSelectionForm.SaveOnExitCallback saveOnExit = null, ProjectSelectionForm.ExitDialog createOfflineProject = null)
         {
             ProjectSelectionForm.ConnectionContext context = new ProjectSelectionForm.ConnectionContext();
-            context.form = this;
+            context.Owner = this;
             context.projectInfo = projectInfo;
             mClearAll = clearAll;
             mSaveOnExit = saveOnExit;
@@ -205,11 +205,11 @@ namespace BcfConnect
             if (eConnectingType == Configuration.AppSettings.ProjectSelectionMode.Mru)
             {
                 ProjectSelectionForm.ProjectFilter filter = new ProjectSelectionForm.ProjectFilter();
-                filter.predicate = new Func<int, bool>(context.MatchesService);
+                filter.predicate = new Func<int, bool>(context.MatchesServiceAt);
                 // Slot numbers run from 1, so FirstOrDefault gives 0 when no entry matches the
                 // saved service, and subtracting 1 turns that into -1. A match at slot 3 selects
                 // combo index 2.
-                int i = Enumerable.FirstOrDefault<int>(Enumerable.Range(1, GetComboItemCount(GetComboItems(cmb_WS))), new Func<int, bool>(filter.Matches)) - 1;
+                int i = Enumerable.FirstOrDefault<int>(Enumerable.Range(1, GetComboItemCount(GetComboItems(cmb_WS))), new Func<int, bool>(filter.Test)) - 1;
                 // The saved service is not in the list, so its address is typed into the combo box
                 // as free text instead of being selected.
                 if (i < 0)
