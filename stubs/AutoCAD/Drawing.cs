@@ -200,10 +200,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         private readonly Dictionary<SectionHeight, double> heights = new Dictionary<SectionHeight, double>();
 
-        public Section(Point3dCollection points, Vector3d normal, Vector3d direction)
+        /// <summary>A section line through the points, with the section plane facing the viewing direction.</summary>
+        public Section(Point3dCollection points, Vector3d verticalDirection, Vector3d viewingDirection)
         {
             Boundary = points;
-            Normal = normal;
+            Normal = viewingDirection;
         }
 
         public SectionState State { get; set; }

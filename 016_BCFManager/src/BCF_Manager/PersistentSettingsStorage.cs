@@ -250,7 +250,7 @@ namespace BCF_Manager
 				{
 					// A GROUP element is read as a plain SettingsGroup and a TYPE element as a
 					// DataGridColumnStateGroup. Any other element name aborts the whole load.
-					if (!reader.Name.Equals("GROUP") && !reader.Name.Equals("TYPE")) throw new Exception(ErrorMessages.XmlReaderErrors.EX_WRONG_ELEMENT_NAME);
+					if (!reader.Name.Equals(typeof(SettingsGroup).Name) && !reader.Name.Equals(typeof(DataGridColumnStateGroup).Name)) throw new Exception(ErrorMessages.XmlReaderErrors.EX_WRONG_ELEMENT_NAME);
 
 					SettingsGroup _group;
 
@@ -258,7 +258,7 @@ namespace BCF_Manager
 
 
 
-					if (reader.Name.Equals("TYPE"))
+					if (reader.Name.Equals(typeof(DataGridColumnStateGroup).Name))
 					{
 						_group = new DataGridColumnStateGroup("");
 					}

@@ -43,6 +43,12 @@ namespace BCF_Manager
         {
         }
 
+        /// <summary>For the XML serializer, which builds groups before it reads their names.</summary>
+        protected SettingsGroup()
+            : base("")
+        {
+        }
+
         public object this[string key]
         {
             get

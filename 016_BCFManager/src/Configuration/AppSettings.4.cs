@@ -35,7 +35,7 @@ namespace Configuration
             }
             key = (Microsoft.Win32.RegistryKey)keyCU.OpenSubKey(REG_KEY1, true);
 
-            return key;
+            return OpenSettingsRegistryKey(key);
         }
 
         /// <summary>

@@ -1,0 +1,38 @@
+// Stand-in of the native CAD program: how it opens the dialogs of the BCF Manager (015/016).
+// The palette itself (JaltaTraView hosting DlgMain) is not in this build yet (README); the
+// dialogs below run on their own. The BCF classes are internal, so they are reached by name.
+extern alias bcf;
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace CadHost
+{
+    static class BcfEntries
+    {
+        static readonly Assembly Bcf = typeof(bcf::BCF_Manager.App_Interface).Assembly;
+
+        static Form Create(string typeName) => (Form)Activator.CreateInstance(Bcf.GetType(typeName, true), true);
+
+        [Entry("015/016 BCF Manager", "BcfSettings")]
+        static void Settings(Form owner)
+        {
+            using (Form form = Create("SettingsUi.SettingsForm"))
+                form.GetType().GetMethod("ShowSettingsDialog").Invoke(form, null);
+        }
+
+        [Entry("015/016 BCF Manager", "BcfSnapshotPreview")]
+        static void SnapshotPreview(Form owner)
+        {
+            using (Form form = Create("ImagePreview.ImagePreviewForm"))
+            using (var image = new Bitmap(640, 480))
+            {
+                using (Graphics g = Graphics.FromImage(image))
+                    g.Clear(Color.White);
+                // DisplayImage shows the preview modally.
+                form.GetType().GetMethod("DisplayImage").Invoke(form, new object[] { image });
+            }
+        }
+    }
+}

@@ -1,0 +1,118 @@
+extern alias bcf;
+using System;
+using System.IO;
+using System.Reflection;
+using Microsoft.Win32;
+using Xunit;
+using App_Interface = bcf::BCF_Manager.App_Interface;
+using CameraOrthogonal = bcf::BCF_Manager.CameraOrthogonal;
+using CameraPerspective = bcf::BCF_Manager.CameraPerspective;
+using Point3D = bcf::BCF_Manager.Point3D;
+using Settings = bcf::BCF_Manager.Settings;
+using Vector3D = bcf::BCF_Manager.Vector3D;
+using ViewPoint = bcf::BCF_Manager.ViewPoint;
+using PersistentSettingsStorage = bcf::BCF_Manager.PersistentSettingsStorage;
+
+namespace EnterpriseApps.Tests
+{
+    public class BCFManagerTests
+    {
+        const BindingFlags All = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        static readonly Type AppSettings = typeof(App_Interface).Assembly.GetType("Configuration.AppSettings", true);
+
+        static object Get(string name) => AppSettings.GetField(name, All)?.GetValue(null) ?? AppSettings.GetProperty(name, All).GetValue(null);
+
+        static void Set(string name, object value)
+        {
+            FieldInfo f = AppSettings.GetField(name, All);
+            if (f != null) f.SetValue(null, value); else AppSettings.GetProperty(name, All).SetValue(null, value);
+        }
+
+        static object Call(string name, params object[] args) => AppSettings.GetMethod(name, All).Invoke(null, args);
+
+        [Fact]
+        public void ColumnLayoutFileBelongsToUserAndProjectWhateverTheSpellingOfTheAddress()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "bcf_" + Guid.NewGuid().ToString("N"));
+            string file = PersistentSettingsStorage.Get(root, PersistentSettingsStorage.GeneratePersistUserId("Anna.Berg@example.org"), "5b1c").StorageFilename;
+
+            Assert.Equal(file, PersistentSettingsStorage.Get(root, PersistentSettingsStorage.GeneratePersistUserId("anna.berg@EXAMPLE.org"), "5b1c").StorageFilename);
+            Assert.NotEqual(file, PersistentSettingsStorage.Get(root, PersistentSettingsStorage.GeneratePersistUserId("otto.kern@example.org"), "5b1c").StorageFilename);
+            Assert.NotEqual(file, PersistentSettingsStorage.Get(root, PersistentSettingsStorage.GeneratePersistUserId("Anna.Berg@example.org"), "77aa").StorageFilename);
+            Assert.StartsWith(root, file);
+        }
+
+        [Fact]
+        public void PaletteSettingsSurviveARestartAndTheProxyPasswordIsNotStoredAsTyped()
+        {
+            // The settings live under the host's per-user software key, whose name comes from the
+            // string store; the host has that key.
+            string software = ResourceName(71130);
+            Registry.CurrentUser.CreateSubKey(software).Dispose();
+            Type zoomMode = AppSettings.Assembly.GetType("BCF_Manager.ZoomToMode", true);
+            Set("zoomToMode", Enum.Parse(zoomMode, "QuickZoom"));
+            Set("isAutoSyncEnabled", true);
+            Set("sProxyPass", "s3cret!");
+            Call("SaveSettingsToRegistry");
+
+            Set("zoomToMode", Enum.Parse(zoomMode, "FullZoom"));
+            Set("isAutoSyncEnabled", false);
+            Set("sProxyPass", "");
+            Call("LoadPluginSettings");
+
+            Assert.Equal("QuickZoom", Get("zoomToMode").ToString());
+            Assert.Equal(true, Get("isAutoSyncEnabled"));
+            Assert.Equal("s3cret!", Get("sProxyPass"));
+            using (RegistryKey product = Registry.CurrentUser.OpenSubKey(software).OpenSubKey((string)Get("REG_KEY1")).OpenSubKey((string)Get("REG_KEY_JALTATRA")))
+                Assert.NotEqual("s3cret!", product.GetValue((string)Get("REG_VALUE_PROXY_PASS")));
+        }
+
+        static string ResourceName(int id) => (string)AppSettings.GetMethod("GetResourceString", All).Invoke(null, new object[] { id });
+
+        [Fact]
+        public void LicenceServiceDoesNotActivateThePalette()
+        {
+            Call("InitializeWebServices");
+            Assert.False((bool)Call("IsActivated"));
+            Assert.False((bool)Call("IsActivationSuccessful"));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ViewpointTakenFromTheCadViewMatchesTheCameraTheViewWasZoomedTo(bool perspective)
+        {
+            var location = new Point3D(12.5, -3.0, 4.0);
+            var direction = new Vector3D(0.6, 0.8, 0.0);
+            var up = new Vector3D(0.0, 0.0, 1.0);
+            var target = new ViewPoint();
+            if (perspective)
+                target.cameraPerspective = new CameraPerspective(location, direction, up, 55.0);
+            else
+                target.cameraOrthogonal = new CameraOrthogonal(location, direction, up, 8.0);
+            var settings = new Settings { maxNumberOfComponents = 100 };
+
+            App_Interface.ZoomTo3D(target, settings, false);
+            var taken = new ViewPoint();
+            Assert.True(App_Interface.SetView3D(taken, settings));
+
+            Vector3D d = perspective ? taken.cameraPerspective.direction : taken.cameraOrthogonal.direction;
+            Assert.Equal(0.6, d.x, 6);
+            Assert.Equal(0.8, d.y, 6);
+            Assert.Equal(0.0, d.z, 6);
+            if (perspective)
+            {
+                Assert.Null(taken.cameraOrthogonal);
+                Assert.Equal(55.0, taken.cameraPerspective.fieldOfView, 6);
+            }
+            else
+            {
+                Assert.Null(taken.cameraPerspective);
+                Assert.Equal(8.0, taken.cameraOrthogonal.viewToWorldScale, 6);
+                Assert.Equal(12.5, taken.cameraOrthogonal.location.x, 6);
+                Assert.Equal(-3.0, taken.cameraOrthogonal.location.y, 6);
+                Assert.Equal(4.0, taken.cameraOrthogonal.location.z, 6);
+            }
+        }
+    }
+}
