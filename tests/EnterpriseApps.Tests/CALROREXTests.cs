@@ -3,6 +3,7 @@ using System.Data.Common;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
+using CALROREX.Database.DBDefs;
 using CALROREX.Database.MySQL;
 using CALROREX.Standard.DES;
 using Xunit;
@@ -161,6 +162,48 @@ namespace EnterpriseApps.Tests
                 }
                 Assert.StartsWith("2;Besitzer", db.GetIniTable().ReadString("Eigner", "7"));
             }
+        }
+
+        [Fact]
+        public void RddFileGivesTheDdlOfItsTables()
+        {
+            var rdd = new CRDDFile();
+            CTable table = rdd.AddRevision().AddTable();
+            table.Name = "kostenart";
+            table.TableType = "MyISAM";
+            CField recid = table.AddField();
+            recid.Name = "RECID";
+            recid.SetType("AutoNum");
+            CField name = table.AddField();
+            name.Name = "NAME";
+            name.SetType("Text");
+            name.Size = 60;
+            CField price = table.AddField();
+            price.Name = "PREIS";
+            price.SetType("Currency");
+            price.Nullable = true;
+            CIndex key = table.AddIndex();
+            key.Primary = true;
+            key.AddField().Name = "RECID";
+            string file = Path.Combine(Path.GetTempPath(), "calrorex_" + Guid.NewGuid().ToString("N") + ".rdd");
+            Assert.True(rdd.CreateFile(file));
+
+            var loaded = new CRDDFile();
+            Assert.True(loaded.LoadFile(file, false));
+            Assert.Equal("kostenart", loaded.GetTables());
+            using (var db = OpenCatalogue())
+            {
+                db.ExecuteQuery(loaded.GetSQLCreateTableStatement("kostenart"));
+                CMyTable created = db.GetTable("kostenart");
+                Assert.True(created.GetField("RECID").AutoNumber);
+                Assert.Equal((eSQLType.String, 60), (created.GetField("NAME").Type, created.GetField("NAME").Length));
+                Assert.Equal(eSQLType.Currency, created.GetFieldType("PREIS"));
+            }
+
+            // A file that is no definition file loads nothing.
+            File.WriteAllText(file, "CREATE TABLE x (y INT);");
+            Assert.False(loaded.LoadFile(file, false));
+            Assert.Equal(0, loaded.RevisionCount);
         }
 
         [Fact]
