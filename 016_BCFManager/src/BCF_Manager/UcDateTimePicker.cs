@@ -4,10 +4,8 @@ using System.Windows.Forms;
 
 using BcfManagerResources;
 using Configuration;
-using Gt3wY8Nw6MYwr53Q3cF;
-using IconButtons;
-using K0aNJxxqQNIysH02BGp;
-using Q0wpj13cctkHXkHbhpa;
+using ButtonIcons;
+using FlatControls;
 
 namespace BCF_Manager
 {
@@ -67,7 +65,7 @@ namespace BCF_Manager
             dtpDeadline.MinDate = MIN_DATE_TIME;
             dtpDeadline.MaxDate = MAX_DATE_TIME;
 
-            ImageLookup.ApplyControlIcons(new[] { new IconButton(btnClearDeadline, "Clear") });
+            ImageLookup.IconScaling.ApplyControlIcons(new[] { new ButtonIcons.ButtonIcon(btnClearDeadline, "Clear") });
 
             dtpDeadline.Format = DateTimePickerFormat.Custom;
 
@@ -303,7 +301,7 @@ namespace BCF_Manager
         {
             // The picker shows a custom format string looked up from resources instead of a date,
             // so its Text no longer parses as DATE_FORMAT and DateIsValid reports no deadline set.
-            dtpDeadline.CustomFormat = ResourceLookup.GetString(16270);
+            dtpDeadline.CustomFormat = ResourceLookup.ResourceLookup.GetString(16270);
             dtpDeadline.Text = string.Empty;
         }
 
