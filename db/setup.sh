@@ -19,6 +19,9 @@ DATABASES=(
 )
 
 if ! mysqladmin ping >/dev/null 2>&1; then
+  # The CAD database's SQL names its tables in upper and in lower case, as MySQL on Windows
+  # takes them: the server compares table names without case (read when it starts).
+  printf '[mysqld]\nlower_case_table_names = 1\n' > /etc/mysql/mariadb.conf.d/90-enterpriseapps.cnf
   service mariadb start >/dev/null
 fi
 for _ in $(seq 30); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
