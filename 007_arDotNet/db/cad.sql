@@ -1,8 +1,8 @@
 -- Schema of the CAD database (CALROREX_* and ECAD_MAT_PROD_MAPPING* tables, the DB property
--- table CALROREX_CAD_DB_PROPERTY and the stored functions), written from the column and key
--- definitions of the DataProvider* classes in 007_arDotNet/src. Loaded by db/setup.sh into the
--- CAD database. The code also names tables in lower case, so the server runs with
--- lower_case_table_names=1.
+-- table CALROREX_CAD_DB_PROPERTY, the language tree and norms, and the stored functions), written
+-- from the column and key definitions of the DataProvider* classes in 007_arDotNet/src. Loaded by
+-- db/setup.sh into the CAD database. The code also names tables in lower case, so the server runs
+-- with lower_case_table_names=1.
 
 CREATE TABLE IF NOT EXISTS CALROREX_CAD_ATTRIBUTE_ID (
   ATTRIBUTE_ID INT NOT NULL,
@@ -585,6 +585,26 @@ CREATE TABLE IF NOT EXISTS ECAD_MAT_PROD_MAPPING_TYPE (
   ATTRIBUTE_ID INT,
   PRIMARY KEY (TYPE_ID, SOURCE_ID)
 );
+
+-- The language tree the code numbers (arDotNet.Provider.Cad.Languages): the neutral master
+-- language 0, the main languages 1 to 3, their regional system languages (10 to 31) and the
+-- user languages (100 to 301) below them. Names are those the host passes, e.g. de_CH as DE-CH.
+INSERT IGNORE INTO CALROREX_LANGUAGE (LANGUAGE_ID, NAME, DESCRIPTION, PARENT_ID) VALUES
+  (0, 'NEUTRAL', 'NEUTRAL', -1),
+  (1, 'DE', 'DE', 0), (2, 'EN', 'EN', 0), (3, 'FR', 'FR', 0),
+  (10, 'DE-CH', 'DE-CH', 1), (11, 'DE-AT', 'DE-AT', 1), (12, 'DE-DE', 'DE-DE', 1),
+  (20, 'EN-US', 'EN-US', 2), (21, 'EN-UK', 'EN-UK', 2), (22, 'EN-AU', 'EN-AU', 2),
+  (30, 'FR-CH', 'FR-CH', 3), (31, 'FR-FR', 'FR-FR', 3),
+  (100, 'DE-CH', 'DE-CH', 10), (101, 'DE-AT', 'DE-AT', 11), (102, 'DE-DE', 'DE-DE', 12),
+  (200, 'EN-US', 'EN-US', 20), (201, 'EN-UK', 'EN-UK', 21), (202, 'EN-AU', 'EN-AU', 22),
+  (300, 'FR-CH', 'FR-CH', 30), (301, 'FR-FR', 'FR-FR', 31);
+
+-- The norms the code numbers (Norm.eNorm), under their neutral names in the master language.
+INSERT IGNORE INTO CALROREX_NORM (NORM_ID, NAME, DESCRIPTION, LANGUAGE_ID) VALUES
+  (0, 'NONE', 'NONE', 0), (1, 'OENORM', 'OENORM', 0), (2, 'DIN', 'DIN', 0), (3, 'SIAD', 'SIAD', 0),
+  (4, 'SIAF', 'SIAF', 0), (5, 'FRANCAIS', 'FRANCAIS', 0), (6, 'ENGLISH', 'ENGLISH', 0),
+  (7, 'POLISH', 'POLISH', 0), (8, 'OENORM2011', 'OENORM2011', 0), (9, 'DIN2016', 'DIN2016', 0),
+  (10, 'EN152216', 'EN152216', 0);
 
 DELIMITER //
 

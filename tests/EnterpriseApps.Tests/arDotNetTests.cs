@@ -7,7 +7,6 @@ using arDotNet.Ifc;
 using arDotNet.Ifc4;
 using arDotNet.Provider.Cad;
 using CadHost;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace EnterpriseApps.Tests
@@ -18,37 +17,16 @@ namespace EnterpriseApps.Tests
     /// </summary>
     public class arDotNetTests : IClassFixture<arDotNetTests.CadDatabase>
     {
-        /// <summary>
-        /// The CAD database as the host finds it: the language tree (neutral, DE, DE-CH of the system and of the user) and the
-        /// SIA norm with its neutral row are there before the host opens it in DE-CH.
-        /// </summary>
+        /// <summary>The CAD database as the host opens it at start, in DE-CH, at the host's version.</summary>
         public class CadDatabase
         {
             public readonly AcDatabaseCalc Calc;
 
             public CadDatabase()
             {
-                using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
-                {
-                    connection.Open();
-                    foreach (object[] row in new[] { new object[] { 0, "NEUTRAL", -1 }, new object[] { 1, "DE", 0 }, new object[] { 10, "DE-CH", 1 }, new object[] { 100, "DE-CH", 10 } })
-                        Execute(connection, "REPLACE INTO CALROREX_LANGUAGE (LANGUAGE_ID, NAME, DESCRIPTION, PARENT_ID) VALUES (@p0, @p1, @p1, @p2)", row);
-                    foreach (object[] row in new[] { new object[] { 0, "-", 0 }, new object[] { 3, "SIA", 0 }, new object[] { 3, "SIA 416", 100 } })
-                        Execute(connection, "REPLACE INTO CALROREX_NORM (NORM_ID, NAME, DESCRIPTION, LANGUAGE_ID) VALUES (@p0, @p1, @p1, @p2)", row);
-                }
                 Program.Start();
                 Calc = ArDotNetEntries.OpenCadDatabase("de_CH");
                 DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 0);
-            }
-
-            public static void Execute(MySqlConnection connection, string sql, params object[] values)
-            {
-                using (var command = new MySqlCommand(sql, connection))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        command.Parameters.AddWithValue("@p" + i, values[i]);
-                    command.ExecuteNonQuery();
-                }
             }
         }
 
