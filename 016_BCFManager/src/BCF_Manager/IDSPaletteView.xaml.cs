@@ -103,7 +103,7 @@ namespace BCF_Manager
         {
             // Scales the requested zoom by the display DPI factor, e.g. base 100 at a 1.5 factor
             // gives 150; the cast truncates any fraction.
-            get { return (int)(_zoomBase * Gt3wY8Nw6MYwr53Q3cF.DpiScaling.GetScaleFactor()); }
+            get { return (int)(_zoomBase * IconResources.IconLoader.GetScaleFactor()); }
         }
 
         internal IdsPaletteViewModel ViewModel
@@ -460,6 +460,22 @@ namespace BCF_Manager
             }
             // Always returns true whatever element was found.
             return true;
+        }
+
+        /// <summary>
+        /// A freshly loaded page gets the zoom level, the filter rules and the selection highlight,
+        /// which live in its style elements.
+        /// </summary>
+        private void IDSBrowser_OnLoadCompleted(object sender, System.Windows.Navigation.NavigationEventArgs e)
+        {
+            if (_IDSBrowser_OnLoadCompleted_Suspended)
+            {
+                return;
+            }
+
+            ApplyZoomLevel();
+            ApplyFilter(false, false);
+            UpdateSelectionStyle();
         }
 
         public void ApplyZoomLevel()

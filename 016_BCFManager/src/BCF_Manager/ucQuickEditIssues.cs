@@ -4,7 +4,7 @@ namespace BCF_Manager
     using BCF_Manager.UiHelpers;
     using Configuration;
     using Filters;
-    using Actions;
+    using Commands;
     using EventHandler = System.EventHandler;
     using System;
     using System.Collections.Generic;
@@ -91,6 +91,10 @@ namespace BCF_Manager
 
         private partial class UnassignedUserOption : AssignableUser
         {
+            public UnassignedUserOption() : base(Index, (string)GetLocalizedText(AppSettings.GUI_UNASSIGNED), AppSettings.UNASSIGNED, true)
+            {
+            }
+
             #region Public constants
 
             /// <summary>

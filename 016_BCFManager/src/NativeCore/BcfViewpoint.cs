@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Messages;
+using IssueCodes;
 using NativeInterop;
 
 namespace NativeCore {
