@@ -464,54 +464,5 @@ namespace ArCalcDotNetDll
             btnSynonymNew.Enabled = btnEditDesc.Enabled = btnDelElem.Enabled = tvMaterial.SelectedNodes.Count > 0;
         }
         #endregion
-
-        public class TypeCtrlEventArgs : DotNetCallbackArgs
-        {
-            public string Name { get; set; }
-            public IntPtr ParentHandle { get; }
-            public int PosX { get; }
-            public int PosY { get; }
-            public int Variant { get; set; }
-            public List<string> ExcludeList { get; set; }
-
-            public TypeCtrlEventArgs(string name, IntPtr parentHandle, int posX, int posY, int variant = 0, List<string> exclude = null)
-            {
-                Name = name;
-                ParentHandle = parentHandle;
-                PosX = posX;
-                PosY = posY;
-                Variant = variant;
-                ExcludeList = exclude;
-            }
-        }
-
-        public class TypeCtrlAutofillArgs : DotNetCallbackArgs
-        {
-            public string Name { get; set; }
-            public string Guid { get; set; }
-            public bool Active { get; set; }
-            public int Variant { get; set; }
-
-            public TypeCtrlAutofillArgs(string name, string guid, bool active, int variant = 0)
-            {
-                Name = name;
-                Guid = guid;
-                Active = active;
-                Variant = variant;
-            }
-        }
-
-        public class TypeCtrlIconArgs : DotNetCallbackArgs
-        {
-            public Bitmap Bitmap { get; set; }
-            public int Variant { get; set; }
-            public string Name { get; set; } = string.Empty;
-
-            public TypeCtrlIconArgs(string name, int variant = 0)
-            {
-                Name = name;
-                Variant = variant;
-            }
-        }
     }
 }

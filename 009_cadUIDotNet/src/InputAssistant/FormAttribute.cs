@@ -11,7 +11,7 @@ using utilUIDotNet.Controls;
 using utilUIDotNet.Controls.Basic;
 using utilUIDotNet.Forms;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using static cadUIDotNet.InputAssistant.FormAttribute;
 
 namespace cadUIDotNet.InputAssistant

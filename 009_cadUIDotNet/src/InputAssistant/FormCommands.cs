@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using CutilDotNet.Util;
 using utilUIDotNet.Forms;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.InputAssistant
 {

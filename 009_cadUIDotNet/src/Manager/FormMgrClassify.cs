@@ -2,22 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CadData;
-using cadUI.Command;
-using cadUI.Kind;
-using CadFrame;
-using cadUI.fclsTree;
 using utilUIDotNet.UserControls;
 using utilUIDotNet;
-using utilUIDotNet.FormControls;
-using cadDotNet.Model.DotSpatial.View;
-using cadUIDotNet.Element.GraphicDialog;
-using cadUIDotNet.Element.ContextMenuStrip;
-using cadUIDotNet.Manager.Layer;
-using cadDotNet.Model.Symbol.Dialog;
-using cadDotNet.Model.Symbol.Manager.Layer;
-using cadUIDotNet.Element.FormShow;
-using cadDotNet.Model.Graphics;
 
 namespace cadUIDotNet.Manager
 {

@@ -16,7 +16,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Linq;
-using static CutilDotNet.CutilErrorDef;
 using static CutilDotNet.Translation.TrtMsg;
 using System.IO.Compression;
 

@@ -4,7 +4,7 @@ namespace cadUIDotNet.Manager
     using System.Drawing;
     using System.Windows.Forms;
     using utilUIDotNet;
-    using utilUIDotNet.utilUI;
+    using static utilUIDotNet.utilUI;
     using utilUIDotNet.UserControls;
     /// <summary>テーブル用プロジェクトエクスプローラ階モデル</summary>
     [ToolboxItem(false)]

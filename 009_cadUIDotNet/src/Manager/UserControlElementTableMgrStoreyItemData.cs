@@ -2,7 +2,7 @@ namespace cadUIDotNet.Manager
 {
     using System;
     using System.Drawing;
-    using utilUIDotNet.utilUI;
+    using static utilUIDotNet.utilUI;
     using utilUIDotNet.UserControls;
     /// <summary>テーブル用プロジェクトエクスプローラ階モデル</summary>
     public class UserControlElementTableMgrStoreyItemData : UserControlElementTableItemData

@@ -3,11 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CutilDotNet;
 using utilUIDotNet.Controls;
-using cadUIDotNet.Controls;
-using cadUIDotNet.Dialogs;
-using cadUIDotNet.Interfaces;
-using cadUIDotNet.ViewFilters;
-using cadUIDotNet.Presentation;
 using utilUIDotNet.Forms;
 using utilUIDotNet.UserControls;
 

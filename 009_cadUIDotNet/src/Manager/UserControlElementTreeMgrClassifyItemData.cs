@@ -1,5 +1,4 @@
 using System;
-using cadUIDotNet.Resource;
 using utilUIDotNet.Util;
 using utilUIDotNet.UserControls;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using utilDotNet;
 using utilUIDotNet;
 using utilUIDotNet.UserControls;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using utilDotNet;
 using utilUIDotNet.UserControls;
 
 namespace cadUIDotNet.Manager

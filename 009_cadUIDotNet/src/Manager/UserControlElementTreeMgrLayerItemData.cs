@@ -2,11 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using utilUIDotNet;
-using utilUIDotNet.Loggers;
-using cUtilDotNet;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.TextButtonObj;
-using utilUIDotNet.PictureButtonObj;
 
 namespace cadUIDotNet.Manager
 {

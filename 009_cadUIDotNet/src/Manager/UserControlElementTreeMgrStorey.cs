@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using utilUIDotNet.ImageMgr;
 using utilUIDotNet.UserControls;
 
 namespace cadUIDotNet.Manager

@@ -1,10 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using cadUIDotNet.ImageMgr;
-using cadUIDotNet.Types;
-using utilUIDotNet.BaseTypes;
-using utilUIDotNet.ImageMgr;
 using utilUIDotNet.UserControls;
 
 namespace cadUIDotNet.Manager

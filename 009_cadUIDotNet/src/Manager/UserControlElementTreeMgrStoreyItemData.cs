@@ -1,7 +1,7 @@
 namespace cadUIDotNet.Manager
 {
     using System.Drawing;
-    using utilUIDotNet.utilUI;
+    using static utilUIDotNet.utilUI;
     using utilUIDotNet.UserControls;
     /// <summary>ツリー用プロジェクトエクスプローラ階モデル</summary>
     public class UserControlElementTreeMgrStoreyItemData : UserControlElementTreeMgrDefaultItemData

@@ -1,6 +1,4 @@
-using Cutil.Forms;
 using System.Windows.Forms;
-using Cutil.Common;
 
 namespace cadUIDotNet.Property
 {

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using CutilDotNet.Helper;
 using utilUIDotNet.UserControls;
 using cadUIDotNet.Manager;

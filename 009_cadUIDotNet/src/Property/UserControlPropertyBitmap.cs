@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using utilUIDotNet;
-using utilUIDotNet.Types;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.UserControls.UserControlElementItem;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property
 {

@@ -1,4 +1,3 @@
-using cadUIDotNet;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using utilUIDotNet;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.Controls;
 using utilUIDotNet.UserControls;
 

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using utilUIDotNet.UserControls;
 using utilUIDotNet;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property
 {

@@ -1,12 +1,8 @@
 using CutilDotNet;
-using CutilDotNet.FormatterArgument;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using utilUIDotNet.Extention;
-using utilUIDotNet.Ume;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.Xml;
 using static cadUIDotNet.Property.UserControlPropertyContainerMaterial;
 
 namespace cadUIDotNet.Property

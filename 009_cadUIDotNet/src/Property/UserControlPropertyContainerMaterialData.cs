@@ -1,4 +1,3 @@
-using cadUIDotNet;
 using CutilDotNet;
 using CutilDotNet.Translation;
 using System;
@@ -7,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using utilUIDotNet;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property
 {

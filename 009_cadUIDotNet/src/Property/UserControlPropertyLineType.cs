@@ -5,7 +5,7 @@ using System.Drawing;
 
 using CutilDotNet.Util;
 
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.UserControls;
 
 namespace cadUIDotNet.Property

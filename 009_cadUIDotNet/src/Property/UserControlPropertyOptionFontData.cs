@@ -1,7 +1,5 @@
-using cadUIDotNet;
 using System.Collections.Generic;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.Win32Api;
 
 namespace cadUIDotNet.Property
 {

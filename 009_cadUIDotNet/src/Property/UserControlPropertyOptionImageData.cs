@@ -4,8 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using utilUIDotNet.UserControls;
-using utilUIDotNet.utilUI;
-using cadUIDotNet;
+using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property
 {

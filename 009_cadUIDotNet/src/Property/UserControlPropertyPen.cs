@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using CutilDotNet.Util;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.UserControls;
 
 namespace cadUIDotNet.Property

@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
-using utilUIDotNet.utilUI;
-using CutilDotNet.utils;
+using static utilUIDotNet.utilUI;
 using CutilDotNet.Helper;
-using cad2dll2;
 using utilUIDotNet.UserControls;
 using cadUIDotNet.Manager;
-using cadUIDotNet.UserFieldLibs;
 
 namespace cadUIDotNet.Property
 {

@@ -5,7 +5,6 @@ using utilUIDotNet.Util;
 using CutilDotNet.Types;
 using CutilDotNet.Translation;
 using CutilDotNet.Helper;
-using utilUIDotNet.Dialogs;
 using System.Drawing;
 
 namespace cadUIDotNet.Settings

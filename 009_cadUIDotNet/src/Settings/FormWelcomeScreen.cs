@@ -9,7 +9,7 @@ using CutilDotNet.Types;
 using CutilDotNet.Helper;
 using CutilDotNet.InternetUpdate;
 using CutilDotNet.Translation;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.Util;
 using utilUIDotNet.Controls;
 using utilUIDotNet.Forms;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using utilUIDotNet.Controls.Basic;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using utilUIDotNet.UserControls;
 using CutilDotNet.Translation;
 using CutilDotNet.Util;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using utilUIDotNet.Controls.Basic;
-using utilUIDotNet.utilUI;
+using static utilUIDotNet.utilUI;
 using CutilDotNet.Translation;
 
 namespace cadUIDotNet.Manager.Assembly
