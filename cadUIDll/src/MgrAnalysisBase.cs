@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using cadUIDotNet.Manager;
 using CutilDotNet.Util;
+using utilUIDotNet.Controls.Basic;
 
 namespace cadUIDll
 {
@@ -36,6 +38,19 @@ namespace cadUIDll
         protected bool ShowObjectState()
         {
             return ccmMgrAnalysisBase != null && ccmMgrAnalysisBase->showObjectState != 0;
+        }
+
+        /// <summary>
+        /// Hands a tool-strip command of the panel (a button or an item of a drop-down list) to the
+        /// CAD program's analysis object, which runs it, and marks the callback handled.
+        /// </summary>
+        protected void HandleExecuteToolStripDropDownItem(FormMgrBase form, ControlToolStrip.ControlToolStripItemEventArgs args)
+        {
+            if (ccmMgrAnalysisBase == null || form != GetFormMgrBase())
+                return;
+            ccmMgrAnalysisBase->executedGroup = args.Group;
+            ccmMgrAnalysisBase->executedCommand = args.Command;
+            args.Handled = true;
         }
 
         /// <summary>Empties the element trees of the analysis.</summary>

@@ -1,7 +1,6 @@
 using System;
 using cadUIDotNet.Manager;
 using CutilDotNet.Util;
-using utilUIDotNet.Controls.Basic;
 
 namespace cadUIDll
 {
@@ -82,16 +81,6 @@ namespace cadUIDll
         public void ShowToolStripGroup(int group)
         {
             formMgrBase?.ShowToolStripGroup(group);
-        }
-
-        /// <summary>
-        /// A click on an item of a drop-down or split button's list: the item becomes the split
-        /// button's default and a toggle item is checked. Marks the args handled when it was such
-        /// an item.
-        /// </summary>
-        protected void HandleExecuteToolStripDropDownItem(FormMgrBase form, ControlToolStrip.ControlToolStripItemEventArgs args)
-        {
-            DropDownItemClicked(form, args);
         }
 
         public void Dispose()

@@ -1,0 +1,179 @@
+// Stand-in of the native CAD program: how it opens the dialogs and assistants of 009_cadUIDotNet
+// and answers their callbacks.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using cadUIDotNet.Dialogs.Customize;
+using cadUIDotNet.Dialogs.Files;
+using cadUIDotNet.InputAssistant;
+using cadUIDotNet.Manager;
+using cadUIDotNet.Property;
+using cadUIDotNet.Settings;
+using CutilDotNet.Types;
+using CutilDotNet.Util;
+
+namespace CadHost
+{
+    public static class CadUIDotNetEntries
+    {
+        /// <summary>The callbacks the host received, latest last (what the program would act on).</summary>
+        public static readonly List<(object Sender, DotNetCallbackArgs Args)> Received = new List<(object, DotNetCallbackArgs)>();
+
+        public static void Receive(object sender, DotNetCallbackArgs args)
+        {
+            Received.Add((sender, args));
+        }
+
+        [Entry("009 cadUIDotNet", "LicenseExpired")]
+        static void LicenseExpired(Form owner)
+        {
+            var form = new FormLicenseExpired();
+            form.Init("ar", false);
+            form.Show(owner);
+        }
+
+        [Entry("009 cadUIDotNet", "FilesSave")]
+        static void FilesSave(Form owner)
+        {
+            var form = new FormFilesSave("Speichern unter", "Name:", "OK", "Abbrechen", "Entwurf", false);
+            form.Show(owner);
+        }
+
+        [Entry("009 cadUIDotNet", "SelectDataSet")]
+        static void SelectDataSet(Form owner)
+        {
+            var tree = new PropertyDataSetTree();
+            foreach (string name in new[] { "Wand", "Decke", "Fenster" })
+                tree.Items.Add(new PropertyDataSetNode { Name = name, Tip = name, Tag = name });
+            var form = new FormSelectDataSet();
+            form.LoadData(tree);
+            form.Show(owner);
+        }
+
+        [Entry("009 cadUIDotNet", "InputAssistant")]
+        static void InputAssistant(Form owner)
+        {
+            var form = new FormInputAssistant();
+            form.CallbackValuesChanged += Receive;
+            form.CallbackConfirmed += Receive;
+            form.CallbackFix += Receive;
+            form.CallbackKeyPressed += Receive;
+            form.CallbackTextChanged += Receive;
+            form.CallbackCalculate += Receive;
+            form.ShowMode = ShowMode.Cartesian;
+            form.Show(owner);
+            form.UpdateWindowRect(40, 80, 0, 0);
+            form.UpdateContent(new Point3DF(100, 50, 0), new Point3DF(0, 0, 0), new Point3DF(0, 0, 0), 0);
+        }
+
+        [Entry("009 cadUIDotNet", "SelectionAssistant")]
+        static void SelectionAssistant(Form owner)
+        {
+            var form = new FormSelectionAssistant();
+            form.SelectionNext += Receive;
+            form.SelectionEditorClose += Receive;
+            foreach (string text in new[] { "Wand 1", "Decke 2", "Stütze 3" })
+                form.AddItemText(text);
+            form.ChoicedItem(3, 0, "Objekte");
+            form.Show(owner);
+            form.UpdateWindowRect(40, 80, 0, 0);
+        }
+
+        [Entry("009 cadUIDotNet", "TextAssistant")]
+        static void TextAssistant(Form owner)
+        {
+            var form = new FormTextAssistant();
+            form.TabStopChanged += Receive;
+            form.TabStopStdChanged += Receive;
+            form.TextAssistantClicked += Receive;
+            form.SetTabStopStd(12.5);
+            form.Show(owner);
+            form.UpdateWindowRect(40, 80, 400, 0);
+        }
+
+        [Entry("009 cadUIDotNet", "Commands")]
+        static void Commands(Form owner)
+        {
+            var form = new FormCommands();
+            form.CallbackCommand += Receive;
+            form.CallbackFix += Receive;
+            form.AddCommand("line", "draw_line_", "Linie", true);
+            form.AddCommand("arc", "draw_arc_", "Bogen", false);
+            form.Show(owner);
+            form.UpdateWindowRect(40, 80, 0, 0);
+        }
+
+        [Entry("009 cadUIDotNet", "Attribute")]
+        static void Attribute(Form owner)
+        {
+            var form = new FormAttribute(owner.Handle);
+            form.AttrChanged += Receive;
+            form.AttrWindowClosed += Receive;
+            form.SetAttrGroup("Allgemein");
+            form.SetAttrName("Bezeichnung");
+            form.Show(owner);
+        }
+
+        [Entry("009 cadUIDotNet", "Customize")]
+        static void Customize(Form owner)
+        {
+            var form = new FormCustomizeTabControl();
+            form.FormCustomizeDotNetEvents += Receive;
+            var accelerators = new UserControlCustomizePageAccelerator();
+            accelerators.AccelDataDotNetEvent += Receive;
+            // The program turns the raw key into its display text; here it is shown as it is.
+            accelerators.AccelChangedDotNetEvent += (s, a) =>
+            {
+                Receive(s, a);
+                var key = a.GetStringParamByName("Key");
+                if (key != null)
+                    accelerators.AcceleratorByUser(key.Value);
+            };
+            int menu = accelerators.AddMenu("Datei", -1, true, false);
+            accelerators.AddCommand("Öffnen", "Datei öffnen", IntPtr.Zero, 1001, menu, 0);
+            accelerators.AddCommand("Speichern", "Datei speichern", IntPtr.Zero, 1002, menu, 0);
+            accelerators.AddAcceleratorKey("Ctrl+O", 1001, menu);
+            accelerators.FillSystemAccelerators();
+            form.AddPage(accelerators, "Tastatur");
+            var toolbars = new UserControlCustomizePageToolbar();
+            toolbars.ToolbarCustomizeEvent += Receive;
+            toolbars.AddToolbar(0, "Standard", "Standardwerkzeuge", UserControlCustomizePageToolbar.ToolbarType.System);
+            toolbars.AddToolbar(1, "Eigene", "Eigene Werkzeuge", UserControlCustomizePageToolbar.ToolbarType.User);
+            toolbars.UpdateControls();
+            form.AddPage(toolbars, "Symbolleisten");
+            form.Show(owner);
+        }
+
+        [Entry("009 cadUIDotNet", "WelcomeScreen")]
+        static void WelcomeScreen(Form owner)
+        {
+            var form = new FormWelcomeScreen();
+            form.SetBranche(HostSettings.Get("Branche") ?? "ar", "", false);
+            form.InstallPathU = HostSettings.Get("InstallPathU") ?? Path.GetTempPath();
+            form.Language = "de";
+            form.EliteVersion = "1400";
+            form.TempPath = Path.GetTempPath();
+            form.TemplatePath = HostSettings.Get("TemplatePath") ?? Path.GetTempPath();
+            form.Init();
+            form.SetOpenFile += Receive;
+            form.SetOpenProject += Receive;
+            form.SetOpenTemplate += Receive;
+            form.SetOpenHelp += Receive;
+            form.OpenSampleFiles += Receive;
+            form.ClearRecentlyUsedFiles += Receive;
+            form.Show(owner);
+            form.AdjustSize();
+        }
+
+        [Entry("009 cadUIDotNet", "TexturExplorer")]
+        static void TexturExplorer(Form owner)
+        {
+            var form = new TexturExplorer(Path.GetTempPath());
+            form.SetImportMaterial += Receive;
+            form.SelectHierarchy += Receive;
+            form.Show(owner);
+        }
+    }
+}
