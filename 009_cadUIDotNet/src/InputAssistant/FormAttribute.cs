@@ -1089,7 +1089,7 @@ namespace cadUIDotNet.InputAssistant
             if (font != null && brush != null && stringFormat != null)
             {
                 Rectangle headerRectangle = new Rectangle(0, 0, ClientRectangle.Width, itemHeight + offset);
-                using (var b = Brushes.ActiveControlHeaderBackColorBrush())
+                using (var b = utilUIDotNet.utilUI.Brushes.ActiveControlHeaderBackColorBrush())
                 {
                     graphics.FillRectangle(b, headerRectangle);
                 }
@@ -1146,7 +1146,7 @@ namespace cadUIDotNet.InputAssistant
                 itemEndPos = GetItemPartsWidth(ItemPart.DecimalPlaces, offset);
             }
             hilight = new Rectangle(startPos, top, itemEndPos, itemHeight);
-            using (Brush HightBrush = Brushes.HighlightBrush(hilight, HightColor))
+            using (Brush HightBrush = utilUIDotNet.utilUI.Brushes.HighlightBrush(hilight, HightColor))
             {
                 Draw.RoundFilledRect(graphics, HightColor, HightBrush, hilight, 1, false);
             }
@@ -1206,7 +1206,7 @@ namespace cadUIDotNet.InputAssistant
                 return;
             }
 
-            using (SolidBrush activeControlForeColorBrush = Brushes.ActiveControlForeColorBrush())
+            using (SolidBrush activeControlForeColorBrush = utilUIDotNet.utilUI.Brushes.ActiveControlForeColorBrush())
             {
                 int startPos = offset;
                 int top = itemTop;

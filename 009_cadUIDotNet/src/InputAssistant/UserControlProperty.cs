@@ -110,7 +110,7 @@ namespace cadUIDotNet.InputAssistant
             this.labelUnit.Visible = true;
             // Must run after InitializeComponent, because the setter writes to textBoxValue.
             this.Editable = false;
-            this.textBoxValue.BorderStyle = BorderStyle.None;
+            this.textBoxValue.BorderStyle = System.Windows.Forms.BorderStyle.None;
             // Sizes depend on the lock image and the font widths, so the image and the widths are
             // set before UpdateSize.
             SetLockedImage();

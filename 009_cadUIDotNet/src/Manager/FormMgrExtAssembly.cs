@@ -135,7 +135,7 @@ namespace cadUIDotNet.Manager
 						// selection; Reintegrate is also disabled when that failed item is not
 						// loaded. Path change and No action stay enabled for any non-empty
 						// selection.
-						if (_itemData.State == (int)ControlAssemblyListViewItemData.AsmState.FAILED)
+						if (_itemData.State == (int)ControlAssemblyListViewItemData.States.NotFound)
 						{
 							_actionReload = false;
 							if (_itemData.Loaded == false)
@@ -230,17 +230,17 @@ namespace cadUIDotNet.Manager
 					{
 						switch (_item.State)
 						{
-							case (int)ControlAssemblyListViewItemData.AsmState.NEWER:
+							case (int)ControlAssemblyListViewItemData.States.Newer:
 								_controlForeColor = utilUI.Colors.WarningTextColor;
 								break;
-							case (int)ControlAssemblyListViewItemData.AsmState.FAILED:
+							case (int)ControlAssemblyListViewItemData.States.NotFound:
 								_controlForeColor = utilUI.Colors.InvalidTextColor;
 								break;
 						}
 					}
 					else
 					{
-						if (_item.State == (int)ControlAssemblyListViewItemData.AsmState.FAILED)
+						if (_item.State == (int)ControlAssemblyListViewItemData.States.NotFound)
 						{
 							_controlForeColor = utilUI.Colors.InvalidTextColor;
 							_measureFont = utilUI.Fonts.StrikeOutFont;
@@ -297,17 +297,17 @@ namespace cadUIDotNet.Manager
 				}
 				else if (sender == controlButtonReload)
 				{
-					_newAction = (int)ControlAssemblyListViewItemData.AsmAction.RELOAD;
+					_newAction = (int)ControlAssemblyListViewItemData.Actions.Reload;
 					_newActionIndex = controlListView.ImgIndexReload;
 				}
 				else if (sender == controlButtonReintegrate)
 				{
-					_newAction = (int)ControlAssemblyListViewItemData.AsmAction.REINTEGRATE;
+					_newAction = (int)ControlAssemblyListViewItemData.Actions.Reintegrate;
 					_newActionIndex = controlListView.ImgIndexReintegrate;
 				}
 				else
 				{
-					_newAction = (int)ControlAssemblyListViewItemData.AsmAction.NO_ACTION;
+					_newAction = (int)ControlAssemblyListViewItemData.Actions.Keep;
 					_newActionIndex = controlListView.ImgIndexNothing;
 				}
 
@@ -332,17 +332,17 @@ namespace cadUIDotNet.Manager
 
 		private void checkBoxShowNewer_CheckedChanged(object sender, EventArgs e)
 		{
-			controlListView.SetShowState(((int)ControlAssemblyListViewItemData.AsmState.NEWER), checkBoxShowNewer.Checked);
+			controlListView.SetShowState(((int)ControlAssemblyListViewItemData.States.Newer), checkBoxShowNewer.Checked);
 		}
 
 		private void checkBoxShowOk_CheckedChanged(object sender, EventArgs e)
 		{
-			controlListView.SetShowState(((int)ControlAssemblyListViewItemData.AsmState.OK), checkBoxShowOk.Checked);
+			controlListView.SetShowState(((int)ControlAssemblyListViewItemData.States.Ok), checkBoxShowOk.Checked);
 		}
 
 		private void checkBoxShowFailed_CheckedChanged(object sender, EventArgs e)
 		{
-			controlListView.SetShowState(((int)ControlAssemblyListViewItemData.AsmState.FAILED), checkBoxShowFailed.Checked);
+			controlListView.SetShowState(((int)ControlAssemblyListViewItemData.States.NotFound), checkBoxShowFailed.Checked);
 		}
 
 		private bool changePath()
@@ -488,11 +488,11 @@ namespace cadUIDotNet.Manager
 			{
 				if (itemData.LastLoadTime < itemData.LastModTime)
 				{
-					itemData.State = (int)ControlAssemblyListViewItemData.AsmState.NEWER;
+					itemData.State = (int)ControlAssemblyListViewItemData.States.Newer;
 				}
 				else
 				{
-					itemData.State = (int)ControlAssemblyListViewItemData.AsmState.OK;
+					itemData.State = (int)ControlAssemblyListViewItemData.States.Ok;
 				}
 			}
 
@@ -502,17 +502,17 @@ namespace cadUIDotNet.Manager
 			{
 				switch (itemData.State)
 				{
-					case (int)ControlAssemblyListViewItemData.AsmState.NEWER:
+					case (int)ControlAssemblyListViewItemData.States.Newer:
 						_controlForeColor = utilUI.Colors.WarningTextColor;
 						break;
-					case (int)ControlAssemblyListViewItemData.AsmState.FAILED:
+					case (int)ControlAssemblyListViewItemData.States.NotFound:
 						_controlForeColor = utilUI.Colors.InvalidTextColor;
 						break;
 				}
 			}
 			else
 			{
-				if (itemData.State == (int)ControlAssemblyListViewItemData.AsmState.FAILED)
+				if (itemData.State == (int)ControlAssemblyListViewItemData.States.NotFound)
 				{
 					_controlForeColor = utilUI.Colors.InvalidTextColor;
 					_measureFont = utilUI.Fonts.StrikeOutFont;

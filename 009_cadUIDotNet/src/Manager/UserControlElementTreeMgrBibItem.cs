@@ -6,6 +6,7 @@ using utilUIDotNet;
 using utilUIDotNet.Controls;
 using utilUIDotNet.Controls.Basic;
 using utilUIDotNet.UserControls;
+using utilUIDotNet.UserControls.Basic;
 using CutilDotNet.Util;
 using System.ComponentModel;
 using DpiScale = utilUIDotNet.utilUI.DpiScale;

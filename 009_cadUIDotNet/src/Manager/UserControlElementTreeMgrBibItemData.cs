@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using utilUIDotNet.UserControls;
 
+using utilUIDotNet.UserControls.Basic;
 
 using utilUIDotNet.Controls.Basic;
 

@@ -55,8 +55,14 @@ namespace cadUIDotNet.Manager
         /// <summary>Makes this row the selected one of its tree at once.</summary>
         public void SelectItemNow()
         {
-            if (ParentElement != null && !Selected)
-                SelectItem();
+            if (ParentElement == null)
+                return;
+            foreach (UserControlElementItemData other in ParentElement.SelectedItems.ToArray())
+            {
+                if (other != this)
+                    other.Selected = false;
+            }
+            Selected = true;
         }
     }
 }

@@ -109,6 +109,37 @@ namespace cadUIDotNet.Property
             this.LoadData(this.controlTreeViewDataSet.Nodes, this.Tree.Items);
         }
 
+        /// <summary>
+        /// Adds a tree node per data-set node that passes the filters, with its children below it.
+        /// A node passes when its name contains the filter text (any case) and its icon is the kind
+        /// chosen in the combo (-1: any); a node that does not pass stays when a child passes.
+        /// Returns whether any node was added.
+        /// </summary>
+        private bool LoadData(TreeNodeCollection treeNodes, PropertyDataSetNodeCollection items)
+        {
+            int kind = (this.controlComboBoxType.ComboBox.SelectedItem as ControlComboItem)?.Value ?? -1;
+            bool added = false;
+            foreach (PropertyDataSetNode item in items)
+            {
+                MultiSelTreeNode treeNode = new MultiSelTreeNode();
+                treeNode.Text = item.Name;
+                treeNode.ToolTipText = item.Tip;
+                treeNode.Tag = item;
+                treeNode.ImageIndex = treeNode.SelectedImageIndex = item.DisplayIcon;
+                bool childAdded = this.LoadData(treeNode.Nodes, item.Items);
+                bool matches = (string.IsNullOrEmpty(this.FilterExpr) || item.Name.IndexOf(this.FilterExpr, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                    && (!this.FilterType || kind == -1 || kind == item.DisplayIcon);
+                if (matches || childAdded)
+                {
+                    treeNodes.Add(treeNode);
+                    if (item.Expanded || (childAdded && !string.IsNullOrEmpty(this.FilterExpr)))
+                        treeNode.Expand();
+                    added = true;
+                }
+            }
+            return added;
+        }
+
         private void panelCommand_Resize(object sender, EventArgs e)
         {
             if (this.controlButtonCancel == null || this.controlButtonOk == null)

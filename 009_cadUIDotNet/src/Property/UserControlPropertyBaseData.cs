@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using utilUIDotNet;
 using static utilUIDotNet.utilUI;
 using CutilDotNet.Helper;
 using utilUIDotNet.UserControls;

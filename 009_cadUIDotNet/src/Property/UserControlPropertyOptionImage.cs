@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using utilUIDotNet.UserControls;
-using static utilUIDotNet.utilUI;
+using utilUIDotNet;
 
 namespace cadUIDotNet.Property
 {

@@ -135,7 +135,7 @@ namespace cadUIDotNet.Property
 						if (this.ItemData is UserControlPropertyValueStringData)
 						{
 							UserControlPropertyValueStringData itemDataString = (UserControlPropertyValueStringData)ItemData;
-							this.textBoxChangeValue.MaxLength = Math.Max(0, itemDataString.MaxLength);
+							this.textBoxChangeValue.MaxLength = (int)Math.Max(0, itemDataString.MaxLength);
 						}
 						SetTextBoxValue(itemData);
 						this.Controls.Add(this.textBoxChangeValue);

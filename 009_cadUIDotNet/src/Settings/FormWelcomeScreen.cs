@@ -9,6 +9,7 @@ using CutilDotNet.Types;
 using CutilDotNet.Helper;
 using CutilDotNet.InternetUpdate;
 using CutilDotNet.Translation;
+using utilUIDotNet;
 using static utilUIDotNet.utilUI;
 using utilUIDotNet.Util;
 using utilUIDotNet.Controls;

@@ -79,7 +79,7 @@ namespace cadUIDotNet.Settings
         {
             switch (updateCheckResult.Status)
             {
-                case UpdateChecker.UpdateStatus.Dev:
+                case UpdateChecker.UpdateStatus.DevEdition:
                     string msg = TrtMsg.Get(TrtMsg.Group.Std, 11672, "Internetupdate in Entwicklungsversion nicht möglich");
                     this.browserUpdatePage.DisplayHtml = this.parentForm.TextToHtml(msg);
                     break;
@@ -92,7 +92,7 @@ namespace cadUIDotNet.Settings
 
                     this.browserUpdatePage.DisplayHtml = this.parentForm.TextToHtml(updateCheckResult.DevInfoString);
                     break;
-                case UpdateChecker.UpdateStatus.Available:
+                case UpdateChecker.UpdateStatus.Found:
                     this.downloadLink = updateCheckResult.DownloadUri;
                     this.browserUpdatePage.Navigate(updateCheckResult.InfoPage);
                     this.controlFlatButtonDownload.Enabled = true;

@@ -60,6 +60,7 @@ namespace CutilDotNet.Translation
       Elements = 41,
       DocExcel = 42,
       DefCaption = 43,
+      constant = 44,
     }
 
     //! Describes text decoration which should be applied during translation

@@ -1,3 +1,4 @@
+using utilUIDotNet.Controls;
 using utilUIDotNet.Controls.Basic;
 
 namespace cadUIDotNet.Dialogs.Customize
