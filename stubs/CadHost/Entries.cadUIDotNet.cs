@@ -9,6 +9,7 @@ using cadUIDotNet.Dialogs.Customize;
 using cadUIDotNet.Dialogs.Files;
 using cadUIDotNet.InputAssistant;
 using cadUIDotNet.Manager;
+using cadUIDotNet.Manager.Assembly;
 using cadUIDotNet.Property;
 using cadUIDotNet.Settings;
 using CutilDotNet.Types;
@@ -165,6 +166,21 @@ namespace CadHost
             form.ClearRecentlyUsedFiles += Receive;
             form.Show(owner);
             form.AdjustSize();
+        }
+
+        /// <summary>The external references of the drawing: one loaded and current, one newer on disk, one missing.</summary>
+        [Entry("009 cadUIDotNet", "ExtAssembly")]
+        static void ExtAssembly(Form owner)
+        {
+            ulong now = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            var form = new FormMgrExtAssembly();
+            form.ListViewItems = new List<ControlAssemblyListViewItemData>
+            {
+                new ControlAssemblyListViewItemData("Nachbar", @"C:\Projekte\nachbar.d", true, now - 3600, now - 7200, ControlAssemblyListViewItemData.States.Ok),
+                new ControlAssemblyListViewItemData("Lageplan", @"C:\Projekte\lageplan.d", true, now - 3600, now, ControlAssemblyListViewItemData.States.Newer),
+                new ControlAssemblyListViewItemData("Bestand", @"C:\Projekte\bestand.d", false, 0, 0, ControlAssemblyListViewItemData.States.NotFound),
+            };
+            form.Show(owner);
         }
 
         [Entry("009 cadUIDotNet", "TexturExplorer")]
