@@ -164,6 +164,10 @@ namespace cadUIDotNet.InputAssistant
             {
                 FadeWindow(value);
             }
+            else
+            {
+                base.SetVisibleCore(value);
+            }
         }
 
         protected override void OnVisibleChanged(EventArgs e)
