@@ -9,7 +9,6 @@ using Xunit;
 
 namespace EnterpriseApps.Tests
 {
-    [Collection("WinForms")]
     public class cadUIDllTests
     {
         class Chat : MgrInterfaceBase

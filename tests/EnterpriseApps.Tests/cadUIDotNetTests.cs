@@ -17,7 +17,6 @@ using Xunit;
 
 namespace EnterpriseApps.Tests
 {
-    [Collection("WinForms")]
     public class cadUIDotNetTests
     {
         static T Find<T>(Control parent) where T : Control
