@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using static utilUIDotNet.utilUI;
-using utilUIDotNet.Listing;
 using utilUIDotNet.UserControls;
 using cadUIDotNet.Manager;
 using CutilDotNet.Util;

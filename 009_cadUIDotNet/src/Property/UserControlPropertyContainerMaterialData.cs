@@ -1,4 +1,3 @@
-using cadUIDotNet;
 using CutilDotNet;
 using CutilDotNet.Translation;
 using System;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using utilUIDotNet.UserControls;
 using static utilUIDotNet.utilUI;
-using cadUIDotNet;
 
 namespace cadUIDotNet.Property
 {
