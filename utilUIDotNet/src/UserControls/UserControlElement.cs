@@ -336,7 +336,7 @@ namespace utilUIDotNet.UserControls
         /// <summary>Lays the rows out: places, sizes and controls of the rows on screen.</summary>
         public void LayoutItems()
         {
-            if (updating || IsDisposed)
+            if (updating || IsDisposed || Items == null)
                 return;
             List<UserControlElementItemData> shown = VisibleItems();
             PlaceItems(shown);

@@ -84,6 +84,12 @@ namespace utilUIDotNet.UserControls
             }
         }
 
+        /// <summary>Selects the row alone, as a click on it does.</summary>
+        public void SelectItemNow()
+        {
+            ParentElement?.SelectItem(this, System.Windows.Forms.MouseButtons.Left, System.Windows.Forms.Keys.None);
+        }
+
         public void SetEmphasizable(bool emphasizable)
         {
             Emphasizable = emphasizable;
