@@ -3,6 +3,7 @@
 using System.Windows.Forms;
 using arDotNet.Ifc;
 using arDotNet.Ifc4;
+using arDotNet.Manager;
 using arDotNet.Provider.Cad;
 using DbInterfaceDotNet.Layer;
 
@@ -57,6 +58,12 @@ namespace CadHost
         {
             OpenCadDatabase();
             MessageBox.Show(owner, DB.Get().DatabaseStatus.ToString(), "CAD database");
+        }
+
+        [Entry("007 arDotNet", "CalcStructure")]
+        static void CalcStructure(Form owner)
+        {
+            new FormMgrAnalysisAcCalcStructure().Show(owner);
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using arDotNet.Ifc;
 using arDotNet.Ifc4;
+using arDotNet.Manager;
 using arDotNet.Provider.Cad;
 using CadHost;
 using Xunit;
@@ -323,6 +324,24 @@ namespace EnterpriseApps.Tests
             Assert.True(calc.GetProject(p.Project, ref number, ref name));
             calc.DatabaseReset.DeleteProject(p.Project);
             Assert.False(calc.GetProject(p.Project, ref number, ref name));
+        }
+
+        [Fact]
+        public void CalculationStructureWindowHandsBackTheKeysOfTheSelectedFormulas()
+        {
+            using (var form = new FormMgrAnalysisAcCalcStructure())
+            {
+                form.Show();
+                // the user opens the formulas page and picks two of them
+                TestUtil.Field<TabControl>(form, "tabCad").SelectedIndex = 1;
+                foreach (string key in new[] { "F1", "F2", "F3" })
+                    form.ListViewFormulas.Items.Add(key, "Formel " + key, 0);
+                form.ListViewFormulas.Items["F1"].Selected = true;
+                form.ListViewFormulas.Items["F3"].Selected = true;
+                Assert.Equal(0, form.GetKeysOfSelectedFormulas(out List<string> keys));
+                Assert.Equal(new[] { "F1", "F3" }, keys);
+                Assert.NotNull(form.Tree);
+            }
         }
     }
 }
