@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
-using arDotNet.Ini;
 using arDotNet.Provider.Cad;
 using arDotNet.Calc;
-using CutilDotNet.Math;
 using DbInterfaceDotNet.Provider;
 using CutilDotNet.Xml;
-using static CutilDotNet.Xml.XmlWrapper;
-using static ArCalcCad.CadIni;
 using static CutilDotNet.Translation.TrtMsg;
 using CutilDotNet.Util;
 using System.Xml;
-using arDotNet.Text;
 
 
 namespace ArCalcCad

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZeichenBasis;
 using ArCalcCad;
 
 namespace ArCalcCad
@@ -69,6 +68,16 @@ namespace ArCalcCad
 		public const int C_ERR_Incomplete = C_ERR_None + 1013;
 		public const int C_ERR_NameWithoutEnd = C_ERR_None + 1014;
 		public const int C_ERR_Exception = C_ERR_None + 1015;
+
+		/// <summary>
+		/// The scanner's errors, with the codes of the matching C_ERR values.
+		/// </summary>
+		public enum Error
+		{
+			eIntOverflow = C_ERR_ConstTooBig,
+			eUnbalStr = C_ERR_StringWithoutEnd,
+			eUnbalName = C_ERR_NameWithoutEnd,
+		}
 		#endregion
 
 		#region Properties

@@ -4,8 +4,8 @@ namespace ArCalcCad {
 	using System.Text.RegularExpressions;
 	using arDotNet.Provider.Cad;
 	using CutilDotNet.Translation;
-	using CutilDotNet.Util.Collection;
 	using Cutil2dll;
+	using TrtMsg = CutilDotNet.Translation.TrtMsg;
 
 	/// <summary>
 	/// Attribute definition held per norm and language; Name is the display text of the loaded

@@ -7,6 +7,9 @@ namespace ArCalcCad
 
    public class CadAttributeValMod : CadDataModLangBase
    {
+      // values of the attribute "outside"
+      public const int cAttributeValInnerId = arDotNet.Calc.AcCalcConst.cAcAttrValIdAttrKindOutsideNo;
+      public const int cAttributeValOuterId = arDotNet.Calc.AcCalcConst.cAcAttrValIdAttrKindOutsideYes;
       public int AttributeId { get; set; }
       public int ObjectKindId { get; set; }
       public string Name { get; set; }

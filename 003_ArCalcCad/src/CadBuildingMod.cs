@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using System.Xml;
 using arDotNet.Provider.Cad;
-using ArCalc2Dll.ExchangeTypes;
 using ArCalcCad;
-using CutilDotNet.Srf;
 using CutilDotNet.Translation;
 using CutilDotNet.Util;
 using DbInterfaceDotNet.Provider;
 using static ArCalcCad.ArCalcCadConst;
-using static CutilDotNet.Srf.Surface3;
-using static CutilDotNet.Util.StringUtil;
-using static CutilDotNet.Util.Math3;
-using static CutilDotNet.Xml.XmlWrapper;
 using DbInterfaceDotNet;
 
 namespace ArCalcCad

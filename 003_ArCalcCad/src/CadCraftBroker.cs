@@ -4,7 +4,6 @@ namespace ArCalcCad {
 	
 	using arDotNet.Provider.Cad;
 	using CutilDotNet.Util;
-using CutilDotNet.Util.Collection;
 
 	/// <summary>
 	/// Process-wide cache of crafts keyed by id.

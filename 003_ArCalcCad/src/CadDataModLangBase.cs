@@ -2,7 +2,6 @@ namespace ArCalcCad
 {
    using arDotNet.Provider.Cad;
    using DbInterfaceDotNet.Provider;
-   using CutilDotNet.Localisation;
 
 
    public abstract class CadDataModLangBase : CadDataModBase

@@ -61,7 +61,7 @@ namespace ArCalcCad
         }
 
         // ignore deleted mapping
-        if (doMapping.LanguageState.Value != (Int32) DataProviderMatProdMapping.eLanguageState.Deleted)
+        if (doMapping.LanguageState.Value != DbInterfaceDotNet.Provider.LanguageState.DeleteRec)
         {
           // mapping for given language id -> overwrite
           CadMatProdMappingMod mapping = new CadMatProdMappingMod(doMapping)
@@ -91,7 +91,7 @@ namespace ArCalcCad
       DataCollectionMatProdMapping dcMapping = DB.Get().NewDataCollectionMatProdMapping();
       foreach (LanguageInfo languageInfo in DB.Get().LanguageInfoList)
       {
-        if (languageInfo.LanguageMode.Mode == LanguageMode.eMode.Write)
+        if (languageInfo.LanguageMode.Mode == LanguageMode.eMode.UserRegion)
         {
           dcMapping.Select(languageInfo.Id, projectId);
           Transaction transaction = DB.Get().NewTransaction();

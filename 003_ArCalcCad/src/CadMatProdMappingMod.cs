@@ -91,7 +91,7 @@ namespace ArCalcCad
       set
       {
         // A value that fails IsValid removes the rank instead of storing it.
-        if (value.IsValid())
+        if (Util.IsValid(value))
         {
           if (RankMod == null)
           {
@@ -107,7 +107,7 @@ namespace ArCalcCad
       }
     }
 
-    public Boolean HasRank => Rank.IsValid();
+    public Boolean HasRank => Util.IsValid(Rank);
 
     #endregion
 
@@ -225,7 +225,7 @@ namespace ArCalcCad
 
     public void Save()
     {
-      WriteToDB((Int32)DataProviderMatProdMapping.eLanguageState.Valid);
+      WriteToDB(LanguageState.SaveRec);
       RankMod?.Save();
     }
 
@@ -241,7 +241,7 @@ namespace ArCalcCad
         return;
       }
 
-      WriteToDB((Int32)DataProviderMatProdMapping.eLanguageState.Deleted);
+      WriteToDB(LanguageState.DeleteRec);
       RankMod?.Delete(GlobalMapping == null);
     }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using arDotNet.Core;
 using arDotNet.Provider;
 using arDotNet.Provider.Cad;
 using CutilDotNet;

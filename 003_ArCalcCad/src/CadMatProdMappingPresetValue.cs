@@ -224,7 +224,7 @@ namespace ArCalcCad {
 				// hides rows that share all five.
 				string data = $"{doPresetValue.PresetId.Value};{doPresetValue.Guid.Value};{doPresetValue.TimeStamp.Value};{doPresetValue.Context.Value};{doPresetValue.TypeId.Value}";
 				if (!deletedMappings.Contains(data)) {
-					if (doPresetValue.LanguageState.Value == (int)DB.eLanguageState.Deleted) deletedMappings.Add(data);
+					if (doPresetValue.LanguageState.Value == LanguageState.DeleteRec) deletedMappings.Add(data);
 					else PresetValues.Set(new CadMatProdMappingPresetValueMod(doPresetValue));
 				}
 			}

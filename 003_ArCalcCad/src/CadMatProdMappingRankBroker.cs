@@ -65,7 +65,7 @@ namespace ArCalcCad
             DataCollectionMatProdMappingRank dc_ranks = DB.Get().NewDataCollectionMatProdMappingRank();
             foreach (LanguageInfo lang in DB.Get().LanguageInfoList)
             {
-                if (lang.LanguageMode.Mode == LanguageMode.eMode.User)
+                if (lang.LanguageMode.Mode == LanguageMode.eMode.UserRegion)
                 {
                     dc_ranks.Select(lang.Id, projectId);
 

@@ -67,7 +67,7 @@ namespace ArCalcCad
 
 
     public CadMatProdMappingRankMod()
-    : base()
+    : base(0)
     {
       // A new rank takes the broker's current project scope and its creation time in UTC ticks.
       ProjectId = CadMatProdMappingRankBroker.Ranks.Scope.ProjectId;
@@ -76,7 +76,7 @@ namespace ArCalcCad
 
 
     public CadMatProdMappingRankMod(CadMatProdMappingRankMod rank)
-    : base()
+    : base(0)
     {
       // This constructor skips this(), so ProjectId and TimeStamp come only from CopyFrom. They
       // stay 0 if the copy fails.
@@ -102,7 +102,7 @@ namespace ArCalcCad
 
 
     public CadMatProdMappingRankMod(DataObjectMatProdMappingRank doMappingRank)
-    : base()
+    : base(0)
     {
       PresetId  = doMappingRank.PresetId.Value;
       Guid      = doMappingRank.Guid.Value;

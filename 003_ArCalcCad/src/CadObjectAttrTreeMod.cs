@@ -1,6 +1,4 @@
-using arDotNet.Api.Cad;
 using arDotNet.Provider.Cad;
-using CutilDotNet.Info;
 using DbInterfaceDotNet.Provider;
 using System.Collections.Generic;
 

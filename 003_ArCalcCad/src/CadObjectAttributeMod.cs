@@ -2,7 +2,6 @@ using System;
 using arDotNet.Provider.Cad;
 using CutilDotNet.Translation;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.SimpleExpressions;
 using Convert = System.Convert;
 
 namespace ArCalcCad;

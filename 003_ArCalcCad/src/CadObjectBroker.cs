@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using arDotNet.Provider.Cad;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.SimpleExpressions;
 using System.Collections.Generic;
 using System.Drawing;
 

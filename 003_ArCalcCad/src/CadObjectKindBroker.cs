@@ -3,7 +3,6 @@ using System.Linq;
 using arDotNet.Calc;
 using arDotNet.Provider.Cad;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.SimpleExpressions;
 using Cutil2dll;
 
 namespace ArCalcCad;

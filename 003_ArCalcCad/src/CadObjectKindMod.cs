@@ -5,7 +5,6 @@ using arDotNet.Calc;
 using arDotNet.Provider.Cad;
 using CutilDotNet.Translation;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.SimpleExpressions;
 using Image = System.Drawing.Image;
 
 namespace ArCalcCad;

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 
 using Cutil2dll;
+using TrtMsg = CutilDotNet.Translation.TrtMsg;
 
 using CutilDotNet.Translation;
 using CutilDotNet.Util;
-using CutilDotNet.VersionKey;
 
 using arDotNet;
 using arDotNet.Provider.Cad;

@@ -1,7 +1,6 @@
 using arDotNet.Provider.Cad;
 using CutilDotNet.Translation;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.SimpleExpressions;
 
 namespace ArCalcCad;
 
@@ -9,6 +8,9 @@ namespace ArCalcCad;
 /// Numeric value of an object for a given value kind and craft.
 /// </summary>
 public class CadObjectValueMod : CadObjectValAttrModBase {
+    // value kinds of the window report
+    public const int cWindowFrameWidth = arDotNet.Calc.AcCalcConst.cAcValKindIdFrameWidth;
+    public const int cFensterhoehe_m = arDotNet.Calc.AcCalcConst.cAcValKindIdHeight;
     public int ValueKindId => ValueKind?.Id ?? 0;
     public string ValueKindName => ValueKind?.Name ?? string.Empty;
     public CadValueKindMod ValueKind { get; set; }

@@ -5,9 +5,7 @@ using System.Data;
 using CutilDotNet.Xml;
 using DbInterfaceDotNet;
 using CutilDotNet;
-using ArCalc2Dll.ArFunc;
 using CutilDotNet.Translation;
-using arDotNet.Data.Cad;
 using arDotNet.Provider.Cad;
 
 namespace ArCalcCad

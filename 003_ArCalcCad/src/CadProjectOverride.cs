@@ -1,5 +1,4 @@
 using arDotNet.Provider.Cad;
-using CutilDotNet.Esn;
 using CutilDotNet.Helper;
 using CutilDotNet.Xml;
 

@@ -1,4 +1,3 @@
-using CutilDotNet.Msg;
 using System.Collections.Generic;
 using arDotNet.Provider.Cad;
 using CutilDotNet;

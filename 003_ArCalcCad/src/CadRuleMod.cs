@@ -1,6 +1,5 @@
 namespace ArCalcCad {
 	using arDotNet.Provider.Cad;
-	using CutilDotNet.Util.Collection;
 
 	/// <summary>
 	/// Rule carrying only a rule kind on top of the editable language base.

@@ -95,7 +95,7 @@ namespace ArCalcCad
                     // Without it the group's own value would not be listed among its synonyms. It
                     // also makes HasSynonyms(true), used by GetFree, depend on whether the flag
                     // excludes this entry.
-                    CadSubstValueMod dummySynonym = new CadSubstValueMod(group.Id, group.AttrId, group.Value, group.Description, synonym: true);
+                    CadSubstValueMod dummySynonym = new CadSubstValueMod(group.Id, group.AttrId, group.Value, group.Description, isSynonym: true);
                     AddSynonym(group, dummySynonym);
                 }
             }

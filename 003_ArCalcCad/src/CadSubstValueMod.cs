@@ -22,6 +22,8 @@ namespace ArCalcCad
     /// <summary>
     /// Synonyms is null for a synonym itself; a group starts with an empty dictionary.
     /// </summary>
+    public CadSubstValueMod(DataObjectCadSubstValue o, bool isSynonym) : this(o.ValueId.Value, o.AttributeId.Value, o.Value.Value, o.Description.Value, isSynonym) { }
+
     public CadSubstValueMod(int id, int attrId, string value, string description, bool isSynonym) : base(id)
     {
       AttrId = attrId;

@@ -2,7 +2,6 @@ namespace ArCalcCad {
 	using arDotNet.Provider.Cad;
 	using CutilDotNet.Translation;
 	using CutilDotNet.Util;
-	using CutilDotNet.Util.Collection;
 	using System;
 	using System.Collections.Generic;
 	using System.Data;

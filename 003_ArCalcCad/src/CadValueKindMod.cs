@@ -4,8 +4,8 @@ namespace ArCalcCad {
 	using System.Text.RegularExpressions;
 	using arDotNet.Provider.Cad;
 	using CutilDotNet.Translation;
-	using CutilDotNet.Util.Collection;
 	using Cutil2dll;
+	using TrtMsg = CutilDotNet.Translation.TrtMsg;
 
 	/// <summary>
 	/// Value kind held per norm and language, with a type taken from CadValueKindTypeBroker.

@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.Filter;
 using arDotNet.Provider.Cad;
-using arDotNet.Provider.Ekp.Calculation;
-using arDotNet.Provider.Naming;
 using arDotNet.Calc;
-using ExcelDotNet.Service;
-using ArCalc2Dll.Service;
 
 namespace ArCalcCad
 {

@@ -4,13 +4,9 @@ using System.Linq;
 using System.Data;
 using System.Xml.Linq;
 using arDotNet.Calc;
-using arDotNet.Calc.Group;
 using arDotNet.Provider.Cad;
-using CutilDotNet.Calc;
 using CutilDotNet.Translation;
 using DbInterfaceDotNet;
-using ExcelDotNet.Service;
-using ArCalc2Dll.Service;
 
 namespace ArCalcCad
 {

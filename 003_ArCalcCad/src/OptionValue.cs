@@ -1,6 +1,5 @@
 using CutilDotNet.Xml;
 using System.Collections.Generic;
-using ArCalcAnyDBLogic;
 using arDotNet.Provider.Cad;
 
 namespace ArCalcCad

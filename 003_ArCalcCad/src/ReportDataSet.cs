@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 
-using ArcObjectsDotNet;
-using ArProgsDotNet;
-using ExcelReports;
-using ArCalc2Dll;
-using ArcObjectsDotNetCad;
 
 namespace ArCalcCad
 {

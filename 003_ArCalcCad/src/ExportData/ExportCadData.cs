@@ -190,7 +190,9 @@ namespace ArCalcCad.ExportData
           exportDataTableList.Add(new ExportWindowDataTable(reportName));
           break;
         case "Treppen":
+#if GENERATION_TABLES  // left out of the build, see README
           exportDataTableList.Add(new ExportStairDataTable(reportName));
+#endif
           break;
         case "FensterBankInnen":
         case "FensterBankAussen":
@@ -247,7 +249,9 @@ namespace ArCalcCad.ExportData
         case "WandBetoniertTyp":
         case "WandGemauertGeschoss":
         case "WandGemauertMaterial":
+#if GENERATION_TABLES  // left out of the build, see README
           exportDataTableList.Add(new ExportWallPartDataTable(reportName));
+#endif
           break;
         case "WandTrockenGeschoss":
         case "WandTrockenMaterial":
@@ -264,7 +268,9 @@ namespace ArCalcCad.ExportData
         case "WandMontageInnenGeschoss":
         case "WandMontageInnenMaterial":
           // Materialmengen und Schichten
+#if GENERATION_TABLES  // left out of the build, see README
           exportDataTableList.Add(new ExportWallPlyDataTable(reportName));
+#endif
           break;
         // RAUMBELÄGE
         case "WandBelagEinheitSumme":
@@ -313,16 +319,20 @@ namespace ArCalcCad.ExportData
           exportDataTableList.Add(new ExportFramingTimberDataTable(reportName));
           break;
         case "RaumListe":
+#if GENERATION_TABLES  // left out of the build, see README
           exportDataTableList.Add(new ExportRoomDataTable("RaumListe") { DataTableName = "room" });
           // The covering tables may be empty, so a room without floor, wall or ceiling coverings
           // still yields a report.
           exportDataTableList.Add(new ExportRoomCoveringDataTable("BodenBelagEinheit") { DataTableName = "floorcover", AllowEmptyDataTable = true });
           exportDataTableList.Add(new ExportRoomCoveringDataTable("WandBelagEinheit") { DataTableName = "wallcover", AllowEmptyDataTable = true });
           exportDataTableList.Add(new ExportRoomCoveringDataTable("DeckenBelagEinheit") { DataTableName = "ceilingcover", AllowEmptyDataTable = true });
+#endif
           break;
         // GENERIC SEWER
         case "Kanalisation":
+#if GENERATION_TABLES  // left out of the build, see README
           exportDataTableList.Add(new ExportSewerDataTable(reportName));
+#endif
           break;
         // GENERIC RAILING
         case "Gelaender":

@@ -1,6 +1,5 @@
 using System.Data;
 
-using ArDotNet;
 
 namespace ArCalcCad.ExportData
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 
-using ArDotNet;
 
 namespace ArCalcCad.ExportData
 {

@@ -74,7 +74,7 @@ namespace ArCalcCad.ExportData
 
                             if (cadObjectValueMod != null)
                             {
-                                var key = DataObjectCadObjectFormulaBase.MakeKey(cadObjectMod.Id, cadObjectValueMod.Id, craftId, formulaId);
+                                var key = DataObjectCadObjectFormulaBase.MakeKey(cadObjectMod.Id, cadObjectValueMod.Id, craftId, formulaId, 0);
 
                                 if (combinedFormulaDic.ContainsKey(key) && GetNeutralValueKindName(valueKindId, out string NeutralVkName))
                                 {
@@ -134,7 +134,7 @@ namespace ArCalcCad.ExportData
                     {
                         var craftId = IgnoreCraft ? 0 : formula.CraftId;
 
-                        var key = DataObjectCadObjectFormulaBase.MakeKey(formula.ObjectId, formula.ValueId, craftId, formula.Id);
+                        var key = DataObjectCadObjectFormulaBase.MakeKey(formula.ObjectId, formula.ValueId, craftId, formula.Id, 0);
 
                         if (combinedFormulas.ContainsKey(key))
                         {

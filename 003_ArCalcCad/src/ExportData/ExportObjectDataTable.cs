@@ -1,6 +1,5 @@
 using arDotNet;
 using arDotNet.Calc;
-using arDotNet.Host.Cad;
 using arDotNet.Provider.Cad;
 using ArCalcCad;
 using CutilDotNet.Translation;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using CutilDotNet.Math;         // MMath
 using CutilDotNet.Translation;  // TrtVal
 
 namespace ArCalcCad.ExportData

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 
-using ArDotNet;
-using ArDotNet.Calc;
 
 using CutilDotNet.Translation;
 

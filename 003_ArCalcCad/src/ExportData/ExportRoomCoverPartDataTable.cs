@@ -2,7 +2,6 @@ using System.Data;
 
 using CutilDotNet;
 
-using ArDotNet;
 
 namespace ArCalcCad.ExportData
 {

@@ -2,7 +2,6 @@ using System.Data;
 
 using CutilDotNet.Translation;
 
-using ArDotNet;
 
 namespace ArCalcCad.ExportData
 {

@@ -1,4 +1,3 @@
-using ArDotNet;
 using System;
 using System.Collections.Generic;
 
