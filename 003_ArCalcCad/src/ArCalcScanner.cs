@@ -14,15 +14,14 @@ namespace ArCalcCad
     {
       eNull, eTimes, eDivide, eDiv, eMod,
       eAnd, ePlus, eMinus, eOr, eEql, eNeq, eLss,
-      eGeq, eLeq, eGtr, eStart, eEnd, eWithout, eCont,
-      eRParen, eLParen, eNot, eAmpersand, eDollar,
-      eInteger, eDouble, eString, eIdent,
-      ePipe, eDot,
+      eGeq, eLeq, eGtr, eStart, eEnd, eCont, eWithout,
+      eRParen, ePipe, eDot, ePow, eEOF,
+      eIdent, eLParen, eNot, eAmpersand, eDollar,
+      eInteger, eDouble, eString,
       eSin, eCos, eTan,
       eASin, eACos, eATan,
       eAbs, eCeil, eExp, eFloor, eLog, eLog10,
       eRound, eSign, eSqrt,
-      ePow, eEOF,
     };
 
     private string m_text = null;

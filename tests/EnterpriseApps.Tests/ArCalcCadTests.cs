@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ArCalcCad;
+using arDotNet.Provider.Cad;
+using CadHost;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace EnterpriseApps.Tests
+{
+    /// <summary>
+    /// The CAD database (setting CadDb) with the catalogues of a Swiss-German user: the language chain
+    /// DE-CH (user region 100) → DE-CH (system region 10) → DE (1) → master (0), norm SIA (3), and the
+    /// kinds the tests use. Opened the way the host opens it; the catalogues are read once.
+    /// </summary>
+    public class ArCalcCadFixture
+    {
+        public const int Norm = 3, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5;
+
+        public ArCalcCadFixture()
+        {
+            Program.Start();
+            foreach (string table in new[] { "CALROREX_LANGUAGE", "CALROREX_NORM", "CALROREX_CAD_OBJECT_KIND", "CALROREX_CAD_VALUE_KIND",
+                "CALROREX_CAD_VALUE_KIND_TYPE", "CALROREX_CAD_ATTRIBUTE_ID", "CALROREX_CAD_CRAFT", "CALROREX_CAD_DB_PROPERTY",
+                "CALROREX_CAD_PROJECT", "CALROREX_CAD_VARIANT", "CALROREX_CAD_BUILDING", "CALROREX_CAD_STOREY", "CALROREX_CAD_OBJECT",
+                "CALROREX_CAD_OBJECT_VALUE", "CALROREX_CAD_OBJECT_ATTRIBUTE", "CALROREX_CAD_INI", "CALROREX_CAD_RULE",
+                "CALROREX_CAD_RULE_PARAMETER", "CALROREX_CAD_SUBST_VALUE", "CALROREX_CAD_SUBST_RULE", "CALROREX_COST_ASSIGN",
+                "CALROREX_EBKP_NORM_COST_ASSIGN", "CALROREX_CAD_PROJECT_OVERRIDE" })
+                Sql("DELETE FROM " + table);
+            Rows("CALROREX_LANGUAGE", new object[] { 0, "MASTER", "", -1 }, new object[] { 1, "DE", "", 0 },
+                 new object[] { 10, "DE-CH", "", 1 }, new object[] { 100, "DE-CH", "", 10 });
+            Rows("CALROREX_NORM", new object[] { Norm, "SIA", "", 0 }, new object[] { 0, "NONE", "", 0 });
+            Rows("CALROREX_CAD_OBJECT_KIND", new object[] { Room, "Room", "", Norm, 0 }, new object[] { Room, "Raum", "", Norm, 100 },
+                 new object[] { Wall, "Wall", "", Norm, 0 });
+            Rows("CALROREX_CAD_VALUE_KIND", new object[] { Area, "Area", "", Norm, 0 }, new object[] { Area, "Fläche", "", Norm, 1 },
+                 new object[] { Volume, "Volume", "", Norm, 0 });
+            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { Material, "Material", "", Norm, 0 });
+            Rows("CALROREX_CAD_CRAFT", new object[] { Masonry, "Masonry", "", 0, 0 }, new object[] { Masonry, "Mauerwerk", "", 10, 0 });
+            Rows("CALROREX_CAD_PROJECT", new object[] { 1, Norm, "P-001", "House", "", null, null });
+            Rows("CALROREX_CAD_VARIANT", new object[] { 1, 1, "house.ndw", null, null, null }, new object[] { 2, 1, "house-b.ndw", null, null, null });
+            OpenCadDatabase();
+            DB.Get().SetDbVersion(false, 27, 79);
+            ArCalcCadConfig.InitConfig(true);
+        }
+
+        /// <summary>
+        /// Opens the CAD database as the host does; a manager that another test opened before the
+        /// languages were there is replaced, as the host starts with a new one.
+        /// </summary>
+        static void OpenCadDatabase()
+        {
+            if (DB.Get() != null && DB.Get().LanguageInfo?.Id != 100)
+                typeof(DB).GetField("dbManager_", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            ArDotNetEntries.OpenCadDatabase();
+        }
+
+        public static void Sql(string sql, params object[] values)
+        {
+            using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
+            using (var command = new MySqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
+            using (var command = new MySqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        public static void Rows(string table, params object[][] rows)
+        {
+            foreach (object[] row in rows)
+                Sql($"INSERT INTO {table} VALUES ({string.Join(", ", row.Select((v, i) => "@p" + i))})", row);
+        }
+    }
+
+    [CollectionDefinition("ArCalcCad")]
+    public class ArCalcCadCollection : ICollectionFixture<ArCalcCadFixture> { }
+
+    /// <summary>003 ArCalcCad: the calculation model on the CAD database.</summary>
+    [Collection("ArCalcCad")]
+    public class ArCalcCadTests
+    {
+        [Fact]
+        public void CataloguesComeInTheUsersLanguageWithMasterNamesAsNeutralNames()
+        {
+            Assert.Equal("Raum", CadObjectKindBroker.GetObjectKindById(ArCalcCadFixture.Room).Name);
+            Assert.Equal("Room", CadObjectKindBroker.GetObjectKindById(ArCalcCadFixture.Room).NeutralName);
+            Assert.Equal("Wall", CadObjectKindBroker.GetObjectKindById(ArCalcCadFixture.Wall).Name);
+            Assert.Equal("Fläche", CadValueKindBroker.GetValueKindById(ArCalcCadFixture.Area).Name);
+            Assert.Equal(ArCalcCadFixture.Masonry, CadCraftBroker.GetCraftByNeutralName("Masonry").Id);
+            Assert.Equal("Mauerwerk", CadCraftBroker.GetCraftById(ArCalcCadFixture.Masonry).Name);
+            Assert.Equal(27.079, ArCalcCadConfig.DBVersion, 6);
+            var projects = ArCalcCadConfig.GetProjects(DB.Get().Norm);
+            Assert.Equal(new[] { "P-001" }, projects.Keys);
+            Assert.Equal(new[] { "house.ndw", "house-b.ndw" }, projects["P-001"].Variants.Values);
+        }
+
+        [Fact]
+        public void ExpressionsEvaluateFormulasAndConditions()
+        {
+            var calc = new ArCalcExpression();
+            var values = new Dictionary<string, double> { ["24"] = 12.5, ["24.5"] = 2 };
+            Assert.Equal(0, calc.Eval("&24 * 2 + &24.5 ^ 3 - ROUND 2.5", values, out double res));
+            Assert.Equal(30, res);
+            Assert.Equal(0, calc.Eval("(SQRT 16) / 4 + 7 % 4", values, out res));
+            Assert.Equal(4, res);
+            var attributes = new Dictionary<int, string> { [11] = "Kalksandstein" };
+            Assert.Equal(0, calc.Eval("$11 ? \"sand\" AND &24 > 10", attributes, values, out bool cond));
+            Assert.True(cond);
+            Assert.Equal(0, calc.Eval("$11 ?* \"Ziegel\" OR NOT (&24 < 1)", attributes, values, out cond));
+            Assert.True(cond);
+            Assert.Equal(0, calc.Eval("$11 ?! \"stein\"", attributes, values, out cond));
+            Assert.False(cond);
+            // errors: text compared with a number, a logical result where a number is wanted, text left open
+            Assert.Equal(ArCalcExpression.C_ERR_OperandsDoNotMatch, calc.Eval("$11 = 3", attributes, values, out cond));
+            Assert.Equal(ArCalcExpression.C_ERR_Exception, calc.Eval("&24 > 3", values, out res));
+            Assert.Equal(ArCalcExpression.C_ERR_StringWithoutEnd, calc.Eval("$11 = \"Ziegel", attributes, values, out cond));
+            Assert.Equal(ArCalcExpression.C_ERR_OperandNoNumber, calc.Eval("\"a\" + 1", values, out res));
+        }
+    }
+}
