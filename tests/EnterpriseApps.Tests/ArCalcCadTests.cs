@@ -39,6 +39,16 @@ namespace EnterpriseApps.Tests
             Rows("CALROREX_CAD_CRAFT", new object[] { Masonry, "Masonry", "", 0, 0 }, new object[] { Masonry, "Mauerwerk", "", 10, 0 });
             Rows("CALROREX_CAD_PROJECT", new object[] { 1, Norm, "P-001", "House", "", null, null });
             Rows("CALROREX_CAD_VARIANT", new object[] { 1, 1, "house.ndw", null, null, null }, new object[] { 2, 1, "house-b.ndw", null, null, null });
+            Rows("CALROREX_CAD_BUILDING", new object[] { 1, 1, 1, "Haus", "", 0.0 });
+            Rows("CALROREX_CAD_STOREY", new object[] { 1, 1, 0, "EG", 2.8, 0.0, 3.0, 0.2, 0.0 });
+            Rows("CALROREX_CAD_OBJECT", new object[] { 1, 1, "R1", Room, "1.01", 5L, 0 }, new object[] { 2, 1, "W1", Wall, "", 4L, 0 });
+            Rows("CALROREX_CAD_OBJECT_VALUE", new object[] { 1, 1, Area, 0, 20.5 }, new object[] { 2, 2, Volume, 0, 3.5 });
+            Rows("CALROREX_CAD_OBJECT_ATTRIBUTE", new object[] { 2, 1, Material, 0, "Kalksandstein" });
+            // INI: a master value overridden for the user, and a master value the user deleted
+            Rows("CALROREX_CAD_INI", new object[] { 1, "general", "precision", "general", "precision", "3", 0, 0 },
+                 new object[] { 1, "general", "precision", "general", "precision", "5", 100, 0 },
+                 new object[] { 2, "general", "legacy", "general", "legacy", "1", 0, 0 },
+                 new object[] { 2, "general", "legacy", "general", "legacy", "1", 100, 1 });
             OpenCadDatabase();
             DB.Get().SetDbVersion(false, 27, 79);
             ArCalcCadConfig.InitConfig(true);
@@ -106,6 +116,80 @@ namespace EnterpriseApps.Tests
             var projects = ArCalcCadConfig.GetProjects(DB.Get().Norm);
             Assert.Equal(new[] { "P-001" }, projects.Keys);
             Assert.Equal(new[] { "house.ndw", "house-b.ndw" }, projects["P-001"].Variants.Values);
+        }
+
+        [Fact]
+        public void VariantLoadsBuildingsStoreysAndObjectsAndFollowsTheDrawing()
+        {
+            Assert.Null(CadVariantBroker.InitCadVariant("P-999", "house.ndw", true, false));
+            CadVariantMod variant = CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+            Assert.Equal("EG", variant.Buildings[1].Storeys[1].Name);
+            CadObjectMod room = CadVariantBroker.GetObjectByCADId("R1");
+            Assert.Equal(20.5, room.GetValue(ArCalcCadFixture.Area, 0d));
+            Assert.Equal("Kalksandstein", CadVariantBroker.GetObjectByCADId("W1").GetAttributeValue(ArCalcCadFixture.Material, ""));
+            Assert.Equal(5, CadVariantBroker.MaxCadTime());
+
+            // the drawing adds a wall: the host stores it and tells the calculation
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT", new object[] { 3, 1, "W2", ArCalcCadFixture.Wall, "", 9L, 0 });
+            try
+            {
+                Assert.Equal("W2", CadVariantBroker.NewCadObject("W2").CadId);
+                Assert.Equal(1, CadVariantBroker.GetStoreyOfObjectInDb("W2"));
+                Assert.True(CadVariantBroker.GetObjectListByObjectKindId(ArCalcCadFixture.Wall, out var walls));
+                Assert.Equal(new[] { "W1", "W2" }, walls.Select(w => w.CadId).OrderBy(c => c));
+                CadVariantBroker.DelCadObject(CadVariantBroker.GetObjectByCADId("W2"));
+                Assert.Null(CadVariantBroker.GetObjectByCADId("W2"));
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT WHERE OBJECT_ID = 3");
+            }
+
+            CadVariantBroker.SetBauadData("BP-7", 3, 7);
+            Assert.Equal(3007, ArCalcCadFixture.Scalar("SELECT BAUD_VARIANT FROM CALROREX_CAD_VARIANT WHERE VARIANT_ID = 1"));
+            Assert.Equal(3, CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false).BauadVariant);
+        }
+
+        [Fact]
+        public void IniSettingsComeFromTheNearestLanguageAndAreStoredForTheUser()
+        {
+            Assert.Equal(5, CadIniBroker.GetIniInt("general", "precision", 0));
+            Assert.Equal(-1, CadIniBroker.GetIniInt("general", "legacy", -1));
+            // defaults written at the first read
+            Assert.Equal("Beispiel Software AG", CadIniBroker.GetIniString("text", "company", null));
+            CadIniBroker.SetIniFloat("general", "scale", 1.5f);
+            CadIniBroker.SetIniString("text", "company", "Muster AG");
+            ArCalcCadConfig.InitConfig(true);
+            Assert.Equal(1.5f, CadIniBroker.GetIniFloat("general", "scale", 0));
+            Assert.Equal("Muster AG", CadIniBroker.GetIniString("text", "company", null));
+            Assert.Equal("Muster AG", ArCalcCadFixture.Scalar("SELECT VALUE FROM CALROREX_CAD_INI WHERE SECTION = 'text' AND NAME = 'company' AND LANGUAGE_ID = 100"));
+        }
+
+        [Fact]
+        public void CataloguesAreMaintainedInTheUsersLanguage()
+        {
+            // a new value kind gets an id of the user's range
+            Assert.True(new CadValueKindMod(0) { Name = "Putzfläche" }.WriteToDB(false, out int valueKindId));
+            Assert.True(valueKindId >= LanguageModes.UserRegion.StartId);
+            CadValueKindBroker.ReadValueKinds(valueKindId);
+            Assert.Equal("Putzfläche", CadValueKindBroker.GetValueKindById(valueKindId).Name);
+
+            // renaming a craft stores a user row; naming it like the parent language drops the row again
+            CadCraftMod craft = CadCraftBroker.GetCraftById(ArCalcCadFixture.Masonry);
+            craft.Name = "Maurerarbeiten";
+            craft.WriteToDB();
+            ArCalcCadConfig.InitConfig(true);
+            craft = CadCraftBroker.GetCraftById(ArCalcCadFixture.Masonry);
+            Assert.Equal(new[] { "Maurerarbeiten", "Masonry" }, new[] { craft.Name, craft.NeutralName });
+            craft.Name = "Mauerwerk";
+            craft.WriteToDB();
+            Assert.Equal(0L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_CAD_CRAFT WHERE LANGUAGE_ID = 100"));
+
+            // the highlight pen of an object kind is kept in the INI and handed to the drawing
+            CadIniBroker.SetIniColor(ArCalcCadFixture.Room, 4);
+            CadObjectKindMod room = CadObjectKindBroker.GetObjectKindById(ArCalcCadFixture.Room);
+            room.LoadPen();
+            Assert.Equal(4, room.Pen);
         }
 
         [Fact]
