@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using ArCalcCad;
@@ -16,7 +17,7 @@ namespace EnterpriseApps.Tests
     /// </summary>
     public class ArCalcCadFixture
     {
-        public const int Norm = 3, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5;
+        public const int Norm = 3, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6;
 
         public ArCalcCadFixture()
         {
@@ -36,7 +37,8 @@ namespace EnterpriseApps.Tests
             Rows("CALROREX_CAD_VALUE_KIND", new object[] { Area, "Area", "", Norm, 0 }, new object[] { Area, "Fläche", "", Norm, 1 },
                  new object[] { Volume, "Volume", "", Norm, 0 });
             Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { Material, "Material", "", Norm, 0 });
-            Rows("CALROREX_CAD_CRAFT", new object[] { Masonry, "Masonry", "", 0, 0 }, new object[] { Masonry, "Mauerwerk", "", 10, 0 });
+            Rows("CALROREX_CAD_CRAFT", new object[] { Masonry, "Masonry", "", 0, 0 }, new object[] { Masonry, "Mauerwerk", "", 10, 0 },
+                 new object[] { Concrete, "Concrete", "", 0, 0 });
             Rows("CALROREX_CAD_PROJECT", new object[] { 1, Norm, "P-001", "House", "", null, null });
             Rows("CALROREX_CAD_VARIANT", new object[] { 1, 1, "house.ndw", null, null, null }, new object[] { 2, 1, "house-b.ndw", null, null, null });
             Rows("CALROREX_CAD_BUILDING", new object[] { 1, 1, 1, "Haus", "", 0.0 });
@@ -183,13 +185,107 @@ namespace EnterpriseApps.Tests
             Assert.Equal(new[] { "Maurerarbeiten", "Masonry" }, new[] { craft.Name, craft.NeutralName });
             craft.Name = "Mauerwerk";
             craft.WriteToDB();
-            Assert.Equal(0L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_CAD_CRAFT WHERE LANGUAGE_ID = 100"));
+            Assert.Equal(0L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_CAD_CRAFT WHERE CRAFT_ID = 5 AND LANGUAGE_ID = 100"));
 
             // the highlight pen of an object kind is kept in the INI and handed to the drawing
             CadIniBroker.SetIniColor(ArCalcCadFixture.Room, 4);
             CadObjectKindMod room = CadObjectKindBroker.GetObjectKindById(ArCalcCadFixture.Room);
             room.LoadPen();
             Assert.Equal(4, room.Pen);
+        }
+
+        [Fact]
+        public void MaterialsAreSubstitutedThroughGroupsAndSynonyms()
+        {
+            CadSubstValueMod group = CadSubstValueBroker.CreateGroup("Beton", ArCalcCadFixture.Material);
+            CadSubstValueBroker.CreateSynonym(group, "Stahlbeton", ArCalcCadFixture.Material);
+            CadSubstValueBroker.CreateSynonym(group, "C25/30", ArCalcCadFixture.Material);
+            ArCalcCadConfig.InitConfig(true);
+            group = CadSubstValueBroker.GetGroup(group.Id);
+            Assert.Same(group.GetSynonym("Stahlbeton"), CadSubstValueBroker.GetSubstValue("Stahlbeton", ArCalcCadFixture.Material));
+            Assert.True(CadSubstValueBroker.GetMaterialSubstRuleId("Beton", out int id) && id == group.Id);
+            Assert.False(CadSubstValueBroker.GetMaterialSubstRuleId("Stahlbeton", out _));
+
+            CadSubstValueBroker.DeleteSynonym(group, group.GetSynonym("C25/30"));
+            ArCalcCadConfig.InitConfig(true);
+            Assert.Null(CadSubstValueBroker.GetSubstValue("C25/30", ArCalcCadFixture.Material));
+            Assert.NotNull(CadSubstValueBroker.GetSubstValue("Stahlbeton", ArCalcCadFixture.Material));
+            CadSubstValueBroker.DeleteGroup(CadSubstValueBroker.GetGroup(group.Id));
+            ArCalcCadConfig.InitConfig(true);
+            Assert.Null(CadSubstValueBroker.GetSubstValue("Stahlbeton", ArCalcCadFixture.Material));
+        }
+
+        [Fact]
+        public void RulesAndTheirParametersAreOverriddenAndDeletedForTheUser()
+        {
+            // a master rule with its parameter, then a rule of the user
+            ArCalcCadFixture.Rows("CALROREX_CAD_RULE", new object[] { 7, 34, 0, 0 });
+            ArCalcCadFixture.Rows("CALROREX_CAD_RULE_PARAMETER", new object[] { 7, 2, "plaster_thickness", "0.01", 0, 0 });
+            ArCalcCadConfig.InitConfig(true);
+            CadRuleMod rule = CadRuleBroker.CreateRule(34);
+            CadRuleParameterBroker.CreateOrReplaceParam(rule.Id, 2, "plaster_thickness", "0.02");
+            CadRuleParameterBroker.CreateOrReplaceParam(7, 2, "plaster_thickness", "0.03");
+            ArCalcCadConfig.InitConfig(true);
+            Assert.Equal("0.02", CadRuleParameterBroker.GetRuleParameterByRuleId_ParamNo_ParamName(rule.Id, 2, "plaster_thickness").ParamValue);
+            Assert.Equal("0.03", CadRuleParameterBroker.GetRuleParameterByRuleId_ParamNo_ParamName(7, 2, "plaster_thickness").ParamValue);
+            Assert.Equal("0.01", ArCalcCadFixture.Scalar("SELECT PARAM_VALUE FROM CALROREX_CAD_RULE_PARAMETER WHERE RULE_ID = 7 AND LANGUAGE_ID = 0"));
+
+            // deleting hides the master rule for the user only, with its parameters
+            CadRuleBroker.DeleteRule(CadRuleBroker.GetRuleById(7));
+            CadRuleBroker.DeleteRule(CadRuleBroker.GetRuleById(rule.Id));
+            ArCalcCadConfig.InitConfig(true);
+            Assert.False(CadRuleBroker.HasRule(7) || CadRuleBroker.HasRule(rule.Id));
+            Assert.Null(CadRuleParameterBroker.GetRuleParameterByRuleId_ParamNo_ParamName(7, 2, "plaster_thickness"));
+            Assert.Equal(1L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_CAD_RULE WHERE RULE_ID = 7 AND LANGUAGE_ID = 0"));
+        }
+
+        [Fact]
+        public void TextExchangeFilesAreImportedAndRulesExportedForTheNextImport()
+        {
+            string file = Path.GetTempFileName(), exported = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllLines(file, new[]
+                {
+                    "TEXT:valuekind;111;Rauminhalt;",
+                    "TEXT:craft;6;Beton;Betonarbeiten",
+                    "INI:text;city;;;Bern",
+                    "MAT:11;Ziegel;Backstein;Tonziegel",
+                    "COLOR:32;7",
+                    "PLASTER:Kalkputz;34;PlasterThickness;0.015",
+                    "PLASTER:Gipsputz;x",
+                });
+                var import = new DataImport(file, 27.079);
+                foreach (DataImportBase item in new DataImportBase[] { new DataImportText(), new DataImportINI(), new DataImportMaterial(false),
+                                                                       new DataImportColor(), new DataImportRulePlasterThickness(false) })
+                    import.AddDataImport(item);
+                import.Import();
+                Assert.True(import.HasError);
+                Assert.Contains("[1001]", import.Info);
+                Assert.Equal("Rauminhalt", CadValueKindBroker.GetValueKindById(ArCalcCadFixture.Volume).Name);
+                Assert.Equal("Betonarbeiten", CadCraftBroker.GetCraftById(ArCalcCadFixture.Concrete).Description);
+                Assert.Equal("Bern", CadIniBroker.GetIniString("text", "city", null));
+                Assert.Equal(new[] { "Backstein", "Tonziegel" },
+                             CadSubstValueBroker.GetSubstValue("Ziegel", ArCalcCadFixture.Material).Synonyms.Values.Select(v => v.Value).OrderBy(v => v));
+                Assert.Equal(7, CadObjectKindBroker.GetObjectKindById(ArCalcCadFixture.Wall).Pen);
+
+                var export = new DataExport(exported);
+                export.AddDataExport(new DataExportRulePlasterThickness());
+                export.Export();
+                Assert.Contains("PLASTER:Kalkputz;34;PlasterThickness;0.015", File.ReadAllLines(exported));
+
+                // the exported rule is kept by the next import
+                var again = new DataImport(exported, 27.079);
+                var plaster = new DataImportRulePlasterThickness(false);
+                again.AddDataImport(plaster);
+                again.Import();
+                Assert.Equal((0, 1), (plaster.CountNew, plaster.CountKeep));
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(exported);
+            }
         }
 
         [Fact]
