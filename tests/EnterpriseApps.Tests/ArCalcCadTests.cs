@@ -17,7 +17,7 @@ namespace EnterpriseApps.Tests
     /// </summary>
     public class ArCalcCadFixture
     {
-        public const int Norm = 3, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6;
+        public const int Norm = 3, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6, Epd = 70, EpdSource = 102;
 
         public ArCalcCadFixture()
         {
@@ -27,7 +27,8 @@ namespace EnterpriseApps.Tests
                 "CALROREX_CAD_PROJECT", "CALROREX_CAD_VARIANT", "CALROREX_CAD_BUILDING", "CALROREX_CAD_STOREY", "CALROREX_CAD_OBJECT",
                 "CALROREX_CAD_OBJECT_VALUE", "CALROREX_CAD_OBJECT_ATTRIBUTE", "CALROREX_CAD_INI", "CALROREX_CAD_RULE",
                 "CALROREX_CAD_RULE_PARAMETER", "CALROREX_CAD_SUBST_VALUE", "CALROREX_CAD_SUBST_RULE", "CALROREX_COST_ASSIGN",
-                "CALROREX_EBKP_NORM_COST_ASSIGN", "CALROREX_CAD_PROJECT_OVERRIDE" })
+                "CALROREX_EBKP_NORM_COST_ASSIGN", "CALROREX_CAD_PROJECT_OVERRIDE", "CALROREX_CAD_ATTRIBUTE_VALUE", "CALROREX_OBJECT_ATTR_SEL",
+                "ECAD_MAT_PROD_MAPPING", "ECAD_MAT_PROD_MAPPING_RANK", "ECAD_MAT_PROD_MAPPING_SOURCE", "ECAD_MAT_PROD_MAPPING_TYPE" })
                 Sql("DELETE FROM " + table);
             Rows("CALROREX_LANGUAGE", new object[] { 0, "MASTER", "", -1 }, new object[] { 1, "DE", "", 0 },
                  new object[] { 10, "DE-CH", "", 1 }, new object[] { 100, "DE-CH", "", 10 });
@@ -36,7 +37,13 @@ namespace EnterpriseApps.Tests
                  new object[] { Wall, "Wall", "", Norm, 0 });
             Rows("CALROREX_CAD_VALUE_KIND", new object[] { Area, "Area", "", Norm, 0 }, new object[] { Area, "Fläche", "", Norm, 1 },
                  new object[] { Volume, "Volume", "", Norm, 0 });
-            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { Material, "Material", "", Norm, 0 });
+            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { Material, "Material", "", Norm, 0 }, new object[] { Epd, "EPD", "", Norm, 0 },
+                 new object[] { EpdSource, "EPD source", "", Norm, 0 });
+            // walls take part in the product mapping; EPDs come from one source
+            Rows("CALROREX_OBJECT_ATTR_SEL", new object[] { Wall, Material });
+            Rows("CALROREX_CAD_ATTRIBUTE_VALUE", new object[] { 500, EpdSource, 0, "Oekobaudat", "", 0 });
+            Rows("ECAD_MAT_PROD_MAPPING_SOURCE", new object[] { 1, EpdSource, 500, 1 });
+            Rows("ECAD_MAT_PROD_MAPPING_TYPE", new object[] { 1, 1, Epd });
             Rows("CALROREX_CAD_CRAFT", new object[] { Masonry, "Masonry", "", 0, 0 }, new object[] { Masonry, "Mauerwerk", "", 10, 0 },
                  new object[] { Concrete, "Concrete", "", 0, 0 });
             Rows("CALROREX_CAD_PROJECT", new object[] { 1, Norm, "P-001", "House", "", null, null });
@@ -285,6 +292,50 @@ namespace EnterpriseApps.Tests
             {
                 File.Delete(file);
                 File.Delete(exported);
+            }
+        }
+
+        static CadMatProdMappingMod NewMapping(string epd) => new CadMatProdMappingMod
+        {
+            Material = { Name = "Kalksandstein" }, Context = { Name = "Wall" }, SourceId = 1, TypeId = 1, Value = { Guid = epd },
+        };
+
+        [Fact]
+        public void ProductMappingsOverrideGlobalRulesPerProjectAndGiveObjectsTheirEpd()
+        {
+            CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+            CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Global));
+            NewMapping("epd-global").Save();
+            CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Project));
+            CadMatProdMappingMod project = NewMapping("epd-project");
+            project.Rank = 2;
+            project.Save();
+            try
+            {
+                CadMatProdMappingRankBroker.ReadRanks(new Scope(Scope.eScope.Project));
+                CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Project));
+                CadMatProdMappingMod mapping = Assert.Single(CadMatProdMappingBroker.Mappings);
+                Assert.Equal(("epd-project", "epd-global", 2d), (mapping.Value.Guid, mapping.GlobalMapping.Value.Guid, mapping.Rank));
+                CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Global));
+                Assert.Equal("epd-global", Assert.Single(CadMatProdMappingBroker.Mappings).Value.Guid);
+
+                // the wall of Kalksandstein gets the project's EPD and its source
+                CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Project));
+                CadVariantBroker.CadVariant.ApplyProdMappings();
+                CadObjectMod wall = CadVariantBroker.GetObjectByCADId("W1");
+                Assert.Equal("epd-project", wall.GetAttributeValue(ArCalcCadFixture.Epd, null));
+                Assert.Equal(500, wall.GetAttribute(ArCalcCadFixture.EpdSource).AttributeValId);
+                Assert.Null(CadVariantBroker.GetObjectByCADId("R1").GetAttribute(ArCalcCadFixture.Epd));
+
+                // without the project's rules the global one is left
+                CadMatProdMappingBroker.RemoveMappingsFromDb(CadVariantBroker.ProjectId);
+                CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Project));
+                Assert.Equal("epd-global", Assert.Single(CadMatProdMappingBroker.Mappings).Value.Guid);
+            }
+            finally
+            {
+                CadVariantBroker.RemoveProdMappings(CadVariantBroker.CadVariant.CadObjects.Values);
+                ArCalcCadFixture.Sql("DELETE FROM ECAD_MAT_PROD_MAPPING");
             }
         }
 
