@@ -28,7 +28,8 @@ namespace EnterpriseApps.Tests
                 "CALROREX_CAD_OBJECT_VALUE", "CALROREX_CAD_OBJECT_ATTRIBUTE", "CALROREX_CAD_INI", "CALROREX_CAD_RULE",
                 "CALROREX_CAD_RULE_PARAMETER", "CALROREX_CAD_SUBST_VALUE", "CALROREX_CAD_SUBST_RULE", "CALROREX_COST_ASSIGN",
                 "CALROREX_EBKP_NORM_COST_ASSIGN", "CALROREX_CAD_PROJECT_OVERRIDE", "CALROREX_CAD_ATTRIBUTE_VALUE", "CALROREX_OBJECT_ATTR_SEL",
-                "ECAD_MAT_PROD_MAPPING", "ECAD_MAT_PROD_MAPPING_RANK", "ECAD_MAT_PROD_MAPPING_SOURCE", "ECAD_MAT_PROD_MAPPING_TYPE" })
+                "ECAD_MAT_PROD_MAPPING", "ECAD_MAT_PROD_MAPPING_RANK", "ECAD_MAT_PROD_MAPPING_SOURCE", "ECAD_MAT_PROD_MAPPING_TYPE",
+                "CALROREX_CAD_OPTION", "CALROREX_CAD_OPTION_PROJECT", "CALROREX_CAD_PROJECT_VALUE", "CALROREX_CAD_PROJECT_ATTRIBUTE" })
                 Sql("DELETE FROM " + table);
             Rows("CALROREX_LANGUAGE", new object[] { 0, "MASTER", "", -1 }, new object[] { 1, "DE", "", 0 },
                  new object[] { 10, "DE-CH", "", 1 }, new object[] { 100, "DE-CH", "", 10 });
@@ -44,6 +45,7 @@ namespace EnterpriseApps.Tests
             Rows("CALROREX_CAD_ATTRIBUTE_VALUE", new object[] { 500, EpdSource, 0, "Oekobaudat", "", 0 });
             Rows("ECAD_MAT_PROD_MAPPING_SOURCE", new object[] { 1, EpdSource, 500, 1 });
             Rows("ECAD_MAT_PROD_MAPPING_TYPE", new object[] { 1, 1, Epd });
+            Rows("CALROREX_CAD_OPTION", new object[] { 1, Norm, 0, Room, Area, 0.5, true });
             Rows("CALROREX_CAD_CRAFT", new object[] { Masonry, "Masonry", "", 0, 0 }, new object[] { Masonry, "Mauerwerk", "", 10, 0 },
                  new object[] { Concrete, "Concrete", "", 0, 0 });
             Rows("CALROREX_CAD_PROJECT", new object[] { 1, Norm, "P-001", "House", "", null, null });
@@ -336,6 +338,66 @@ namespace EnterpriseApps.Tests
             {
                 CadVariantBroker.RemoveProdMappings(CadVariantBroker.CadVariant.CadObjects.Values);
                 ArCalcCadFixture.Sql("DELETE FROM ECAD_MAT_PROD_MAPPING");
+            }
+        }
+
+        [Fact]
+        public void ProjectOverridesAreKeptCompressedPerProject()
+        {
+            CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+            CadProjectOverrideBroker.ProjectOverride.SetFullStoreyOverride("Haus", "EG", true);
+            CadProjectOverrideBroker.ProjectOverride.AreaCoverageRatioIgnoreList.Add("Garage");
+            CadProjectOverrideBroker.ProjectOverride.WriteToDB();
+            Assert.NotEqual((byte)'<', ((byte[])ArCalcCadFixture.Scalar("SELECT DATA FROM CALROREX_CAD_PROJECT_OVERRIDE WHERE PROJECT_ID = 1"))[0]);
+            CadProjectOverrideBroker.ProjectOverride.Clear();
+            CadProjectOverrideBroker.ReadOverrides();
+            CadProjectOverride read = CadProjectOverrideBroker.ProjectOverride;
+            Assert.True(read.GetFullStoreyOverride("Haus", "EG", out bool fullStorey) && fullStorey);
+            Assert.True(read.IgnoreAreaCoverageRatio("Garage"));
+            Assert.False(read.GetFullStoreyOverride("Haus", "OG", out _));
+        }
+
+        [Fact]
+        public void OptionsWithProjectDataAndMappingsTravelAsXml()
+        {
+            string options = Path.GetTempFileName(), mappings = Path.GetTempFileName();
+            try
+            {
+                CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+                CadProjectValueBroker.WriteToDB(new List<CadProjectValueMod> { new CadProjectValueMod(1, ArCalcCadFixture.Area, 250) });
+                CadProjectAttributeBroker.WriteToDB(new List<CadProjectAttributeMod> { new CadProjectAttributeMod(1, ArCalcCadFixture.Material, "Holz") });
+                CadProjectValueBroker.ReadValues();
+                CadProjectAttributeBroker.ReadAttributes();
+                var export = new XmlExportNorm();
+                CadOptionBroker.Options.ExportToXml(export);
+                CadProjectValueBroker.Export(export);
+                CadProjectAttributeBroker.Export(export);
+                export.SaveToFile(options);
+
+                var import = new XmlImportNorm();
+                Assert.True(import.LoadFromFile(options));
+                Assert.True(import.Get(out List<object> objects));
+                Assert.Equal(0.5, objects.OfType<CadOptionMod>().Single().Value);
+                Assert.Equal(250, objects.OfType<CadProjectValueMod>().Single().Value);
+                Assert.Equal("Holz", objects.OfType<CadProjectAttributeMod>().Single().Value);
+                var optionDictionary = new OptionDictionary();
+                Assert.True(optionDictionary.ImportFromXml(objects));
+                Assert.Equal(ArCalcCadFixture.Area, optionDictionary[1].ValueKindId);
+
+                var mappingExport = new XmlExportMapping();
+                mappingExport.Add(NewMapping("epd-xml"));
+                mappingExport.SaveToFile(mappings);
+                var mappingImport = new XmlImportMapping();
+                Assert.True(mappingImport.LoadFromFile(mappings));
+                Assert.True(mappingImport.Get(out List<object> list));
+                CadMatProdMappingMod mapping = Assert.IsType<CadMatProdMappingMod>(Assert.Single(list));
+                Assert.Equal(("Kalksandstein", "6f1c2a10-0000-4000-8000-000000000001", "Wall", "epd-xml", 1),
+                             (mapping.Material.Name, mapping.Material.Guid, mapping.Context.Name, mapping.Value.Guid, mapping.TypeId));
+            }
+            finally
+            {
+                File.Delete(options);
+                File.Delete(mappings);
             }
         }
 
