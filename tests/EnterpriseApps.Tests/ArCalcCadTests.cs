@@ -7,6 +7,8 @@ using arDotNet.Provider.Cad;
 using CadHost;
 using MySql.Data.MySqlClient;
 using Xunit;
+using S = DocumentFormat.OpenXml.Spreadsheet;
+using DocumentFormat.OpenXml.Packaging;
 
 namespace EnterpriseApps.Tests
 {
@@ -398,6 +400,93 @@ namespace EnterpriseApps.Tests
             {
                 File.Delete(options);
                 File.Delete(mappings);
+            }
+        }
+
+        /// <summary>A report template: cells of sheet "Report" (shared strings), its settings and defined names.</summary>
+        static void Template(string path, Dictionary<string, string> cells, string[] settings, Dictionary<string, string> names)
+        {
+            using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                wb.Workbook = new S.Workbook(new S.Sheets());
+                var strings = new List<string>();
+                var sst = wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new S.SharedStringTable();
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new S.Stylesheet(new S.Fonts(new S.Font(new S.FontSize { Val = 11 }, new S.FontName { Val = "Arial" })),
+                    new S.Fills(new S.Fill()), new S.Borders(new S.Border()), new S.CellFormats(new S.CellFormat()));
+                uint id = 1;
+                foreach (var sheet in new[] { ("Report", cells), ("Settings", settings.Select((v, i) => ("A" + (i + 1), v)).ToDictionary(c => c.Item1, c => c.v)) })
+                {
+                    var data = new S.SheetData();
+                    foreach (var cell in sheet.Item2.OrderBy(c => int.Parse(c.Key.Substring(1))))
+                    {
+                        strings.Add(cell.Value);
+                        sst.AppendChild(new S.SharedStringItem(new S.Text(cell.Value)));
+                        data.AppendChild(new S.Row(new S.Cell { CellReference = cell.Key, DataType = S.CellValues.SharedString,
+                            CellValue = new S.CellValue((strings.Count - 1).ToString()) }) { RowIndex = uint.Parse(cell.Key.Substring(1)) });
+                    }
+                    var ws = wb.AddNewPart<WorksheetPart>();
+                    ws.Worksheet = new S.Worksheet(new S.SheetFormatProperties { DefaultRowHeight = 15, BaseColumnWidth = 10 }, data, new S.PageMargins { Left = 0.7, Right = 0.7, Top = 0.75, Bottom = 0.75, Header = 0.3, Footer = 0.3 },
+                        new S.PageSetup { PaperSize = 9 });
+                    wb.Workbook.Sheets.AppendChild(new S.Sheet { Id = wb.GetIdOfPart(ws), SheetId = id++, Name = sheet.Item1 });
+                }
+                wb.Workbook.AppendChild(new S.DefinedNames(names.Select(d => new S.DefinedName { Name = d.Key, Text = d.Value })));
+            }
+        }
+
+        [Fact]
+        public void ReportsListedInReportsXmlAreFilledFromTheirTemplates()
+        {
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arcalc_reports_" + Guid.NewGuid().ToString("N"))).FullName;
+            Func<string, string> setting = Cutil2dll.NativeHost.Setting;
+            Cutil2dll.NativeHost.Setting = key => key == "ReportPaths" ? reports : setting(key);
+            try
+            {
+                File.WriteAllText(Path.Combine(reports, "reports.xml"),
+                    "<reports><report id=\"Synonyme\" bez=\"9.1\" text=\"Synonyme\"/><report id=\"CadObjekte\" bez=\"9.2\" text=\"Objekte\"/>" +
+                    "<report id=\"Treppen\" bez=\"3.1\" text=\"Treppen\" typ=\"1\"/></reports>");
+                File.WriteAllText(Path.Combine(reports, "txt_var.xml"), "<texte><VAR_NORM>SIA 416</VAR_NORM></texte>");
+                Template(Path.Combine(reports, "Synonyme.xlsx"),
+                    new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]", ["A2"] = "[VAR_NORM]", ["A3"] = "[VAR_PROJEKT]", ["A4"] = "[Value]" },
+                    new[] { "report:datatable=synonym" },
+                    new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$4", ["settings"] = "Settings!$A$1:$A$1" });
+                Template(Path.Combine(reports, "Treppen.xlsx"), new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]" }, new[] { "" },
+                    new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$1", ["settings"] = "Settings!$A$1:$A$1" });
+                CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+                CadSubstValueMod group = CadSubstValueBroker.CreateGroup("Holz", ArCalcCadFixture.Material);
+                CadSubstValueBroker.CreateSynonym(group, "Fichte", ArCalcCadFixture.Material);
+
+                // a report without template is not valid, one of type 1 is listed hidden unless all reports are wanted
+                List<ExcelReport> list = Reports.GetList(false);
+                Assert.Equal(new[] { "3.1", "9.1", "9.2" }, list.Select(r => r.ReportNumber));
+                Assert.Equal(new[] { (true, true), (false, true), (false, false) }, list.Select(r => (r.Hidden, r.Valid)));
+                ExcelReport report = list[1];
+                report.DestinationPath = reports;
+                report.Silent = true;
+                report.CreateExcel(false, string.Empty, null, null, true, false);
+                Assert.True(report.Status.Success == ExcelReportStatus.eSuccess.Yes, report.Status.ToString());
+                using (var doc = SpreadsheetDocument.Open(report.Status.ExcelFile, false))
+                {
+                    var shared = doc.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements<S.SharedStringItem>().Select(i => i.InnerText).ToList();
+                    var texts = doc.WorkbookPart.WorksheetParts.SelectMany(w => w.Worksheet.Descendants<S.Cell>())
+                        .Select(c => c.DataType?.Value == S.CellValues.SharedString ? shared[int.Parse(c.CellValue.Text)] : c.InnerText).ToList();
+                    // one block per substitution group
+                    Assert.Equal(new[] { "Synonyme", "SIA 416", "P-001" }, texts.Take(3));
+                    Assert.Contains("Holz", texts);
+                }
+                // the report's data set is written beside it
+                Assert.True(File.Exists(Path.Combine(reports, Path.GetFileNameWithoutExtension(report.Status.ExcelFile) + "_Data.xlsx")));
+
+                // the stair report has no data table here: it fails without output
+                list[0].DestinationPath = reports;
+                list[0].Silent = true;
+                list[0].CreateExcel(false, string.Empty, null, null, false, false);
+                Assert.Equal(ExcelReportStatus.eSuccess.No, list[0].Status.Success);
+            }
+            finally
+            {
+                Cutil2dll.NativeHost.Setting = setting;
+                Directory.Delete(reports, true);
             }
         }
 
