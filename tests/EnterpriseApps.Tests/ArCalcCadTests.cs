@@ -491,6 +491,32 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void CostAssignmentsBelongToTheNormAndAreKeptPerLanguage()
+        {
+            // a master assignment of the norm, and one of another norm that is not read
+            ArCalcCadFixture.Rows("CALROREX_COST_ASSIGN", new object[] { 9, "C2.1", ArCalcCadFixture.Wall, 0, ArCalcCadFixture.Area, 0, " &24", "", 0, 0 },
+                                  new object[] { 10, "C2.1", ArCalcCadFixture.Room, 0, ArCalcCadFixture.Area, 0, " &24", "", 0, 0 });
+            ArCalcCadFixture.Rows("CALROREX_EBKP_NORM_COST_ASSIGN", new object[] { ArCalcCadFixture.Norm, 9 }, new object[] { 1, 10 });
+            CostAssignBroker.ReadCostAssigns();
+            var created = new CostAssignMod(0) { CostName = "C2.1", ObjectKindId = ArCalcCadFixture.Room, ValueKindId = ArCalcCadFixture.Area, Formula = " &24 * 2" };
+            CostAssignBroker.CreateCostAssign(created);
+            CostAssignMod master = CostAssignBroker.GetCostAssign(9);
+            master.Conditions = " $11 = \"Beton\"";
+            CostAssignBroker.WriteToDB(master);
+            CostAssignBroker.ReadCostAssigns();
+            Dictionary<int, CostAssignMod> assigns = CostAssignBroker.GetCostAssigns(new List<string> { "C2.1" });
+            Assert.Equal(new[] { 9, created.Id }, assigns.Keys.OrderBy(k => k));
+            Assert.Equal(("Wall", " $11 = \"Beton\""), (assigns[9].ObjectKind, assigns[9].Conditions));
+            Assert.Equal("C2.1;25;Raum;24;Fläche; &24 * 2;Fläche * 2;;;0;0;0", assigns[created.Id].ExportString());
+
+            // deleting hides the master assignment for the user only
+            CostAssignBroker.DeleteCostAssign(assigns[9]);
+            CostAssignBroker.ReadCostAssigns();
+            Assert.Null(CostAssignBroker.GetCostAssign(9));
+            Assert.Equal(1L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_COST_ASSIGN WHERE ASSIGN_ID = 9 AND LANGUAGE_ID = 0 AND CONDITIONS = ''"));
+        }
+
+        [Fact]
         public void ExpressionsEvaluateFormulasAndConditions()
         {
             var calc = new ArCalcExpression();
