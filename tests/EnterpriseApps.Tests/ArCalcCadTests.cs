@@ -516,6 +516,34 @@ namespace EnterpriseApps.Tests
             Assert.Equal(1L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_COST_ASSIGN WHERE ASSIGN_ID = 9 AND LANGUAGE_ID = 0 AND CONDITIONS = ''"));
         }
 
+        [Fact(Skip = "needs 011: EPDDataProvider.GetDataProvider(EPDDataSourceDotNet.Connector) to give the Oekobaudat API provider")]
+        public void SustainabilityReadsTheEpdIndicatorsOfAnObjectFromItsSource()
+        {
+            const string concrete = "0a1b2c3d-1111-4222-8333-944455566677";
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT_ATTRIBUTE", new object[] { 2, 50, ArCalcCadFixture.Epd, 0, concrete },
+                                  new object[] { 2, 51, ArCalcCadFixture.EpdSource, 500, "" });
+            try
+            {
+                CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+                CadObjectMod wall = CadVariantBroker.GetObjectByCADId("W1");
+                using (OekobaudatServer.Program.Start(OekobaudatServer.Program.DefaultRoot))
+                {
+                    // the EPD catalogue holds the concrete's EPD
+                    var api = CutilDotNet.Sustainability.EPDDataProvider.GetDataProvider();
+                    api.ApiGetDataStocks();
+                    api.ApiGetFullEPD(concrete, CutilDotNet.Sustainability.OekobaudatWebAPI.LatestDataStock.Uuid);
+                    Assert.True(new ArCalcCad.ExportData.Sustainability("gwpTotal").GetValues(wall.EPD, wall.EPDSource, out var values));
+                    Assert.Equal(230.0, values.Single(v => v.LifeCycle == "A1to3").Value);
+                    Assert.Contains(concrete, values.Link);
+                    Assert.False(new ArCalcCad.ExportData.Sustainability(null).GetValues(wall.EPD, wall.EPDSource, out _));
+                }
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ATTRIBUTE_ID IN (50, 51)");
+            }
+        }
+
         [Fact]
         public void ExpressionsEvaluateFormulasAndConditions()
         {
