@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Xml;
 using ErrorMessages;
+using MelreTia;
 
 // Class representing group of settings
 // (e.g. DataGridStyle)
@@ -39,6 +40,12 @@ namespace BCF_Manager
 
         public SettingsGroup(string name)
             : base(name)
+        {
+        }
+
+        /// <summary>For the XML serializer, which builds groups before it reads their names.</summary>
+        protected SettingsGroup()
+            : base("")
         {
         }
 

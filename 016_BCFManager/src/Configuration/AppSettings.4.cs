@@ -1,8 +1,6 @@
 using System;
 using Microsoft.Win32;
-using BCF;
-using LogHelp;
-using static BCF_Manager;
+using BCF_Manager;
 
 namespace Configuration
 {
@@ -37,7 +35,7 @@ namespace Configuration
             }
             key = (Microsoft.Win32.RegistryKey)keyCU.OpenSubKey(REG_KEY1, true);
 
-            return key;
+            return OpenSettingsRegistryKey(key);
         }
 
         /// <summary>
@@ -108,7 +106,7 @@ namespace Configuration
                     bSaveCameraAndSectionPlanesOnly = ReadRegistryInt(key, REG_VALUE31, 0) == 1;
                     bSaveSnapshotOnly = ReadRegistryInt(key, REG_VALUE32, 0) == 1;
                     showComponentColor = ReadRegistryInt(key, REG_VALUE_COLOR_ENABLED, 1) == 1;
-                    AutoSyncBCFTopicWithIssuesMgrPluginMgrHack.isSyncEnabled = ReadRegistryInt(key, REG_VALUE_AUTO_SYNC_ENABLED, 0) == 1;
+                    isAutoSyncEnabled = ReadRegistryInt(key, REG_VALUE_AUTO_SYNC_ENABLED, 0) == 1;
                     bAllowStatisticsTracking = ReadRegistryInt(key, REG_VALUE33, 1) == 1;
                    
 
@@ -187,7 +185,7 @@ namespace Configuration
             }
             catch (Exception e)
             {
-                LogHelper.LogException(e);
+                LogException(e);
             }
         }
 
@@ -212,7 +210,7 @@ namespace Configuration
                 }
                 catch (Exception e)
                 {
-                    LogHelper.LogException(e);
+                    LogException(e);
                 }
 
             }
@@ -241,7 +239,7 @@ namespace Configuration
                 }
                 catch (Exception e)
                 {
-                    LogHelper.LogException(e);
+                    LogException(e);
                 }
             }
             return i;
