@@ -78,7 +78,7 @@ namespace EnterpriseApps.Tests
             ArDotNetEntries.OpenCadDatabase();
         }
 
-        public static void Sql(string sql, params object[] values)
+        static object Run(string sql, object[] values, Func<MySqlCommand, object> run)
         {
             using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
             using (var command = new MySqlCommand(sql, connection))
@@ -86,21 +86,13 @@ namespace EnterpriseApps.Tests
                 for (int i = 0; i < values.Length; i++)
                     command.Parameters.AddWithValue("@p" + i, values[i]);
                 connection.Open();
-                command.ExecuteNonQuery();
+                return run(command);
             }
         }
 
-        public static object Scalar(string sql, params object[] values)
-        {
-            using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
-            using (var command = new MySqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
+        public static void Sql(string sql, params object[] values) => Run(sql, values, c => c.ExecuteNonQuery());
+
+        public static object Scalar(string sql, params object[] values) => Run(sql, values, c => c.ExecuteScalar());
 
         public static void Rows(string table, params object[][] rows)
         {
