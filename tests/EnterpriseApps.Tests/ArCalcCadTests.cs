@@ -13,18 +13,17 @@ using DocumentFormat.OpenXml.Packaging;
 namespace EnterpriseApps.Tests
 {
     /// <summary>
-    /// The CAD database (setting CadDb) with the catalogues of a Swiss-German user: the language chain
-    /// DE-CH (user region 100) → DE-CH (system region 10) → DE (1) → master (0), norm SIA (3), and the
-    /// kinds the tests use. Opened the way the host opens it; the catalogues are read once.
+    /// The CAD database (setting CadDb) with the language tree and norms of its schema, opened as the
+    /// host opens it for a Swiss-German user (DE-CH, norm SIA D), and the catalogues the tests use.
     /// </summary>
     public class ArCalcCadFixture
     {
-        public const int Norm = 3, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6, Epd = 70, EpdSource = 102;
+        public const int Norm = (int)arDotNet.Provider.Cad.Norm.eNorm.SIAD, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6, Epd = 70, EpdSource = 102;
 
         public ArCalcCadFixture()
         {
             Program.Start();
-            foreach (string table in new[] { "CALROREX_LANGUAGE", "CALROREX_NORM", "CALROREX_CAD_OBJECT_KIND", "CALROREX_CAD_VALUE_KIND",
+            foreach (string table in new[] { "CALROREX_CAD_OBJECT_KIND", "CALROREX_CAD_VALUE_KIND",
                 "CALROREX_CAD_VALUE_KIND_TYPE", "CALROREX_CAD_ATTRIBUTE_ID", "CALROREX_CAD_CRAFT", "CALROREX_CAD_DB_PROPERTY",
                 "CALROREX_CAD_PROJECT", "CALROREX_CAD_VARIANT", "CALROREX_CAD_BUILDING", "CALROREX_CAD_STOREY", "CALROREX_CAD_OBJECT",
                 "CALROREX_CAD_OBJECT_VALUE", "CALROREX_CAD_OBJECT_ATTRIBUTE", "CALROREX_CAD_INI", "CALROREX_CAD_RULE",
@@ -33,9 +32,6 @@ namespace EnterpriseApps.Tests
                 "ECAD_MAT_PROD_MAPPING", "ECAD_MAT_PROD_MAPPING_RANK", "ECAD_MAT_PROD_MAPPING_SOURCE", "ECAD_MAT_PROD_MAPPING_TYPE",
                 "CALROREX_CAD_OPTION", "CALROREX_CAD_OPTION_PROJECT", "CALROREX_CAD_PROJECT_VALUE", "CALROREX_CAD_PROJECT_ATTRIBUTE" })
                 Sql("DELETE FROM " + table);
-            Rows("CALROREX_LANGUAGE", new object[] { 0, "MASTER", "", -1 }, new object[] { 1, "DE", "", 0 },
-                 new object[] { 10, "DE-CH", "", 1 }, new object[] { 100, "DE-CH", "", 10 });
-            Rows("CALROREX_NORM", new object[] { Norm, "SIA", "", 0 }, new object[] { 0, "NONE", "", 0 });
             Rows("CALROREX_CAD_OBJECT_KIND", new object[] { Room, "Room", "", Norm, 0 }, new object[] { Room, "Raum", "", Norm, 100 },
                  new object[] { Wall, "Wall", "", Norm, 0 });
             Rows("CALROREX_CAD_VALUE_KIND", new object[] { Area, "Area", "", Norm, 0 }, new object[] { Area, "Fläche", "", Norm, 1 },
@@ -62,20 +58,9 @@ namespace EnterpriseApps.Tests
                  new object[] { 1, "general", "precision", "general", "precision", "5", 100, 0 },
                  new object[] { 2, "general", "legacy", "general", "legacy", "1", 0, 0 },
                  new object[] { 2, "general", "legacy", "general", "legacy", "1", 100, 1 });
-            OpenCadDatabase();
-            DB.Get().SetDbVersion(false, 27, 79);
-            ArCalcCadConfig.InitConfig(true);
-        }
-
-        /// <summary>
-        /// Opens the CAD database as the host does; a manager that another test opened before the
-        /// languages were there is replaced, as the host starts with a new one.
-        /// </summary>
-        static void OpenCadDatabase()
-        {
-            if (DB.Get() != null && DB.Get().LanguageInfo?.Id != 100)
-                typeof(DB).GetField("dbManager_", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             ArDotNetEntries.OpenCadDatabase();
+            DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 5);
+            ArCalcCadConfig.InitConfig(true);
         }
 
         static object Run(string sql, object[] values, Func<MySqlCommand, object> run)
@@ -117,7 +102,7 @@ namespace EnterpriseApps.Tests
             Assert.Equal("Fläche", CadValueKindBroker.GetValueKindById(ArCalcCadFixture.Area).Name);
             Assert.Equal(ArCalcCadFixture.Masonry, CadCraftBroker.GetCraftByNeutralName("Masonry").Id);
             Assert.Equal("Mauerwerk", CadCraftBroker.GetCraftById(ArCalcCadFixture.Masonry).Name);
-            Assert.Equal(27.079, ArCalcCadConfig.DBVersion, 6);
+            Assert.Equal(ArDotNetEntries.MajorVersion + 0.005, ArCalcCadConfig.DBVersion, 6);
             var projects = ArCalcCadConfig.GetProjects(DB.Get().Norm);
             Assert.Equal(new[] { "P-001" }, projects.Keys);
             Assert.Equal(new[] { "house.ndw", "house-b.ndw" }, projects["P-001"].Variants.Values);
