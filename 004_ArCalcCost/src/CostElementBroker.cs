@@ -1,10 +1,7 @@
 namespace ArCalcCost
 {
     using ArCalcCad;
-    using ArCalcCad.Natel.Database;
     using arDotNet.Provider.Cad;
-    using ArDatabaseSchema.Id;
-    using ArDatabaseSchema.Km;
     using CALROREX.Database.MySQL;
     using System;
     using System.Collections.Generic;

@@ -5,7 +5,6 @@ using Cad = arDotNet.Provider.Cad;
 using ArCalcCad;
 using DbInterfaceDotNet.Provider;
 using System.Globalization;
-using arDotNet.Misc;
 using arDotNet.Provider;
 
 namespace ArCalcCost

@@ -1,10 +1,5 @@
 using ArCalcCad;
 using arDotNet.Provider.Cad;
-using ArDatabaseSchema.Id;
-using ArDatabaseSchema.Km;
-using Bauad.Activity.ActEkg;
-using Bauad.Activity.ActProject;
-using Bauad.Simple;
 using Cutil2dll;
 using CutilDotNet.Translation;
 using CALROREX.Database.MySQL;
@@ -153,6 +148,13 @@ namespace ArCalcCost
                 }
                 return m_desc;
             }
+        }
+
+        /// <summary>Closes the catalogue database; the next access to DESC opens it again.</summary>
+        public static void Close()
+        {
+            m_desc?.Close();
+            m_desc = null;
         }
     }
 }
