@@ -13,7 +13,7 @@ DB_PASSWORD=ea
 # setting key, database name and the folder whose *.sql files (in name order) make its schema
 DATABASES=(
   "CadDb:ea_cad:007_arDotNet/db"
-  "EkgDb:ea_ekg:021_ArCalcCost/db"
+  "EkgDb:ekg00001:021_ArCalcCost/db"
   "TestDb:ea_test:"
   "EpdDb:ecad_epd:011_CutilDotNet/db"
 )

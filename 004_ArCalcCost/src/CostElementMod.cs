@@ -404,10 +404,9 @@ namespace ArCalcCost
                 D30 d30 = new D30(EKG.DESC);
 
                 // The next id is one above the current maximum for this owner, language, version
-                // and element. This query uses the undotted EKG name, while inserts in this class
-                // store the dotted D11 form.
+                // and element, named in the dotted D11 form in which the inserts store it.
                 string sql = String.Format("SELECT MAX(d30.id) FROM d30 WHERE eigner = {0} AND sprache = {1} AND version = {2} AND element = '{3}'",
-                    this.Owner, ArCalcCadConfig.LangNo, this.Version, this.ElementNameEKG);
+                    this.Owner, ArCalcCadConfig.LangNo, this.Version, this.ElementNameEKGForD11);
 
                 // With no matching rows the result stays -1. The cast to short wraps if the
                 // maximum is already short.MaxValue.
@@ -780,7 +779,7 @@ namespace ArCalcCost
             if (Cad.DB.Get().EkpCatalogueInformation.IsValid)
             {
                 // The type keeps the parent's Element and is identified by Main and Sub; EAID is
-                // the GUID as a string.
+                // the GUID in braces, as DataExportCostElements compares it.
                 element = new CostElementMod()
                 {
                     Recid = recid,
@@ -795,7 +794,7 @@ namespace ArCalcCost
                     Detelguid = oGuid,
                     Value = 0.0,
                     BQCode = string.Empty,
-                    EAID = oGuid.ToString(),
+                    EAID = oGuid.ToString("B"),
                 };
                 // Assigns are read under the new Name, which includes the padded Main and Sub.
                 element.GetCostAssigns(element.Name);

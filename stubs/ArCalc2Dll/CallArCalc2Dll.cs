@@ -32,7 +32,7 @@ namespace ArCalc2Dll
 
         private static string Setting(string key) => NativeHost.Setting?.Invoke(key);
 
-        /// <summary>Path of the cost catalogue's Server.ini (setting ServerIni).</summary>
+        /// <summary>Path of the cost catalogue's Server.ini, which the host writes from its settings (ServerIni).</summary>
         public static string GetServerIniPath() => Setting("ServerIni");
 
         /// <summary>The report folders (setting ReportPaths, separated by ';'), in search order.</summary>

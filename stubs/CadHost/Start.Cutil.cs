@@ -21,7 +21,8 @@ namespace CadHost
             if (cutilStarted)
                 return;
             cutilStarted = true;
-            Cutil2dll.NativeHost.Init(key => key == "MessageFolder" ? HostPath(key) : HostSettings.Get(key));
+            // the cost catalogue's Server.ini (ArCalc2Dll's GetServerIniPath) is written from setting EkgDb
+            Cutil2dll.NativeHost.Init(key => key == "MessageFolder" ? HostPath(key) : key == "ServerIni" ? ServerIni.Write() : HostSettings.Get(key));
             Cutil.Init(HostSettings.Get("CadVersion"), HostPath("HD_U"), HostPath("HD_USR"), HostSettings.Get("HD_LA"), HostPath("LogFile"));
             Cutil.InitODBC(HostSettings.Get("OdbcDsn"));
             Cutil.SetProgramVersionInfo(HostSettings.Get("ProgramVersionInfo"));

@@ -1,0 +1,337 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ArCalcCad;
+using ArCalcCad.ExportData;
+using ArCalcCost;
+using arDotNet.Provider.Cad;
+using CadHost;
+using CALROREX.Database.MySQL;
+using Cutil2dll;
+using Microsoft.Win32;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace EnterpriseApps.Tests
+{
+    /// <summary>
+    /// The CAD database of ArCalcCadFixture in the Bim2Cost edition, with the catalogue database
+    /// ekg00001 (setting EkgDb): owner 7 with catalogue versions 19 and 20, owner 8 of another
+    /// catalogue group. Room R1 goes with its area into "C 2.1", wall W1 with its volume into the
+    /// element type "C 2.1.0.0.3". Load() sets catalogue, rules and prices anew for each test.
+    /// </summary>
+    public class ArCalcCostFixture : ArCalcCadFixture, IDisposable
+    {
+        public const int Owner = 7, Version = 19;
+        public static readonly Guid TypeGuid = new Guid("3c0e8d2a-5a41-4f0e-9d0b-2f6a00000003");
+        readonly Func<string, string> hostSetting;
+
+        public ArCalcCostFixture()
+        {
+            hostSetting = NativeHost.Setting;
+            NativeHost.Setting = key => key == "IsBim2Cost" ? "true" : hostSetting(key);
+            Sql("DELETE FROM CALROREX_EBKP_NORM_VERSION");
+            Rows("CALROREX_EBKP_NORM_VERSION", new object[] { 1, 10 });
+        }
+
+        public void Load()
+        {
+            foreach (string table in new[] { "CALROREX_COST", "CALROREX_CAD_OBJECT_COST", "CALROREX_COST_ASSIGN", "CALROREX_EBKP_NORM_COST_ASSIGN" })
+                Sql("DELETE FROM " + table);
+            Rows("CALROREX_CAD_OBJECT_COST", new object[] { 1, 0, 1, "C 2.1", 0, "&24", false, 0.0 },
+                 new object[] { 2, 0, 2, "C 2.1.0.0.3", 0, "&111", false, 0.0 });
+            Ekg("DELETE FROM d11; DELETE FROM d30; DELETE FROM dini");
+            foreach (object[] row in new[]
+            {
+                new object[] { Owner, 1, Version, "C", "", "Rohbau" }, new object[] { Owner, 1, Version, "C.002", "", "Wände" },
+                new object[] { Owner, 1, Version, "C.002.001", "m2", "Aussenwände" }, new object[] { Owner, 2, Version, "C.002.009", "m2", "Murs" },
+                new object[] { Owner, 1, 20, "C", "", "Rohbau" }, new object[] { 8, 1, 1, "C", "", "Rohbau" },
+            })
+                Ekg("INSERT INTO d11 (EIGNER, SPRACHE, VERSION, ELEMENT, TEILELEMENT, EINHEIT, BEZEICHNUNG, FLAGS) VALUES (@p0, @p1, @p2, @p3, 0, @p4, @p5, 0)", row);
+            Ekg("INSERT INTO d30 (EIGNER, SPRACHE, VERSION, ELEMENT, TEILELEMENT, GUID, ID, BEZEICHNUNG, EINHEIT, FLAGS) VALUES (@p0, 1, @p1, 'C.002.001', 0, @p2, 3, 'Backstein', 'm2', 0)",
+                Owner, Version, TypeGuid.ToString());
+            CMyINITable ini = ((CMySQLDatabase)EKG.DESC).GetIniTable();
+            ini.WriteString(EkpCatalogueBroker.C_GROUP_OWNER, "7", "2;Muster AG;EKP;Elementkatalog;" + Guid.NewGuid());
+            ini.WriteString(EkpCatalogueBroker.C_GROUP_OWNER, "8", "1;Andere AG;BKP;Baukostenplan;" + Guid.NewGuid());
+
+            CostAssignBroker.ReadCostAssigns();
+            CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+            EkpCatalogueBroker.ReadCatalogues();
+            EkpCatalogueBroker.Catalogue = EkpCatalogueBroker.Catalogues[Owner * 100 + Version];
+            CostElementBroker.ReadCostElements();
+            PriceElementBroker.ReadPriceElements(CadVariantBroker.CadVariant);
+        }
+
+        public static object Ekg(string sql, params object[] values)
+        {
+            using (var connection = new MySqlConnection(HostSettings.Get("EkgDb")))
+            using (var command = new MySqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// Leaves the CAD database at the version the host opens (ArCalcCadFixture sets 27.079) and
+        /// closed, so that the next test class opens it as the host does.
+        /// </summary>
+        public void Dispose()
+        {
+            DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 0);
+            typeof(DB).GetField("dbManager_", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            EKG.Close();
+            NativeHost.Setting = hostSetting;
+        }
+    }
+
+    [CollectionDefinition("ArCalcCost")]
+    public class ArCalcCostCollection : ICollectionFixture<ArCalcCostFixture> { }
+
+    /// <summary>004 ArCalcCost: cost catalogue, prices, rules, cost reports and the cost program link.</summary>
+    [Collection("ArCalcCost")]
+    public class ArCalcCostTests
+    {
+        public ArCalcCostTests(ArCalcCostFixture fixture) => fixture.Load();
+
+        static CostElementMod Element(string name) => CostElementBroker.GetCostElementByName(name);
+
+        [Fact]
+        public void CataloguesOfTheElementGroupAreListedAndOneIsSelected()
+        {
+            Assert.Equal(new[] { 719, 720 }, EkpCatalogueBroker.Catalogues.Keys.OrderBy(k => k));
+            Assert.Equal("Elementkatalog (Version 19)", EkpCatalogueBroker.Catalogues[719].ToString());
+            Assert.True(DB.Get().EkpCatalogueInformation.Is(ArCalcCostFixture.Owner, ArCalcCostFixture.Version));
+            EkpCatalogueBroker.Catalogue = null;
+            Assert.False(DB.Get().EkpCatalogueInformation.IsValid);
+            CostElementBroker.ReadCostElements();
+            Assert.Empty(CostElementBroker.CostElements);
+        }
+
+        [Fact]
+        public void CostElementsOfTheLanguageTotalTheCadQuantities()
+        {
+            Assert.Equal(new[] { "C", "C 2", "C 2.1", "C 2.1.0.0.3" }, CostElementBroker.CostElements.Keys);
+            Assert.Equal((20.5, 3.5), (Element("C 2.1").Value, Element("C 2.1.0.0.3").Value));
+            Assert.Equal(24.0, CostElementBroker.GetValueRek(Element("C 2.1")));
+            Assert.True(Element("C").HasCadObj && Element("C 2").HasChildren);
+            Assert.Equal((6, "C 2.1"), (Element("C 2.1.0.0.3").Level, Element("C 2.1.0.0.3").ParentName));
+            Assert.Same(Element("C 2.1.0.0.3"), CostElementBroker.GetCostElementByGUID(ArCalcCostFixture.TypeGuid));
+        }
+
+        [Fact]
+        public void CatalogueElementsAndTypesAreInsertedChangedAndDeleted()
+        {
+            CostElementMod walls = Element("C 2.1");
+            short id = walls.GetNextFreeMainId();
+            Assert.Equal(4, id);
+            CostElementMod type = walls.InsertElementType(id, 0, "Kalksandstein", "m2", Guid.Empty);
+            Assert.Equal("C 2.1.0.0.4", type.Name);
+            Assert.Equal("Kalksandstein", ArCalcCostFixture.Ekg("SELECT BEZEICHNUNG FROM d30 WHERE RECID = @p0", type.Recid));
+            // the same text and unit again give the stored type
+            Assert.Equal(type.Recid, walls.InsertElementType(id, 0, "Kalksandstein", "m2", Guid.Empty).Recid);
+            CostElementBroker.CostElements.Add(type.Name, type);
+            type.UpdateElementType("Kalksandstein 17.5", "m2");
+            Assert.Equal("Kalksandstein 17.5", ArCalcCostFixture.Ekg("SELECT BEZEICHNUNG FROM d30 WHERE RECID = @p0", type.Recid));
+            type.DeleteElementType();
+            Assert.Null(Element("C 2.1.0.0.4"));
+            Assert.Equal(0L, ArCalcCostFixture.Ekg("SELECT COUNT(*) FROM d30 WHERE RECID = @p0", type.Recid));
+
+            CostElementMod element = Element("C 2").InsertElement(2, "Innenwände", "m2");
+            Assert.Equal("C 2.2", element.Name);
+            Assert.Equal(element.Recid, ArCalcCostFixture.Ekg("SELECT RECID FROM d11 WHERE ELEMENT = 'C.002.002' AND EIGNER = 7 AND VERSION = 19"));
+            element.UpdateElement("Zwischenwände", "m2");
+            Assert.Equal("Zwischenwände", ArCalcCostFixture.Ekg("SELECT BEZEICHNUNG FROM d11 WHERE RECID = @p0", element.Recid));
+            element.DeleteElementTypeGroup(new List<string>());
+            Assert.Equal(0L, ArCalcCostFixture.Ekg("SELECT COUNT(*) FROM d11 WHERE RECID = @p0", element.Recid));
+        }
+
+        [Fact]
+        public void PricesAreKeptPerVariantAndCadQuantitiesFollowTheDrawing()
+        {
+            CostElementMod walls = Element("C 2.1"), brick = Element("C 2.1.0.0.3");
+            PriceElementBroker.UpdatePrice(walls, 120);
+            PriceElementBroker.UpdatePrice(brick, 10);
+            Assert.Equal(2460.0, walls.Price.Total);
+            PriceElementBroker.UpdatePriceQuantity(walls, 30, true);
+            Assert.Equal((312, 3600.0), (walls.Price.Flags, walls.Price.Total));
+
+            // the stored CAD quantity of the type is out of date: reading follows the drawing
+            ArCalcCadFixture.Sql("UPDATE CALROREX_COST SET QUANTITY = 1 WHERE COST_NAME = 'C 2.1.0.0.3'");
+            PriceElementBroker.ReadPriceElements(CadVariantBroker.CadVariant);
+            Assert.Equal((30.0, 3.5), (Element("C 2.1").Price.Quantity, Element("C 2.1.0.0.3").Price.Quantity));
+            Assert.Equal(3.5, ArCalcCadFixture.Scalar("SELECT QUANTITY FROM CALROREX_COST WHERE COST_NAME = 'C 2.1.0.0.3' AND VARIANT_ID = 1"));
+            Assert.Equal(3635.0, PriceElementBroker.GetTotal("C 2"));
+            Assert.Equal(3600.0, PriceElementBroker.GetSum("B", "D", "C 2.1.0"));
+        }
+
+        [Fact]
+        public void CostRulesAndOwnElementTypesAreExportedAndImported()
+        {
+            Element("C 2.1").InsertCostAssign(new CostAssignMod(0) { CostName = "C 2.1", ObjectKindId = ArCalcCadFixture.Room, ValueKindId = ArCalcCadFixture.Area, Formula = "&24", Conditions = "" });
+            Element("C 2").InsertCostAssign(new CostAssignMod(0) { CostName = "C 2", ObjectKindId = ArCalcCadFixture.Wall, ValueKindId = ArCalcCadFixture.Volume, Formula = "&111", Conditions = "" });
+            CostElementMod own = Element("C 2.1").InsertElementType(5, 0, "Beton", "m3", Guid.Empty);
+            CostElementBroker.CostElements.Add(own.Name, own);
+            string file = Path.GetTempFileName();
+            try
+            {
+                var export = new DataExport(file);
+                export.AddDataExport(new DataExportCostAssigns());
+                export.AddDataExport(new DataExportCostElements());
+                export.Export();
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal($"EA:C 2.1;5;Beton;m3;{own.Detelguid}", lines.Last());
+                Assert.StartsWith("RULE:C 2;32;Wall;111;Volume;&111;", lines[0]);
+                Assert.StartsWith("RULE:C 2.1;25;Raum;24;Fläche;&24;", lines[1]);
+
+                // the file changes the formula of C 2.1's rule, drops C 2's and adds one for the type
+                File.WriteAllLines(file, new[] { lines[1].Replace(";&24;", ";&24*2;"), "RULE:C 2.1.0.0.3;32;Wall;111;Volume;&111;;;;0;0;0" });
+                var import = new DataImport(file, 27.079);
+                var rules = new DataImportCostAssigns();
+                import.AddDataImport(rules);
+                import.Import();
+                Assert.Equal((2, 1, 1, 1), (rules.CountRead, rules.CountChg, rules.CountNew, rules.CountDel));
+                Assert.Equal("&24*2", Element("C 2.1").CostAssigns.Values.Single().Formula);
+                Assert.Empty(CostAssignBroker.GetCostAssigns(new List<string> { "C 2" }));
+                Assert.Equal(ArCalcCadFixture.Wall, Element("C 2.1.0.0.3").CostAssigns.Values.Single().ObjectKindId);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CostReportsComeFromTheReportListsDataSet()
+        {
+            PriceElementBroker.UpdatePrice(Element("C 2.1"), 100);
+            FieldInfo exportData = typeof(ArCalcCadReports).GetField("exportData", BindingFlags.Static | BindingFlags.NonPublic);
+            exportData.SetValue(null, null);
+            try
+            {
+                new ArCalcCostReports().Initialize();
+                var dataSet = (DataSetFunc)typeof(ExcelReport).GetField("m_dataSet", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                Assert.True(dataSet("Preise", "", "none", new List<string>(), "", new ExcelReportDataLevel(), out DataSet prices));
+                // the elements with a quantity, price or total: C 2.1 priced, its type with a quantity
+                DataRow[] rows = prices.Tables["cost"].Rows.Cast<DataRow>().ToArray();
+                Assert.Equal(new[] { "C 2.1", "C 2.1.0.0.3" }, rows.Select(r => (string)r["elem.Name"]));
+                Assert.Equal(("C", "C 2", 2050.0, 1.0), ((string)rows[0]["maingroup.Name"], (string)rows[0]["elemgroup.Name"],
+                    (double)rows[0]["price.Total"], (double)rows[0]["price.RatioPercent"]));
+                Assert.False(dataSet("Unbekannt", "", "none", new List<string>(), "", new ExcelReportDataLevel(), out _));
+            }
+            finally
+            {
+                exportData.SetValue(null, null);
+            }
+        }
+
+        /// <summary>A window of the cost program: records the texts sent to it and WM_CLOSE.</summary>
+        class CostProgramWindow : Panel
+        {
+            public readonly List<string> Received = new List<string>();
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == 74)
+                    Received.Add(m.GetMsgNummer() + ":" + m.GetText());
+                else if (m.Msg == 16)
+                    Received.Add("close");
+                base.WndProc(ref m);
+            }
+        }
+
+        /// <summary>The form that embeds the cost program: it hands its messages to Bauad.</summary>
+        class CostHostForm : Form
+        {
+            public readonly TabControl Tabs = new TabControl();
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == Bauad.WM_BAUAD_WND_HANDLE || m.Msg == Bauad.WM_BAUAD_DATA_CHANGED || m.Msg == 74)
+                    Bauad.WndProc(m, Tabs);
+                base.WndProc(ref m);
+            }
+        }
+
+        [Fact]
+        public void CostProgramIsFoundInTheRegistryStartedAndEmbedded()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bauad_" + Guid.NewGuid().ToString("N"))).FullName;
+            string winmess = Path.Combine(dir, Bauad.C_WINMESS_EXE_FILE);
+            File.WriteAllText(Path.Combine(dir, Bauad.C_SERVER_INI_FILE), "");
+            File.WriteAllText(winmess, "#!/bin/sh\n");
+            Process.Start("chmod", $"+x \"{winmess}\"").WaitForExit();
+            string regKey = Bauad.C_RegKeyBauad.TrimEnd('\\');
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(regKey))
+            {
+                key.CreateSubKey("2022").SetValue(Bauad.C_SubRegKeyIni, dir);
+                key.CreateSubKey("2023").SetValue(Bauad.C_SubRegKeyIni, dir);
+                key.CreateSubKey("2024").SetValue(Bauad.C_SubRegKeyIni, Path.GetTempPath());
+            }
+            CadIniBroker.SetIniInt("general", "bauad_ekp", 1);
+            var host = new CostHostForm();
+            host.Tabs.Parent = host;
+            for (int i = 0; i < 3; i++)
+                host.Tabs.TabPages.Add(new TabPage());
+            var parent = new Panel { Parent = host.Tabs.TabPages[2], Dock = DockStyle.Fill };
+            var child = new Panel { Parent = parent, Dock = DockStyle.Fill };
+            var main = new CostProgramWindow();
+            var costWindow = new Panel { Parent = main };
+            var page = new CostProgramWindow { Parent = costWindow };
+            try
+            {
+                host.Show();
+                host.Tabs.SelectedIndex = 2;
+                Assert.True(Bauad.Init());
+                Assert.True(Bauad.FindBauad(false));
+                Assert.Equal(new[] { 2023 }, Bauad.Versions.Keys);
+                Assert.Equal(new[] { 2022 }, Bauad.DeprecatedVersions.Keys);
+                Assert.Equal(Path.Combine(dir, Bauad.C_SERVER_INI_FILE), EkpCatalogueBroker.GetServerIniPath());
+
+                Bauad.Start(parent, child, host.Handle);
+                Assert.True(Bauad.IsRunning);
+                // the cost program hands over its windows: the page gets variant and position
+                // number, the main window is hidden and asked for the variant's project
+                ArCalcWin32.SendMessage(host.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_COSTPAGE, page.Handle);
+                ArCalcWin32.SendMessage(host.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_MAINWND, main.Handle);
+                ArCalcWin32.SendMessage(host.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_COSTWND, costWindow.Handle);
+                Assert.Equal(new[] { "4:1", "9:1" }, page.Received);
+                Assert.Equal(new[] { "3:" }, main.Received);
+                Assert.False(main.Visible);
+
+                // it opens project BP-9: the variant keeps it, and the cost window joins the panel
+                ArCalcWin32.SendMessageWithData(host.Handle, Bauad.WM_BAUAD_PROJECT, "BP-9");
+                Assert.Equal("BP-9", ArCalcCadFixture.Scalar("SELECT BAUD_PROJECT FROM CALROREX_CAD_VARIANT WHERE VARIANT_ID = 1"));
+                Bauad.Show();
+                Assert.Same(child, costWindow.Parent);
+                Assert.Equal(parent.ClientSize, costWindow.Size);
+
+                page.Received.Clear();
+                Bauad.SendAllQuantities();
+                Assert.Equal("7:C 2.1:20.5:C 2.1.0.0.3:3.5:", page.Received[0]);
+
+                Bauad.CloseBauad();
+                Assert.Same(main, costWindow.Parent);
+                Assert.Equal("close", page.Received.Last());
+                Assert.Equal("close", main.Received.Last());
+                Assert.False(Bauad.IsRunning);
+            }
+            finally
+            {
+                Bauad.SetBauad(-1);
+                CadIniBroker.SetIniInt("general", "bauad_ekp", 0);
+                Registry.CurrentUser.DeleteSubKeyTree(regKey);
+                host.Dispose();
+                main.Dispose();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
