@@ -1,8 +1,7 @@
 using Audio.Interop;
-using Caching;
 using DataAccess;
-using Geometry;
-using Graphics.Interop;
+using NativeWrappers2;
+using GraphicsInterop;
 using Interop.Streams;
 using Native.Handles;
 using Native.Sessions;
@@ -20,6 +19,11 @@ namespace Bindings
 	/// </summary>
 	internal class NativeProxy : NativeSession
 	{
+		internal NativeProxy(IntPtr cPtr, bool cMemoryOwn) : base(ViewPointNativeMethods.CSharp_BC_ViewPoint_SWIGUpcast(cPtr), cMemoryOwn)
+		{
+		    swigCPtr = new HandleRef(this, cPtr);
+		}
+
 		private HandleRef swigCPtr;
 
 		/// <summary>
@@ -768,7 +772,7 @@ namespace Bindings
 		/// with the native hint numbering.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bool HasMode(CacheMode hint)
+		public bool HasMode(ViewSetup.ViewSetupHint hint)
 		{
 			bool result = ViewPointNativeMethods.CSharp_BC_ViewPoint_GetViewSetupHint(swigCPtr, (int)hint);
 			if (HasPendingError())
@@ -779,7 +783,7 @@ namespace Bindings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SetMode(CacheMode hint, bool enabled)
+		public void SetMode(ViewSetup.ViewSetupHint hint, bool enabled)
 		{
 			ViewPointNativeMethods.CSharp_BC_ViewPoint_SetViewSetupHint(swigCPtr, (int)hint, enabled);
 			if (HasPendingError())

@@ -22,12 +22,8 @@ namespace Configuration {
             return ((BCF_Manager.IssueModels.NativeObject)c).HasAccess(e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static ApprovalStatus GetStateSnapshot(object c) {
+        internal static Approval.ApprovalStatus GetStateSnapshot(object c) {
             return ((BCF_Manager.IssueModels.NativeObject)c).GetResult();
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static BCF_Manager.languageStatus GetLanguageStatus() {
-            return xMiko3vEQR();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetLanguageName(object c) {
@@ -140,6 +136,7 @@ namespace Configuration {
             ((Messaging.Session)c).BindOutput((string)g, p, (string)ae, (string)af);
         }
         internal partial class LengthUnits {
+          internal static void gOHmV9RAkua3jOOrne1D(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             /// <summary>
             /// Each factor is how many of that unit make one meter: multiply meters by it to
             /// convert, divide to get back to meters. For example, 2.5 m × FEET ≈ 8.2021 ft, and
@@ -189,6 +186,7 @@ namespace Configuration {
             }
         }
         internal partial class WebServiceParams {
+          internal static void RlgLULRAIAEqCuCMDGXK(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             public bool IsEnabled;
             public string WS_URL;
             public string RefreshToken;
