@@ -7,22 +7,23 @@ using arDotNet.Provider.Cad;
 using CadHost;
 using MySql.Data.MySqlClient;
 using Xunit;
+using S = DocumentFormat.OpenXml.Spreadsheet;
+using DocumentFormat.OpenXml.Packaging;
 
 namespace EnterpriseApps.Tests
 {
     /// <summary>
-    /// The CAD database (setting CadDb) with the catalogues of a Swiss-German user: the language chain
-    /// DE-CH (user region 100) → DE-CH (system region 10) → DE (1) → master (0), norm SIA (3), and the
-    /// kinds the tests use. Opened the way the host opens it; the catalogues are read once.
+    /// The CAD database (setting CadDb) with the language tree and norms of its schema, opened as the
+    /// host opens it for a Swiss-German user (DE-CH, norm SIA D), and the catalogues the tests use.
     /// </summary>
     public class ArCalcCadFixture
     {
-        public const int Norm = 3, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6, Epd = 70, EpdSource = 102;
+        public const int Norm = (int)arDotNet.Provider.Cad.Norm.eNorm.SIAD, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6, Epd = 70, EpdSource = 102;
 
         public ArCalcCadFixture()
         {
             Program.Start();
-            foreach (string table in new[] { "CALROREX_LANGUAGE", "CALROREX_NORM", "CALROREX_CAD_OBJECT_KIND", "CALROREX_CAD_VALUE_KIND",
+            foreach (string table in new[] { "CALROREX_CAD_OBJECT_KIND", "CALROREX_CAD_VALUE_KIND",
                 "CALROREX_CAD_VALUE_KIND_TYPE", "CALROREX_CAD_ATTRIBUTE_ID", "CALROREX_CAD_CRAFT", "CALROREX_CAD_DB_PROPERTY",
                 "CALROREX_CAD_PROJECT", "CALROREX_CAD_VARIANT", "CALROREX_CAD_BUILDING", "CALROREX_CAD_STOREY", "CALROREX_CAD_OBJECT",
                 "CALROREX_CAD_OBJECT_VALUE", "CALROREX_CAD_OBJECT_ATTRIBUTE", "CALROREX_CAD_INI", "CALROREX_CAD_RULE",
@@ -31,9 +32,6 @@ namespace EnterpriseApps.Tests
                 "ECAD_MAT_PROD_MAPPING", "ECAD_MAT_PROD_MAPPING_RANK", "ECAD_MAT_PROD_MAPPING_SOURCE", "ECAD_MAT_PROD_MAPPING_TYPE",
                 "CALROREX_CAD_OPTION", "CALROREX_CAD_OPTION_PROJECT", "CALROREX_CAD_PROJECT_VALUE", "CALROREX_CAD_PROJECT_ATTRIBUTE" })
                 Sql("DELETE FROM " + table);
-            Rows("CALROREX_LANGUAGE", new object[] { 0, "MASTER", "", -1 }, new object[] { 1, "DE", "", 0 },
-                 new object[] { 10, "DE-CH", "", 1 }, new object[] { 100, "DE-CH", "", 10 });
-            Rows("CALROREX_NORM", new object[] { Norm, "SIA", "", 0 }, new object[] { 0, "NONE", "", 0 });
             Rows("CALROREX_CAD_OBJECT_KIND", new object[] { Room, "Room", "", Norm, 0 }, new object[] { Room, "Raum", "", Norm, 100 },
                  new object[] { Wall, "Wall", "", Norm, 0 });
             Rows("CALROREX_CAD_VALUE_KIND", new object[] { Area, "Area", "", Norm, 0 }, new object[] { Area, "Fläche", "", Norm, 1 },
@@ -60,23 +58,12 @@ namespace EnterpriseApps.Tests
                  new object[] { 1, "general", "precision", "general", "precision", "5", 100, 0 },
                  new object[] { 2, "general", "legacy", "general", "legacy", "1", 0, 0 },
                  new object[] { 2, "general", "legacy", "general", "legacy", "1", 100, 1 });
-            OpenCadDatabase();
-            DB.Get().SetDbVersion(false, 27, 79);
+            ArDotNetEntries.OpenCadDatabase();
+            DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 5);
             ArCalcCadConfig.InitConfig(true);
         }
 
-        /// <summary>
-        /// Opens the CAD database as the host does; a manager that another test opened before the
-        /// languages were there is replaced, as the host starts with a new one.
-        /// </summary>
-        static void OpenCadDatabase()
-        {
-            if (DB.Get() != null && DB.Get().LanguageInfo?.Id != 100)
-                typeof(DB).GetField("dbManager_", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            ArDotNetEntries.OpenCadDatabase();
-        }
-
-        public static void Sql(string sql, params object[] values)
+        static object Run(string sql, object[] values, Func<MySqlCommand, object> run)
         {
             using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
             using (var command = new MySqlCommand(sql, connection))
@@ -84,21 +71,13 @@ namespace EnterpriseApps.Tests
                 for (int i = 0; i < values.Length; i++)
                     command.Parameters.AddWithValue("@p" + i, values[i]);
                 connection.Open();
-                command.ExecuteNonQuery();
+                return run(command);
             }
         }
 
-        public static object Scalar(string sql, params object[] values)
-        {
-            using (var connection = new MySqlConnection(HostSettings.Get("CadDb")))
-            using (var command = new MySqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
+        public static void Sql(string sql, params object[] values) => Run(sql, values, c => c.ExecuteNonQuery());
+
+        public static object Scalar(string sql, params object[] values) => Run(sql, values, c => c.ExecuteScalar());
 
         public static void Rows(string table, params object[][] rows)
         {
@@ -123,7 +102,7 @@ namespace EnterpriseApps.Tests
             Assert.Equal("Fläche", CadValueKindBroker.GetValueKindById(ArCalcCadFixture.Area).Name);
             Assert.Equal(ArCalcCadFixture.Masonry, CadCraftBroker.GetCraftByNeutralName("Masonry").Id);
             Assert.Equal("Mauerwerk", CadCraftBroker.GetCraftById(ArCalcCadFixture.Masonry).Name);
-            Assert.Equal(27.079, ArCalcCadConfig.DBVersion, 6);
+            Assert.Equal(ArDotNetEntries.MajorVersion + 0.005, ArCalcCadConfig.DBVersion, 6);
             var projects = ArCalcCadConfig.GetProjects(DB.Get().Norm);
             Assert.Equal(new[] { "P-001" }, projects.Keys);
             Assert.Equal(new[] { "house.ndw", "house-b.ndw" }, projects["P-001"].Variants.Values);
@@ -398,6 +377,147 @@ namespace EnterpriseApps.Tests
             {
                 File.Delete(options);
                 File.Delete(mappings);
+            }
+        }
+
+        /// <summary>A report template: cells of sheet "Report" (shared strings), its settings and defined names.</summary>
+        static void Template(string path, Dictionary<string, string> cells, string[] settings, Dictionary<string, string> names)
+        {
+            using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                wb.Workbook = new S.Workbook(new S.Sheets());
+                var strings = new List<string>();
+                var sst = wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new S.SharedStringTable();
+                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new S.Stylesheet(new S.Fonts(new S.Font(new S.FontSize { Val = 11 }, new S.FontName { Val = "Arial" })),
+                    new S.Fills(new S.Fill()), new S.Borders(new S.Border()), new S.CellFormats(new S.CellFormat()));
+                uint id = 1;
+                foreach (var sheet in new[] { ("Report", cells), ("Settings", settings.Select((v, i) => ("A" + (i + 1), v)).ToDictionary(c => c.Item1, c => c.v)) })
+                {
+                    var data = new S.SheetData();
+                    foreach (var cell in sheet.Item2.OrderBy(c => int.Parse(c.Key.Substring(1))))
+                    {
+                        strings.Add(cell.Value);
+                        sst.AppendChild(new S.SharedStringItem(new S.Text(cell.Value)));
+                        data.AppendChild(new S.Row(new S.Cell { CellReference = cell.Key, DataType = S.CellValues.SharedString,
+                            CellValue = new S.CellValue((strings.Count - 1).ToString()) }) { RowIndex = uint.Parse(cell.Key.Substring(1)) });
+                    }
+                    var ws = wb.AddNewPart<WorksheetPart>();
+                    ws.Worksheet = new S.Worksheet(new S.SheetFormatProperties { DefaultRowHeight = 15, BaseColumnWidth = 10 }, data, new S.PageMargins { Left = 0.7, Right = 0.7, Top = 0.75, Bottom = 0.75, Header = 0.3, Footer = 0.3 },
+                        new S.PageSetup { PaperSize = 9 });
+                    wb.Workbook.Sheets.AppendChild(new S.Sheet { Id = wb.GetIdOfPart(ws), SheetId = id++, Name = sheet.Item1 });
+                }
+                wb.Workbook.AppendChild(new S.DefinedNames(names.Select(d => new S.DefinedName { Name = d.Key, Text = d.Value })));
+            }
+        }
+
+        [Fact]
+        public void ReportsListedInReportsXmlAreFilledFromTheirTemplates()
+        {
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arcalc_reports_" + Guid.NewGuid().ToString("N"))).FullName;
+            Func<string, string> setting = Cutil2dll.NativeHost.Setting;
+            Cutil2dll.NativeHost.Setting = key => key == "ReportPaths" ? reports : setting(key);
+            try
+            {
+                File.WriteAllText(Path.Combine(reports, "reports.xml"),
+                    "<reports><report id=\"Synonyme\" bez=\"9.1\" text=\"Synonyme\"/><report id=\"CadObjekte\" bez=\"9.2\" text=\"Objekte\"/>" +
+                    "<report id=\"Treppen\" bez=\"3.1\" text=\"Treppen\" typ=\"1\"/></reports>");
+                File.WriteAllText(Path.Combine(reports, "txt_var.xml"), "<texte><VAR_NORM>SIA 416</VAR_NORM></texte>");
+                Template(Path.Combine(reports, "Synonyme.xlsx"),
+                    new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]", ["A2"] = "[VAR_NORM]", ["A3"] = "[VAR_PROJEKT]", ["A4"] = "[Value]" },
+                    new[] { "report:datatable=synonym" },
+                    new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$4", ["settings"] = "Settings!$A$1:$A$1" });
+                Template(Path.Combine(reports, "Treppen.xlsx"), new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]" }, new[] { "" },
+                    new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$1", ["settings"] = "Settings!$A$1:$A$1" });
+                CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+                CadSubstValueMod group = CadSubstValueBroker.CreateGroup("Holz", ArCalcCadFixture.Material);
+                CadSubstValueBroker.CreateSynonym(group, "Fichte", ArCalcCadFixture.Material);
+
+                // a report without template is not valid, one of type 1 is listed hidden unless all reports are wanted
+                List<ExcelReport> list = Reports.GetList(false);
+                Assert.Equal(new[] { "3.1", "9.1", "9.2" }, list.Select(r => r.ReportNumber));
+                Assert.Equal(new[] { (true, true), (false, true), (false, false) }, list.Select(r => (r.Hidden, r.Valid)));
+                ExcelReport report = list[1];
+                report.DestinationPath = reports;
+                report.Silent = true;
+                report.CreateExcel(false, string.Empty, null, null, true, false);
+                Assert.True(report.Status.Success == ExcelReportStatus.eSuccess.Yes, report.Status.ToString());
+                using (var doc = SpreadsheetDocument.Open(report.Status.ExcelFile, false))
+                {
+                    var shared = doc.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements<S.SharedStringItem>().Select(i => i.InnerText).ToList();
+                    var texts = doc.WorkbookPart.WorksheetParts.SelectMany(w => w.Worksheet.Descendants<S.Cell>())
+                        .Select(c => c.DataType?.Value == S.CellValues.SharedString ? shared[int.Parse(c.CellValue.Text)] : c.InnerText).ToList();
+                    // one block per substitution group
+                    Assert.Equal(new[] { "Synonyme", "SIA 416", "P-001" }, texts.Take(3));
+                    Assert.Contains("Holz", texts);
+                }
+                // the report's data set is written beside it
+                Assert.True(File.Exists(Path.Combine(reports, Path.GetFileNameWithoutExtension(report.Status.ExcelFile) + "_Data.xlsx")));
+
+                // the stair report has no data table here: it fails without output
+                list[0].DestinationPath = reports;
+                list[0].Silent = true;
+                list[0].CreateExcel(false, string.Empty, null, null, false, false);
+                Assert.Equal(ExcelReportStatus.eSuccess.No, list[0].Status.Success);
+            }
+            finally
+            {
+                Cutil2dll.NativeHost.Setting = setting;
+                Directory.Delete(reports, true);
+            }
+        }
+
+        [Fact]
+        public void CostAssignmentsBelongToTheNormAndAreKeptPerLanguage()
+        {
+            // a master assignment of the norm, and one of another norm that is not read
+            ArCalcCadFixture.Rows("CALROREX_COST_ASSIGN", new object[] { 9, "C2.1", ArCalcCadFixture.Wall, 0, ArCalcCadFixture.Area, 0, " &24", "", 0, 0 },
+                                  new object[] { 10, "C2.1", ArCalcCadFixture.Room, 0, ArCalcCadFixture.Area, 0, " &24", "", 0, 0 });
+            ArCalcCadFixture.Rows("CALROREX_EBKP_NORM_COST_ASSIGN", new object[] { ArCalcCadFixture.Norm, 9 }, new object[] { 1, 10 });
+            CostAssignBroker.ReadCostAssigns();
+            var created = new CostAssignMod(0) { CostName = "C2.1", ObjectKindId = ArCalcCadFixture.Room, ValueKindId = ArCalcCadFixture.Area, Formula = " &24 * 2" };
+            CostAssignBroker.CreateCostAssign(created);
+            CostAssignMod master = CostAssignBroker.GetCostAssign(9);
+            master.Conditions = " $11 = \"Beton\"";
+            CostAssignBroker.WriteToDB(master);
+            CostAssignBroker.ReadCostAssigns();
+            Dictionary<int, CostAssignMod> assigns = CostAssignBroker.GetCostAssigns(new List<string> { "C2.1" });
+            Assert.Equal(new[] { 9, created.Id }, assigns.Keys.OrderBy(k => k));
+            Assert.Equal(("Wall", " $11 = \"Beton\""), (assigns[9].ObjectKind, assigns[9].Conditions));
+            Assert.Equal("C2.1;25;Raum;24;Fläche; &24 * 2;Fläche * 2;;;0;0;0", assigns[created.Id].ExportString());
+
+            // deleting hides the master assignment for the user only
+            CostAssignBroker.DeleteCostAssign(assigns[9]);
+            CostAssignBroker.ReadCostAssigns();
+            Assert.Null(CostAssignBroker.GetCostAssign(9));
+            Assert.Equal(1L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_COST_ASSIGN WHERE ASSIGN_ID = 9 AND LANGUAGE_ID = 0 AND CONDITIONS = ''"));
+        }
+
+        [Fact(Skip = "needs 011: EPDDataProvider.GetDataProvider(EPDDataSourceDotNet.Connector) to give the Oekobaudat API provider")]
+        public void SustainabilityReadsTheEpdIndicatorsOfAnObjectFromItsSource()
+        {
+            const string concrete = "0a1b2c3d-1111-4222-8333-944455566677";
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT_ATTRIBUTE", new object[] { 2, 50, ArCalcCadFixture.Epd, 0, concrete },
+                                  new object[] { 2, 51, ArCalcCadFixture.EpdSource, 500, "" });
+            try
+            {
+                CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+                CadObjectMod wall = CadVariantBroker.GetObjectByCADId("W1");
+                using (OekobaudatServer.Program.Start(OekobaudatServer.Program.DefaultRoot))
+                {
+                    // the EPD catalogue holds the concrete's EPD
+                    var api = CutilDotNet.Sustainability.EPDDataProvider.GetDataProvider();
+                    api.ApiGetDataStocks();
+                    api.ApiGetFullEPD(concrete, CutilDotNet.Sustainability.OekobaudatWebAPI.LatestDataStock.Uuid);
+                    Assert.True(new ArCalcCad.ExportData.Sustainability("gwpTotal").GetValues(wall.EPD, wall.EPDSource, out var values));
+                    Assert.Equal(230.0, values.Single(v => v.LifeCycle == "A1to3").Value);
+                    Assert.Contains(concrete, values.Link);
+                    Assert.False(new ArCalcCad.ExportData.Sustainability(null).GetValues(wall.EPD, wall.EPDSource, out _));
+                }
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ATTRIBUTE_ID IN (50, 51)");
             }
         }
 
