@@ -79,13 +79,9 @@ namespace EnterpriseApps.Tests
             }
         }
 
-        /// <summary>
-        /// Leaves the CAD database at the version the host opens (ArCalcCadFixture sets 27.079) and
-        /// closed, so that the next test class opens it as the host does.
-        /// </summary>
+        /// <summary>Closes both databases, so that the next test class opens them as the host does.</summary>
         public void Dispose()
         {
-            DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 0);
             typeof(DB).GetField("dbManager_", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             EKG.Close();
             NativeHost.Setting = hostSetting;
