@@ -16,7 +16,7 @@ namespace EnterpriseApps.Tests
     /// The CAD database (setting CadDb) with the language tree and norms of its schema, opened as the
     /// host opens it for a Swiss-German user (DE-CH, norm SIA D), and the catalogues the tests use.
     /// </summary>
-    public class ArCalcCadFixture
+    public class ArCalcCadFixture : IDisposable
     {
         public const int Norm = (int)arDotNet.Provider.Cad.Norm.eNorm.SIAD, Room = 25, Wall = 32, Area = 24, Volume = 111, Material = 11, Masonry = 5, Concrete = 6, Epd = 70, EpdSource = 102;
 
@@ -61,6 +61,12 @@ namespace EnterpriseApps.Tests
             ArDotNetEntries.OpenCadDatabase();
             DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 5);
             ArCalcCadConfig.InitConfig(true);
+        }
+
+        /// <summary>Closes the CAD database, so that the next test class opens it as the host does.</summary>
+        public virtual void Dispose()
+        {
+            typeof(DB).GetField("dbManager_", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
         }
 
         static object Run(string sql, object[] values, Func<MySqlCommand, object> run)
@@ -493,7 +499,7 @@ namespace EnterpriseApps.Tests
             Assert.Equal(1L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_COST_ASSIGN WHERE ASSIGN_ID = 9 AND LANGUAGE_ID = 0 AND CONDITIONS = ''"));
         }
 
-        [Fact(Skip = "needs 011: EPDDataProvider.GetDataProvider(EPDDataSourceDotNet.Connector) to give the Oekobaudat API provider")]
+        [Fact]
         public void SustainabilityReadsTheEpdIndicatorsOfAnObjectFromItsSource()
         {
             const string concrete = "0a1b2c3d-1111-4222-8333-944455566677";

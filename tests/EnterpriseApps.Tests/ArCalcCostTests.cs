@@ -25,7 +25,7 @@ namespace EnterpriseApps.Tests
     /// catalogue group. Room R1 goes with its area into "C 2.1", wall W1 with its volume into the
     /// element type "C 2.1.0.0.3". Load() sets catalogue, rules and prices anew for each test.
     /// </summary>
-    public class ArCalcCostFixture : ArCalcCadFixture, IDisposable
+    public class ArCalcCostFixture : ArCalcCadFixture
     {
         public const int Owner = 7, Version = 19;
         public static readonly Guid TypeGuid = new Guid("3c0e8d2a-5a41-4f0e-9d0b-2f6a00000003");
@@ -80,9 +80,9 @@ namespace EnterpriseApps.Tests
         }
 
         /// <summary>Closes both databases, so that the next test class opens them as the host does.</summary>
-        public void Dispose()
+        public override void Dispose()
         {
-            typeof(DB).GetField("dbManager_", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            base.Dispose();
             EKG.Close();
             NativeHost.Setting = hostSetting;
         }

@@ -1,12 +1,13 @@
 namespace CutilDotNet.Sustainability
 {
     /// <summary>
-    /// Where EPDs come from: the Oekobaudat web API, local catalogues, or a connector API.
+    /// Where EPDs come from: the Oekobaudat web API or local catalogues. The calculation names the
+    /// web API "Connector".
     /// </summary>
     public enum EPDDataSourceDotNet
     {
         Oekobaudat,
         Local,
-        Connector,
+        Connector = Oekobaudat,
     }
 }
