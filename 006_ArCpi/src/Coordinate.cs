@@ -4,8 +4,7 @@ using System.Xml.Linq;
 using System.Globalization;
 
 using Ar;
-using Ar.StdCli.Je;
-using Ar.StdCli;
+using static NativeHeap;
 
 namespace ArCpi
 {

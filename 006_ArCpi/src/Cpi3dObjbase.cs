@@ -1,6 +1,4 @@
 using arDotNet.Cpixml.Import;
-using CadUIDll.Dialogs.WireframeDlg;
-using CadUIDll.UIDlg;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using File = System.IO.File;
-using static CutilDotNet.Types.UtilTypes;
 using CutilDotNet.Types;
 namespace ArCpi
 {

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Xml.Linq;
+using arDotNet.Cpixml.Import;
 using CutilDotNet.Types;
 namespace ArCpi
 {
@@ -16,6 +19,30 @@ namespace ArCpi
         int mNrOfObjects;
         ConcurrentQueue<Exception> mThreadExceptions;
         Mat44 mRotTrans;
+
+        /// <summary>
+        /// Builds the containers of the document in parallel; the progress meter counts its
+        /// objects.
+        /// </summary>
+        public Cpi3dObjectRootContainer(XElement docroot, CpiXmlImportSettings settings) :
+            base(settings, docroot, new AttrDicts(docroot))
+        {
+            LayerHierarchy = new List<Layer>();
+            mContainer = new List<Cpi3dObjectContainer>();
+            mThreadExceptions = new ConcurrentQueue<Exception>();
+            mNrOfObjects = docroot.Descendants("object3D").Count();
+            mProgressBar = new CpiProgressBar(mNrOfObjects);
+            Parallel.ForEach(docroot.Elements("container"), ParallelLoopFunc);
+            if (mThreadExceptions.Count > 0)
+                throw new AggregateException(mThreadExceptions);
+        }
+
+        public override unsafe void CreateFacets(std.fk* pats, Mat44 rottrans)
+        {
+            foreach (var item in mContainer)
+                item.CreateFacets(pats, rottrans);
+            mProgressBar.FinishProgress();
+        }
 
         public List<Cpi3dObjectContainer> RootContainer()
         {

@@ -77,6 +77,17 @@ namespace ArCpi
         }
 
         /// <summary>
+        /// One surface facet of three points.
+        /// </summary>
+        public override unsafe void AddFacetPoints(std.pm* surfPoints, std.pn* surfCmds, std.pm* curvePoints, std.pn* curveCmds)
+        {
+            surfPoints->push_back(*mP1.GetCoordinates());
+            surfPoints->push_back(*mP2.GetCoordinates());
+            surfPoints->push_back(*mP3.GetCoordinates());
+            surfCmds->push_back(3);
+        }
+
+        /// <summary>
         /// Returns the vertex with the smallest length; on ties the earlier vertex wins.
         /// </summary>
         public override Coordinate GetMinimalCoordinate()
@@ -195,6 +206,26 @@ namespace ArCpi
             }
         }
 
+        /// <summary>
+        /// The triangles are surface facets; a chain is a curve, and an outline is one surface
+        /// facet unless triangles cover it.
+        /// </summary>
+        public override unsafe void AddFacetPoints(std.pm* surfPoints, std.pn* surfCmds, std.pm* curvePoints, std.pn* curveCmds)
+        {
+            if (mTessellations != null)
+            {
+                foreach (Tessellation tes in mTessellations)
+                    tes.AddFacetPoints(surfPoints, surfCmds, curvePoints, curveCmds);
+            }
+            if (mCoordinates != null && (mIsCurve || mTessellations == null))
+            {
+                std.pm* points = mIsCurve ? curvePoints : surfPoints;
+                foreach (Coordinate pos in mCoordinates)
+                    points->push_back(*pos.GetCoordinates());
+                (mIsCurve ? curveCmds : surfCmds)->push_back(mCoordinates.Count);
+            }
+        }
+
         public void AddCoordinate(Coordinate point)
         {
             if (mCoordinates == null)
@@ -293,6 +324,21 @@ namespace ArCpi
     /// </summary>
     class Face : GeoObj
     {
+        /// <summary>
+        /// Reads the face's triangles ("t") and polygons ("pl").
+        /// </summary>
+        public Face(List<Coordinate> all_points, System.Xml.Linq.XElement face)
+        {
+            mGeoPrimitive = new List<Geoprimitive>();
+            foreach (System.Xml.Linq.XElement el in face.Elements())
+            {
+                if (el.Name == "t")
+                    mGeoPrimitive.Add(new Tessellation(all_points, el));
+                else if (el.Name == "pl")
+                    mGeoPrimitive.Add(new Polygon(all_points, el));
+            }
+        }
+
         public List<Geoprimitive> GeoPrimitives()
         {
             return mGeoPrimitive;
@@ -341,6 +387,16 @@ namespace ArCpi
     /// </summary>
     class Solid : GeoObj
     {
+        /// <summary>
+        /// Reads the solid's faces.
+        /// </summary>
+        public Solid(List<Coordinate> all_points, System.Xml.Linq.XElement solid)
+        {
+            mFaces = new List<Face>();
+            foreach (System.Xml.Linq.XElement el in solid.Elements("face"))
+                mFaces.Add(new Face(all_points, el));
+        }
+
         public List<Face> Faces
         {
             get

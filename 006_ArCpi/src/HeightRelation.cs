@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Ar.UiChrt3;
-using Ar.UiChrt3.Je;
 using System.Xml.Linq;
 
 namespace ArCpi

@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using System.Globalization;
 
 using Ar.Std;
-using Ar.Std.Je;
 
 namespace ArCpi
 {
