@@ -16,7 +16,7 @@ namespace LunaDotNet
     private void InitializeComponent()
     {
       this.elementHost1 = new System.Windows.Forms.Integration.ElementHost();
-      this.lunaMainWindow = new LunaDotNet.LunaMainWindow();
+      this.lunaMainWindow = new LunaDotNet.LunaChatControl();
       this.SuspendLayout();
       // 
       // elementHost1
@@ -43,6 +43,6 @@ namespace LunaDotNet
     }
 
     private System.Windows.Forms.Integration.ElementHost elementHost1;
-    private LunaMainWindow lunaMainWindow;
+    private LunaChatControl lunaMainWindow;
   }
 }

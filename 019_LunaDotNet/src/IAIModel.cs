@@ -40,6 +40,8 @@ namespace LunaDotNet
     public abstract bool Init();
   }
 
+  // The Assistants API of the OpenAI package is marked experimental.
+#pragma warning disable OPENAI001
   public class ChatGPTModel : IAIModel
   {
     // Initialization
@@ -155,6 +157,7 @@ namespace LunaDotNet
     }
   }
 
+#pragma warning restore OPENAI001
 
   /// <summary>
   /// Chatmodell, welches als OpenAI-API arbeitet. Der Endpoint ist aber ein Localer AI

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using CutilDotNet.Util;
 using CutilDotNet.Translation;
-using CutilDotNet.BCM;
 
 namespace LunaDotNet
 {

@@ -1,4 +1,3 @@
-using CutilDotNet.ECad;
 using CutilDotNet.Util;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;

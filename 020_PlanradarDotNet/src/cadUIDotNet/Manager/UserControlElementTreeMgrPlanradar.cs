@@ -1,4 +1,3 @@
-using cadUIDotNet.Tree;
 using PlanradarDotNet;
 using System;
 using System.Collections.Generic;
@@ -13,8 +12,6 @@ using utilUIDotNet.UserControls;
 using utilUIDotNet.Controls.Basic;
 using System.Text.RegularExpressions;
 using CutilDotNet.Util;
-using utilUIDotNet.Controls.Edits;
-using cadUIDotNet.FormElements;
 using CutilDotNet.Translation;
 using utilUIDotNet.Forms;
 
