@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using utilUIDotNet;
-using utilUIDotNet.Types;
 using utilUIDotNet.UserControls;
-using utilUIDotNet.UserControls.UserControlElementItem;
 using static utilUIDotNet.utilUI;
 
 namespace cadUIDotNet.Property
