@@ -12,14 +12,12 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using BcfManagerSetup;
 using PRIVIVEX;
-using oSYRlBTHburRWS7AMAj;
 using Codec;
 using BCF_Manager;
 using BCF_Manager.IssueModels;
 using DataAccess;
-using FieldIds2;
+using FieldDefinitions;
 using FieldValues;
 using Interop.Descriptors;
 using Messaging;
@@ -35,7 +33,7 @@ namespace Configuration
         /// the member call.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ForwardText(object form, object text) => ((NewVersionForm)form).ShowMessageDialog((string)text);
+        internal static void ForwardText(object form, object text) => ((BcfManagerSetup.NewVersionForm)form).ShowMessageDialog((string)text);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResolveName(object args) => ((ResolveEventArgs)args).Name;
@@ -345,7 +343,7 @@ namespace Configuration
         internal static object GetItemProvider(object session) => ((Session)session).GetNextStatement();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RKBJhnHTJUXNTesk2fG.DescriptorKind GetImageBundle(object descriptor) => ((NativeDescriptor)descriptor).GetKind();
+        internal static TeamRoles.DescriptorKind GetImageBundle(object descriptor) => ((NativeDescriptor)descriptor).GetKind();
 
         /// <summary>
         /// GDI+ reads the stream lazily, so the stream must stay open for as long as the returned
@@ -458,7 +456,7 @@ namespace Configuration
         internal static bool IsValidState(object value) => IsBlankValue(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceData(object project, uint index) => ((BcfProject)project).GetRecordData(index);
+        internal static object GetResourceData(object project, uint index) => ((BcfProject)project).GetRecordName(index);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResourceStream(object project, uint index) => ((BcfProject)project).GetNameAt(index);
