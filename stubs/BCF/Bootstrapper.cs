@@ -21,14 +21,14 @@ namespace Bootstrap9
     }
 }
 
-// The obfuscator replaced typeof(...) in lock statements by a lookup of a metadata token of the
-// protected build. The tokens mean nothing in this build; the lock objects only need to be types,
-// so every token answers the resolver's own type.
+// The obfuscator replaced typeof(...) by a lookup of a metadata token of the protected build. The
+// tokens mean nothing in this build; lock objects only need to be types and the palette's data
+// columns take any value as object, so every token answers typeof(object).
 namespace MetadataResolver
 {
     internal static class TypeHandleResolver
     {
-        internal static System.RuntimeTypeHandle GetTypeHandleFromToken(int token) => typeof(TypeHandleResolver).TypeHandle;
+        internal static System.RuntimeTypeHandle GetTypeHandleFromToken(int token) => typeof(object).TypeHandle;
     }
 }
 

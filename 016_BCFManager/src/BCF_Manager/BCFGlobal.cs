@@ -13,4 +13,10 @@ namespace BCF_Manager
             public void Error(Exception ex) => Trace.TraceError(ex.ToString());
         }
     }
+
+    /// <summary>The error log under the name the issue grid's handlers use.</summary>
+    internal static class modLogging
+    {
+        internal static void logthis(Exception ex) => BCFGlobal.logger.Error(ex);
+    }
 }

@@ -45,7 +45,7 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsValid(object target)
         {
-            return ((Bindings.NativeProxy)target).IsValid();
+            return ((Bindings.NativeProxy)target).MoveNext();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -250,7 +250,7 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ResolveValue(object value)
         {
-            return Configuration.AppSettings.ResolveValue(value);
+            return Configuration.AppSettings.LoadImageFromBytes(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -355,7 +355,7 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int CountItems(object value)
         {
-            return Configuration.AppSettings.CountItems(value);
+            return (int)BcfConnect.ProjectSelectionForm.GetRecordCount(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -451,7 +451,7 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsConnected(object target)
         {
-            return ((Bindings.NativeProxy)target).IsConnected();
+            return ((Bindings.NativeProxy)target).HasSnapshot();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -54,7 +54,7 @@ namespace BCF_Manager
                 {
                     // The current issue is remembered so that it can be reselected after the rows
                     // are rebuilt.
-                    activeIssueIndex = GetCurrentIssueIndex();
+                    activeIssueIndex = GetSelectedIssueIndex();
                     RemovePublishProblems(selectedIssues);
                     SelectIssues(selectedIssues);
                     if (CanSyncIssues())
@@ -116,7 +116,7 @@ namespace BCF_Manager
                     // none is made current.
                     if (GetUintListCount(_selectedIssueIndex) == 1)
                     {
-                        SetCurrentIssue(_selectedIssueIndex[0], true);
+                        SelectIssueByIssueIndex(_selectedIssueIndex[0], true);
                         ShowIssueDetails(_selectedIssueIndex[0]);
                     }
                 }

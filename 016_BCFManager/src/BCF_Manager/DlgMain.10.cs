@@ -19,7 +19,7 @@ namespace BCF_Manager
             // set header texts of issue grid-column custom-1 and custom-2
             foreach (ToolStripMenuItem columnItem in columnItems)
             {
-                var columnField = ColumnNameToFieldId(columnItem.Name);
+                var columnField = GetFieldForColumn(columnItem.Name);
                 // Menu entries that do not map to a field are left unchanged.
                 if (columnField == default(FieldDefinitions.FieldIds))
                 {
@@ -87,7 +87,7 @@ namespace BCF_Manager
             // field.
             foreach (var dataGridViewColumn in dgvIssues.Columns.Cast<DataGridViewColumn>())
             {
-                var columnField = ColumnNameToFieldId(dataGridViewColumn.Name);
+                var columnField = GetFieldForColumn(dataGridViewColumn.Name);
                 if (columnField != FieldDefinitions.FieldIds.fieldIdCustomSelect1 && columnField != FieldDefinitions.FieldIds.fieldIdCustomSelect2)
                 {
                     continue;
@@ -175,10 +175,10 @@ namespace BCF_Manager
                 return;
             }
 
-            PersistentSettingsStorage persistentSettingsStorage = new PersistentSettingsStorage(AppSettings.PersistentSettingsPath, BuildPersistUserId(userEmail), projectId);
+            PersistentSettingsStorage persistentSettingsStorage = PersistentSettingsStorage.Get(AppSettings.PersistentSettingsPath, (string)BuildPersistUserId(userEmail), projectId);
             persistentSettingsStorage.Load(AppSettings.HandleIgnoredException);
 
-            var columnStateGroup = persistentSettingsStorage.GetValue(PersistentSettingsStorage.ISSUE_COLUMNS_STATE_GROUP) as DataGridColumnStateGroup;
+            var columnStateGroup = persistentSettingsStorage[PersistentSettingsStorage.ISSUE_COLUMNS_STATE_GROUP] as DataGridColumnStateGroup;
             if (columnStateGroup == null)
             {
                 columnStateGroup = (DataGridColumnStateGroup)CreateColumnGroup(persistentSettingsStorage, PersistentSettingsStorage.ISSUE_COLUMNS_STATE_GROUP);
@@ -199,7 +199,7 @@ namespace BCF_Manager
 
                 // Only columns that already have an entry in the group are updated; no new entries
                 // are added here.
-                var columnState = columnStateGroup.GetColumnState(dataGridViewColumn.Name);
+                var columnState = columnStateGroup[dataGridViewColumn.Name];
                 if (columnState is null)
                 {
                     continue;
@@ -235,15 +235,15 @@ namespace BCF_Manager
             // otherwise save a half-restored layout over the stored one.
             mIssueGridSuspendColumnStateSave = true;
 
-            PersistentSettingsStorage persistentSettingsStorage = new PersistentSettingsStorage(AppSettings.PersistentSettingsPath, BuildPersistUserId(AppSettings.mWS_Params.User_email), projectId);
+            PersistentSettingsStorage persistentSettingsStorage = PersistentSettingsStorage.Get(AppSettings.PersistentSettingsPath, (string)BuildPersistUserId(AppSettings.mWS_Params.User_email), projectId);
             persistentSettingsStorage.Load(AppSettings.HandleIgnoredException);
-            var columnStateGroup = persistentSettingsStorage.GetValue(PersistentSettingsStorage.ISSUE_COLUMNS_STATE_GROUP) as DataGridColumnStateGroup;
+            var columnStateGroup = persistentSettingsStorage[PersistentSettingsStorage.ISSUE_COLUMNS_STATE_GROUP] as DataGridColumnStateGroup;
 
             foreach (var dataGridViewColumn in dgvIssues.Columns.Cast<DataGridViewColumn>())
             {
                 if (columnStateGroup != null && GroupContainsKey(columnStateGroup, dataGridViewColumn.Name))
                 {
-                    var columnState = columnStateGroup.GetColumnState(dataGridViewColumn.Name);
+                    var columnState = columnStateGroup[dataGridViewColumn.Name];
                     if (columnState != null)
                     {
                         // "title" and "to publish" keep their current visibility
@@ -261,7 +261,7 @@ namespace BCF_Manager
                 }
 
                 // hide grid-columns of fields the project does not provide
-                var columnField = ColumnNameToFieldId(dataGridViewColumn.Name);
+                var columnField = GetFieldForColumn(dataGridViewColumn.Name);
                 // Columns that do not map to a field keep the visibility restored above.
                 if (columnField == default(FieldDefinitions.FieldIds))
                 {

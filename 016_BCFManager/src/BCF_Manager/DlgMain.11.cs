@@ -100,29 +100,29 @@ namespace BCF_Manager
             {
                 BcfProject project = (BcfProject)ReadValue(AppSettings.mDataModel);
                 IssueFilterValues issueFilterValue = new IssueFilterValues();
-                issueFilterValue.showActive = AppSettings.bShowActive;
-                issueFilterValue.showResolved = AppSettings.bShowResolved;
-                issueFilterValue.showClosed = AppSettings.bShowClosed;
-                issueFilterValue.showToApprove = AppSettings.bShowToApprove;
-                issueFilterValue.hideInvisibleForAll = AppSettings.bHideInvisibleForAll;
-                issueFilterValue.filterAreaIndex = AppSettings.iFilterAreaIndex;
-                issueFilterValue.filterMilestoneIndex = AppSettings.iFilterMilestoneIndex;
-                issueFilterValue.filterLabelIndex = AppSettings.iFilterLabelIndex;
-                issueFilterValue.filterTypeIndex = AppSettings.iFilterTypeIndex;
-                issueFilterValue.filterCustom1Index = AppSettings.iFilterCustom1Index;
-                issueFilterValue.filterCustom2Index = AppSettings.iFilterCustom2Index;
-                issueFilterValue.filterPriorityIdx = AppSettings.iFilterPriorityIdx;
-                issueFilterValue.filterPriorityOperator = AppSettings.filterPriorityOperator;
-                issueFilterValue.filterDeadline = (uint)AppSettings.iFilterDeadline;
-                issueFilterValue.filterDeadlineOperator = AppSettings.filterDeadlineOperator;
-                issueFilterValue.filterAssignedToEmail = AppSettings.sFilterAssignedToEmail;
-                issueFilterValue.filterCreatedByEmail = AppSettings.sFilterCreatedByEmail;
-                issueFilterValue.approverEmail = AppSettings.sFilterApprovalEmail;
-                issueFilterValue.filterFavoriteIdx = (uint)AppSettings.iFilterFavoriteIdx;
+                SetFilterShowActive(issueFilterValue, AppSettings.bShowActive);
+                SetFilterShowResolved(issueFilterValue, AppSettings.bShowResolved);
+                SetFilterShowClosed(issueFilterValue, AppSettings.bShowClosed);
+                SetFilterShowToApprove(issueFilterValue, AppSettings.bShowToApprove);
+                SetFilterHideInvisibleForAll(issueFilterValue, AppSettings.bHideInvisibleForAll);
+                SetFilterAreaIndex(issueFilterValue, AppSettings.iFilterAreaIndex);
+                SetFilterMilestoneIndex(issueFilterValue, AppSettings.iFilterMilestoneIndex);
+                SetFilterLabelIndex(issueFilterValue, AppSettings.iFilterLabelIndex);
+                SetFilterTypeIndex(issueFilterValue, AppSettings.iFilterTypeIndex);
+                SetFilterCustom1Index(issueFilterValue, AppSettings.iFilterCustom1Index);
+                SetFilterCustom2Index(issueFilterValue, AppSettings.iFilterCustom2Index);
+                SetFilterPriorityIndex(issueFilterValue, AppSettings.iFilterPriorityIdx);
+                SetFilterPriorityOperator(issueFilterValue, AppSettings.filterPriorityOperator);
+                SetFilterDeadline(issueFilterValue, (uint)AppSettings.iFilterDeadline);
+                SetFilterDeadlineOperator(issueFilterValue, AppSettings.filterDeadlineOperator);
+                SetFilterAssignedToEmail(issueFilterValue, AppSettings.sFilterAssignedToEmail);
+                SetFilterCreatedByEmail(issueFilterValue, AppSettings.sFilterCreatedByEmail);
+                SetFilterApprovalEmail(issueFilterValue, AppSettings.sFilterApprovalEmail);
+                SetFilterFavoriteSet(issueFilterValue, (uint)AppSettings.iFilterFavoriteIdx);
                 // With text filtering off, an empty search string is passed and comments are never
                 // searched.
-                issueFilterValue.filterText = bFilterOnText ? FilterText : "";
-                issueFilterValue.filterCommentText = bFilterOnText ? !_skipSearchingComments : false;
+                SetFilterSearchText(issueFilterValue, bFilterOnText ? FilterText : "");
+                SetFilterSearchComments(issueFilterValue, bFilterOnText ? !_skipSearchingComments : false);
                 IssueIndexVector matchingIssueIndexes = new IssueIndexVector();
                 ApplyIssueFilter(iSelectedProjectIndex, issueFilterValue, matchingIssueIndexes);
                 // Selection and virtual sizes are reset to zero before the table is cleared, so

@@ -211,7 +211,7 @@ namespace BCF_Manager
                         viewpointCmd = (NativeProxy)GetCommentBodyDetail(ucCommentDetails);
 
                         vp = null;
-                        if (viewpointCmd != null && viewpointCmd.HasCurrent())
+                        if (viewpointCmd != null && viewpointCmd.HasSnapshot())
                         {
                             vp = (NativeStream)GetHistoryCurrent(viewpointCmd);
                         }

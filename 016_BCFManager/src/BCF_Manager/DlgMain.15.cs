@@ -388,9 +388,9 @@ namespace BCF_Manager
             List<NativeObject> lstIssues = new List<NativeObject>();
             try
             {
-                BcfProject issueEditor = AppSettings.mDataModel.GetIssueModel();
+                BcfProject issueEditor = (BcfProject)ReadValue(AppSettings.mDataModel);
                 List<uint> lstIssuesIndices = AppSettings._isTileView ? GetSelectedTileIssueIndices() : GetSelectedIssueIndices();
-                if ((lstIssuesIndices.Count > 0) && (lstIssuesIndices.Count <= issueEditor.GetNumberOfElements()))
+                if ((lstIssuesIndices.Count > 0) && (lstIssuesIndices.Count <= issueEditor.GetIssueCount()))
                 {
                     foreach (uint uiIssueIndex in lstIssuesIndices)
                     {

@@ -215,7 +215,7 @@ namespace BCF_Manager
 
             var proj = Configuration.AppSettings.MRUs_Project[projectIndex];
 
-            LoadProject(proj, true);
+            AfterSelectProject(proj, true);
 
             this.Cursor = Cursors.Default;
         }

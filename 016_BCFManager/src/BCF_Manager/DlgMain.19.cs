@@ -42,7 +42,7 @@ namespace BCF_Manager
             }
 
             // project was removed in the dialog and no web services are used
-            if (IsProjectRemoved(projectForm) && !AppSettings.mWS_Params.IsEnabled)
+            if (WasConnectCalled(projectForm) && !AppSettings.mWS_Params.IsEnabled)
             {
                 // The project is closed before the grid is refilled, so the refill and the column
                 // menu see no current project.
@@ -61,7 +61,7 @@ namespace BCF_Manager
         {
             // The analytics event is recorded before the about dialog opens.
             TrackAnalyticsEvent(AppLabels.Miscellaneous, CommandLabels.Info);
-            ValidateConnection(new AboutForm(), AppSettings.mDataModel);
+            ValidateConnection(new AboutDialogs.AboutForm(), AppSettings.mDataModel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -108,7 +108,7 @@ namespace BCF_Manager
 
             row = dataTable.NewRow();
             // The row is filled before it is added, so the table never holds a half-filled row.
-            FillRow(row, bcfIssue, dataModelIndex);
+            AssembleIssueRow(row, bcfIssue, dataModelIndex);
             dataTable.Rows.Add(row);
         }
 
@@ -121,7 +121,7 @@ namespace BCF_Manager
             if (_dictIssueIndexToItemIndex.ContainsKey(dataModelIndex))
             {
                 row = dataTable.Rows[_dictIssueIndexToItemIndex[dataModelIndex]];
-                FillRow(row, bcfIssue, dataModelIndex);
+                AssembleIssueRow(row, bcfIssue, dataModelIndex);
             }
         }
 
@@ -135,7 +135,7 @@ namespace BCF_Manager
                 if (bcfIssues[i] != null && bcfIssues[i].IsSorted() && _dictIssueIndexToItemIndex.ContainsKey(dataModelIndizes[i]))
                 {
                     DataRow row = dataTable.Rows[_dictIssueIndexToItemIndex[dataModelIndizes[i]]];
-                    FillRow(row, bcfIssues[i], dataModelIndizes[i]);
+                    AssembleIssueRow(row, bcfIssues[i], dataModelIndizes[i]);
                     BackColorRow(bcfIssues[i], row);
                 }
             }

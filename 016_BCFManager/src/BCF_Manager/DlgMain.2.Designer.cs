@@ -118,7 +118,7 @@ namespace BCF_Manager
 			((global::System.Windows.Forms.ListViewItem)c).Tag;
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static uint GetDocumentCount(object c) =>
-			((global::DataAccess.BcfProject)c).GetItemCount();
+			((global::DataAccess.BcfProject)c).GetIssueCount();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static uint GetSelectedCommentIndex(object c) =>
 			((UcIssueDetails)c).CommentsSelectedCommentIndex;

@@ -61,7 +61,7 @@ namespace BCF_Manager
             // RefreshIssueView replaces dataTable and rebuilds the row maps. Row positions read
             // after that point would refer to the new order.
             List<uint> processedIssues = AppSettings._isTileView ? GetSelectedTileIssueIndices() : GetSelectedIssueIndices();
-            uint selectedIssueIndex = GetCurrentIssueIndex();
+            uint selectedIssueIndex = GetSelectedIssueIndex();
 
             RefreshIssueView();
 
@@ -209,9 +209,9 @@ namespace BCF_Manager
 
         private string GetIssueDisplayText(NativeObject issue)
         {
-            if (issue.IsAssigned())
+            if (issue.IsEnabled())
             {
-                uint projectUserIndex = issue.AssignedToProjectUserIndex();
+                uint projectUserIndex = issue.GetOwnerIndex();
 
                 return GetDataModelText(projectUserIndex);
             }
@@ -247,7 +247,7 @@ namespace BCF_Manager
 
             try
             {
-                name = AppSettings.mDataModel.GetProjectIssueTypeName(issue.IssueTypeProjectIndex());
+                name = (string)ResolveEntry(GetCurrentProject(), issue.GetCapacity());
             }
             catch (Exception exp)
             {
@@ -263,7 +263,7 @@ namespace BCF_Manager
 
             try
             {
-                name = AppSettings.mDataModel.GetUserName(usertIndex);
+                name = (string)ReadNextEntry(FetchEntry(GetCurrentProject(), usertIndex));
             }
             catch (Exception exp)
             {
@@ -279,7 +279,7 @@ namespace BCF_Manager
 
             try
             {
-                uint userIndex = issue.IssueProjectUserIndex();
+                uint userIndex = issue.GetWeight();
                 name = GetDataModelText(userIndex);
             }
             catch (Exception exp)
@@ -297,7 +297,7 @@ namespace BCF_Manager
             string issueOidsParam = string.Empty;
             try
             {
-                uint numberOids = issue.NumberOfExternalDocumentIssues();
+                uint numberOids = issue.GetRevision();
 
                 // With zero external documents the range is empty and the result is an empty
                 // string. Otherwise the values are comma-joined with no spaces, for example "a,b".
@@ -305,7 +305,7 @@ namespace BCF_Manager
                     .Range(0, (int)numberOids)
                     .Select((nr) =>
                     {
-                        return issueProject.GetIssueOid(issue, (uint)nr);
+                        return (string)LoadEntry(GetCurrentProject(), issue.GetValueAt((uint)nr));
                     }).ToArray();
 
                 issueOidsParam = string.Join(",", issueOids);
@@ -323,10 +323,10 @@ namespace BCF_Manager
 
             try
             {
-                var issueLinks = Enumerable.Range(0, (int)issue.NumberOfLinkedIssues())
+                var issueLinks = Enumerable.Range(0, (int)issue.GetHash())
                     .Select((nr) =>
                     {
-                        return AppSettings.mDataModel.GetIssueTitle(issue.LinkedIssueIndex((uint)nr));
+                        return ReadNextEntry(issue.GetSpan((uint)nr).m_pUser);
                     })
                     .Select(title => title.ToString());
 
@@ -345,9 +345,9 @@ namespace BCF_Manager
         /// </summary>
         private void UpdateRowPublishState(ref NativeObject issue, DataRow itemData)
         {
-            bool toPublish = issue.GetMarkedForPublish();
+            bool toPublish = issue.IsVisible();
 
-            issue.SetMarkedForPublish(!toPublish);
+            issue.SetLocked(!toPublish);
 
             if (toPublish)
             {

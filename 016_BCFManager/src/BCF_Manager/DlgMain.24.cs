@@ -10,7 +10,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Windows;
 using System.Windows.Forms;
 
 namespace BCF_Manager

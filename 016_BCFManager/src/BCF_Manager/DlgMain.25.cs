@@ -181,7 +181,7 @@ namespace BCF_Manager
             }
             // Read before the refresh so the current issue stays current, while every changed
             // issue is shown as selected.
-            uint currentIdx = GetCurrentIssueIndex();
+            uint currentIdx = GetSelectedIssueIndex();
             RefreshIssueView();
             SelectIssueByIssueIndex(currentIdx, true);
             ShowIssueIndexes(changedIdx);
@@ -294,7 +294,7 @@ namespace BCF_Manager
             FillIssueGrid();
             RefreshIssueView(true);
             DisableViewpointButtons();
-            ApplyColumnMenuState(GetColumnMenuState());
+            ApplyColumnMenuState(GetCurrentProject());
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace BCF_Manager
         {
             // Set while current-cell handling is in progress, so selection changes caused by that
             // handling do not trigger a second refresh.
-            if (dgvIssues_SelectionChangedSuspend.Suspended)
+            if (dgvIssues_SelectionChangedSuspend.IsSuspended)
                 return;
 
             RefreshIssueViews();

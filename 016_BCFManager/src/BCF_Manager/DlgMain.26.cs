@@ -245,7 +245,7 @@ namespace BCF_Manager
                     break;
 
                 case ViewpointCaptureMode.OpenImage:
-                    OpenViewpointImage();
+                    OpenImageFile();
                     break;
             }
         }
@@ -278,28 +278,16 @@ namespace BCF_Manager
                 case ViewpointCaptureMode.LinkObjects:
                     // In LinkObjects mode the checked item follows the component option; an
                     // unlisted option leaves the menu checks unchanged.
-                    switch (AppSettings.sLinkObjects)
-                    {
-                        case AppSettings.COMPONENT_OPTION_AUTO:
-                            ToolStripExtension.CheckMenuItem(tsMenu_VPSaveAutoVisibleHidden, true, true);
-                            break;
-
-                        case AppSettings.COMPONENT_OPTION_HIDDEN:
-                            ToolStripExtension.CheckMenuItem(tsMenu_VPSaveHidden, true, true);
-                            break;
-
-                        case AppSettings.COMPONENT_OPTION_NONE:
-                            ToolStripExtension.CheckMenuItem(tsMenu_VPSaveCameraPropertiesOnly, true, true);
-                            break;
-
-                        case AppSettings.COMPONENT_OPTION_SELECTED:
-                            ToolStripExtension.CheckMenuItem(tsMenu_VPSaveSelected, true, true);
-                            break;
-
-                        case AppSettings.COMPONENT_OPTION_VISIBLE:
-                            ToolStripExtension.CheckMenuItem(tsMenu_VPSaveVisible, true, true);
-                            break;
-                    }
+                    if (AppSettings.sLinkObjects == AppSettings.COMPONENT_OPTION_AUTO)
+                        ToolStripExtension.CheckMenuItem(tsMenu_VPSaveAutoVisibleHidden, true, true);
+                    else if (AppSettings.sLinkObjects == AppSettings.COMPONENT_OPTION_HIDDEN)
+                        ToolStripExtension.CheckMenuItem(tsMenu_VPSaveHidden, true, true);
+                    else if (AppSettings.sLinkObjects == AppSettings.COMPONENT_OPTION_NONE)
+                        ToolStripExtension.CheckMenuItem(tsMenu_VPSaveCameraPropertiesOnly, true, true);
+                    else if (AppSettings.sLinkObjects == AppSettings.COMPONENT_OPTION_SELECTED)
+                        ToolStripExtension.CheckMenuItem(tsMenu_VPSaveSelected, true, true);
+                    else if (AppSettings.sLinkObjects == AppSettings.COMPONENT_OPTION_VISIBLE)
+                        ToolStripExtension.CheckMenuItem(tsMenu_VPSaveVisible, true, true);
 
                     break;
 

@@ -168,7 +168,7 @@ namespace BCF_Manager
             else
                 iIssueIndex = GetSelectedIssueIndices();
 
-            uint iProject = Get_Selected_Project_Index();
+            uint iProject = GetSelectedIssueIndex();
 
             FillIssueGrid();
             RefreshIssueView();

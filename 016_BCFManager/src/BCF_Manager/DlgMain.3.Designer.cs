@@ -33,7 +33,7 @@ namespace BCF_Manager
                         if (lComment.IsReady())
                         {
                             NativeProxy lSelectedIssues = (NativeProxy)lComment.GetParent();
-                            if (lSelectedIssues.Any())
+                            if (lSelectedIssues.HasSnapshot())
                             {
                                 lSelectedIssues.Invalidate();
                                 lHasGlobalIssueFilter = true;
@@ -56,7 +56,7 @@ namespace BCF_Manager
                                 mDlgMain.lvIssueTiles.Invalidate();
                             else
                                 mDlgMain.dgvIssues.Invalidate();
-                            mDlgMain.SelectIssue(mIssueIndex);
+                            mDlgMain.SelectIssueByIssueIndex(mIssueIndex);
                             mDlgMain.ucIssueDetails.ReloadIssueData();
                             mDlgMain.ucIssueDetails.CommentsSelectedCommentIndex = mCommentIndex;
                             mDlgMain.UpdateToolbarState();
@@ -128,7 +128,7 @@ namespace BCF_Manager
                 string lNewColumnName = lNewColumn == null ? null : lNewColumn.Name;
                 if (lApprovalColumnName == lNewColumnName)
                 {
-                    uint lCurrentIssueIndex = mDlgMain.GetCurrentIssueIndex();
+                    uint lCurrentIssueIndex = mDlgMain.GetSelectedIssueIndex();
                     mDlgMain.RefreshIssueView();
                     mDlgMain.SelectIssueByIssueIndex(lCurrentIssueIndex, true);
                     mDlgMain.ShowIssueIndexes(lIssueIndices);

@@ -43,7 +43,7 @@ namespace BCF_Manager
                 backGround = ColorSelected;
                 col = ColorSelectedText;
                 // Selection colors are dimmed when issue management is not the active section.
-                if (mActiveSection != IssueSection.IssueMgmt)
+                if (mActiveSection != IssueSection.IssuesSection)
                 {
                     backGround = ColorSelectedNonActive;
                     col = ColorSelectedTextNonActive;
@@ -219,7 +219,7 @@ namespace BCF_Manager
                         if (selectedTiles.Count == dataTable.Rows.Count)
                             dgvIssues.SelectAll();
                         else if (selectedTiles.Count > 0)
-                            SelectGridRows(selectedTiles);
+                            MultiSelectDataViewRows(selectedTiles);
                         else
                             SelectSingleRow(0);
                         UpdateIssueView(true);
@@ -266,7 +266,7 @@ namespace BCF_Manager
                         if (selectedRows.Count == dataTable.Rows.Count)
                             RefreshTileLayout();
                         else if (selectedRows.Count > 0)
-                            SelectTileItems(selectedRows);
+                            MultiSelectTileView(selectedRows);
                         else
                             SelectTileItem(0);
                         UpdateIssueView(true);
@@ -302,13 +302,13 @@ namespace BCF_Manager
             // The size is applied before scrolling, so the scroll target is placed using the new
             // tile layout.
             ApplyTileSize();
-            ScrollToTile(selectedIndex);
+            ScrollToListViewItem(selectedIndex);
         }
 
         internal List<NativeObject> GetVisibleIssues(bool bIncludeAll = true)
         {
             List<NativeObject> issues = new List<NativeObject>();
-            BcfProject project = AppSettings.mDataModel.GetProject();
+            BcfProject project = (BcfProject)ReadValue(AppSettings.mDataModel);
 
             // Only issues that have an entry in the index-to-item map are returned.
             foreach (uint iIssueIndex in _dictIssueIndexToItemIndex.Keys)

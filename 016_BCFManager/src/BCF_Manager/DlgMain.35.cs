@@ -28,7 +28,7 @@ namespace BCF_Manager
 
                     // Passes base.Font after assignment so the table gets the font the control
                     // actually keeps.
-                    MelreTia.SetVGTableTextFont(dataGridViewIssues, base.Font);
+                    dgvIssues.Font = base.Font;
                 }
             }
         }

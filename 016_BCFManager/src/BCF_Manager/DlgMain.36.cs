@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using MelreTia;
 
 namespace BCF_Manager
 {
@@ -37,7 +38,7 @@ namespace BCF_Manager
         /// be checked before conversion or it wraps to a large value.
         /// </summary>
         internal static uint LookupRecordIndex(object c, uint e) { return ((DataAccess.BcfProject)c).GetSlot(e); }
-        internal static object GetRecordAt(object c, uint e) { return ((DataAccess.BcfProject)c).GetRecordAt(e); }
+        internal static object GetRecordAt(object c, uint e) { return ((DataAccess.BcfProject)c).GetMilestoneDeadline(e); }
         internal static uint ReadRecordOffset(object c) { return ((IssueModels.NativeObject)c).GetVersion(); }
         internal static uint ReadRecordLength(object c) { return ((IssueModels.NativeObject)c).GetChecksum(); }
         internal static uint ReadRecordByKey(object c, FieldDefinitions.FieldIds e) { return ((IssueModels.NativeObject)c).GetSettingValue(e); }

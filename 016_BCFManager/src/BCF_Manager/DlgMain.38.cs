@@ -74,7 +74,7 @@ namespace BCF_Manager {
       /// object, so callers must cast it.
       /// </summary>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      static internal object ResizeTarget(object c, System.Drawing.Size e) => AppSettings.ResizeImageTo(c, e);
+      static internal object ResizeTarget(object c, System.Drawing.Size e) => AppSettings.ResizeImage(c, e.Width, e.Height);
       /// <summary>
       /// The name notwithstanding, this calls AppSettings.ResizeImage with the width e and height
       /// g. It does no hit test.

@@ -193,7 +193,7 @@ namespace BCF_Manager
                 else
                     mDlgMain.dgvIssues.Refresh();
 
-                mDlgMain.ucQuickEditIssues.SetIssuesQuickEdits(mIssues);
+                mDlgMain.ucQuickEditIssues.SetIssues(mIssues);
                 mDlgMain.ucIssueDetails.RefreshDetails();
                 mDlgMain.UpdateToolbarState();
             }

@@ -324,7 +324,7 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static uint GetOwner(object issue)
             {
-                return ((NativeObject)issue).GetOwnerId();
+                return ((NativeObject)issue).GetOwnerIndex();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void AssignOwner(object issue, uint owner)

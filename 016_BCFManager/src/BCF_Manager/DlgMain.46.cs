@@ -74,7 +74,7 @@ namespace BCF_Manager
 
             internal void RefreshDialog(object sender, EventArgs e)
             {
-                Dialog.RefreshView();
+                RefreshView(ReadValue(AppSettings.mDataModel));
             }
 
             internal void ForwardEventA(object sender, EventArgs e)

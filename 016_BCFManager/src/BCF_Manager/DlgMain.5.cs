@@ -78,7 +78,7 @@ namespace BCF_Manager
             InsertToolStripItem(GetToolStripItems(tsMain), IndexOfToolStripItem(GetToolStripItems(tsMain), tsSplitButton_Publish) + 1, tsButton_ShowIDSPalette);
             #endregion
 
-            InitializeSession();
+            InitializeAnalytics();
             ApplyLocalizedTexts();
 
             #region status colors

@@ -123,7 +123,7 @@ namespace BCF_Manager
             try
             {
                 DataRow dataRow = dataTable.NewRow();
-                fillData(dataRow, issue, i);
+                AssembleIssueRow(dataRow, issue, i);
                 dataTable.Rows.Add(dataRow);
             }
             catch (Exception exc)
@@ -143,7 +143,7 @@ namespace BCF_Manager
 
             for (uint i = 0; i < extensions.GetLength(); i++)
             {
-                extensionDictionary.Add(i, extensions.GetElement(i).GetValue());
+                extensionDictionary.Add(i, extensions.GetElement(i).GetTitle());
             }
             return extensionDictionary;
         }

@@ -51,7 +51,7 @@ namespace BCF_Manager
                 FillIssueGrid();
                 RefreshIssueView(true);
                 DisableViewpointButtons();
-                ApplyColumnMenuState(Purg6ZAVWF());
+                ApplyColumnMenuState(GetCurrentProject());
                 DisableAutoSync();
                 return;
             }
@@ -146,7 +146,7 @@ namespace BCF_Manager
 
             // remember explorer selection
             iSelectedProjectIndex = projectIndex;
-            RMaieHgjEr(projectIndex);
+            OpenProject(projectIndex);
             UpdateFavoriteMenuItems(true);
             BeginUrlRequest(ProcessOwner(commandFactory, this));
             // Auto sync is disabled on every exit path, both success and early returns.

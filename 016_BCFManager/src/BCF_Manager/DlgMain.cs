@@ -128,7 +128,7 @@ namespace BCF_Manager
             string err = string.Empty;
             try
             {
-                var issuesaddeddataModel = AppSettings.mDataModel.addIssues();
+                var issuesaddeddataModel = (BcfProject)ReadValue(AppSettings.mDataModel);
                 foreach (Issue issue in issues)
                 {
 
@@ -146,24 +146,24 @@ namespace BCF_Manager
                     if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomSelectField1))
                     {
                         // Zero or a negative value means no selection, so nothing is written.
-                        if (issue.customSelect1 > 0 && issueadd.IsFieldAvailable(FieldDefinitions.FieldIds.fieldIdCustomSelect1))
+                        if (issue.customSelect1 > 0 && issueadd.HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect1))
                             issueadd.SetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect1, issue.customSelect1);
                     }
                     if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomSelectField2))
                     {
-                        if (issue.customSelect2 > 0 && issueadd.IsFieldAvailable(FieldDefinitions.FieldIds.fieldIdCustomSelect2))
+                        if (issue.customSelect2 > 0 && issueadd.HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect2))
                             issueadd.SetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect2, issue.customSelect2);
                     }
                     if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomTextField1))
                     {
                         // A null customText1 throws here and ends the whole batch through the
                         // catch below. Text that is only whitespace is treated as empty.
-                        if (!string.IsNullOrEmpty(issue.customText1.Trim()) && issueadd.IsFieldAvailable(FieldDefinitions.FieldIds.fieldIdCustomText1))
+                        if (!string.IsNullOrEmpty(issue.customText1.Trim()) && issueadd.IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText1))
                             issueadd.SetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText1, issue.customText1.Trim());
                     }
                     if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomTextField2))
                     {
-                        if (!string.IsNullOrEmpty(issue.customText2.Trim()) && issueadd.IsFieldAvailable(FieldDefinitions.FieldIds.fieldIdCustomText2))
+                        if (!string.IsNullOrEmpty(issue.customText2.Trim()) && issueadd.IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText2))
                             issueadd.SetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText2, issue.customText2.Trim());
                     }
                     // The issue is locked only after its fields are set.

@@ -7,6 +7,8 @@ namespace BCF_Manager
     public delegate void EditCommentTakeSnapshotEventHandler(object sender, EditCommentTakeSnapshotEventArgs e);
 
     public delegate void EditCommentShowLargeSnapshotEventHandler(object sender, EditCommentShowLargeSnapshotEventArgs e);
+
+    public delegate void AddQuickCommentEventHandler(object sender, AddQuickCommentEventArgs e);
 }
 
 namespace BCFMCore

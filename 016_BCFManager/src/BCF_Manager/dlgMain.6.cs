@@ -140,7 +140,7 @@ namespace BCF_Manager
 
             if (IsConnectionActive() && HasPendingChanges())
             {
-                InitializeControls();
+                CreateMainDialogFlaggingImages();
 
                 string clientId = (string)GetApplicationClientId();
                 // The client id is cut to at most 10 characters, so a 14-character id keeps only
@@ -159,7 +159,7 @@ namespace BCF_Manager
                 FillIssueGrid();
                 RefreshIssueView(true);
                 UpdateIssueView(true);
-                ApplyColumnMenuState(GetColumnMenuState());
+                ApplyColumnMenuState(GetCurrentProject());
 
                 if (AppSettings._isTileView)
                 {
@@ -275,7 +275,7 @@ namespace BCF_Manager
                 {
                     RefreshProjectView(false, true);
                     SaveProjectMru();
-                    SelectProject(iSelectedProjectIndex);
+                    OpenProject(iSelectedProjectIndex);
                     SetPublishColumnChecked(true);
                 }
                 else if (AppSettings.mWS_Params.User_email != AppSettings.TEXT_SETTINGS_EMPTY_USERNAME &&

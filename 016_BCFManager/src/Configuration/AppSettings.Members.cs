@@ -19,6 +19,12 @@ namespace Configuration
     /// </summary>
     internal partial class AppSettings
     {
+        /// <summary>The issue table's column of modification times in seconds, by which the date column sorts.</summary>
+        public static readonly string ISSUE_SORT_COLUMNNAME_MODIFIEDON = GetResourceString(20476);
+
+        /// <summary>The non-public Control property the issue panel's SetDoubleBuffered sets by reflection.</summary>
+        internal static readonly string BUTTONS_269 = "DoubleBuffered";
+
         #region Logging
 
         /// <summary>Writes an exception the code recovers from to the trace log; nothing is shown.</summary>
