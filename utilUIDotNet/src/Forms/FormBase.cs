@@ -146,7 +146,7 @@ namespace utilUIDotNet.Forms
         /// <summary>Raises a callback of the form itself.</summary>
         protected bool Callback(DotNetCallbackArgs args)
         {
-            return RaiseCallback(this, args);
+            return RaiseCallback((object)this, args);
         }
 
         /// <summary>Raises a callback for the form or a control on it; answers whether a listener handled it.</summary>
