@@ -1,6 +1,6 @@
-// Stand-in of the native CAD program: how it opens the dialogs of the BCF Manager (015/016).
-// The palette itself (JaltaTraView hosting DlgMain) is not in this build yet (README); the
-// dialogs below run on their own. The BCF classes are internal, so they are reached by name.
+// Stand-in of the native CAD program: how it opens the BCF Manager (015/016): the palette
+// (JaltaTraView hosting DlgMain, bound to the program's JaltaTraInterface) and dialogs that run on
+// their own. Most BCF classes are internal, so those are reached by name.
 extern alias bcf;
 using System;
 using System.Drawing;
@@ -14,6 +14,12 @@ namespace CadHost
         static readonly Assembly Bcf = typeof(bcf::BCF_Manager.App_Interface).Assembly;
 
         static Form Create(string typeName) => (Form)Activator.CreateInstance(Bcf.GetType(typeName, true), true);
+
+        [Entry("015/016 BCF Manager", "BcfPalette")]
+        static void Palette(Form owner)
+        {
+            new bcf::jaltaTraDotNet.JaltaTraView(bcf::jaltaTraDotNet.JaltaTraInterface.Instance).Show(owner);
+        }
 
         [Entry("015/016 BCF Manager", "BcfSettings")]
         static void Settings(Form owner)

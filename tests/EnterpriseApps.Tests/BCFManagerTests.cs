@@ -1,7 +1,10 @@
 extern alias bcf;
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 using App_Interface = bcf::BCF_Manager.App_Interface;
@@ -12,6 +15,7 @@ using Settings = bcf::BCF_Manager.Settings;
 using Vector3D = bcf::BCF_Manager.Vector3D;
 using ViewPoint = bcf::BCF_Manager.ViewPoint;
 using PersistentSettingsStorage = bcf::BCF_Manager.PersistentSettingsStorage;
+using DlgMain = bcf::BCF_Manager.DlgMain;
 
 namespace EnterpriseApps.Tests
 {
@@ -112,6 +116,66 @@ namespace EnterpriseApps.Tests
                 Assert.Equal(12.5, taken.cameraOrthogonal.location.x, 6);
                 Assert.Equal(-3.0, taken.cameraOrthogonal.location.y, 6);
                 Assert.Equal(4.0, taken.cameraOrthogonal.location.z, 6);
+            }
+        }
+
+        /// <summary>Runs the action while every message box it raises is answered, and returns their captions.</summary>
+        static List<string> AnsweringMessageBoxes(Action action)
+        {
+            var captions = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    captions.Add(box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return captions;
+        }
+
+        [Fact]
+        public void PaletteOpensFromTheHostAndStaysLockedWithoutLicence()
+        {
+            using (var owner = new Form())
+            {
+                owner.Show();
+                List<string> boxes = AnsweringMessageBoxes(() => CadHost.Program.Open("BcfPalette", owner));
+                Form view = owner.OwnedForms.Single(f => f.Visible);
+                var palette = TestUtil.Field<DlgMain>(view, "dlgJaltaTra");
+                var grid = TestUtil.Field<DataGridView>(palette, "dgvIssues");
+
+                Assert.Contains(grid.Columns.Cast<DataGridViewColumn>(), c => c.Name == (string)Get("ISSUE_COLUMNNAME_TITLE") && c.Visible);
+                // The licence checker is not installed: the palette says so and stays disabled.
+                Assert.Contains(ResourceName(16166), boxes);
+                Assert.False(palette.Enabled);
+            }
+        }
+
+        [Fact]
+        public void SearchTextIgnoresCaseAndACSharpPrefixSearchesTitlesOnly()
+        {
+            DlgMain palette = null;
+            AnsweringMessageBoxes(() => palette = new DlgMain());
+            using (palette)
+            {
+                palette.FilterText = "C# Wall";
+                Assert.Equal("wall", TestUtil.Field<string>(palette, "_filterText"));
+                Assert.True(TestUtil.Field<bool>(palette, "_skipSearchingComments"));
+
+                palette.FilterText = "Door";
+                Assert.Equal("door", TestUtil.Field<string>(palette, "_filterText"));
+                Assert.False(TestUtil.Field<bool>(palette, "_skipSearchingComments"));
             }
         }
     }

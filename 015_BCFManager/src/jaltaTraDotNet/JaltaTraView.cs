@@ -32,7 +32,7 @@ namespace jaltaTraDotNet
             this.dlgJaltaTra.ForeColor = Colors.DefaultTextColor;
 
             // Translate the window title
-            this.Text = TrtMsg.Get(TrtMsg.Group.None, 11835, "JaltaTra Plugin");
+            this.Text = TrtMsg.Get(TrtMsg.Group.CAD, 11835, "JaltaTra Plugin");
 
             // Set source of data model and launch the UI
             this.model_ = model;
