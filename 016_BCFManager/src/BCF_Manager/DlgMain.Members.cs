@@ -533,7 +533,7 @@ namespace BCF_Manager
         /// <summary>The project the session has open.</summary>
         internal static object ReadValue(object session) => ((Session)session).GetNextStatement();
 
-        internal static void FlushPending(object session) => ((Session)session)?.Rollback();
+        internal static void FlushPending(object session) => ((Session)session).Rollback();
 
         internal static uint GetCurrentVersion(object session) => ((Session)session).GetChangeCount();
 
