@@ -17,10 +17,11 @@ namespace BCF_Manager
 
         public T this[int index] => (T)ItemsBase[index];
 
-        public void Add(T item)
+        public int Add(T item)
         {
-            ItemsBase.Add(item);
+            int index = ItemsBase.Add(item);
             UpdateItems?.Invoke(this, EventArgs.Empty);
+            return index;
         }
 
         public void Clear()

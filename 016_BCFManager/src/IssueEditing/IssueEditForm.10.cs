@@ -23,11 +23,11 @@ namespace IssueEditing
         /// </summary>
         private void BuildLabelItems(ref BcfProject project, ref List<NativeObject> issues)
         {
-            uint numLabels = project.GetNumberOfLabels();
+            uint numLabels = project.GetCapacity();
             List<CheckItem> labels = new List<CheckItem>((int)numLabels);
             for (uint ulLabel = 0; ulLabel < numLabels; ulLabel++)
             {
-                string str = (string)project.GetLabelName(ulLabel);
+                string str = project.GetEntryName(ulLabel);
                 // Unnamed labels are skipped, so list positions do not match project indexes.
                 // LabelIndex keeps the project index, and later lookups must use it rather than
                 // the position.
@@ -35,7 +35,7 @@ namespace IssueEditing
                 {
                     continue;
                 }
-                CheckItem li = new CheckItem(str, (int)ulLabel, project.GetDefaultLabelSelection(ulLabel), issues.Count);
+                CheckItem li = new CheckItem(str, (int)ulLabel, project.IsEntryValid(ulLabel), issues.Count);
                 // Fill item state
                 foreach (var topic in issues)
                 {
@@ -46,9 +46,9 @@ namespace IssueEditing
                         {
                             // Stop at the first match so each issue adds its state to a label only
                             // once, even if the label appears more than once on it.
-                            if (topic.GetLabel(i) == ulLabel)
+                            if (topic.GetValueAt(i) == ulLabel)
                             {
-                                li.AddOriginalState(topic.TopicState);
+                                li.SetUsedByAll(topic.GetCount());
                                 break;
                             }
                         }
@@ -77,7 +77,7 @@ namespace IssueEditing
                 {
                     continue;
                 }
-                cmbLabels.Items.Add(new BCF_Manager.ComboBoxItem(li.Caption, li.LabelIndex, (Image)li.LabelImage));
+                cmbLabels.Items.Add(new BCF_Manager.ComboBoxItem(li.Caption, li.LabelIndex, li.GetStateIcon()));
             }
             cmbLabels.Width += 15;
         }
@@ -143,7 +143,7 @@ namespace IssueEditing
         {
             // This assumes the combo has a selected item; the mouse-down handler selects the first
             // entry for that reason.
-            int i = ((ComboBoxItem)cmbLabels.SelectedItem).GetID();
+            int i = ((ComboBoxItem)cmbLabels.SelectedItem).Index;
             foreach (CheckItem l in labelItems.items)
             {
                 if (l.LabelIndex != i)
@@ -158,18 +158,18 @@ namespace IssueEditing
                     case CheckState.SelectedAll:
                         if (l.OriginalState == CheckState.SelectedMixed)
                         {
-                            l.RestoreOriginalState();
+                            l.ResetMixedState();
                         }
                         else
                         {
-                            l.CancelSelection();
+                            l.ClearSelection();
                         }
                         break;
                     case CheckState.SelectedMixed:
-                        l.CancelSelection();
+                        l.ClearSelection();
                         break;
                     case CheckState.SelectedNone:
-                        l.Select();
+                        l.RestoreState();
                         break;
                 }
                 break;
@@ -267,14 +267,14 @@ namespace IssueEditing
                 return AppSettings.NO_DEADLINE;
             }
 
-            uint milestoneId = ((LabelEntry)cmbMilestone.Items[cmbMilestone.SelectedIndex]).ID;
+            uint milestoneId = ((LabelEntry)cmbMilestone.Items[cmbMilestone.SelectedIndex]).Index;
 
             string defaultDeadlineDate;
             try
             {
                 // Only the first 10 characters are kept as the date. If anything fails, such as a
                 // missing milestone or a value that is too short, the result is no deadline.
-                defaultDeadlineDate = (string)AppSettings.mDataModel.GetMilestones().GetDeadline(milestoneId).Substring(0, 10);
+                defaultDeadlineDate = AppSettings.mDataModel.GetNextStatement().GetMilestoneDeadline(milestoneId).Substring(0, 10);
             }
             catch (Exception)
             {

@@ -245,7 +245,7 @@ namespace IssueEditing
                 {
                     // If SelectedIndex is -1 the indexer throws and the result stays -1, so -1
                     // means "no type chosen".
-                    index = (int)((FieldValues.LabelEntry)this.cmbType.Items[this.cmbType.SelectedIndex]).Id;
+                    index = (int)((FieldValues.LabelEntry)this.cmbType.Items[this.cmbType.SelectedIndex]).Index;
                 }
                 catch (System.Exception ex) { }
             }
@@ -261,7 +261,7 @@ namespace IssueEditing
             {
                 try
                 {
-                    index = (int)((FieldValues.LabelEntry)comboBox.Items[comboBox.SelectedIndex]).Id;
+                    index = (int)((FieldValues.LabelEntry)comboBox.Items[comboBox.SelectedIndex]).Index;
                 }
                 catch (System.Exception ex) { }
             }
@@ -275,7 +275,7 @@ namespace IssueEditing
             {
                 try
                 {
-                    index = (int)((FieldValues.LabelEntry)this.cmbArea.Items[this.cmbArea.SelectedIndex]).Id;
+                    index = (int)((FieldValues.LabelEntry)this.cmbArea.Items[this.cmbArea.SelectedIndex]).Index;
                 }
                 catch (System.Exception ex) { }
             }
@@ -291,7 +291,7 @@ namespace IssueEditing
             {
                 try
                 {
-                    index = ((FieldValues.LabelEntry)this.cmbMilestone.Items[this.cmbMilestone.SelectedIndex]).Id;
+                    index = ((FieldValues.LabelEntry)this.cmbMilestone.Items[this.cmbMilestone.SelectedIndex]).Index;
                 }
                 catch (System.Exception ex) { }
             }

@@ -20,7 +20,7 @@ namespace IssueEditing
             FieldValues.LabelEntry assigned = GetAssignedToValue();
             if (assigned != null)
             {
-                result = oggGIC7XZQgGM7iaC7v(assigned) as string;
+                result = assigned.Label;
             }
             else
             {
@@ -36,7 +36,7 @@ namespace IssueEditing
             FieldValues.LabelEntry assigned = GetAssignedToValue();
             if (assigned != null)
             {
-                currentIndex = MkQDpO706GkCa69ocNL(assigned);
+                currentIndex = assigned.Index;
             }
             else
             {
@@ -44,9 +44,9 @@ namespace IssueEditing
                 // match is returned; if none match, 0 is returned.
                 foreach (FieldValues.LabelEntry item in cmbAssignedTo.Items)
                 {
-                    if (Equals(oggGIC7XZQgGM7iaC7v(item), cmbAssignedTo.Text.Trim()))
+                    if (Equals(item.Label, cmbAssignedTo.Text.Trim()))
                     {
-                        currentIndex = MkQDpO706GkCa69ocNL(item);
+                        currentIndex = item.Index;
                     }
                 }
             }
@@ -131,12 +131,6 @@ namespace IssueEditing
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnDeadlineChanged2(object sender, EventArgs e)
-        {
-            UpdateButtonStates();
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSaveRequested(object sender, EventArgs e)
         {
             FieldValues.LabelEntry selectedArea = cmbArea.SelectedItem as FieldValues.LabelEntry;
@@ -144,7 +138,7 @@ namespace IssueEditing
             // editing, the current assignee stays.
             if (selectedArea != null && copyToDoStatus == AppSettings.IssueEditAction.AddIssue)
             {
-                uint currentIndex = MkQDpO706GkCa69ocNL(selectedArea);
+                uint currentIndex = selectedArea.Index;
                 string newType = ResolveUserName(currentIndex);
                 // If the area yields no user name, the current assignee selection is left as it
                 // is.
@@ -163,7 +157,7 @@ namespace IssueEditing
             // not change.
             for (int i = 0; i < cmbAssignedTo.Items.Count; i++)
             {
-                if (Equals(currentType, JKc51Q4nmQ3v0T156CM((FieldValues.LabelEntry)cmbAssignedTo.Items[i])))
+                if (Equals(currentType, ((FieldValues.LabelEntry)cmbAssignedTo.Items[i]).GUID))
                 {
                     cmbAssignedTo.SelectedIndex = i;
                     break;
@@ -176,13 +170,13 @@ namespace IssueEditing
         {
             string newType = string.Empty;
 
-            BcfProject localData = (BcfProject)BgIrsD7Y42L4C8RdOHA(AppSettings.mDataModel);
+            BcfProject localData = AppSettings.mDataModel.GetNextStatement();
             // Returns an empty string when this check fails for the index.
-            if (N8rZAN4YiWoNFtxjOGi(localData, IndexFromComboBox))
+            if (localData.IsVisible(IndexFromComboBox))
             {
-                if (tpFu0X4eHPvea8ZwnOT(OJn75C47Fy0nMF0Mh6D(localData, IndexFromComboBox)))
+                if (localData.GetLinkAt(IndexFromComboBox).IsReadOnly())
                 {
-                    newType = kHNixZ74GYqtrO2uTc1(OJn75C47Fy0nMF0Mh6D(localData, IndexFromComboBox)) as string;
+                    newType = localData.GetLinkAt(IndexFromComboBox).GetVersion();
                 }
             }
             return newType;
@@ -235,7 +229,7 @@ namespace IssueEditing
                     // The item text comes from e.Index, while the bold flag comes from the index
                     // parameter.
                     FieldValues.LabelEntry item = (FieldValues.LabelEntry)cmb.Items[e.Index];
-                    e.Graphics.DrawString(oggGIC7XZQgGM7iaC7v(item) as string, font, brush, e.Bounds);
+                    e.Graphics.DrawString(item.Label, font, brush, e.Bounds);
                     e.DrawFocusRectangle();
                 }
             }
@@ -245,7 +239,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BuildNotificationList(ref BcfProject AppState, ref List<NativeObject> notifCategories)
         {
-            uint operationCount = gLdbL9pRGsI0wQVXo6i(AppState);
+            uint operationCount = AppState.GetSubCount();
             cmbNotification.Items.Clear();
             txtNotification.Clear();
             // Computed before the loop; the preset step further down reads notifCategories[0] only
@@ -253,18 +247,18 @@ namespace IssueEditing
             bool singleCategory = notifCategories.Count == 1;
             for (uint n = 0u; n < operationCount; n++)
             {
-                NativeDescriptor area = (NativeDescriptor)lCHY0xpFtTH7NCAvMfy(AppState, n);
+                NativeDescriptor area = AppState.GetSubItemAt(n);
                 // An area is listed only if it passes this check and allows both adding and
                 // removing notified users.
-                if (!Xe1LRqpaccptIb7wU8n(area))
+                if (!area.IsArchived())
                 {
                     continue;
                 }
-                if (!hQeErAeMi4G708DlEKF(area, Filters.IssueOperation.operationIssueCreateNotifiedUser))
+                if (!area.CheckFlag( Filters.IssueOperation.operationIssueCreateNotifiedUser))
                 {
                     continue;
                 }
-                if (!hQeErAeMi4G708DlEKF(area, Filters.IssueOperation.operationIssueRemoveNotifiedUser))
+                if (!area.CheckFlag( Filters.IssueOperation.operationIssueRemoveNotifiedUser))
                 {
                     continue;
                 }
@@ -278,7 +272,7 @@ namespace IssueEditing
                         // Finds the first existing entry whose name sorts after the new one
                         // (culture-sensitive compare), which keeps the list ordered by name as it
                         // is built.
-                        if (string.Compare(oggGIC7XZQgGM7iaC7v(currentItem) as string, areaAsString) > 0)
+                        if (string.Compare(currentItem.Label, areaAsString) > 0)
                         {
                             NotifikationCategoryPosition = y;
                             break;
@@ -288,16 +282,16 @@ namespace IssueEditing
                 // No larger name was found, so the new entry belongs at the end.
                 if (NotifikationCategoryPosition <= -1)
                 {
-                    cmbNotification.Items.Add(new FieldValues.LabelEntry(areaAsString, n, kHNixZ74GYqtrO2uTc1(area) as string));
+                    cmbNotification.Items.Add(new FieldValues.LabelEntry(areaAsString, n, area.GetVersion()));
                 }
                 else
                 {
-                    cmbNotification.Items.Insert(NotifikationCategoryPosition, new FieldValues.LabelEntry(areaAsString, n, kHNixZ74GYqtrO2uTc1(area) as string));
+                    cmbNotification.Items.Insert(NotifikationCategoryPosition, new FieldValues.LabelEntry(areaAsString, n, area.GetVersion()));
                 }
             }
 
-            LUG3Eq7Vt5tH19WbSBy(cmbNotification, GoSYeyngnPaLDQZ06Uh(34170));
-            w0IEeG7v2iZhTxMxZ8c(cmbNotification, GoSYeyngnPaLDQZ06Uh(34184));
+            cmbNotification.DisplayMember = ResourceLookup.ResourceLookup.GetString(34170);
+            cmbNotification.ValueMember = ResourceLookup.ResourceLookup.GetString(34184);
             AppSettings.MeasureItems(ref cmbNotification, 170);
             // The flag array is sized after the list is complete, so its indices match the combo
             // box items one to one; any rebuild clears every selection.
@@ -307,13 +301,13 @@ namespace IssueEditing
             // not adding a new issue.
             if (singleCategory && copyToDoStatus != AppSettings.IssueEditAction.AddIssue)
             {
-                for (uint z = 0u; z < PJIfZJpqDgjSxYxlX9J(notifCategories[0]); z++)
+                for (uint z = 0u; z < notifCategories[0].GetExtra(); z++)
                 {
-                    string toDoUser = kHNixZ74GYqtrO2uTc1(zcUqCipvkKqUNJvk4dt(notifCategories[0], z)) as string;
+                    string toDoUser = notifCategories[0].GetChild(z).GetVersion();
                     for (int i = 0; i < cmbNotification.Items.Count; i++)
                     {
                         // Only the first item with a matching key is marked for each recipient.
-                        if (Equals(JKc51Q4nmQ3v0T156CM((FieldValues.LabelEntry)cmbNotification.Items[i]), toDoUser))
+                        if (Equals(((FieldValues.LabelEntry)cmbNotification.Items[i]).GUID, toDoUser))
                         {
                             currentSelectedNotifications[i] = true;
                             break;
@@ -340,7 +334,7 @@ namespace IssueEditing
             }
             catch (Exception Exc)
             {
-                qsIJAr7c7i3eJfFZFIO(Exc);
+                AppSettings.LogException(Exc);
             }
         }
 
@@ -354,7 +348,7 @@ namespace IssueEditing
             {
                 if (currentSelectedNotifications[n])
                 {
-                    string postfix = oggGIC7XZQgGM7iaC7v((FieldValues.LabelEntry)cmbNotification.Items[(int)n]) as string;
+                    string postfix = ((FieldValues.LabelEntry)cmbNotification.Items[(int)n]).Label;
                     // The first selected name has no separator in front of it; the later ones are
                     // joined with the separator.
                     if (string.IsNullOrEmpty(txtNotification.Text))
@@ -363,7 +357,7 @@ namespace IssueEditing
                     }
                     else
                     {
-                        txtNotification.Text = string.Concat(txtNotification.Text, GoSYeyngnPaLDQZ06Uh(19110), postfix);
+                        txtNotification.Text = string.Concat(txtNotification.Text, ResourceLookup.ResourceLookup.GetString(19110), postfix);
                     }
                 }
             }

@@ -37,25 +37,25 @@ namespace IssueEditing
         {
             cmbAssignedTo.Items.Clear();
             List<LabelEntry> entries = new List<LabelEntry>();
-            bool ownerRequired = IsFieldRequired(GetField(project, FieldIds.fieldIdOwner));
+            bool ownerRequired = project.GetOption(FieldIds.fieldIdOwner).IsReadOnly();
             bool allNotArchived = false;
             sEnumError = string.Empty;
-            uint userCount = GetUserCount(project);
-            string selectedName = GetCurrentUser(project).ToString();
+            uint userCount = project.GetSubCount();
+            string selectedName = project.GetFirstChild().GetVersion();
 
             if (action == AppSettings.IssueEditAction.EditIssue)
             {
                 allNotArchived = issues.All(DelegateCache.PredicateHost.IsNotArchived);
-                if (HasAssignee(issues[0]))
+                if (issues[0].IsEnabled())
                 {
                     AssignmentFilter assignmentFilter = new AssignmentFilter();
-                    assignmentFilter.assigned = IsAssigned(issues[0]);
+                    assignmentFilter.assigned = issues[0].GetOwnerIndex();
                     // The issue's assignee is preselected only when every issue shares the first
                     // issue's assigned state. Otherwise the current user is preselected.
                     if (issues.All(assignmentFilter.Matches))
-                        selectedName = GetAssignedTo(issues[0]).ToString();
+                        selectedName = issues[0].GetBlob().GetVersion();
                     else
-                        selectedName = GetCurrentUser(project).ToString();
+                        selectedName = project.GetFirstChild().GetVersion();
                 }
                 else
                 {
@@ -70,46 +70,46 @@ namespace IssueEditing
 
             if (action == AppSettings.IssueEditAction.AddIssue)
             {
-                if (HasDefaultAssignee(project))
+                if (project.IsEmpty())
                 {
-                    NativeDescriptor defaultAssignee = GetDefaultAssignee(project);
-                    if (IsActive(defaultAssignee))
-                        selectedName = defaultAssignee.ToString();
+                    NativeDescriptor defaultAssignee = project.GetLastChild();
+                    if (defaultAssignee.IsReadOnly())
+                        selectedName = defaultAssignee.GetVersion();
                 }
             }
-            else if (AppSettings.mWS_Params.IsEnabled && singleIssue && HasPublishMessage(issues[0])
-                && GetMessageCode(GetPublishMessage(issues[0])) == PublishMessageCode.messageCodePublishFailedAssignRightRevoked)
+            else if (AppSettings.mWS_Params.IsEnabled && singleIssue && issues[0].IsSaved()
+                && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedAssignRightRevoked)
             {
                 assignRightRevoked = true;
             }
 
             for (uint userIndex = 0; userIndex < userCount; userIndex++)
             {
-                NativeDescriptor user = GetUser(project, userIndex);
+                NativeDescriptor user = project.GetSubItemAt(userIndex);
                 // An inactive user is listed only when editing and that user is the currently
                 // selected assignee, so an existing assignment to a deactivated user still shows.
                 // When adding an issue, inactive users are always left out.
-                if (!IsActive(user) && (!string.Equals(user.ToString(), selectedName) || action == AppSettings.IssueEditAction.AddIssue))
+                if (!user.IsReadOnly() && (!string.Equals(user.GetVersion(), selectedName) || action == AppSettings.IssueEditAction.AddIssue))
                     continue;
 
                 string userName = AppSettings.GetItemNameAt(project, userIndex, true);
                 // When the last publish failed because the assign right was revoked, the current
                 // assignee is left out of the list and named in sEnumError instead, so that
                 // assignee cannot be chosen again.
-                if (assignRightRevoked && string.Equals(user.ToString(), selectedName))
+                if (assignRightRevoked && string.Equals(user.GetVersion(), selectedName))
                 {
                     sEnumError = PRIVIVEX.Localization.GetText(AppSettings.TEXT_PUBLISH_ERROR_ASSIGN, new object[] { userName });
                     continue;
                 }
 
-                entries.Add(new LabelEntry(userName, userIndex, user.ToString()));
+                entries.Add(new LabelEntry(userName, userIndex, user.GetVersion()));
             }
 
             int fixedCount = 0;
             // Unassigned is offered only if the project allows it, and when the owner field is
             // required only if every edited issue is not archived. When adding, allNotArchived
             // stays false, so a required owner hides this entry.
-            if (AllowsUnassigned(project) && (!ownerRequired || allNotArchived))
+            if (project.IsOpen() && (!ownerRequired || allNotArchived))
             {
                 // Unassigned uses userCount as its index, one past the last real user index, so it
                 // never matches a real user. Its empty value matches selectedName when the edited
@@ -127,15 +127,15 @@ namespace IssueEditing
                 .ToArray().CopyTo(sortedEntries, fixedCount);
 
             cmbAssignedTo.DataSource = sortedEntries;
-            cmbAssignedTo.ValueMember = GetResourceString(34184);
-            cmbAssignedTo.DisplayMember = GetResourceString(34170);
+            cmbAssignedTo.ValueMember = ResourceLookup.ResourceLookup.GetString(34184);
+            cmbAssignedTo.DisplayMember = ResourceLookup.ResourceLookup.GetString(34170);
 
             int itemIndex = 0;
             // Selection runs after DataSource is set, because Items reflects the bound array only
             // then. The loop stops at the first match.
             foreach (object item in cmbAssignedTo.Items)
             {
-                if (string.Equals(GetEntryValue((LabelEntry)item), selectedName))
+                if (string.Equals(((LabelEntry)item).GUID, selectedName))
                 {
                     try
                     {
@@ -144,7 +144,7 @@ namespace IssueEditing
                     }
                     catch (Exception ex)
                     {
-                        LogException(ex);
+                        AppSettings.LogException(ex);
                     }
                 }
                 itemIndex++;
@@ -157,27 +157,27 @@ namespace IssueEditing
             txtApprovers.Clear();
 
             bool singleIssue = issues.Count == 1;
-            uint userCount = GetUserCount(project);
+            uint userCount = project.GetSubCount();
             List<LabelEntry> entries = new List<LabelEntry>();
             // Existing approvers are loaded only when editing a single issue. With several issues
             // the array is empty and only users who can approve are listed.
-            string[] assignedApprovers = new string[singleIssue && action == AppSettings.IssueEditAction.EditIssue ? (int)GetApproverCount(issues[0]) : 0];
+            string[] assignedApprovers = new string[singleIssue && action == AppSettings.IssueEditAction.EditIssue ? (int)issues[0].GetHash() : 0];
 
             if (singleIssue && action == AppSettings.IssueEditAction.EditIssue)
             {
-                for (uint approverIndex = 0; approverIndex < GetApproverCount(issues[0]); approverIndex++)
-                    assignedApprovers[approverIndex] = GetApproverUser(GetApprover(issues[0], approverIndex)).ToString();
+                for (uint approverIndex = 0; approverIndex < issues[0].GetHash(); approverIndex++)
+                    assignedApprovers[approverIndex] = issues[0].GetSpan(approverIndex).m_pUser.GetVersion();
             }
 
             for (uint userIndex = 0; userIndex < userCount; userIndex++)
             {
-                NativeDescriptor user = GetUser(project, userIndex);
+                NativeDescriptor user = project.GetSubItemAt(userIndex);
                 // A user who can no longer approve is still listed if already an approver on the
                 // issue, so that approver is not dropped silently.
-                if (!CanApprove(user) && !assignedApprovers.Contains(user.ToString()))
+                if (!user.IsHidden() && !assignedApprovers.Contains(user.GetVersion()))
                     continue;
 
-                LabelEntry entry = new LabelEntry(AppSettings.GetItemNameAt(project, userIndex, true), userIndex, user.ToString());
+                LabelEntry entry = new LabelEntry(AppSettings.GetItemNameAt(project, userIndex, true), userIndex, user.GetVersion());
                 if (!entries.Contains(entry))
                     entries.Add(entry);
             }
@@ -187,8 +187,8 @@ namespace IssueEditing
                 .ToArray().CopyTo(sortedEntries, 0);
 
             cmbApprovers.DataSource = sortedEntries;
-            cmbApprovers.DisplayMember = GetResourceString(34170);
-            cmbApprovers.ValueMember = GetResourceString(34184);
+            cmbApprovers.DisplayMember = ResourceLookup.ResourceLookup.GetString(34170);
+            cmbApprovers.ValueMember = ResourceLookup.ResourceLookup.GetString(34184);
             AppSettings.MeasureItems(ref cmbApprovers, 170);
 
             // Selection states line up by index with cmbApprovers.Items, so they must be rebuilt
@@ -205,17 +205,17 @@ namespace IssueEditing
             {
                 // Reads issues[0] only. With several issues this checks the first issue's
                 // approvers among the listed users.
-                for (uint approverIndex = 0; approverIndex < GetApproverCount(issues[0]); approverIndex++)
+                for (uint approverIndex = 0; approverIndex < issues[0].GetHash(); approverIndex++)
                 {
-                    ApproverEntry approver = GetApprover(issues[0], approverIndex);
-                    string approverName = GetApproverUser(approver).ToString();
+                    JEA70cwPAUd4MQcAK2.BC_Approver approver = issues[0].GetSpan(approverIndex);
+                    string approverName = approver.m_pUser.GetVersion();
 
                     for (int itemIndex = 0; itemIndex < cmbApprovers.Items.Count; itemIndex++)
                     {
-                        if (string.Equals(GetEntryValue((LabelEntry)cmbApprovers.Items[itemIndex]), approverName))
+                        if (string.Equals(((LabelEntry)cmbApprovers.Items[itemIndex]).GUID, approverName))
                         {
-                            SetSelected(currentSelectedApprovers[itemIndex], true);
-                            SetApproved(currentSelectedApprovers[itemIndex], IsApproved(approver));
+                            currentSelectedApprovers[itemIndex].Selected = true;
+                            SetApproved(currentSelectedApprovers[itemIndex], approver.m_hasApproved);
                             originalSelectedApprovers[itemIndex] = true;
                             break;
                         }
@@ -236,13 +236,13 @@ namespace IssueEditing
                     // of range. The catch below logs that.
                     uint selectedIndex = (uint)cmbApprovers.SelectedIndex;
 
-                    SetSelected(currentSelectedApprovers[selectedIndex], !IsSelected(currentSelectedApprovers[selectedIndex]));
+                    currentSelectedApprovers[selectedIndex].Selected = !currentSelectedApprovers[selectedIndex].Selected;
                     LoadApprovers();
                 }
             }
             catch (Exception ex)
             {
-                LogException(ex);
+                AppSettings.LogException(ex);
             }
         }
     }

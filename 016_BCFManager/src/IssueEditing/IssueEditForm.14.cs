@@ -20,15 +20,15 @@ namespace IssueEditing
       // be in the same order and the combo must hold at least as many items.
       for (uint num = 0; (long) num < (long) this.currentSelectedApprovers.Length; ++num)
       {
-        if (!IsApproverSelected(this.currentSelectedApprovers[(int) num]))
+        if (!this.currentSelectedApprovers[(int) num].Selected)
           continue;
-        string str = ((FieldValues.LabelEntry) this.cmbApprovers.Items[(int) num]).Name;
+        string str = ((FieldValues.LabelEntry) this.cmbApprovers.Items[(int) num]).Label;
         // Approvers who have already approved get the GetString(19104) suffix, and entries after
         // the first are joined with GetString(19110).
-        if (HasApproverApproved(this.currentSelectedApprovers[(int) num]))
-          str = str + GetString(19104);
+        if (this.currentSelectedApprovers[(int) num].Approved)
+          str = str + ResourceLookup.ResourceLookup.GetString(19104);
         if (!string.IsNullOrEmpty(this.txtApprovers.Text))
-          this.txtApprovers.Text = this.txtApprovers.Text + GetString(19110);
+          this.txtApprovers.Text = this.txtApprovers.Text + ResourceLookup.ResourceLookup.GetString(19110);
         this.txtApprovers.Text = this.txtApprovers.Text + str;
       }
       this.UpdateButtonStates();
@@ -44,7 +44,7 @@ namespace IssueEditing
         // choices; any exception is swallowed so painting carries on.
         bool[] selected = new bool[this.currentSelectedApprovers.Length];
         for (uint key = 0; (long) key < (long) this.currentSelectedApprovers.Length; ++key)
-          selected[(int) key] = IsApproverSelected(this.currentSelectedApprovers[(int) key]);
+          selected[(int) key] = this.currentSelectedApprovers[(int) key].Selected;
         this.DrawNotificationItem(comboBox, selected, e, index);
       }
       catch (Exception)
@@ -56,10 +56,10 @@ namespace IssueEditing
     {
       try
       {
-        string str = GetHelpLanguage();
+        string str = (string) GetLanguageCode();
         // The URL is built from the site address, the help language and the help path, and the
         // GetString(34244) text is placed at both ends.
-        string fileName = GetString(34244) + AppSettings.TEXT_URL_JALTATRA_COM + str + AppSettings.TEXT_WEBSITE_HELP_ONLINE_OFFLINE + GetString(34244);
+        string fileName = ResourceLookup.ResourceLookup.GetString(34244) + AppSettings.TEXT_URL_JALTATRA_COM + str + AppSettings.TEXT_WEBSITE_HELP_ONLINE_OFFLINE + ResourceLookup.ResourceLookup.GetString(34244);
         // UseShellExecute lets the system open the URL in the default browser; if starting it
         // fails, the error is ignored.
         ProcessStartInfo processStartInfo = new ProcessStartInfo(fileName)
@@ -87,24 +87,24 @@ namespace IssueEditing
       this.sOrgDescription = this.GetDescription();
       // For an existing issue the originals come from issues[0] only, so the list must not be
       // empty; for a new issue they are zero or empty.
-      this.uiOrgVisibility = isNewIssue ? 0U : issues[0].Visibility;
-      this.iOrgType = (int) (isNewIssue ? 0U : issues[0].Type);
-      this.iOrgArea = (int) (isNewIssue ? 0U : issues[0].Area);
-      this.uiOrgMilestone = isNewIssue ? 0U : issues[0].Milestone;
-      this.sOrgMilestone = isNewIssue ? string.Empty : (string) project.GetMilestoneName(issues[0].Milestone);
-      this.uiOrgPriority = isNewIssue ? 0U : issues[0].Priority;
-      this.iOrgCustomField1 = isNewIssue ? 0 : (issues[0].HasField(FieldDefinitions.FieldIds.fieldIdCustomSelect1) ? (int) issues[0].GetFieldValue(FieldDefinitions.FieldIds.fieldIdCustomSelect1) : 0);
-      this.iOrgCustomField2 = isNewIssue ? 0 : (issues[0].HasField(FieldDefinitions.FieldIds.fieldIdCustomSelect2) ? (int) issues[0].GetFieldValue(FieldDefinitions.FieldIds.fieldIdCustomSelect2) : 0);
-      this.sOrgCustomField3 = isNewIssue ? "" : (issues[0].HasTextField(FieldDefinitions.FieldIds.fieldIdCustomText1) ? (string) issues[0].GetTextFieldValue(FieldDefinitions.FieldIds.fieldIdCustomText1) : "");
-      this.sOrgCustomField4 = isNewIssue ? "" : (issues[0].HasTextField(FieldDefinitions.FieldIds.fieldIdCustomText2) ? (string) issues[0].GetTextFieldValue(FieldDefinitions.FieldIds.fieldIdCustomText2) : "");
+      this.uiOrgVisibility = isNewIssue ? 0U : issues[0].GetChecksum();
+      this.iOrgType = (int) (isNewIssue ? 0U : issues[0].GetMode());
+      this.iOrgArea = (int) (isNewIssue ? 0U : issues[0].GetCapacity());
+      this.uiOrgMilestone = isNewIssue ? 0U : issues[0].GetAlignment();
+      this.sOrgMilestone = isNewIssue ? string.Empty : (string) project.GetMilestoneLabel(issues[0].GetAlignment());
+      this.uiOrgPriority = isNewIssue ? 0U : issues[0].GetVersion();
+      this.iOrgCustomField1 = isNewIssue ? 0 : (issues[0].HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect1) ? (int) issues[0].GetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect1) : 0);
+      this.iOrgCustomField2 = isNewIssue ? 0 : (issues[0].HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect2) ? (int) issues[0].GetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect2) : 0);
+      this.sOrgCustomField3 = isNewIssue ? "" : (issues[0].IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText1) ? (string) issues[0].GetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText1) : "");
+      this.sOrgCustomField4 = isNewIssue ? "" : (issues[0].IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText2) ? (string) issues[0].GetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText2) : "");
       if (isNewIssue)
       {
         this.uiOrgUserIndex = 0U;
         this.sOrgUser = string.Empty;
       }
-      else if (issues[0].HasAssignedUser)
+      else if (issues[0].IsEnabled())
       {
-        this.uiOrgUserIndex = issues[0].AssignedUserIndex;
+        this.uiOrgUserIndex = issues[0].GetOwnerIndex();
         this.sOrgUser = AppSettings.GetItemNameAt(project, this.uiOrgUserIndex, true);
       }
       else
@@ -117,7 +117,7 @@ namespace IssueEditing
       this.uiOrgDeadline = this.GetDeadlineUnixTime();
       // Only the first 10 characters of the deadline text are kept, so DeadlineText must be at
       // least 10 characters long or Substring throws.
-      this.sOrgDeadline = isNewIssue ? AppSettings.NO_DEADLINE : ((string) issues[0].DeadlineText).Substring(0, 10);
+      this.sOrgDeadline = isNewIssue ? AppSettings.NO_DEADLINE : issues[0].GetAuthor().Substring(0, 10);
       this.sOrgComment = this.GetCommentText();
       this.sOrgLabels = this.GetLabelsText();
       this.sOrgNotifiedUsers = this.GetNotificationText();
@@ -143,8 +143,8 @@ namespace IssueEditing
       this.LoadAssignedUser(ref issues, ref project);
       this.LoadApprovers(ref issues);
       this.LoadDeadline(ref issues);
-      this.LoadCustomSelectField(ref issues, FieldDefinitions.FieldIds.fieldIdCustomSelect1, this.customField1ComboBox, ref this.iOrgCustomField1);
-      this.LoadCustomSelectField(ref issues, FieldDefinitions.FieldIds.fieldIdCustomSelect2, this.customField2ComboBox, ref this.iOrgCustomField2);
+      this.LoadCustomSelect(ref issues, FieldDefinitions.FieldIds.fieldIdCustomSelect1, this.customField1ComboBox, ref this.iOrgCustomField1);
+      this.LoadCustomSelect(ref issues, FieldDefinitions.FieldIds.fieldIdCustomSelect2, this.customField2ComboBox, ref this.iOrgCustomField2);
       this.LoadApproverText(ref issues, FieldDefinitions.FieldIds.fieldIdCustomText1, this.customField3TextBox, ref this.sOrgCustomField3);
       this.LoadApproverText(ref issues, FieldDefinitions.FieldIds.fieldIdCustomText2, this.customField4TextBox, ref this.sOrgCustomField4);
     }
@@ -158,18 +158,18 @@ namespace IssueEditing
     {
       IssueEditForm.StatusFilter statusFilter = new IssueEditForm.StatusFilter();
       uint num1 = uint.MaxValue;
-      statusFilter.status = issues[0].Status;
+      statusFilter.status = issues[0].GetStatus();
       // When the issues differ in status, newStatus holds uint.MaxValue as a "mixed" marker and
       // the label shows no status name after the colon.
       this.newStatus = issues.All(new Func<NativeObject, bool>(statusFilter.Matches)) ? statusFilter.status : num1;
-      string str = this.newStatus == num1 ? string.Empty : (string) issues[0].StatusName;
+      string str = this.newStatus == num1 ? string.Empty : AppSettings.GetApprovalMessage(issues[0]);
       this.lblIssueStatus.Text = AppSettings.TEXT_STATUS + ":" + str;
     }
 
     private void UpdateDescriptionText(ref List<NativeObject> issues)
     {
       IssueEditForm.DescriptionFilter descriptionFilter = new IssueEditForm.DescriptionFilter();
-      descriptionFilter.description = (string) issues[0].Description;
+      descriptionFilter.description = issues[0].GetLabel();
       // A shared description is kept as the original; if any issue differs, the original is empty,
       // so an empty box means "mixed" rather than "blank".
       this.sOrgDescription = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(descriptionFilter.Matches)) ? descriptionFilter.description : string.Empty;
@@ -182,7 +182,7 @@ namespace IssueEditing
     {
       IssueEditForm.TypeFilter typeFilter = new IssueEditForm.TypeFilter();
       int num1 = -1;
-      typeFilter.type = (int) issues[0].Type;
+      typeFilter.type = (int) issues[0].GetMode();
       // -1 marks differing types; the combo is then cleared rather than showing the first issue's
       // type.
       this.iOrgType = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(typeFilter.Matches)) ? typeFilter.type : num1;
@@ -207,7 +207,7 @@ namespace IssueEditing
       // Area uses int.MaxValue, not -1, as its "mixed" marker, so a check for mixed area must
       // compare against int.MaxValue.
       int num1 = int.MaxValue;
-      areaFilter.area = issues[0].Area;
+      areaFilter.area = issues[0].GetCapacity();
       this.iOrgArea = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(areaFilter.Matches)) ? (int) areaFilter.area : num1;
       if (this.iOrgArea != num1)
       {
@@ -230,13 +230,13 @@ namespace IssueEditing
     {
       IssueEditForm.MilestoneFilter milestoneFilter = new IssueEditForm.MilestoneFilter();
       uint num2 = uint.MaxValue;
-      milestoneFilter.milestone = issues[0].Milestone;
+      milestoneFilter.milestone = issues[0].GetAlignment();
       // uint.MaxValue marks differing milestones; the name is looked up only when all issues share
       // one.
       this.uiOrgMilestone = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(milestoneFilter.Matches)) ? milestoneFilter.milestone : num2;
       if (this.uiOrgMilestone != num2)
       {
-        this.sOrgMilestone = (string) project.GetMilestoneName(issues[0].Milestone);
+        this.sOrgMilestone = (string) project.GetMilestoneLabel(issues[0].GetAlignment());
         this.cmbMilestone.Text = this.sOrgMilestone;
       }
       else
@@ -250,7 +250,7 @@ namespace IssueEditing
     {
       IssueEditForm.PriorityFilter priorityFilter = new IssueEditForm.PriorityFilter();
       uint num2 = uint.MaxValue;
-      priorityFilter.priority = issues[0].Priority;
+      priorityFilter.priority = issues[0].GetVersion();
       // uint.MaxValue marks differing priorities, in which case the combo is cleared.
       this.uiOrgPriority = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(priorityFilter.Matches)) ? priorityFilter.priority : num2;
       if (this.uiOrgPriority != num2)

@@ -25,10 +25,10 @@ namespace IssueEditing
 				return;
 			}
 			// If the first item is unassigned, no user can be shared, so the box is cleared.
-			if (items[0].IsAssigned)
+			if (items[0].IsEnabled())
 			{
 				AssigneeFilter assignee = new AssigneeFilter();
-				assignee.assigned = items[0].AssignedUserIndex;
+				assignee.assigned = items[0].GetOwnerIndex();
 				this.uiOrgUserIndex = items.All(assignee.Matches) ? assignee.assigned : noUser;
 			}
 			else
@@ -53,12 +53,12 @@ namespace IssueEditing
 		private void LoadApprovers(ref List<NativeObject> items)
 		{
 			ApprovalState approval = new ApprovalState();
-			approval.numberOfApprovers = items[0].ApproverCount;
+			approval.numberOfApprovers = items[0].GetHash();
 			List<string> firstApprovers = new List<string>();
 			for (uint i = 0u; i < approval.numberOfApprovers; i++)
 			{
-				Approver approver = (Approver)items[0].GetApprover(i);
-				firstApprovers.Add(approver.User.ToString());
+				JEA70cwPAUd4MQcAK2.BC_Approver approver = items[0].GetSpan(i);
+				firstApprovers.Add(approver.m_pUser.GetVersion());
 			}
 			firstApprovers.Sort();
 			bool sameApprovers = true;
@@ -71,8 +71,8 @@ namespace IssueEditing
 					// having matched every item against that count.
 					for (uint j = 0u; j < approval.numberOfApprovers; j++)
 					{
-						Approver itemApprover = (Approver)item.GetApprover(j);
-						itemApprovers.Add(itemApprover.User.ToString());
+						JEA70cwPAUd4MQcAK2.BC_Approver itemApprover = item.GetSpan(j);
+						itemApprovers.Add(itemApprover.m_pUser.GetVersion());
 					}
 					itemApprovers.Sort();
 					// Both lists are sorted first, so the order of approvers does not matter: {B,
@@ -110,7 +110,7 @@ namespace IssueEditing
 			DateTime deadline;
 			// Only the first ten characters are compared and parsed, so deadlines that differ only
 			// after the date part count as equal. A value shorter than ten characters throws here.
-			filter.deadline = items[0].Deadline.Substring(0, 10);
+			filter.deadline = items[0].GetAuthor().Substring(0, 10);
 			this.lblDeadlineValue.Text = string.Empty;
 			if (filter.deadline.Equals(AppSettings.NO_DEADLINE))
 			{
@@ -147,14 +147,14 @@ namespace IssueEditing
 			SelectionState state = new SelectionState();
 			state.@field = field;
 			// If the first item lacks the field, the control and the ref value are left untouched.
-			if (!items[0].HasCustomSelect(state.@field))
+			if (!items[0].HasCustomSelectField(state.@field))
 			{
 				return;
 			}
 			// int.MaxValue means the items hold different choices. The caller receives it through
 			// the ref parameter.
 			int noSelection = int.MaxValue;
-			state.customselect = (int)items[0].GetCustomSelect(state.@field);
+			state.customselect = (int)items[0].GetSettingValue(state.@field);
 			selected = items.All(state.Matches) ? state.customselect : noSelection;
 			if (selected != noSelection)
 			{
@@ -176,7 +176,7 @@ namespace IssueEditing
 			comboBox.SelectedIndex = -1;
 			foreach (LabelEntry entry in comboBox.Items)
 			{
-				if (entry.Id == id)
+				if (entry.Index == id)
 				{
 					try
 					{
@@ -197,11 +197,11 @@ namespace IssueEditing
 		{
 			TextFilter filter = new TextFilter();
 			filter.@field = field;
-			if (!items[0].HasCustomText(filter.@field))
+			if (!items[0].IsSettingEnabled(filter.@field))
 			{
 				return;
 			}
-			filter.customtext = items[0].GetCustomText(filter.@field);
+			filter.customtext = items[0].GetSettingText(filter.@field);
 			// If the items hold different text, the caller and the box both get an empty string.
 			text = items.All(filter.Matches) ? filter.customtext : string.Empty;
 			textBox.Text = text;

@@ -16,9 +16,9 @@ namespace IssueEditing
             // With a single issue the description is written even when empty, so the user can
             // clear it; with several issues an empty text is skipped so shared edits never wipe
             // each other's descriptions.
-            if ((selectedIssues.Count == 1) && (selectedIssues[0].HasApiOperation(Filters.IssueOperation.operationIssueChangeDescription)))
+            if ((selectedIssues.Count == 1) && (selectedIssues[0].HasAccess(Filters.IssueOperation.operationIssueChangeDescription)))
             {
-                selectedIssues[0].SetDescription(GetDescription());
+                selectedIssues[0].SetLabel(GetDescription());
                 return;
             }
 
@@ -33,14 +33,14 @@ namespace IssueEditing
                     {
                         // Issues lacking the operation are skipped silently, and a failure on one
                         // issue is logged so the remaining issues are still updated.
-                        if (issue.HasApiOperation(Filters.IssueOperation.operationIssueChangeDescription))
+                        if (issue.HasAccess(Filters.IssueOperation.operationIssueChangeDescription))
                         {
-                            issue.SetDescription(textToSend);
+                            issue.SetLabel(textToSend);
                         }
                     }
                     catch (Exception ex)
                     {
-                        LogException(ex);
+                        AppSettings.LogException(ex);
                     }
                 }
             }
@@ -52,7 +52,7 @@ namespace IssueEditing
         private void ApplyTitleChange(ref List<NativeObject> selectedIssues)
         {
             // We can set it only for one issue
-            if ((selectedIssues.Count == 1) && (selectedIssues[0].HasApiOperation(Filters.IssueOperation.operationIssueChangeTitle)))
+            if ((selectedIssues.Count == 1) && (selectedIssues[0].HasAccess(Filters.IssueOperation.operationIssueChangeTitle)))
             {
                 selectedIssues[0].SetTitle(GetSubject());
             }
@@ -70,7 +70,7 @@ namespace IssueEditing
                 }
                 else if (commentID != uint.MaxValue)
                 {
-                    if (pComm.HasApiOperation(Filters.IssueOperation.operationCommentActionEdit))
+                    if (pComm.HasFlag(Filters.IssueOperation.operationCommentActionEdit))
                     {
                         SaveViewpointChanges(ref pComm, comentText);
                     }
@@ -90,12 +90,12 @@ namespace IssueEditing
             {
                 // Both create and remove rights are required, since the list is replaced
                 // wholesale: everything is removed first, then the checked users are added back.
-                if (issue.HasApiOperation(Filters.IssueOperation.operationIssueCreateNotifiedUser) && issue.HasApiOperation(Filters.IssueOperation.operationIssueRemoveNotifiedUser))
+                if (issue.HasAccess(Filters.IssueOperation.operationIssueCreateNotifiedUser) && issue.HasAccess(Filters.IssueOperation.operationIssueRemoveNotifiedUser))
                 {
                     // First, remove all existing notifications
-                    if (issue.GetNotifiedUsersCount() > 0)
+                    if (issue.GetExtra() > 0)
                     {
-                        issue.removeAllNotifiedUsers();
+                        issue.Flush();
                     }
 
                     // Then add new ones
@@ -110,11 +110,11 @@ namespace IssueEditing
                                 // A failing cast or add is logged and the loop continues, so one
                                 // bad entry does not block the other notified users.
                                 FieldValues.LabelEntry item = (FieldValues.LabelEntry)(cmbNotification.Items[(int)i]);
-                                issue.AddNotifiedUser(GetEntryId(item));
+                                issue.RemoveAt(item.Index);
                             }
                             catch (Exception ex)
                             {
-                                LogException(ex);
+                                AppSettings.LogException(ex);
                             }
                         }
                     }
@@ -125,7 +125,7 @@ namespace IssueEditing
         private void ApplyApproverChanges(ref List<NativeObject> selectedIssues, ref BcfProject project)
         {
             // First check if there are any changes in the approvers list
-            bool bChanged = !new List<bool>(currentSelectedApprovers.Select(a => a.IsSelected)).SequenceEqual(originalSelectedApprovers);
+            bool bChanged = !new List<bool>(currentSelectedApprovers.Select(a => a.Selected)).SequenceEqual(originalSelectedApprovers);
             
             if (!bChanged)
             {
@@ -134,27 +134,27 @@ namespace IssueEditing
 
             foreach (NativeObject issue in selectedIssues)
             {
-                if (issue.HasApiOperation(Filters.IssueOperation.operationIssueCreateApprover) && issue.HasApiOperation(Filters.IssueOperation.operationIssueRemoveApprover))
+                if (issue.HasAccess(Filters.IssueOperation.operationIssueCreateApprover) && issue.HasAccess(Filters.IssueOperation.operationIssueRemoveApprover))
                 {
                     bool bChangeIssueApprovers = true;
 
                     // Check if the issue approvers are changed
-                    uint issueApproversCount = issue.ApproverCount();
+                    uint issueApproversCount = issue.GetHash();
 
                     List<uint> selectedApprovers = new List<uint>();
 
                     for (uint i = 0; i < currentSelectedApprovers.Length; i++)
                     {
-                        if (currentSelectedApprovers[i].IsSelected)
+                        if (currentSelectedApprovers[i].Selected)
                         {
                             try
                             {
                                 FieldValues.LabelEntry item = (FieldValues.LabelEntry)(cmbApprovers.Items[(int)i]);
-                                selectedApprovers.Add(GetEntryId(item));
+                                selectedApprovers.Add(item.Index);
                             }
                             catch (Exception ex)
                             {
-                                LogException(ex);
+                                AppSettings.LogException(ex);
                             }
                         }
                     }
@@ -170,11 +170,10 @@ namespace IssueEditing
                     {
                         for (uint i = 0; (i < issueApproversCount) && bChangeIssueApprovers; i++)
                         {
-                            // Compares by user id resolved through the project, while the removal
-                            // loop below matches approvers by display name; two users with the
-                            // same name resolve to the first match.
-                            JEA70cwPAUd4MQcAK2.BC_Approver approver = (JEA70cwPAUd4MQcAK2.BC_Approver)(issue.GetApproverAt(i));
-                            uint approverID = GetUserId(project, GetUserName(GetApproverUser(approver)));
+                            // Compares by user id resolved through the project from the
+                            // approver's GUID; the removal loop below matches by GUID too.
+                            JEA70cwPAUd4MQcAK2.BC_Approver approver = issue.GetSpan(i);
+                            uint approverID = project.FindName(approver.m_pUser.GetVersion());
 
                             // Try to find the approver in the selected approvers
                             bool bAprrowerFound = false;
@@ -205,34 +204,34 @@ namespace IssueEditing
                         {
                             // Index i lines up with cmbApprovers.Items, so the approver arrays and
                             // the combo items must keep the same order and length.
-                            if (currentSelectedApprovers[i].IsSelected && !originalSelectedApprovers[(int)i])
+                            if (currentSelectedApprovers[i].Selected && !originalSelectedApprovers[(int)i])
                             {
                                 // We need to add it to the approvers
                                 try
                                 {
                                     FieldValues.LabelEntry item = (FieldValues.LabelEntry)(cmbApprovers.Items[(int)i]);
-                                    issue.AddApprover(GetEntryId(item));
+                                    issue.SetHash(item.Index);
                                 }
                                 catch (Exception ex)
                                 {
-                                    LogException(ex);
+                                    AppSettings.LogException(ex);
                                 }
                             }
 
-                            if (!currentSelectedApprovers[i].IsSelected && originalSelectedApprovers[(int)i])
+                            if (!currentSelectedApprovers[i].Selected && originalSelectedApprovers[(int)i])
                             {
                                 // We need to remove it from the approvers
                                 try
                                 {
                                     FieldValues.LabelEntry item = (FieldValues.LabelEntry)(cmbApprovers.Items[(int)i]);
-                                    string approverName = GetEntryName(item);
+                                    string approverName = item.GUID;
                                     uint index = uint.MaxValue;
                                     // The approver position is searched again on each removal
                                     // because removing one shifts the indices of the rest;
                                     // uint.MaxValue marks "not found" and skips the removal.
-                                    for (uint j = 0; j < issue.ApproverCount(); j++)
+                                    for (uint j = 0; j < issue.GetHash(); j++)
                                     {
-                                        if (approverName == GetUserName(GetApproverUser((JEA70cwPAUd4MQcAK2.BC_Approver)issue.GetApproverAt(j))))
+                                        if (approverName == issue.GetSpan(j).m_pUser.GetVersion())
                                         {
                                             index = j;
                                             break;
@@ -241,12 +240,12 @@ namespace IssueEditing
 
                                     if (index != uint.MaxValue)
                                     {
-                                        issue.removeApproverAt(index);
+                                        issue.SetExtra(index);
                                     }
                                 }
                                 catch (Exception ex)
                                 {
-                                    LogException(ex);
+                                    AppSettings.LogException(ex);
                                 }
                             }
                         }
@@ -271,25 +270,25 @@ namespace IssueEditing
                     // GetLocalizedText strings; any other text changes nothing.
                     if (text == GetLocalizedText(AppSettings.TEXT_LIST_MESSAGE_APPROVED))
                     {
-                        if (issue.HasApiOperation(Filters.IssueOperation.operationIssueActionApprove))
+                        if (issue.HasAccess(Filters.IssueOperation.operationIssueActionApprove))
                         {
-                            issue.SetApproved(true);
+                            issue.Approve(true);
                         }
                     }
                     else
                     {
                         if (text == GetLocalizedText(AppSettings.TEXT_LIST_MESSAGE_DISAPPROVED))
                         {
-                            if (issue.HasApiOperation(Filters.IssueOperation.operationIssueActionDisapprove))
+                            if (issue.HasAccess(Filters.IssueOperation.operationIssueActionDisapprove))
                             {
-                                issue.SetApproved(false);
+                                issue.Approve(false);
                             }
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    LogException(ex);
+                    AppSettings.LogException(ex);
                 }
             }
         }
@@ -306,7 +305,7 @@ namespace IssueEditing
             // per issue.
             foreach (NativeObject issue in selectedIssues)
             {
-                if (issue.HasApiOperation(Filters.IssueOperation.operationIssueChangeStatus))
+                if (issue.HasAccess(Filters.IssueOperation.operationIssueChangeStatus))
                 {
                     try
                     {
@@ -314,7 +313,7 @@ namespace IssueEditing
                     }
                     catch (Exception ex)
                     {
-                        LogException(ex);
+                        AppSettings.LogException(ex);
                     }
                 }
             }

@@ -112,7 +112,7 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void ClearResource(object c) {
-        ImageLookup.ImageHelper.ApplyControlIcons(c);
+        ImageLookup.IconScaling.ApplyControlIcons(c);
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void DisposeObject(object c) {
@@ -154,7 +154,7 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static float GetScaleFactor() {
-        return ImageLookup.ImageHelper.GetScaleFactor();
+        return ImageLookup.IconScaling.GetScaleFactor();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void SetComboDrawMode(object c, System.Windows.Forms.DrawMode e) {
@@ -463,7 +463,7 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool ContainsIndex2(object c, uint e) {
-        return ((DataAccess.BcfProject)c).ContainsIndex(e);
+        return ((DataAccess.BcfProject)c).IsIssuePriorityActive(e);
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void SetDataSource(object c, object e) {

@@ -311,9 +311,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int CountComboItems(object c)
 		{
-			// This is the LINQ Count() extension, which may enumerate the whole collection instead
-			// of reading a stored count.
-			return ((ComboCollection<ComboBoxItem>)c).Count();
+			return ((ComboCollection<ComboBoxItem>)c).Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -375,7 +373,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetListEntry(object c, uint e)
 		{
-			return ((BcfProject)c).GetListEntryAt(e);
+			return ((BcfProject)c).GetMilestoneDeadline(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -577,7 +575,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetUser(object c)
 		{
-			return ((ApproverEntry)c).m_pUser;
+			return ((JEA70cwPAUd4MQcAK2.BC_Approver)c).m_pUser;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -595,7 +593,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool HasApprovalFlag(object c)
 		{
-			return ((ApproverEntry)c).m_hasApproved;
+			return ((JEA70cwPAUd4MQcAK2.BC_Approver)c).m_hasApproved;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

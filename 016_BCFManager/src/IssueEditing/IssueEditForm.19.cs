@@ -101,7 +101,7 @@ namespace IssueEditing
 
         internal static void SetReviewOrder(object item, uint value)
         {
-            ((NativeObject)item).SetOrder(value);
+            ((NativeObject)item).SetVisibility(value);
         }
 
         internal static void SetReviewTitle(object item, object text)

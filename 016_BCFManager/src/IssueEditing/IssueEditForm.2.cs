@@ -7,7 +7,7 @@ namespace IssueEditing {
             if (disposing) {
                 if (components != null) {
                     components.Dispose();
-                    this.currentImage.Dispose();
+                    this.currentImage?.Dispose();
                 }
             }
             base.Dispose(disposing);
@@ -31,7 +31,7 @@ namespace IssueEditing {
         /// be laid out before this runs, or positions are computed from their default bounds.
         /// </summary>
         private void InitializeLayout2() {
-            float dpi = GetDpiScale();
+            float dpi = GetScaleFactor();
 
             {
                 cmbLabels = new BCF_Manager.ImagedComboBox();

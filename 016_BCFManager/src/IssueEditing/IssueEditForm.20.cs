@@ -13,6 +13,8 @@ namespace IssueEditing
 	{
 		private sealed partial class DelegateCache
 		{
+			internal static readonly DelegateCache PredicateHost = new DelegateCache();
+
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public DelegateCache()
 			{
@@ -202,7 +204,7 @@ namespace IssueEditing
 			internal static bool ReadSelected(object c)
 			{
 				// Throws InvalidCastException if the object is not a SelectionState.
-				return ((SelectionState)c).Selected;
+				return ((SelectionStates.SelectionState)c).Selected;
 			}
 		}
 
@@ -239,7 +241,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static uint GetOwnerId(object c)
 			{
-				return ((NativeObject)c).GetOwnerId();
+				return ((NativeObject)c).GetOwnerIndex();
 			}
 		}
 
@@ -468,7 +470,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static uint GetAssignee(object c)
 			{
-				return ((NativeObject)c).GetOwnerId();
+				return ((NativeObject)c).GetOwnerIndex();
 			}
 		}
 

@@ -11,6 +11,8 @@ namespace IssueEditing
         /// </summary>
         private sealed partial class DeadlineFilter
         {
+            internal static void EnsureLoaded() => RuntimeSupport.Bootstrapper.Initialize();
+
             internal bool Matches(NativeObject issue)
             {
                 // Compares only the first ten characters of GetAuthor against deadline; Substring

@@ -52,26 +52,26 @@ namespace IssueEditing
             filter.currentOptionIndex = uint.MaxValue;
             cmbType.Items.Clear();
 
-            NativeCollectionBase typeField = project.GetField(FieldIds.fieldIdType);
-            uint count = typeField.Count;
+            NativeCollectionBase typeField = project.GetOption(FieldIds.fieldIdType);
+            uint count = typeField.GetLength();
 
             bool valueMadeUnavailable = false;
             if (useIssueValues)
             {
                 // Only a failed publish that reported the issue type as withdrawn counts. Any
                 // other publish message leaves the type selectable as usual.
-                valueMadeUnavailable = issues[0].HasPublishMessage
-                    && issues[0].PublishStatus.MessageCode == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueType;
+                valueMadeUnavailable = issues[0].IsSaved()
+                    && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueType;
             }
 
             if (count > 0)
             {
                 // The issue's own type is used only when exactly one issue is edited. For several
                 // issues the field's current index is used. uint.MaxValue marks no value.
-                filter.currentOptionIndex = useIssueValues && issues.Count == 1 ? issues[0].TypeIndex : typeField.CurrentIndex;
+                filter.currentOptionIndex = useIssueValues && issues.Count == 1 ? issues[0].GetMode() : typeField.GetCapacity();
                 // An optional type with no value falls back to option 0. A mandatory type keeps
                 // uint.MaxValue, so no entry matches and nothing is preselected.
-                if (!typeField.IsMandatory && filter.currentOptionIndex == uint.MaxValue)
+                if (!typeField.IsReadOnly() && filter.currentOptionIndex == uint.MaxValue)
                 {
                     filter.currentOptionIndex = 0;
                 }
@@ -79,8 +79,8 @@ namespace IssueEditing
                 // Go through them
                 for (uint index = 0; index < count; index++)
                 {
-                    NativeRecordHandle record = (NativeRecordHandle)typeField[index];
-                    string option = record.Name;
+                    NativeRecordHandle record = typeField.GetElement(index);
+                    string option = record.GetTitle();
                     if (string.IsNullOrEmpty(option))
                     {
                         continue;
@@ -90,7 +90,7 @@ namespace IssueEditing
                     {
                         // For several issues there is no withdrawn-value report. Unavailable types
                         // are hidden unless they are the current one.
-                        if (record.IsAvailable || index == filter.currentOptionIndex)
+                        if (record.IsReady() || index == filter.currentOptionIndex)
                         {
                             options.Add(new LabelEntry(option, index, ""));
                         }
@@ -108,7 +108,7 @@ namespace IssueEditing
 
                     // An unavailable type stays listed while it is the current value, so the
                     // existing value is still shown.
-                    if (record.IsAvailable || index == filter.currentOptionIndex)
+                    if (record.IsReady() || index == filter.currentOptionIndex)
                     {
                         options.Add(new LabelEntry(option, index, ""));
                     }
@@ -121,7 +121,7 @@ namespace IssueEditing
             int selectedIndex = options.FindIndex(filter.Matches);
             // A new issue with a mandatory type starts with no selection, so the user has to pick
             // one.
-            if (copyToDoStatus == AppSettings.IssueEditAction.AddIssue && typeField.IsMandatory)
+            if (copyToDoStatus == AppSettings.IssueEditAction.AddIssue && typeField.IsReadOnly())
             {
                 selectedIndex = -1;
             }
@@ -140,10 +140,10 @@ namespace IssueEditing
             int selectedIndex = -1;
             cmbPriority.Items.Clear();
 
-            uint count = project.PriorityCount;
+            uint count = project.GetRevision();
             for (uint index = 0; index < count; index++)
             {
-                string option = project.GetPriorityName(index);
+                string option = project.GetRecordName(index);
                 if (string.IsNullOrEmpty(option))
                 {
                     continue;
@@ -155,11 +155,11 @@ namespace IssueEditing
                     continue;
                 }
 
-                uint currentIndex = useIssueValues ? issues[0].PriorityIndex : project.PriorityIndex;
+                uint currentIndex = useIssueValues ? issues[0].GetVersion() : project.GetTotalSize();
                 // optionIndex counts only the entries actually added, so selectedIndex is a
                 // position in the list rather than a priority index. Skipped empty names do not
                 // move it. If the current priority has an empty name, nothing is selected.
-                if (index == currentIndex || project.IsPriorityAvailable(index))
+                if (index == currentIndex || project.IsIssuePriorityActive(index))
                 {
                     options.Add(new LabelEntry(option, index, ""));
                     optionIndex++;
@@ -179,32 +179,32 @@ namespace IssueEditing
         private void PopulateAreaOptions(BcfProject project, bool useIssueValues, ref List<NativeObject> issues)
         {
             cmbArea.Items.Clear();
-            uint count = project.AreaCount;
+            uint count = project.GetIndex();
             bool singleIssue = issues.Count == 1;
             List<LabelEntry> options = new List<LabelEntry>();
             int currentAreaIndex = -1;
-            bool isMandatory = project.GetField(FieldIds.fieldIdArea).IsMandatory;
+            bool isMandatory = project.GetOption(FieldIds.fieldIdArea).IsReadOnly();
 
             if (singleIssue)
             {
                 // currentAreaIndex stays -1 for several issues or for project defaults. The
                 // comparisons with index are then never true, so only available areas are kept.
-                currentAreaIndex = useIssueValues ? (int)issues[0].AreaIndex : -1;
+                currentAreaIndex = useIssueValues ? (int)issues[0].GetCapacity() : -1;
             }
 
             bool valueMadeUnavailable = false;
             if (useIssueValues && singleIssue)
             {
-                valueMadeUnavailable = issues[0].HasPublishMessage
-                    && issues[0].PublishStatus.MessageCode == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueArea;
+                valueMadeUnavailable = issues[0].IsSaved()
+                    && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueArea;
             }
 
             for (uint index = 0; index < count; index++)
             {
-                string option = project.GetAreaName(index);
+                string option = project.GetNameAt(index);
                 if (issues.Count > 1)
                 {
-                    if (project.IsAreaAvailable(index) || currentAreaIndex == index)
+                    if (project.IsAssigned(index) || currentAreaIndex == index)
                     {
                         options.Add(new LabelEntry(option, index, ""));
                     }
@@ -213,7 +213,7 @@ namespace IssueEditing
 
                 // Unavailable areas are dropped unless they are the current value. This runs
                 // before the withdrawn check, which therefore only ever sees the current area.
-                if (currentAreaIndex != index && !project.IsAreaAvailable(index))
+                if (currentAreaIndex != index && !project.IsAssigned(index))
                 {
                     continue;
                 }

@@ -29,7 +29,7 @@ namespace IssueEditing
         {
             MilestoneContext context = new MilestoneContext();
             cmbMilestone.Items.Clear();
-            uint milestoneCount = project.MilestoneCount;
+            uint milestoneCount = project.GetOffset();
 
             bool singleResult = publishResults.Count == 1;
             context.issueMilestone = publishResults[0]?.GetAlignment() ?? 0u;
@@ -37,19 +37,19 @@ namespace IssueEditing
             // the first result's alignment; otherwise currentMilestone stays -1.
             bool allMatch = singleResult || publishResults.All(context.Matches);
             int currentMilestone = (afterPublish && allMatch) ? (int)context.issueMilestone : -1;
-            bool isMandatory = project.GetField(FieldIds.fieldIdMilestone).IsMandatory;
+            bool isMandatory = project.GetOption(FieldIds.fieldIdMilestone).IsReadOnly();
 
             uint noneIndex = 0u;
             bool madeUnavailable = false;
             if (afterPublish && singleResult)
             {
-                madeUnavailable = publishResults[0].HasMessage &&
-                    publishResults.First().Message.Code == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueMilestone;
+                madeUnavailable = publishResults[0].IsSaved() &&
+                    publishResults.First().GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueMilestone;
             }
 
             for (uint index = 0u; index < milestoneCount; index++)
             {
-                string milestoneName = project.GetMilestoneName(index);
+                string milestoneName = project.GetMilestoneLabel(index);
                 if (string.IsNullOrWhiteSpace(milestoneName))
                 {
                     continue;
@@ -57,7 +57,7 @@ namespace IssueEditing
 
                 // The issue's own milestone is kept even when inactive, so an existing selection
                 // is not lost; other inactive milestones are skipped.
-                if (currentMilestone != index && !project.IsMilestoneActive(index))
+                if (currentMilestone != index && !project.IsEnabled(index))
                 {
                     continue;
                 }
@@ -86,7 +86,7 @@ namespace IssueEditing
                         // Ordinal-insensitive culture compare from index 1 keeps entry 0 in place
                         // and the rest sorted by name; a name sorting after all existing entries
                         // falls through to Add.
-                        if (string.Compare(((LabelEntry)cmbMilestone.Items[itemIndex]).Text, milestoneName) > 0)
+                        if (string.Compare(((LabelEntry)cmbMilestone.Items[itemIndex]).Label, milestoneName) > 0)
                         {
                             insertIndex = itemIndex;
                             break;
@@ -112,7 +112,7 @@ namespace IssueEditing
             cmbMilestone.SelectedIndex = -1;
             foreach (LabelEntry entry in cmbMilestone.Items)
             {
-                if (entry.Value == currentMilestone)
+                if (entry.Index == currentMilestone)
                 {
                     try
                     {
@@ -135,7 +135,7 @@ namespace IssueEditing
                 }
                 catch (Exception selectException)
                 {
-                    Logger.Log(selectException);
+                    AppSettings.LogException(selectException);
                 }
             }
 

@@ -51,7 +51,7 @@ namespace IssueEditing
                 string message = PRIVIVEX.Localization.GetText(AppSettings.TEXT_ERROR_INTERNAL,
                     "BcfManagerCLibDlg GoZpHRHmaMs lo./dax 104");
 
-                MessageBox.Show(message, AppSettings.PROJECT_NAME, MessageBoxButtons.OK,
+                MessageBox.Show(message, ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
                 return DialogResult.Cancel;
             }
@@ -106,7 +106,7 @@ namespace IssueEditing
             // Favorites apply only to a single issue being edited with the web service enabled.
             if (AppSettings.mWS_Params.IsEnabled && isSingleIssue && o == AppSettings.IssueEditAction.EditIssue)
             {
-                pbFavorites.Image = c[0].GetFavoriteImage(false);
+                pbFavorites.Image = AppSettings.LoadImage(c[0], false);
                 pbFavorites.Visible = true;
             }
 
@@ -131,23 +131,23 @@ namespace IssueEditing
 
             try
             {
-                BcfProject topicModel = (BcfProject)AppSettings.mDataModel.GetProject();
+                BcfProject topicModel = AppSettings.mDataModel.GetNextStatement();
 
                 // True when any optional field is enabled; it decides the comment/snapshot layout
                 // and how much height is removed when the issue area is hidden.
                 bool hasExtendedFields = (
-                    topicModel.GetField(
-                        FieldDefinitions.FieldIds.fieldIdVisibility).IsEnabled() ||
-                    topicModel.GetField(
-                        FieldDefinitions.FieldIds.fieldIdCustomSelect1).IsEnabled() ||
-                    topicModel.GetField(
-                        FieldDefinitions.FieldIds.fieldIdCustomSelect2).IsEnabled() ||
-                    topicModel.GetField(
-                        FieldDefinitions.FieldIds.fieldIdCustomText1).IsEnabled() ||
-                    topicModel.GetField(
-                        FieldDefinitions.FieldIds.fieldIdCustomText2).IsEnabled() ||
-                    topicModel.GetField(
-                        FieldDefinitions.FieldIds.fieldIdApprovers).IsEnabled());
+                    topicModel.GetOption(
+                        FieldDefinitions.FieldIds.fieldIdVisibility).HasItems() ||
+                    topicModel.GetOption(
+                        FieldDefinitions.FieldIds.fieldIdCustomSelect1).HasItems() ||
+                    topicModel.GetOption(
+                        FieldDefinitions.FieldIds.fieldIdCustomSelect2).HasItems() ||
+                    topicModel.GetOption(
+                        FieldDefinitions.FieldIds.fieldIdCustomText1).HasItems() ||
+                    topicModel.GetOption(
+                        FieldDefinitions.FieldIds.fieldIdCustomText2).HasItems() ||
+                    topicModel.GetOption(
+                        FieldDefinitions.FieldIds.fieldIdApprovers).HasItems());
 
                 LayoutCommentSnapshot(hasExtendedFields, topicModel);
 
@@ -183,7 +183,7 @@ namespace IssueEditing
                         {
                             try
                             {
-                                string assignedTo = c[0].HasAssignedTo() ? c[0].GetAssignedTo().GetName() : "";
+                                string assignedTo = c[0].IsEnabled() ? c[0].GetBlob().GetVersion() : "";
                                 this.SelectAssignedTo(assignedTo);
                             }
                             catch (Exception)
@@ -213,7 +213,7 @@ namespace IssueEditing
                 {
                     if (isSingleIssue)
                     {
-                        this.sCurrentDeadline = c[0].GetDeadline().Substring(0, 10);
+                        this.sCurrentDeadline = c[0].GetAuthor().Substring(0, 10);
                     }
                 }
                 this.RefreshDeadline(null);
@@ -252,7 +252,7 @@ namespace IssueEditing
 
                         string stext = c[0].GetTitle();
                         // OK is shown only if the first issue allows creating comments.
-                        btnOk.Visible = c[0].IsOperationAllowed(Filters.IssueOperation.operationIssueCreateComment);
+                        btnOk.Visible = c[0].HasAccess(Filters.IssueOperation.operationIssueCreateComment);
                         // Setting identical text raises no change event, so button states are
                         // refreshed directly in that case.
                         if (this.txtSubjectTopic.Text != stext)
@@ -267,13 +267,13 @@ namespace IssueEditing
                         this.txtDescription.Text = c[0].GetDescription().Replace(AppSettings.NORMAL_LF, AppSettings.WINDOWS_LF);
                         this.txtSubjectTopic.Select(0, 0);
                         this.lblIssueStatus.Text = PRIVIVEX.Localization.GetText(AppSettings.TEXT_STATUS)
-                            + ": " + c[0].GetStatus();
+                            + ": " + AppSettings.GetApprovalMessage(c[0]);
                         this.txtComment.Clear();
                         this.txtComment.Focus();
                     }
                     catch (Exception ex1)
                     {
-                        LogException(ex1);
+                        AppSettings.LogException(ex1);
                     }
                 }
                 else
@@ -282,8 +282,8 @@ namespace IssueEditing
                         PRIVIVEX.Localization.GetText(AppSettings.STATUS_ACTIVE);
                     // Set default for Area.
                     // Set default for Milestone.
-                    this.cmbArea.SelectedIndex = (cmbArea.Items.Count > 0 && !topicModel.GetField(FieldDefinitions.FieldIds.fieldIdArea).IsOptional()) ? 0 : -1;
-                    this.cmbMilestone.SelectedIndex = (cmbMilestone.Items.Count > 0 && !topicModel.GetField(FieldDefinitions.FieldIds.fieldIdMilestone).IsOptional()) ? 0 : -1;
+                    this.cmbArea.SelectedIndex = (cmbArea.Items.Count > 0 && topicModel.GetOption(FieldDefinitions.FieldIds.fieldIdArea).IsReadOnly()) ? 0 : -1;
+                    this.cmbMilestone.SelectedIndex = (cmbMilestone.Items.Count > 0 && topicModel.GetOption(FieldDefinitions.FieldIds.fieldIdMilestone).IsReadOnly()) ? 0 : -1;
                     this.ResetFieldValues(topicModel);
                 }
 
@@ -299,13 +299,13 @@ namespace IssueEditing
                     showViewpointEdit = false;                                  // hide group box
                     bEditViewpointAllowed = true;
                     bAddingNewComment = true;
-                    this.LoadIssueViewpoints(c[0]);
+                    this.LoadCommentViewpoint(c[0]);
                 }
                 else if (e != uint.MaxValue && o == AppSettings.IssueEditAction.EditComment)
                 {
                     index = e;
-                    pComm = (NativeWrapper)c[0].GetComment(e);
-                    string comment_text = c[0].GetComment(index).GetText();
+                    pComm = c[0].GetNode(e);
+                    string comment_text = c[0].GetNode(index).GetDescription();
                     AppSettings.NormalizeText(ref comment_text);
                     txtComment.Text = comment_text;
                     bEditComment = true;
@@ -323,10 +323,10 @@ namespace IssueEditing
                         {
                             index = uint.MaxValue;
 
-                            if (c[0].GetCommentCount() > 0)
+                            if (c[0].GetBitCount() > 0)
                             {
                                 c[0].TryGetValue(ref commentIndex);
-                                pComm = (NativeWrapper)c[0].GetComment(commentIndex);
+                                pComm = c[0].GetNode(commentIndex);
                                 index = commentIndex;
                             }
 
@@ -339,15 +339,15 @@ namespace IssueEditing
                     }
                     catch (Exception ex3)
                     {
-                        LogException(ex3);
+                        AppSettings.LogException(ex3);
                     }
                     if (isSingleIssue)
                     {
-                        this.LoadIssueViewpoints(c[0]);
+                        this.LoadCommentViewpoint(c[0]);
 
-                        this.Text = (c[0].IsOperationAllowed(
+                        this.Text = (c[0].HasAccess(
                             Filters.IssueOperation.operationIssueActionEdit) ||
-                            c[0].IsOperationAllowed(
+                            c[0].HasAccess(
                             Filters.IssueOperation.operationIssueCreateComment)) ?
                             PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_ISSUE) :
                             PRIVIVEX.Localization.GetText(AppSettings.GUI_VIEW_ISSUE);
@@ -362,40 +362,40 @@ namespace IssueEditing
                     }
                 }
 
-                // Only a comment being edited supplies the preview; PNG and JPEG are read, other
-                // formats leave the preview as it was.
-                if (pComm != null && pComm.HasViewpoint())
+                // Only a comment being edited supplies the preview; its thumbnail is read, or else the
+                // full image; a snapshot with neither leaves the preview as it was.
+                if (pComm != null && pComm.IsReady())
                 {
-                    NativeProxy rComment = (NativeProxy)pComm.GetViewpoint();
+                    NativeProxy rComment = pComm.GetParent();
 
                     if (rComment.HasSnapshot())
                     {
                         // Find bitmap in issue comment.
-                        currentSnapshot = (NativeStream)rComment.GetSnapshot();
-                        sViewpointGuid = rComment.GetGuid();
+                        currentSnapshot = rComment.GetItem();
+                        sViewpointGuid = rComment.GetDescription();
 
                         if (currentSnapshot != null)
                         {
-                            if (currentSnapshot.IsPng())
+                            if (currentSnapshot.IsAtEnd())
                             {
-                                uint binaryLen = currentSnapshot.GetPngSize();
+                                uint binaryLen = currentSnapshot.GetLength();
                                 // The buffer is sized by the reported length; a length of zero
-                                // gives an empty array for ImageFromBytes.
+                                // gives an empty array for LoadImageFromBytes.
                                 byte[] bytePNG = new byte[binaryLen];
-                                currentSnapshot.ReadPng(bytePNG, binaryLen);
-                                this.pictPreview.Image = ImageFromBytes(bytePNG);
+                                currentSnapshot.Append(bytePNG, binaryLen);
+                                this.pictPreview.Image = AppSettings.LoadImageFromBytes(bytePNG);
                                 AppSettings.CenterImageInPictureBox(ref this.pictPreview);
                                 this.pictPreview.Refresh();
                                 bViewpointPresent = true;
                                 bSnapshotPresent = true;
                             }
-                            else if (currentSnapshot.IsJpeg())
+                            else if (currentSnapshot.HasData())
                             {
-                                uint binaryLen = currentSnapshot.GetJpegSize();
+                                uint binaryLen = currentSnapshot.GetPosition();
                                 byte[] bytePNG = new byte[binaryLen];
-                                currentSnapshot.ReadJpeg(bytePNG, binaryLen);
+                                currentSnapshot.Read(bytePNG, binaryLen);
 
-                                this.pictPreview.Image = ImageFromBytes(bytePNG);
+                                this.pictPreview.Image = AppSettings.LoadImageFromBytes(bytePNG);
                                 AppSettings.CenterImageInPictureBox(ref this.pictPreview);
                                 this.pictPreview.Refresh();
                                 bViewpointPresent = true;
@@ -412,26 +412,26 @@ namespace IssueEditing
                 bool isVisibilityAllowed = false;
                 try
                 {
-                    NativeDescriptor operation_list = (NativeDescriptor)topicModel.GetOperations();
+                    NativeDescriptor operation_list = topicModel.GetFirstChild();
 
-                    if (topicModel.HasField(
+                    if (topicModel.HasOption(
                         FieldDefinitions.FieldIds.fieldIdApprovers))
                     {
-                        approversAllowed = topicModel.GetField(
-                            FieldDefinitions.FieldIds.fieldIdApprovers).IsEnabled();
+                        approversAllowed = topicModel.GetOption(
+                            FieldDefinitions.FieldIds.fieldIdApprovers).HasItems();
                     }
 
                     // Notification editing needs both the add and remove operations.
-                    notificationAllowed = operation_list.Contains(
+                    notificationAllowed = operation_list.CheckFlag(
                         Filters.IssueOperation.operationIssueCreateNotifiedUser) &&
-                        operation_list.Contains(
+                        operation_list.CheckFlag(
                         Filters.IssueOperation.operationIssueRemoveNotifiedUser);
 
-                    if (topicModel.HasField(
+                    if (topicModel.HasOption(
                         FieldDefinitions.FieldIds.fieldIdVisibility))
                     {
-                        isVisibilityAllowed = topicModel.GetField(
-                            FieldDefinitions.FieldIds.fieldIdVisibility).IsEnabled();
+                        isVisibilityAllowed = topicModel.GetOption(
+                            FieldDefinitions.FieldIds.fieldIdVisibility).HasItems();
                     }
 
                 }
@@ -537,7 +537,7 @@ namespace IssueEditing
                     if (!isSingleIssue)
                         this.ApplyIssueFieldsToForm(ref c, ref topicModel);
 
-                    ApplyIssueChanges(ref c, o);
+                    StoreOriginalValues();
                 }
 
                 // Titles set here replace the one chosen earlier for a single edited issue.
@@ -553,9 +553,9 @@ namespace IssueEditing
                                 : string.Format(PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_N_ISSUES), (object)c.Count);
 
                             bool allow_comment_view =
-                                c[0].IsOperationAllowed(
+                                c[0].HasAccess(
                                 Filters.IssueOperation.operationIssueActionEdit) ||
-                                c[0].IsOperationAllowed(
+                                c[0].HasAccess(
                                 Filters.IssueOperation.operationIssueCreateComment);
 
                             if (!(allow_comment_view))
@@ -574,7 +574,7 @@ namespace IssueEditing
                         break;
                 }
 
-                UpdateControlLayout();
+                PerformLayout();
 
                 DialogResult retVal = this.ShowDialog();
 
@@ -587,27 +587,27 @@ namespace IssueEditing
                 // and cancel.
                 AppSettings.sLinkObjects = ((NamedItems.TaggedName)cmbLinkObjects.Items[cmbLinkObjects.SelectedIndex]).Tag;
                 AppSettings.bSaveSelected = this.chckSaveSelection.Checked;
-                SaveLinkObjectSettings();
+                AppSettings.SaveSettingsToRegistry();
 
                 if (o == AppSettings.IssueEditAction.AddIssue)
                 {
                     try
                     {
-                        TrackUsage(
+                        BCF_Manager.SharedAnalytics.TrackEvent(
                             AppLabels.IssueManagement,
                             CommandLabels.CreateIssue);
 
                         // The new issue replaces the first list entry, which all apply steps then
                         // write into. If creation fails the error is shown but the apply steps
                         // still run.
-                        c[0] = (NativeObject)topicModel.CreateIssue();
+                        c[0] = topicModel.GetParent();
                     }
                     catch (Exception ex7)
                     {
-                        LogException(ex7);
+                        AppSettings.LogException(ex7);
                         MessageBox.Show(PRIVIVEX.Localization.GetText(AppSettings.TEXT_ERROR_INTERNAL,
                             "BcfManagerCLibDlg TqoZUsmmanafLwdnn lo./dax 186"),
-                            AppSettings.PROJECT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
 
@@ -619,7 +619,7 @@ namespace IssueEditing
                     this.ApplyLabelChanges(ref c);
                     this.ApplyTitleChange(ref c);
                     this.ApplyDescriptionChanges(ref c);
-                    this.ApplyStageChanges(ref c);
+                    this.ApplyVisibilityChanges(ref c);
                     this.ApplyTypeChanges(ref c);
                     this.ApplyAreaChanges(ref c);
                     this.ApplyMilestoneChanges(ref c, ref topicModel);
@@ -658,7 +658,7 @@ namespace IssueEditing
             {
                 // Any failure during setup or write-back is logged and reported as Cancel, even
                 // after the dialog was confirmed.
-                LogException(ex);
+                AppSettings.LogException(ex);
                 return DialogResult.Cancel;
             }
         }

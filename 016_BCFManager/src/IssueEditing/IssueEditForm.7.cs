@@ -20,16 +20,16 @@ namespace IssueEditing
 		private void LoadCommentViewpoint(NativeObject issue)
 		{
 			uint parameter = 0u;
-			if (!issue.TryGetFirstOffset(ref parameter))
+			if (!issue.FindOldestComment(ref parameter))
 			{
 				return;
 			}
 			do
 			{
-				if (issue.GetComment(parameter).HasViewpoint)
+				if (issue.GetNode(parameter).IsReady())
 				{
-					pComm = issue.GetComment(parameter);
-					sViewpointGuid = pComm.ViewpointGuid;
+					pComm = issue.GetNode(parameter);
+					sViewpointGuid = pComm.GetKey();
 				}
 			}
 			while (issue.TryGetOffset(ref parameter));
@@ -90,7 +90,7 @@ namespace IssueEditing
 		{
 			if (!TryLoadSnapshotPreview())
 			{
-				MessageBox.Show(Translate(AppSettings.TEXT_ERROR_PASTING_SNAPSHOT), GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(PRIVIVEX.Localization.GetText(AppSettings.TEXT_ERROR_PASTING_SNAPSHOT), ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
 			bSnapshotReplaced = true;
@@ -129,7 +129,7 @@ namespace IssueEditing
 
 		private void SaveComment(ref NativeObject issue, string path)
 		{
-			if (!issue.IsOperationAllowed(Filters.IssueOperation.operationIssueCreateComment))
+			if (!issue.HasAccess(Filters.IssueOperation.operationIssueCreateComment))
 			{
 				return;
 			}
@@ -140,8 +140,8 @@ namespace IssueEditing
 				{
 					return;
 				}
-				NativeWrapper comment = issue.CreateComment();
-				comment.Text = txtComment.Text.Trim();
+				NativeWrapper comment = issue.GetFirstNode();
+				comment.SetDescription(txtComment.Text.Trim());
 				if (bViewpointPresent)
 				{
 					// An empty GUID means the viewpoint was captured in this dialog, so a fresh
@@ -149,61 +149,61 @@ namespace IssueEditing
 					// one.
 					if (string.IsNullOrEmpty(sViewpointGuid))
 					{
-						NativeProxy viewpoint = comment.CreateViewpoint();
+						NativeProxy viewpoint = comment.GetFirstChild();
 						ApplyViewpoint(ref viewpoint);
 						WriteSnapshot(ref viewpoint, path);
 					}
 					else
 					{
-						comment.ViewpointGuid = sViewpointGuid;
+						comment.SetKey(sViewpointGuid);
 						// The linked viewpoint already carries an image; it is only overwritten
 						// when the user pasted, edited or browsed a new one.
 						if (bSnapshotReplaced)
 						{
-							NativeProxy viewpoint = comment.Viewpoint;
+							NativeProxy viewpoint = comment.GetParent();
 							WriteSnapshot(ref viewpoint, path);
 						}
 					}
 				}
 				else if (bSnapshotPresent)
 				{
-					NativeProxy viewpoint = comment.CreateViewpoint();
+					NativeProxy viewpoint = comment.GetFirstChild();
 					WriteSnapshot(ref viewpoint, path);
 				}
 			}
 			catch (Exception ex)
 			{
-				LogException(ex);
+				AppSettings.LogException(ex);
 			}
 		}
 
 		private void SaveViewpointChanges(ref NativeWrapper comment, string path)
 		{
 			NativeWrapper target = comment;
-			target.Text = txtComment.Text.Trim();
+			target.SetDescription(txtComment.Text.Trim());
 			if (bViewpointChanged)
 			{
 				if (bViewpointPresent)
 				{
 					try
 					{
-						NativeProxy viewpoint = target.HasViewpoint ? target.Viewpoint : target.CreateViewpoint();
+						NativeProxy viewpoint = target.IsReady() ? target.GetParent() : target.GetFirstChild();
 						ApplyViewpoint(ref viewpoint);
 					}
 					catch (Exception ex)
 					{
-						LogException(ex);
+						AppSettings.LogException(ex);
 					}
 				}
-				else if (target.HasViewpoint && bViewpointDeleted)
+				else if (target.IsReady() && bViewpointDeleted)
 				{
 					try
 					{
-						target.DeleteViewpoint();
+						target.Reset();
 					}
 					catch (Exception ex)
 					{
-						LogException(ex);
+						AppSettings.LogException(ex);
 					}
 				}
 			}
@@ -214,19 +214,19 @@ namespace IssueEditing
 			{
 				try
 				{
-					NativeProxy viewpoint = comment.HasViewpoint ? comment.Viewpoint : comment.CreateViewpoint();
+					NativeProxy viewpoint = comment.IsReady() ? comment.GetParent() : comment.GetFirstChild();
 					WriteSnapshot(ref viewpoint, path);
 				}
 				catch (Exception ex)
 				{
-					LogException(ex);
+					AppSettings.LogException(ex);
 				}
 			}
 		}
 
 		private void WriteSnapshot(ref NativeProxy viewpoint, string path)
 		{
-			NativeStream snapshot = viewpoint.Snapshot;
+			NativeStream snapshot = viewpoint.GetItem();
 			try
 			{
 				MemoryStream memoryStream = new MemoryStream();
@@ -244,13 +244,13 @@ namespace IssueEditing
 					}
 					catch (Exception ex)
 					{
-						LogException(ex);
+						AppSettings.LogException(ex);
 					}
 				}
 			}
 			catch (Exception ex2)
 			{
-				LogException(ex2);
+				AppSettings.LogException(ex2);
 			}
 		}
 
@@ -268,7 +268,7 @@ namespace IssueEditing
 			}
 			catch (Exception ex)
 			{
-				LogException(ex);
+				AppSettings.LogException(ex);
 			}
 		}
 
@@ -286,7 +286,7 @@ namespace IssueEditing
 			{
 				// If the view cannot be set, the user may still take a snapshot; the viewpoint is
 				// then not completed when done.
-				DialogResult dialogResult = MessageBox.Show(Translate(AppSettings.TEXT_NEW_VIEWPOINT_ERROR), GetString(16166), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				DialogResult dialogResult = MessageBox.Show(PRIVIVEX.Localization.GetText(AppSettings.TEXT_NEW_VIEWPOINT_ERROR), ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (dialogResult == DialogResult.Yes)
 				{
 					flag = true;
@@ -320,9 +320,9 @@ namespace IssueEditing
 			}
 			catch (Exception ex)
 			{
-				LogException(ex);
+				AppSettings.LogException(ex);
 				tookSnapshot = false;
-				MessageBox.Show(Translate(AppSettings.TEXT_ERROR_CREATING_SNAPSHOT), GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(PRIVIVEX.Localization.GetText(AppSettings.TEXT_ERROR_CREATING_SNAPSHOT), ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			return result;
 		}

@@ -61,8 +61,8 @@ namespace IssueEditing
                                 // readable image; this is reported with its own message, separate
                                 // from the general load error.
                                 this.tookSnapshot = false;
-                                AppSettings.RecordError(exceptionImage);
-                                AppSettings.ShowMessageBox(AppSettings.TEXT_ERROR_READING_SNAPSHOT, AppSettings.TEXT_APPNAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                AppSettings.LogException(exceptionImage);
+                                AppSettings.ShowMessage(AppSettings.TEXT_ERROR_READING_SNAPSHOT, ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                             }
 
@@ -86,8 +86,8 @@ namespace IssueEditing
                     catch (Exception exception)
                     {
                         this.tookSnapshot = false;
-                        AppSettings.RecordError(exception);
-                        AppSettings.ShowMessageBox(AppSettings.TEXT_ERROR_LOADING_SNAPSHOT, AppSettings.TEXT_APPNAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        AppSettings.LogException(exception);
+                        AppSettings.ShowMessage(AppSettings.TEXT_ERROR_LOADING_SNAPSHOT, ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }
@@ -107,42 +107,41 @@ namespace IssueEditing
                 // Try to load image from memory as it may not existt if we loaded it from the file path;
                 if (this.currentImage == null && this.currentSnapshot != null)
                 {
-                    // Only uploaded image data and linked files can be turned into a bitmap; any
+                    // Only the snapshot's image or its thumbnail can be turned into a bitmap; any
                     // other kind of snapshot leaves currentImage null, and the method then returns
                     // false.
-                    if (AppSettings.IsSnapshotImage(this.currentSnapshot)) // Image and not "Added" text
+                    if (this.currentSnapshot.HasData()) // Image
                     {
-                        uint uiLengthImage = AppSettings.mWS_Lib.WS_GetSnapshotLength(this.currentSnapshot);
+                        uint uiLengthImage = this.currentSnapshot.GetPosition();
                         // The buffer is sized from the length the library reports, so the same
                         // length is passed to the read call that fills it.
                         Byte[] imageBytesArray = new Byte[uiLengthImage];
-                        AppSettings.mWS_Lib.WS_GetSnapshot(this.currentSnapshot, imageBytesArray, uiLengthImage);
+                        this.currentSnapshot.Read(imageBytesArray, uiLengthImage);
 
                         MemoryStream memoryStream = new MemoryStream(imageBytesArray);
                         this.currentImage = System.Drawing.Image.FromStream(memoryStream); // Doesn't lock file
                     }
-                    else if (AppSettings.IsSnapshotLinkedFile(this.currentSnapshot)) // Linked File
+                    else if (this.currentSnapshot.IsAtEnd()) // Thumbnail
                     {
-                        uint uiLengthImage = AppSettings.mWS_Lib.WS_GetSnapshotLinkedFileLength(this.currentSnapshot);
+                        uint uiLengthImage = this.currentSnapshot.GetLength();
                         Byte[] imageBytesArray = new Byte[uiLengthImage];
-                        AppSettings.mWS_Lib.WS_GetSnapshotLinkedFile(this.currentSnapshot, imageBytesArray, uiLengthImage);
+                        this.currentSnapshot.Append(imageBytesArray, uiLengthImage);
 
                         MemoryStream memoryStream = new MemoryStream(imageBytesArray);
                         this.currentImage = System.Drawing.Image.FromStream(memoryStream); // Doesn't lock file
                     }
                 }
 
-                // We may have tried to load the image from the above: either from uploaded or linked file
+                // We may have tried to load the image from the above: either from the image or the thumbnail
                 if (this.currentImage != null)
                 {
                     // Save the image to the temp file
                     System.Drawing.Image imementoOriginator = this.currentImage; // Image which we want to restore (memento) to
                     // unique temp file name
-                    var sTempFileName = AppSettings.UniqueNumber.ToString();
-                    string sSnapshotTempFilePath = AppSettings.HelperClass.BuildFilePath(AppSettings.sSnapshotTempPath, sTempFileName, AppSettings.FILE_EXTENSION_JPEG);
-                    // Clears the temp folder before saving, so snapshots left over from earlier
-                    // edits do not pile up there.
-                    AppSettings.HelperClass.FileDelete(AppSettings.sSnapshotTempPath);
+                    var sTempFileName = CreateNewGuid().ToString();
+                    string sSnapshotTempFilePath = string.Concat(AppSettings.sSnapshotTempPath, sTempFileName, ResourceLookup.ResourceLookup.GetString(34232));
+                    // Makes sure the temp folder exists before saving.
+                    Directory.CreateDirectory(AppSettings.sSnapshotTempPath);
                     imementoOriginator.Save(sSnapshotTempFilePath, ImageFormat.Jpeg);
 
                     DateTime dtTempFile = DateTime.Now;
@@ -160,8 +159,8 @@ namespace IssueEditing
                         {
                             // The path is wrapped in quotes so that a temp path containing spaces
                             // is passed as a single argument.
-                            procImageEditor.StartInfo.FileName = AppSettings.HelperClass.BuildFilePath(AppSettings.QUOTE, sSnapshotTempFilePath, AppSettings.QUOTE);
-                            procImageEditor.StartInfo.Verb = AppSettings.IMAGE_EDITOR_VERB;
+                            procImageEditor.StartInfo.FileName = string.Concat(ResourceLookup.ResourceLookup.GetString(34244), sSnapshotTempFilePath, ResourceLookup.ResourceLookup.GetString(34244));
+                            procImageEditor.StartInfo.Verb = ResourceLookup.ResourceLookup.GetString(34250);
                             procImageEditor.Start();
                         }
                         catch (Exception)
@@ -171,12 +170,12 @@ namespace IssueEditing
                             // If the editor verb cannot be started, the file is passed to
                             // explorer.exe, which opens it with the default handler for its type.
                             procImageEditor.StartInfo.FileName = "explorer.exe";
-                            procImageEditor.StartInfo.Arguments = AppSettings.HelperClass.BuildFilePath(AppSettings.QUOTE, sSnapshotTempFilePath, AppSettings.QUOTE);
+                            procImageEditor.StartInfo.Arguments = string.Concat(ResourceLookup.ResourceLookup.GetString(34244), sSnapshotTempFilePath, ResourceLookup.ResourceLookup.GetString(34244));
                             procImageEditor.Start();
 
                         }
 
-                        AppSettings.HelperClass.SetCursor(AppSettings.WaitCursor);
+                        Cursor.Current = Cursors.WaitCursor;
 
                         // Blocks the UI thread, polling every 500 ms until the editor process
                         // exits, so the form does not repaint or respond while the image is being
@@ -184,7 +183,7 @@ namespace IssueEditing
                         while (!procImageEditor.HasExited)
                             System.Threading.Thread.Sleep(500);
 
-                        AppSettings.HelperClass.SetCursor(AppSettings.ArrowCursor);
+                        Cursor.Current = Cursors.Default;
 
                         // if the file was modified then load it up into memory and restore memoento to it
                         if (File.Exists(sSnapshotTempFilePath) && (dtTempFile < File.GetLastWriteTimeUtc(sSnapshotTempFilePath)))
@@ -211,8 +210,8 @@ namespace IssueEditing
             }
             catch (Exception exception)
             {
-                AppSettings.RecordError(exception);
-                AppSettings.ShowMessageBox(AppSettings.TEXT_ERROR_EDITING_SNAPSHOT, AppSettings.TEXT_APPNAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                AppSettings.LogException(exception);
+                AppSettings.ShowMessage(AppSettings.TEXT_ERROR_EDITING_SNAPSHOT, ResourceLookup.ResourceLookup.GetString(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             return bResult;
 
@@ -224,7 +223,7 @@ namespace IssueEditing
         {
             // Publish event
             if (copyToDoStatus == AppSettings.IssueEditAction.EditIssue)
-                AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.EditIssue);
+                BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.EditIssue);
 
             // Editing cancels any pending resolve-and-close request.
             bResolveAndClose = false;
@@ -235,16 +234,16 @@ namespace IssueEditing
         private void UpdateActionButtons(bool bImageDeleted, NativeObject uiIssueOperations)
         {
             // Status UI (Button Availability)
-            var oldStatus = AppSettings.GetIssueStatus(uiIssueOperations); /* uIssueStatus */
+            var oldStatus = uiIssueOperations.GetStatus(); /* uIssueStatus */
             // The status values are 0 = active, 1 = resolved and 2 = closed, going by the trailing
             // comments. Reactivate is also hidden whenever the image was deleted.
-            btnSetActive.Visible = (oldStatus == 1 && bImageDeleted == false && AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueChangeStatus, 0)); // Resolved (Can only go Active from Resolved)
-            btnSetReopen.Visible = (oldStatus == 2 && AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueChangeStatus, 0)); // Closed
-            btnSetResolved.Visible = (oldStatus == 0 && AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusResolved)); // Active
-            btnSetClosed.Visible = (oldStatus == 1 && AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
+            btnSetActive.Visible = (oldStatus == 1 && bImageDeleted == false && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, 0)); // Resolved (Can only go Active from Resolved)
+            btnSetReopen.Visible = (oldStatus == 2 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, 0)); // Closed
+            btnSetResolved.Visible = (oldStatus == 0 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusResolved)); // Active
+            btnSetClosed.Visible = (oldStatus == 1 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
             // Resolve-and-close goes straight from active to closed, so it needs permission for
             // the Closed target status rather than Resolved.
-            btnResolveAndClose.Visible = (oldStatus == 0 && AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
+            btnResolveAndClose.Visible = (oldStatus == 0 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -263,15 +262,15 @@ namespace IssueEditing
                 // Both approval buttons are shown together when either operation is allowed. Each
                 // one is then enabled only if its own operation is allowed, so a user with just
                 // one right sees the other button greyed out.
-                if (AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueActionApprove))
+                if (uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionApprove))
                     bIsOperationActionDisapproveEnable = true;
                 else
-                    bIsOperationActionDisapproveEnable = AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueActionDisapprove);
+                    bIsOperationActionDisapproveEnable = uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionDisapprove);
 
                 btnSetApproved.Visible = bIsOperationActionDisapproveEnable;
-                btnSetApproved.Enabled = AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueActionApprove);
+                btnSetApproved.Enabled = uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionApprove);
                 btnSetDisapproved.Visible = bIsOperationActionDisapproveEnable;
-                btnSetDisapproved.Enabled = AppSettings.IsValidOperation(uiIssueOperations, Filters.IssueOperation.operationIssueActionDisapprove);
+                btnSetDisapproved.Enabled = uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionDisapprove);
             }
             // Returns whether the approval buttons are visible, and always false when the feature
             // is disabled.
@@ -284,7 +283,7 @@ namespace IssueEditing
         private void OnReactivateClick(object sender, EventArgs e)
         {
             // Publish event
-            AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.ReactivateIssue);
+            BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.ReactivateIssue);
 
             // Save new status
             SetNewStatus((uint)eIssueStatus._IssueStatusActive);
@@ -295,7 +294,7 @@ namespace IssueEditing
         private void OnResolveClick(object sender, EventArgs e)
         {
             // Publish event
-            AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.ResolveIssue);
+            BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.ResolveIssue);
 
             // Save new status
             SetNewStatus((uint)eIssueStatus._IssueStatusResolved);
@@ -306,7 +305,7 @@ namespace IssueEditing
         private void OnResolveAndCloseClick(object sender, EventArgs e)
         {
             // Publish event
-            AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.ResolveAndCloseIssue);
+            BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.ResolveAndCloseIssue);
 
             // Save new status
             SetNewStatus((uint)eIssueStatus._IssueStatusClosed);
@@ -317,7 +316,7 @@ namespace IssueEditing
         private void OnCloseClick(object sender, EventArgs e)
         {
             // Publish event
-            AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.CloseIssue);
+            BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.CloseIssue);
 
             // Save new status
             SetNewStatus((uint)eIssueStatus._IssueStatusClosed);
@@ -328,7 +327,7 @@ namespace IssueEditing
         private void OnReopenClick(object sender, EventArgs e)
         {
             // Publish event
-            AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.ReopenIssue);
+            BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.ReopenIssue);
 
             // Save new status
             SetNewStatus((uint)eIssueStatus._IssueStatusActive);
@@ -339,7 +338,7 @@ namespace IssueEditing
         private void OnApproveClick(object sender, EventArgs e)
         {
             // Publish event
-            AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.ApproveIssue);
+            BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.ApproveIssue);
 
             // Save new approval state
             SetApprovalMessage((string)AppSettings.TEXT_LIST_MESSAGE_APPROVED);
@@ -350,7 +349,7 @@ namespace IssueEditing
         private void OnDisapproveClick(object sender, EventArgs e)
         {
             // Publish event
-            AppSettings.PublishEvent(AppLabels.IssueManagement, CommandLabels.RejectIssue);
+            BCF_Manager.SharedAnalytics.TrackEvent(AppLabels.IssueManagement, CommandLabels.RejectIssue);
 
             // Save new approval state
             SetApprovalMessage((string)AppSettings.TEXT_LIST_MESSAGE_DISAPPROVED);

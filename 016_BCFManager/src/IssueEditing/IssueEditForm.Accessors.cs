@@ -103,7 +103,7 @@ namespace IssueEditing
             ((TextBoxBase)c).Clear();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool CheckState(object c)
+        internal static bool IsFieldUsed(object c)
         {
             return ((NativeCollectionBase)c).HasItems();
         }
@@ -120,7 +120,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool TestItem(object c, FieldIds e)
         {
-            return ((NativeObject)c).TestSetting(e);
+            return ((NativeObject)c).HasCustomSelectField(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint GetItemIndex(object c, FieldIds e)
@@ -159,7 +159,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetEntryAt2(object c, uint e)
         {
-            return ((BcfProject)c).GetEntryAt(e);
+            return ((BcfProject)c).GetMilestoneLabel(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsIndexValid(object c, uint e)
@@ -377,7 +377,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsSupported(object c)
         {
-            return ((NativeProxy)c).IsSupported();
+            return ((NativeProxy)c).HasSnapshot();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetStoredValue(object c)

@@ -25,8 +25,8 @@ namespace IssueEditing
                     // fresh GUID. The id is then looked up by that GUID, so two users with the
                     // same name cannot be mixed up.
                     string userGuid = System.Guid.NewGuid().ToString();
-                    AddProjectUser(project, userGuid, GetAssignedToName(), string.Empty, GetAssignedToName(), GetAssignedToName());
-                    ownerId = GetProjectUserId(project, userGuid);
+                    project.SetDetails(userGuid, GetAssignedToName(), string.Empty, GetAssignedToName(), GetAssignedToName());
+                    ownerId = project.FindName(userGuid);
                 }
             }
             // This is read even when mWS_Params is off. In that case it goes unused, because that
@@ -36,7 +36,7 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (!IsOperationAllowed(issue, Filters.IssueOperation.operationIssueChangeOwner)) continue;
+                    if (!issue.HasAccess(Filters.IssueOperation.operationIssueChangeOwner)) continue;
                     if (Configuration.AppSettings.mWS_Params.IsEnabled)
                     {
                         try
@@ -45,22 +45,22 @@ namespace IssueEditing
                             // not set an id.
                             if (unassigned)
                             {
-                                ClearIssueOwner(issue);
+                                issue.Reset();
                             }
                             else if (action == Configuration.AppSettings.IssueEditAction.AddIssue)
                             {
-                                SetIssueOwner(issue, assignedId);
+                                issue.SetSize(assignedId);
                             }
-                            else if (hasSelection && (!HasIssueOwner(issue) || GetIssueOwner(issue) != assignedId))
+                            else if (hasSelection && (!issue.IsEnabled() || issue.GetOwnerIndex() != assignedId))
                             {
-                                SetIssueOwner(issue, assignedId);
+                                issue.SetSize(assignedId);
                             }
                         }
                         catch (System.Exception)
                         {
                             // If reading or clearing the owner throws, the selected id is written
                             // directly. An error from this write goes to the outer handler.
-                            SetIssueOwner(issue, assignedId);
+                            issue.SetSize(assignedId);
                         }
                     }
                     else
@@ -69,25 +69,25 @@ namespace IssueEditing
                         {
                             if (unassigned)
                             {
-                                ClearIssueOwner(issue);
+                                issue.Reset();
                             }
                             else
                             {
-                                SetIssueOwner(issue, ownerId);
+                                issue.SetSize(ownerId);
                             }
                         }
                         catch (System.Exception exc)
                         {
-                            LogException(exc);
+                            Configuration.AppSettings.LogException(exc);
                             // In this path the user is told about the failure, and the loop still
                             // goes on to the next issue.
-                            System.Windows.Forms.MessageBox.Show(PRIVIVEX.Localization.GetText(Configuration.AppSettings.TEXT_ERROR_INTERNAL, GetString(34346)), GetString(16166), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                            System.Windows.Forms.MessageBox.Show(PRIVIVEX.Localization.GetText(Configuration.AppSettings.TEXT_ERROR_INTERNAL, ResourceLookup.ResourceLookup.GetString(34346)), ResourceLookup.ResourceLookup.GetString(16166), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                         }
                     }
                 }
                 catch (System.Exception excs)
                 {
-                    LogException(excs);
+                    Configuration.AppSettings.LogException(excs);
                 }
             }
         }
@@ -102,14 +102,14 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (IsOperationAllowed(issue, Filters.IssueOperation.operationIssueChangePriority) && GetIssuePriority(issue) != priority)
+                    if (issue.HasAccess(Filters.IssueOperation.operationIssueChangePriority) && issue.GetVersion() != priority)
                     {
-                        SetIssuePriority(issue, priority);
+                        issue.SetVersion(priority);
                     }
                 }
                 catch (System.Exception exc)
                 {
-                    LogException(exc);
+                    Configuration.AppSettings.LogException(exc);
                 }
             }
         }
@@ -124,23 +124,23 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (!IsOperationAllowed(issue, Filters.IssueOperation.operationIssueChangeMilestone)) continue;
+                    if (!issue.HasAccess(Filters.IssueOperation.operationIssueChangeMilestone)) continue;
                     if (Configuration.AppSettings.mWS_Params.IsEnabled)
                     {
-                        if (GetIssueMilestone(issue) != milestone)
+                        if (issue.GetAlignment() != milestone)
                         {
-                            SetIssueMilestone(issue, milestone);
+                            issue.SetAlignment(milestone);
                         }
                     }
                     else if (!string.IsNullOrEmpty(cmbMilestone.Text))
                     {
-                        uint newMilestone = CreateProjectMilestone(project, GetProjectId(project), cmbMilestone.Text);
-                        SetIssueMilestone(issue, newMilestone);
+                        uint newMilestone = project.FindIndex(project.GetOffset(), cmbMilestone.Text);
+                        issue.SetAlignment(newMilestone);
                     }
                 }
                 catch (System.Exception ck)
                 {
-                    LogException(ck);
+                    Configuration.AppSettings.LogException(ck);
                 }
             }
         }
@@ -154,18 +154,18 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (!IsOperationAllowed(issue, Filters.IssueOperation.operationIssueChangeArea)) continue;
+                    if (!issue.HasAccess(Filters.IssueOperation.operationIssueChangeArea)) continue;
                     // Areas are never changed when mWS_Params is off, even if the operation is
                     // allowed.
                     if (!Configuration.AppSettings.mWS_Params.IsEnabled) continue;
-                    if (GetIssueArea(issue) != area)
+                    if (issue.GetCapacity() != area)
                     {
-                        SetIssueArea(issue, area);
+                        issue.SetCapacity(area);
                     }
                 }
                 catch (System.Exception exc)
                 {
-                    LogException(exc);
+                    Configuration.AppSettings.LogException(exc);
                 }
             }
         }
@@ -180,14 +180,14 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (IsOperationAllowed(issue, Filters.IssueOperation.operationIssueChangeType) && GetIssueType(issue) != type)
+                    if (issue.HasAccess(Filters.IssueOperation.operationIssueChangeType) && issue.GetMode() != type)
                     {
-                        SetIssueType(issue, (uint)type);
+                        issue.SetMode((uint)type);
                     }
                 }
                 catch (System.Exception exc)
                 {
-                    LogException(exc);
+                    Configuration.AppSettings.LogException(exc);
                 }
             }
         }
@@ -198,9 +198,9 @@ namespace IssueEditing
             if (selectedValue <= -1) return;
             // With a single issue, the value is written without the null-item check, the index
             // check or the comparison that follow.
-            if (singleIssue && IsOperationAllowed(issues[0], operation))
+            if (singleIssue && issues[0].HasAccess(operation))
             {
-                SetFieldValue(issues[0], field, (uint)selectedValue);
+                issues[0].SetSettingValue(field, (uint)selectedValue);
                 return;
             }
             // For several issues, a valid item and index must also exist. This stops a leftover
@@ -212,19 +212,19 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (IsOperationAllowed(issue, operation))
+                    if (issue.HasAccess(operation))
                     {
                         // A field that has no value yet is always written. This covers the case
                         // where its default matches the selection.
-                        if (!HasFieldValue(issue, field) || GetFieldValue(issue, field) != fieldValue)
+                        if (!issue.HasCustomSelectField(field) || issue.GetSettingValue(field) != fieldValue)
                         {
-                            SetFieldValue(issue, field, fieldValue);
+                            issue.SetSettingValue(field, fieldValue);
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    LogException(ex);
+                    Configuration.AppSettings.LogException(ex);
                 }
             }
         }
@@ -232,9 +232,9 @@ namespace IssueEditing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void ApplyTextFieldChanges(ref System.Collections.Generic.List<BCF_Manager.IssueModels.NativeObject> issues, System.Windows.Forms.TextBox textBox, FieldDefinitions.FieldIds field, Filters.IssueOperation operation) {
             // With a single issue, the text is written as is, even when empty, so the field can be
             // cleared.
-            if (issues.Count == 1 && IsOperationAllowed(issues[0], operation))
+            if (issues.Count == 1 && issues[0].HasAccess(operation))
             {
-                SetFieldText(issues[0], field, textBox.Text);
+                issues[0].SetSettingText(field, textBox.Text);
                 return;
             }
             // For several issues, an empty box means "leave as is". Without this check, every
@@ -244,14 +244,14 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (IsOperationAllowed(issue, operation))
+                    if (issue.HasAccess(operation))
                     {
-                        SetFieldText(issue, field, textBox.Text);
+                        issue.SetSettingText(field, textBox.Text);
                     }
                 }
                 catch (System.Exception exce)
                 {
-                    LogException(exce);
+                    Configuration.AppSettings.LogException(exce);
                 }
             }
         }
@@ -259,20 +259,20 @@ namespace IssueEditing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void ApplyVisibilityChanges(ref System.Collections.Generic.List<BCF_Manager.IssueModels.NativeObject> issues) {
             // Visibility is changed only when exactly one issue is being edited.
             if (issues.Count != 1) return;
-            if (!IsOperationAllowed(issues[0], Filters.IssueOperation.operationIssueChangeVisibility)) return;
+            if (!issues[0].HasAccess(Filters.IssueOperation.operationIssueChangeVisibility)) return;
             try
             {
                 uint visibility = GetVisibilityValue();
                 // The value is read before the mWS_Params check. An error while reading it is
                 // logged even when mWS_Params is off.
-                if (Configuration.AppSettings.mWS_Params.IsEnabled && GetIssueVisibility(issues[0]) != visibility)
+                if (Configuration.AppSettings.mWS_Params.IsEnabled && issues[0].GetChecksum() != visibility)
                 {
-                    SetIssueVisibility(issues[0], visibility);
+                    issues[0].SetVisibility(visibility);
                 }
             }
             catch (System.Exception exc)
             {
-                LogException(exc);
+                Configuration.AppSettings.LogException(exc);
             }
         }
         #endregion

@@ -180,7 +180,7 @@ namespace IssueEditing
             // shown, not during construction.
             Load += InitializeControls;
             // Each snapshot and deadline button is paired with an empty icon text here.
-            ApplyIconButtons(new ButtonIcon[]
+            ClearResource(new ButtonIcon[]
             {
                 new ButtonIcon(btnClearDeadline, ""),
                 new ButtonIcon(btnEditSnapshot, ""),
@@ -252,38 +252,38 @@ namespace IssueEditing
         {
             // The caption always shows the add-issue text at this point, even for an issue that
             // will be edited.
-            Text = "" + Translate(AppSettings.GUI_ADD_ISSUE);
-            btnHelp.Text = Translate(AppSettings.GUI_HELP);
-            btnOk.Text = Translate(AppSettings.GUI_SAVE);
-            btnCancel.Text = Translate(AppSettings.GUI_CANCEL);
-            lblMandatoryFields.Text = Translate(AppSettings.GUI_LBL_INDICATE_REQUIRED);
-            customField1Label.Text = Translate(AppSettings.GUI_LBL_CUSTOM_ONE);
-            customField2Label.Text = Translate(AppSettings.GUI_LBL_CUSTOM_TWO);
-            customField3Label.Text = Translate(AppSettings.GUI_LBL_CUSTOM_THREE);
-            customField4Label.Text = Translate(AppSettings.GUI_LBL_CUSTOM_FOUR);
-            btnSetApproved.Text = Translate(AppSettings.GUI_APPROVE);
-            btnSetDisapproved.Text = Translate(AppSettings.GUI_REJECT);
-            btnSetActive.Text = Translate(AppSettings.GUI_REACTIVATE);
-            btnSetReopen.Text = Translate(AppSettings.GUI_REOPEN);
-            btnSetClosed.Text = Translate(AppSettings.GUI_CLOSE);
-            btnSetResolved.Text = Translate(AppSettings.GUI_RESOLVE);
-            btnResolveAndClose.Text = Translate(AppSettings.GUI_RESOLVE_CLOSE);
-            lblTitle.Text = Translate(AppSettings.GUI_LBL_ISSUE_TITLE);
-            lblType.Text = Translate(AppSettings.GUI_LBL_ISSUE_TYPE);
-            lblArea.Text = Translate(AppSettings.GUI_LBL_ISSUE_AREA);
-            lblMilestone.Text = Translate(AppSettings.GUI_LBL_ISSUE_MILESTONE);
-            lblLabels.Text = Translate(AppSettings.ISSUE_LBL_LABELS_TITLE);
-            lblPriority.Text = Translate(AppSettings.GUI_LBL_ISSUE_PRIORITY);
-            lblAssignedTo.Text = Translate(AppSettings.GUI_LBL_ISSUE_ASSIGNED);
-            lblDeadline.Text = Translate(AppSettings.GUI_LBL_ISSUE_DEADLINE);
-            lblApprovers.Text = Translate(AppSettings.GUI_LBL_ISSUE_APPROVAL);
-            lblVisibility.Text = Translate(AppSettings.GUI_LBL_ISSUE_VISIBILITY);
-            lblDescription.Text = Translate(AppSettings.GUI_LBL_ISSUE_DESCRIPTION);
-            lblComment.Text = Translate(AppSettings.GUI_LBL_COMMENT);
-            lblNotification.Text = Translate(AppSettings.GUI_LBL_NOTIFIERS);
-            lblLinkObjects.Text = Translate(AppSettings.GUI_LBL_COMPONENT_CHOOSE);
-            chckSaveSelection.Text = Translate(AppSettings.GUI_LBL_SAVE_SELECTED);
-            chckSaveColored.Text = Translate(AppSettings.GUI_LBL_SAVE_COLORED);
+            Text = "" + PRIVIVEX.Localization.GetText(AppSettings.GUI_ADD_ISSUE);
+            btnHelp.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_HELP);
+            btnOk.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_SAVE);
+            btnCancel.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_CANCEL);
+            lblMandatoryFields.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_INDICATE_REQUIRED);
+            customField1Label.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_CUSTOM_ONE);
+            customField2Label.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_CUSTOM_TWO);
+            customField3Label.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_CUSTOM_THREE);
+            customField4Label.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_CUSTOM_FOUR);
+            btnSetApproved.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_APPROVE);
+            btnSetDisapproved.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_REJECT);
+            btnSetActive.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_REACTIVATE);
+            btnSetReopen.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_REOPEN);
+            btnSetClosed.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_CLOSE);
+            btnSetResolved.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_RESOLVE);
+            btnResolveAndClose.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_RESOLVE_CLOSE);
+            lblTitle.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_TITLE);
+            lblType.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_TYPE);
+            lblArea.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_AREA);
+            lblMilestone.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_MILESTONE);
+            lblLabels.Text = PRIVIVEX.Localization.GetText(AppSettings.ISSUE_LBL_LABELS_TITLE);
+            lblPriority.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_PRIORITY);
+            lblAssignedTo.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_ASSIGNED);
+            lblDeadline.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_DEADLINE);
+            lblApprovers.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_APPROVAL);
+            lblVisibility.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_VISIBILITY);
+            lblDescription.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_ISSUE_DESCRIPTION);
+            lblComment.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_COMMENT);
+            lblNotification.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_NOTIFIERS);
+            lblLinkObjects.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_COMPONENT_CHOOSE);
+            chckSaveSelection.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_SAVE_SELECTED);
+            chckSaveColored.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_SAVE_COLORED);
 
             // Cleared first so calling this method again, for example after a language change,
             // never duplicates the link options.
@@ -295,27 +295,27 @@ namespace IssueEditing
             {
                 // Each entry pairs the translated display text with a fixed option value, so the
                 // chosen item can be read back by tag regardless of language.
-                cmbLinkObjects.Items.Add(new TaggedName(Translate(AppSettings.TEXT_COMPONENT_OPTION_VISIBLE), AppSettings.COMPONENT_OPTION_VISIBLE));
+                cmbLinkObjects.Items.Add(new TaggedName(PRIVIVEX.Localization.GetText(AppSettings.TEXT_COMPONENT_OPTION_VISIBLE), AppSettings.COMPONENT_OPTION_VISIBLE));
             }
 
             if (App_Interface.hasComponentsInViewpointOptionSelected)
             {
-                cmbLinkObjects.Items.Add(new TaggedName(Translate(AppSettings.TEXT_COMPONENT_OPTION_SELECTED), AppSettings.COMPONENT_OPTION_SELECTED));
+                cmbLinkObjects.Items.Add(new TaggedName(PRIVIVEX.Localization.GetText(AppSettings.TEXT_COMPONENT_OPTION_SELECTED), AppSettings.COMPONENT_OPTION_SELECTED));
             }
 
             // The none option is always added and always last, so the dropdown is never empty even
             // when neither host option is available.
-            cmbLinkObjects.Items.Add(new TaggedName(Translate(AppSettings.TEXT_COMPONENT_OPTION_NONE), AppSettings.COMPONENT_OPTION_NONE));
+            cmbLinkObjects.Items.Add(new TaggedName(PRIVIVEX.Localization.GetText(AppSettings.TEXT_COMPONENT_OPTION_NONE), AppSettings.COMPONENT_OPTION_NONE));
 
             // Tooltips are set here rather than in the layout passes so they follow the current
             // translation like the other texts.
-            toolTip.SetToolTip(btnTakeSnapshot, Translate(AppSettings.GUI_TLTP_TAKE_SCREENSHOT));
-            toolTip.SetToolTip(btnChangeSnapshot, Translate(AppSettings.GUI_TLTP_OPEN_IMAGE));
-            toolTip.SetToolTip(btnPasteSnapshot, Translate(AppSettings.GUI_TLTP_PASTE_IMAGE));
-            toolTip.SetToolTip(btnEditSnapshot, Translate(AppSettings.GUI_TLTP_EDIT_IMAGE));
+            toolTip.SetToolTip(btnTakeSnapshot, PRIVIVEX.Localization.GetText(AppSettings.GUI_TLTP_TAKE_SCREENSHOT));
+            toolTip.SetToolTip(btnChangeSnapshot, PRIVIVEX.Localization.GetText(AppSettings.GUI_TLTP_OPEN_IMAGE));
+            toolTip.SetToolTip(btnPasteSnapshot, PRIVIVEX.Localization.GetText(AppSettings.GUI_TLTP_PASTE_IMAGE));
+            toolTip.SetToolTip(btnEditSnapshot, PRIVIVEX.Localization.GetText(AppSettings.GUI_TLTP_EDIT_IMAGE));
             // The delete button's tooltip uses the delete-viewpoint text, not a delete-snapshot
             // text.
-            toolTip.SetToolTip(btnDeleteSnapshot, Translate(AppSettings.GUI_TLTP_DELETE_VIEWPOINT));
+            toolTip.SetToolTip(btnDeleteSnapshot, PRIVIVEX.Localization.GetText(AppSettings.GUI_TLTP_DELETE_VIEWPOINT));
         }
     }
 }

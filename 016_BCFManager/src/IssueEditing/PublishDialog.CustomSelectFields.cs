@@ -24,18 +24,18 @@ namespace IssueEditing
 			List<LabelEntry> entries = new List<LabelEntry>();
 			comboBox.Items.Clear();
 			bool singleIssue = issues.Count == 1;
-			bool mandatory = IsMandatory(GetFieldDefinition(project, fieldId));
+			bool mandatory = project.GetOption(fieldId).IsReadOnly();
 			bool valueMadeUnavailable = false;
 			if (editExisting & singleIssue)
 			{
-				bool select1Unavailable = fieldId == FieldIds.fieldIdCustomSelect1 && HasPublishError(issues[0]) && GetMessageCode(GetPublishMessage(issues[0])) == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect1;
-				bool select2Unavailable = fieldId == FieldIds.fieldIdCustomSelect2 && HasPublishError(issues[0]) && GetMessageCode(GetPublishMessage(issues[0])) == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect2;
+				bool select1Unavailable = fieldId == FieldIds.fieldIdCustomSelect1 && issues[0].IsSaved() && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect1;
+				bool select2Unavailable = fieldId == FieldIds.fieldIdCustomSelect2 && issues[0].IsSaved() && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect2;
 				// The publish error is reported only when a single existing issue failed to
 				// publish because the value chosen for this same field was made unavailable.
-				valueMadeUnavailable = HasPublishError(issues[0]) && (select1Unavailable | select2Unavailable);
+				valueMadeUnavailable = issues[0].IsSaved() && (select1Unavailable | select2Unavailable);
 			}
 
-			uint valueCount = GetValueCount(field);
+			uint valueCount = field.GetLength();
 			// With no values the combo box stays cleared and unbound.
 			if (valueCount <= 0u)
 			{
@@ -43,19 +43,19 @@ namespace IssueEditing
 			}
 
 			int firstSortedIndex = 0;
-			uint defaultIndex = GetDefaultValueIndex(field);
+			uint defaultIndex = field.GetCapacity();
 			// An optional field with no default (uint.MaxValue) falls back to value 0, so a new
 			// issue starts on the first value.
-			if (!IsMandatory(field) && defaultIndex == uint.MaxValue)
+			if (!field.IsReadOnly() && defaultIndex == uint.MaxValue)
 			{
 				defaultIndex = 0u;
 			}
-			uint selectedIndex = (editExisting && HasSelectValue(issues[0], fieldId)) ? GetSelectValueIndex(issues[0], fieldId) : defaultIndex;
+			uint selectedIndex = (editExisting && issues[0].HasCustomSelectField(fieldId)) ? issues[0].GetSettingValue(fieldId) : defaultIndex;
 
 			for (uint index = 0u; index < valueCount; index++)
 			{
-				NativeRecordHandle value = (NativeRecordHandle)GetValueAt(field, index);
-				string caption = (string)GetValueText(value);
+				NativeRecordHandle value = field.GetElement(index);
+				string caption = value.GetTitle();
 				// Values with empty captions are never offered, not even when they are the current
 				// selection.
 				if (string.IsNullOrEmpty(caption))
@@ -68,7 +68,7 @@ namespace IssueEditing
 					// With several issues, retired values stay hidden unless the first issue
 					// currently uses them. The mandatory rule and the publish error check below
 					// apply only to a single issue.
-					if (IsValueAvailable(value) || index == selectedIndex)
+					if (value.IsReady() || index == selectedIndex)
 					{
 						entries.Add(new LabelEntry(caption, index, ""));
 						if (index == 0u)
@@ -84,10 +84,10 @@ namespace IssueEditing
 				// it is unavailable.
 				if (valueMadeUnavailable && selectedIndex == index)
 				{
-					sEnumError = PRIVIVEX.Localization.GetText(AppSettings.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, new object[] { GetFieldCaption(field), caption });
+					sEnumError = PRIVIVEX.Localization.GetText(AppSettings.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, new object[] { field.GetName(), caption });
 				}
 
-				if (IsValueAvailable(value) || index == selectedIndex)
+				if (value.IsReady() || index == selectedIndex)
 				{
 					// For a mandatory field, value 0 is left out of the list, so the user must
 					// pick a real value. It is still skipped when it is the current selection.
@@ -109,8 +109,8 @@ namespace IssueEditing
 			// order.
 			entries.Skip(firstSortedIndex).Take(entries.Count - firstSortedIndex).OrderBy(entry => entry, new LabelComparer()).ToArray().CopyTo(sortedEntries, firstSortedIndex);
 			comboBox.DataSource = sortedEntries;
-			comboBox.DisplayMember = GetString(34170);
-			comboBox.ValueMember = GetString(34184);
+			comboBox.DisplayMember = ResourceLookup.ResourceLookup.GetString(34170);
+			comboBox.ValueMember = ResourceLookup.ResourceLookup.GetString(34184);
 
 			int position = 0;
 			// Clearing the selection first means that if no entry matches selectedIndex, the combo
@@ -118,7 +118,7 @@ namespace IssueEditing
 			comboBox.SelectedIndex = -1;
 			foreach (LabelEntry entry in comboBox.Items)
 			{
-				if (GetEntryIndex(entry) == selectedIndex)
+				if (entry.Index == selectedIndex)
 				{
 					try
 					{
@@ -127,7 +127,7 @@ namespace IssueEditing
 					}
 					catch (Exception ex)
 					{
-						HandleError(ex);
+						AppSettings.LogException(ex);
 					}
 				}
 				position++;
@@ -137,22 +137,22 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadCustomFieldControls(Session session, ref BcfProject project, bool editExisting, ref List<NativeObject> issues)
 		{
-			NativeCollectionBase customSelect1 = (NativeCollectionBase)GetFieldDefinition(project, FieldIds.fieldIdCustomSelect1);
-			NativeCollectionBase customSelect2 = (NativeCollectionBase)GetFieldDefinition(project, FieldIds.fieldIdCustomSelect2);
-			NativeCollectionBase customText1 = (NativeCollectionBase)GetFieldDefinition(project, FieldIds.fieldIdCustomText1);
-			NativeCollectionBase customText2 = (NativeCollectionBase)GetFieldDefinition(project, FieldIds.fieldIdCustomText2);
+			NativeCollectionBase customSelect1 = project.GetOption( FieldIds.fieldIdCustomSelect1);
+			NativeCollectionBase customSelect2 = project.GetOption( FieldIds.fieldIdCustomSelect2);
+			NativeCollectionBase customText1 = project.GetOption( FieldIds.fieldIdCustomText1);
+			NativeCollectionBase customText2 = project.GetOption( FieldIds.fieldIdCustomText2);
 
-			customField1Label.Text = GetFieldCaption(customSelect1) == string.Empty ? GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_ONE) : GetFieldCaption(customSelect1);
-			customField2Label.Text = GetFieldCaption(customSelect2) == string.Empty ? GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_TWO) : GetFieldCaption(customSelect2);
-			customField3Label.Text = GetFieldCaption(customText1) == string.Empty ? GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_THREE) : GetFieldCaption(customText1);
-			customField4Label.Text = GetFieldCaption(customText2) == string.Empty ? GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_FOUR) : GetFieldCaption(customText2);
+			customField1Label.Text = customSelect1.GetName() == string.Empty ? (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_ONE) : customSelect1.GetName();
+			customField2Label.Text = customSelect2.GetName() == string.Empty ? (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_TWO) : customSelect2.GetName();
+			customField3Label.Text = customText1.GetName() == string.Empty ? (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_THREE) : customText1.GetName();
+			customField4Label.Text = customText2.GetName() == string.Empty ? (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_FOUR) : customText2.GetName();
 			CollectCustomFieldValues(session, ref project, editExisting, ref issues, FieldIds.fieldIdCustomSelect1, customSelect1, customField1ComboBox);
 			CollectCustomFieldValues(session, ref project, editExisting, ref issues, FieldIds.fieldIdCustomSelect2, customSelect2, customField2ComboBox);
 
 			if (issues.Count > 0 && issues[0] != null)
 			{
-				customField3TextBox.Text = (HasTextValue(issues[0], FieldIds.fieldIdCustomText1) ? GetTextValue(issues[0], FieldIds.fieldIdCustomText1) : "");
-				customField4TextBox.Text = (HasTextValue(issues[0], FieldIds.fieldIdCustomText2) ? GetTextValue(issues[0], FieldIds.fieldIdCustomText2) : "");
+				customField3TextBox.Text = (issues[0].IsSettingEnabled(FieldIds.fieldIdCustomText1) ? issues[0].GetSettingText(FieldIds.fieldIdCustomText1) : "");
+				customField4TextBox.Text = (issues[0].IsSettingEnabled(FieldIds.fieldIdCustomText2) ? issues[0].GetSettingText(FieldIds.fieldIdCustomText2) : "");
 			}
 			UpdateCustomFieldVisibility(project, ref issues);
 		}

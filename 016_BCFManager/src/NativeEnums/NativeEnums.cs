@@ -217,3 +217,11 @@ public enum UIRefreshHintFlag : uint
     RESET_FILTER = 1u << 21,
     SAVE_FILTER = 1u << 22
 }
+
+/// <summary>Status of an issue (JaltaTra_csx): active, resolved, closed.</summary>
+public enum eIssueStatus : uint
+{
+    _IssueStatusActive,
+    _IssueStatusResolved,
+    _IssueStatusClosed
+}
