@@ -30,6 +30,10 @@ namespace BCF_Manager {
             DrawMode = DrawMode.OwnerDrawVariable;
             DrawItem += new DrawItemEventHandler(this.OnDrawItem);
             MeasureItem += new MeasureItemEventHandler(this.OnMeasureItem);
+            // Items is made with the control collection: not yet, or (Mono) inside Control's
+            // constructor before ComboBox had its list. Either way it is linked to the list here.
+            if (Items == null || Items.ItemsBase == null)
+                CreateControlsInstance();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
