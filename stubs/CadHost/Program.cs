@@ -56,7 +56,7 @@ namespace CadHost
             Text = "CadHost";
             Width = 1000;
             Height = 700;
-            var menu = new MenuStrip();
+            var menu = new MenuStrip { LayoutStyle = ToolStripLayoutStyle.Flow };
             foreach (var part in Program.Entries.Values.GroupBy(e => e.Entry.Part).OrderBy(g => g.Key))
             {
                 var item = new ToolStripMenuItem(part.Key);
