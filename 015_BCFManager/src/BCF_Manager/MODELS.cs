@@ -59,6 +59,11 @@ namespace BCF_Manager
         /// Null until a snapshot is attached.
         /// </summary>
         public System.Drawing.Image snapShot;
+
+        /// <summary>
+        /// The model was brought to this view.
+        /// </summary>
+        public bool mEqualated;
     }
     public class CameraPerspective
     {

@@ -77,7 +77,47 @@ namespace BCF_Manager
 
             _issueDataIssueIndex = issueIndex;
 
-            UpdateViewpointButtons(issueIndex);
+            CIssueData issueData = (CIssueData) MarkupsControl.Issues.GetIssueAtIndex(_issueDataIssueIndex);
+
+            if (issueData != null && AppSettings.mWS_Params.IsEnabled)
+            {                
+                if ((issueData.IsSelected || issueData.IsSelectable) && (AppSettings.mWS_Params.ControlsFlag & IssueColor.CONTROL_WORKSPACE_AUTOUPDATE) == 0)
+                {   // IMPORTANT - IsSelectable is set only if Workspace eneabled and flag set
+                    WSPredefinedIssueView(issueData);
+                }
+                else
+                {   // Update Predefined Views
+                    if (issueData.ViewpointRelated != null)
+                    {                        
+                        CView view = issueData.ViewpointRelated;
+                        if (view.mFlowMarkView.mViewpoint == null || !view.mFlowMarkView.mViewpoint.mEqualated)
+                        {
+                            _IssuesViewer.AssignModelViewToWSViewpoint(issueData, _currentView: null, showExtents: issueData.mSetAsDefault);
+                            DefineAsDefaultWSPredefinedView(issueData);
+                        }
+                    }
+                }
+            }
+            else
+            {   // This is made to show selected tile (i.e., ready for 3D viewpoint) without Workspace enabled (Predefined views disabled)
+                if (issueData != null && issueData.ViewpointRelated != null && issueData.ViewpointRelated.mFlowMarkView.mViewpoint == null)
+                { // Update current Model View
+                    _IssuesViewer.AssignModelViewToWSViewpoint(issueData, _currentView: null, false);
+                    ExecWithDoEvents(() => MarkupsControl.UpdateIssueInModel(issueData));
+                }
+            }
+
+            if (AppSettings.mWS_Params.IsEnabled && AppSettings.mWS_Params.mNoConflictAutoUpdate)
+            {
+                issueData.mSetAsDefault = false;
+                ExecWithDoEvents(() => _IssuesViewer.ClearViewpoint());
+                ExecWithDoEvents(() => marksManager.ShowHyperlinkImages(issueData, issueData.mSetAsInDefaultExtents));
+            }
+            else
+            {
+                if (!_IssuesViewer.mHandleViewpoints.IsEmpty())
+                    ExecWithDoEvents(() => marksManager.ShowHyperlinkImages(issueData, issueData.mSetAsInDefaultExtents));
+            }
 
             ScrollListViewsIssueAtIndex(issueIndex, changeSelection);  // changeSelection = true - otherwise "Previous/Next" functions resets selection after they change it. 
         }

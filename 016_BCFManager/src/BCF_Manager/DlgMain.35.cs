@@ -28,7 +28,7 @@ namespace BCF_Manager
 
                     // Passes base.Font after assignment so the table gets the font the control
                     // actually keeps.
-                    dgvIssues.Font = base.Font;
+                    MelreTia.SetVGTableTextFont(dgvIssues, base.Font);
                 }
             }
         }

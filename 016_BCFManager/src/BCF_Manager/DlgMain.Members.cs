@@ -1027,5 +1027,11 @@ namespace BCF_Manager
 
             internal static void ReloadIssues(object dlg) => ((DlgMain)dlg).ucIssueDetails.RefreshDetails();
         }
+
+        /// <summary>The issue table's text follows the panel's font.</summary>
+        internal static class MelreTia
+        {
+            internal static void SetVGTableTextFont(DataGridView table, Font font) => table.Font = font;
+        }
 }
 }

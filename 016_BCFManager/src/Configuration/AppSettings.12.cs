@@ -188,6 +188,8 @@ namespace Configuration {
         internal partial class WebServiceParams {
           internal static void RlgLULRAIAEqCuCMDGXK(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             public bool IsEnabled;
+            public uint ControlsFlag;           // DlgMain.IssueColor.CONTROL_* bits
+            public bool mNoConflictAutoUpdate;  // showing an issue drops its default mark and the model views taken
             public string WS_URL;
             public string RefreshToken;
             public string User_email;
