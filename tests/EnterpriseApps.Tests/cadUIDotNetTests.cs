@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using cadUIDll;
 using cadUIDotNet.Dialogs.Customize;
@@ -95,10 +96,15 @@ namespace EnterpriseApps.Tests
                 int changedCount = 0, unchangedCount = 0;
                 changed.PropertyItemData.ValueChanged += d => changedCount++;
                 unchanged.PropertyItemData.ValueChanged += d => unchangedCount++;
-                changed.Changed = true;
 
+                // Return on the row's field opens its text box; OK keeps the typed value and sends the change once more.
+                var editor = changed.PropertyItemData.Control;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new KeyEventArgs(Keys.Return) });
+                Find<ControlTextBox>(editor).Text = "7";
                 form.PressButtons(0);
-                Assert.Equal(1, changedCount);
+                Assert.Equal(7, ((UserControlPropertyValueIntegerData)changed.PropertyItemData).Value);
+                Assert.True(changed.Changed);
+                Assert.Equal(2, changedCount);
                 Assert.Equal(0, unchangedCount);
                 Assert.True(callbacks.OfType<UserControlElementTreeMgrProperty.OnOkEventArgs>().Single().Clicked);
 
@@ -114,8 +120,18 @@ namespace EnterpriseApps.Tests
             {
                 Program.Open("MgrProperty", owner);
                 var form = ((MgrProperty)CadUIDllEntries.Managers["MgrProperty"]).GetFormMgrProperty();
-                var kinds = form.Tree.AllItemList.OfType<UserControlElementTreeMgrPropertyItemData>().Where(r => r.PropertyItemData != null).Select(r => r.PropertyItemData.GetType()).ToList();
+                var rows = form.Tree.AllItemList.OfType<UserControlElementTreeMgrPropertyItemData>().Where(r => r.PropertyItemData != null).ToList();
+                var kinds = rows.Select(r => r.PropertyItemData.GetType()).ToList();
                 Assert.Equal(14, kinds.Distinct().Count());
+                // Each editor is a control in its row, right of the row's name; a container's fields sit in its control.
+                foreach (var row in rows)
+                {
+                    var editor = row.PropertyItemData.Control;
+                    Assert.True(editor != null && editor.Visible && editor.Parent == row.Control && editor.Left > row.GetTextItem(0).Left, row.Text);
+                }
+                var surface = (UserControlPropertyContainerBaseData)rows.First(r => r.Text == "Oberfläche").PropertyItemData;
+                Assert.All(surface.Items, i => Assert.Same(surface.Control, i.Item.Control.Parent));
+                Assert.True(surface.Items.Count(i => i.Item.Control.Visible) > 0);
                 var value = new UserControlPropertyValueFloatData { FloatingLength = 2, FillingZeros = 2 };
                 value.ValueAsString = " 2.345 ";
                 Assert.Equal(2.345, value.Value);

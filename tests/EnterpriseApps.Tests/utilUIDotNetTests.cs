@@ -144,5 +144,19 @@ namespace EnterpriseApps.Tests
                 Assert.False(group.GetVisible(7));
             }
         }
+
+        [Fact]
+        public void WebBrowserWithoutRuntimeIsPaintedAsAPlainControl()
+        {
+            using (var form = new Form())
+            {
+                var browser = new ControlWebBrowser { Dock = DockStyle.Fill, BackColor = Color.White };
+                form.Controls.Add(browser);
+                form.Show();
+                var paint = Message.Create(browser.Handle, 0x000F, IntPtr.Zero, IntPtr.Zero);
+                browser.WindowTarget.OnMessage(ref paint);
+                Assert.Null(browser.CoreWebView2);
+            }
+        }
     }
 }

@@ -123,6 +123,46 @@ namespace utilUIDotNet.Controls
             }
         }
 
+        private static bool? runtimeAvailable;
+
+        /// <summary>Whether a WebView2 runtime is installed here (else the browser part cannot start).</summary>
+        private static bool RuntimeAvailable
+        {
+            get
+            {
+                if (runtimeAvailable == null)
+                {
+                    try
+                    {
+                        runtimeAvailable = !string.IsNullOrEmpty(CoreWebView2Environment.GetAvailableBrowserVersionString());
+                    }
+                    catch (Exception ex)
+                    {
+                        Trace.WriteLine(ex.Message);
+                        runtimeAvailable = false;
+                    }
+                }
+                return runtimeAvailable.Value;
+            }
+        }
+
+        /// <summary>
+        /// Without a runtime the browser part paints nothing: the window is only cleared and its
+        /// paint request settled the platform's own way, not through the browser's Win32 calls.
+        /// </summary>
+        protected override void WndProc(ref System.Windows.Forms.Message m)
+        {
+            const int WM_PAINT = 0x000F;
+            if (m.Msg != WM_PAINT || RuntimeAvailable)
+            {
+                base.WndProc(ref m);
+                return;
+            }
+            using (System.Drawing.Graphics graphics = CreateGraphics())
+                graphics.Clear(BackColor);
+            DefWndProc(ref m);
+        }
+
         /// <summary>Whether the address may be shown in this control.</summary>
         protected bool IsAllowed(string uri)
         {

@@ -172,6 +172,7 @@ namespace utilUIDotNet.UserControls
         /// <summary>Selects the row as a click does: alone, added (Ctrl) or a run from the last one (Shift).</summary>
         internal void SelectItem(UserControlElementItemData itemData, MouseButtons button, Keys modifierKeys)
         {
+            itemData = RowOf(itemData);
             if (itemData == null)
                 return;
             List<UserControlElementItemData> before = new List<UserControlElementItemData>(SelectedItems);
@@ -198,6 +199,14 @@ namespace utilUIDotNet.UserControls
             }
             if (!SameItems(before, SelectedItems))
                 Callback(new SelectionChangedEventArgs(this, new List<UserControlElementItemData>(SelectedItems)));
+        }
+
+        /// <summary>The row a sub-item (a field of a row) belongs to; a row itself for a row.</summary>
+        private static UserControlElementItemData RowOf(UserControlElementItemData itemData)
+        {
+            while (itemData?.Parent is UserControlElementItemData parent)
+                itemData = parent;
+            return itemData;
         }
 
         private static bool SameItems(List<UserControlElementItemData> a, List<UserControlElementItemData> b)
@@ -272,7 +281,7 @@ namespace utilUIDotNet.UserControls
             menu = menu ?? ContextMenuStripElementItem;
             if (menu == null || item.ItemData == null)
                 return;
-            ShowMenu(menu, item, location, item.ItemData);
+            ShowMenu(menu, item, location, RowOf(item.ItemData));
         }
 
         private void ShowMenu(ContextMenuStrip menu, Control control, Point location, UserControlElementItemData itemData)
@@ -352,7 +361,7 @@ namespace utilUIDotNet.UserControls
                 UserControlElementItem control = item.Control;
                 if (control == null)
                 {
-                    control = TakeControl(item);
+                    control = TakeControl(item, this);
                     item.Control = control;
                     item.LoadControl();
                 }
@@ -375,13 +384,13 @@ namespace utilUIDotNet.UserControls
             return Math.Max(item.Size.Width, ClientSize.Width - item.Location.X);
         }
 
-        private UserControlElementItem TakeControl(UserControlElementItemData item)
+        /// <summary>A control for the data, reused or generated, inside the parent (the element, or a row for a sub-item).</summary>
+        internal UserControlElementItem TakeControl(UserControlElementItemData item, Control parent)
         {
             Stack<UserControlElementItem> free;
-            if (freeControls.TryGetValue(item.GetControlType(), out free) && free.Count > 0)
-                return free.Pop();
-            UserControlElementItem control = item.GenerateControl();
-            Controls.Add(control);
+            UserControlElementItem control = freeControls.TryGetValue(item.GetControlType(), out free) && free.Count > 0 ? free.Pop() : item.GenerateControl();
+            if (control.Parent != parent)
+                parent.Controls.Add(control);
             return control;
         }
 
@@ -390,6 +399,8 @@ namespace utilUIDotNet.UserControls
             UserControlElementItem control = item.Control;
             if (control == null)
                 return;
+            foreach (UserControlElementItemData subItem in item.SubItemList)
+                ReleaseControl(subItem);
             item.Control = null;
             control.Visible = false;
             string type = item.GetControlType();
@@ -403,6 +414,13 @@ namespace utilUIDotNet.UserControls
         {
             base.OnResize(e);
             LayoutItems();
+        }
+
+        /// <summary>Lays the rows out anew (e.g. after splitters moved) and redraws them.</summary>
+        public override void Refresh()
+        {
+            LayoutItems();
+            base.Refresh();
         }
         #endregion
 

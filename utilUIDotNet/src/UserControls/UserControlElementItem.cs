@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -26,12 +28,65 @@ namespace utilUIDotNet.UserControls
 
         public UserControlElementItemData ItemData { get; private set; }
 
-        /// <summary>Binds the row control to the data and shows it.</summary>
+        /// <summary>
+        /// Binds the row control to the data and shows it. The data's sub-items get their controls
+        /// inside this one first, so UpdateControl can lay them out; a sub-item's control takes
+        /// the place and visibility its data was given.
+        /// </summary>
         internal void Load(UserControlElementItemData itemData, bool dataItemChanged)
         {
             bool sizeChanged = itemData.Size != Size;
             ItemData = itemData;
+            foreach (UserControlElementItemData subItem in itemData.SubItemList)
+            {
+                if (subItem.Control == null && itemData.ParentElement != null)
+                {
+                    subItem.Control = itemData.ParentElement.TakeControl(subItem, this);
+                    subItem.LoadControl();
+                }
+            }
+            if (itemData.Parent is UserControlElementItemData)
+            {
+                Location = itemData.Location;
+                Visible = itemData.Visible;
+            }
             UpdateControl(new UpdateControlArgs(itemData, sizeChanged, dataItemChanged));
+            PlaceSubItems();
+        }
+
+        /// <summary>Shows the data anew (UpdateControl) and redraws.</summary>
+        public new void Update()
+        {
+            if (ItemData != null)
+                Load(ItemData, false);
+            base.Update();
+        }
+
+        /// <summary>
+        /// Places the sub-items of a row of the element side by side, from its first vertical
+        /// splitter on (else after its texts); the last one reaches to the right edge. The
+        /// sub-items of a sub-item are placed by its control (as containers do).
+        /// </summary>
+        private void PlaceSubItems()
+        {
+            if (ItemData == null || ItemData.Parent != null || ItemData.SubItemList.Count == 0)
+                return;
+            int x = ItemData.VSplitterCount > 0 ? ItemData.GetVSplitterItem(0).Left + 1 : Layout();
+            List<UserControlElementItemData> shown = ItemData.SubItemList.Where(i => i.Visible && i.Control != null).ToList();
+            foreach (UserControlElementItemData subItem in shown)
+            {
+                int width = subItem == shown[shown.Count - 1] ? Math.Max(0, Width - x) : subItem.Size.Width;
+                subItem.Location = new Point(x, 0);
+                subItem.Size = new Size(width, Height);
+                subItem.Refresh();
+                x += width;
+            }
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            PlaceSubItems();
         }
 
         /// <summary>Takes the data's size, place and state; derived rows update their own parts.</summary>
@@ -207,8 +262,8 @@ namespace utilUIDotNet.UserControls
             return hit;
         }
 
-        /// <summary>Lays the images, then the texts out from the left; answers where the texts start.</summary>
-        private void Layout(Graphics g)
+        /// <summary>Lays the images, then the texts out from the left; answers the x after the last text.</summary>
+        private int Layout()
         {
             int x = Padding.Left;
             for (int i = 0; i < ItemData.ImageCount; i++)
@@ -227,9 +282,10 @@ namespace utilUIDotNet.UserControls
                 if (text.Left < x)
                     text.Left = x;
                 if (ItemData.IsMeasuringText)
-                    text.MeasuredWidth = TextRenderer.MeasureText(g, text.Text ?? "", text.Font ?? Font).Width;
+                    text.MeasuredWidth = TextRenderer.MeasureText(text.Text ?? "", text.Font ?? Font).Width;
                 x = text.Left + text.MeasuredWidth + 4;
             }
+            return x;
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -247,7 +303,7 @@ namespace utilUIDotNet.UserControls
             else
                 using (Brush back = new SolidBrush(GetBackColorInActiveItem()))
                     g.FillRectangle(back, rect);
-            Layout(g);
+            Layout();
             ResourceImageListDraw(g);
             for (int i = 0; i < ItemData.TextCount; i++)
             {

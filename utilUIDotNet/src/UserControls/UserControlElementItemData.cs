@@ -26,8 +26,14 @@ namespace utilUIDotNet.UserControls
             ToolTip = new ToolTipData();
         }
 
-        /// <summary>The element the row belongs to.</summary>
-        public UserControlElement ParentElement { get; internal set; }
+        private UserControlElement parentElement;
+
+        /// <summary>The element the row belongs to (for a sub-item: its row's element).</summary>
+        public UserControlElement ParentElement
+        {
+            get { return parentElement ?? (Parent as UserControlElementItemData)?.ParentElement; }
+            internal set { parentElement = value; }
+        }
 
         /// <summary>The data this one is part of (a row holding several property fields), else null.</summary>
         public object Parent { get; set; }
@@ -51,14 +57,28 @@ namespace utilUIDotNet.UserControls
                 if (visible == value)
                     return;
                 visible = value;
-                ParentElement?.NotifyUpdate(null);
+                // A sub-item shows or hides its own control; its row keeps its place.
+                if (Parent is UserControlElementItemData)
+                {
+                    if (Control != null)
+                        Control.Visible = value;
+                }
+                else
+                    ParentElement?.NotifyUpdate(null);
             }
         }
 
         private bool visible = true;
 
-        /// <summary>The data of the parts of a row made of several fields.</summary>
-        protected List<UserControlElementItemData> SubItems { get; } = new List<UserControlElementItemData>();
+        /// <summary>
+        /// The data of the parts of a row made of several fields. Each gets a control inside the
+        /// row's control while the row is shown.
+        /// </summary>
+        protected SubItemCollection SubItems => subItems ?? (subItems = new SubItemCollection(this));
+
+        private SubItemCollection subItems;
+
+        internal IList<UserControlElementItemData> SubItemList => SubItems;
 
         /// <summary>Whether the row is drawn highlighted under the mouse and when selected.</summary>
         public bool Emphasizable { get; private set; }
@@ -204,6 +224,32 @@ namespace utilUIDotNet.UserControls
         {
             DeactivateItem();
             Refresh();
+        }
+
+        /// <summary>The sub-items of a data: they take it as Parent; a removed one gives up its control.</summary>
+        protected class SubItemCollection : System.Collections.ObjectModel.Collection<UserControlElementItemData>
+        {
+            private readonly UserControlElementItemData owner;
+
+            internal SubItemCollection(UserControlElementItemData owner)
+            {
+                this.owner = owner;
+            }
+
+            protected override void InsertItem(int index, UserControlElementItemData item)
+            {
+                base.InsertItem(index, item);
+                item.Parent = owner;
+                owner.Refresh();
+            }
+
+            protected override void RemoveItem(int index)
+            {
+                UserControlElementItemData item = this[index];
+                item.ParentElement?.ReleaseControl(item);
+                item.Parent = null;
+                base.RemoveItem(index);
+            }
         }
 
         /// <summary>What a row shows as tool tip.</summary>
