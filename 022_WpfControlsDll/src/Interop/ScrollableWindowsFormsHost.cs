@@ -5,6 +5,8 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using static utilUIDotNet.utilUI;
+using Brushes = System.Windows.Media.Brushes;
+using DpiScale = utilUIDotNet.utilUI.DpiScale;
 
 namespace WpfControlsDll.Interop
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 using System.Diagnostics;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using WpfControlsDll.Command;
 
 namespace WpfControlsDll.ViewModel
@@ -156,6 +157,15 @@ namespace WpfControlsDll.ViewModel
         }
 
         /// <summary>
+        /// 指定のコマンドを引数なしで実行する.
+        /// </summary>
+        /// <param name="command">実行するコマンド</param>
+        public void ExecuteCommand(ICommand command)
+        {
+            ExecuteCommand(command, null);
+        }
+
+        /// <summary>
         /// 指定のコマンドが実行され得るか.
         /// </summary>
         /// <param name="command">コマンド</param>
@@ -203,7 +213,7 @@ namespace WpfControlsDll.ViewModel
         /// PropertyChangedイベントを送出
         /// </summary>
         /// <param name="propertyName">プロパティ名</param>
-        protected virtual void OnPropertyChanged(string propertyName)
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             // Copy to a local so a handler unsubscribing between the null check and the call
             // cannot cause a null invocation.

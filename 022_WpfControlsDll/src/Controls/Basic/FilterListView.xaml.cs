@@ -28,6 +28,16 @@ namespace WpfControlsDll.Controls.Basic
             filterBox = Template.FindName("FilterBox", this) as TextBox;
         }
 
+        /// <summary>
+        /// A view with its own selection is told which list shows it.
+        /// </summary>
+        protected override void OnItemsSourceChanged(System.Collections.IEnumerable oldValue, System.Collections.IEnumerable newValue)
+        {
+            base.OnItemsSourceChanged(oldValue, newValue);
+            (oldValue as util.Selection.IMultiSelectCollectionView)?.RemoveControl(this);
+            (newValue as util.Selection.IMultiSelectCollectionView)?.AddControl(this);
+        }
+
         private string Filter
         {
             get

@@ -8,6 +8,7 @@ using utilUIDotNet.Controls.Basic;
 
 using Cutil2dll;
 using CutilDotNet.Translation;
+using TrtMsg = CutilDotNet.Translation.TrtMsg;
 
 using WpfControlsDll.util;
 using WpfControlsDll.Manager.Block.ViewModel;

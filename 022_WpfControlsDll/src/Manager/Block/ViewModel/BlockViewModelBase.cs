@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using WpfControlsDll.ViewModel;
 using WpfControlsDll.Command;
 using System.Drawing;
-using CutilDotNet.Data;
 using static utilUIDotNet.utilUI;
-using CutilDotNet.CDLib;
 using WpfControlsDll.util;
 
 namespace WpfControlsDll.Manager.Block.ViewModel
