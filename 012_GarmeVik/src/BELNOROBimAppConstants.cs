@@ -13,6 +13,10 @@ namespace GarmeVik
         /// </summary>
         public const string DefaultLanguage = "deu";
         public const string ServiceName = "BIMServiceSoap";
+        /// <summary>
+        /// Host setting (appSettings) that overrides ServiceAddress.
+        /// </summary>
+        public const string ServiceAddressSetting = "BELNOROBimServiceAddress";
         public const string ServiceAddress = "https://bim.api.belnoro-online.de/Service/V2/BIMService.asmx";
         public const string UrlHelp = "https://www.belnoro-bim.de/Public/Tutorial.aspx?ref=PELVOLIN";
         public const string UrlAbout = "https://www.belnoro-bim.de/?ref=PELVOLIN";

@@ -63,7 +63,7 @@ namespace GarmeVik
         public string HasBimKey { get { return !string.IsNullOrEmpty(BimKey) ? "✓" : ""; } }
 
         /// <summary>
-        /// Each value is passed as a string parameter sized 256.
+        /// Each value is passed as a string parameter tagged with the default encoding (256).
         /// </summary>
         public DotNetCallbackArgs CreateArgs()
         {

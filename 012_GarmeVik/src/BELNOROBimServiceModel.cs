@@ -48,9 +48,10 @@ namespace GarmeVik
         {
             BasicHttpBinding httpBinding = new BasicHttpBinding();
             httpBinding.Name = BELNOROBimAppConstants.ServiceName;
-            // Transport security matches the https service address.
-            httpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
-            EndpointAddress address = new EndpointAddress(BELNOROBimAppConstants.ServiceAddress);
+            // The host's setting may point the client at another service address.
+            EndpointAddress address = new EndpointAddress(System.Configuration.ConfigurationManager.AppSettings[BELNOROBimAppConstants.ServiceAddressSetting] ?? BELNOROBimAppConstants.ServiceAddress);
+            // Transport security matches an https service address.
+            httpBinding.Security.Mode = address.Uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
             return new BELNOROBimServiceReference.BIMServiceSoapClient(httpBinding, address);
         }
 
