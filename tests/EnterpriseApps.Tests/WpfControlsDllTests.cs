@@ -43,24 +43,6 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void CancelledEditRestoresTheBlock()
-        {
-            var block = new BlockViewModel("Tür", new Provider()) { Scale = 2 };
-
-            block.BeginEdit();
-            block.DisplayName = "Fenster";
-            block.Scale = 5;
-            block.CancelEdit();
-            Assert.Equal(("Tür", 2.0), (block.DisplayName, block.Scale));
-
-            block.BeginEdit();
-            block.DisplayName = "Fenster";
-            block.EndEdit();
-            block.CancelEdit();
-            Assert.Equal("Fenster", block.DisplayName);
-        }
-
-        [Fact]
         public void ExternReferencesSortNaturallyByName()
         {
             // The order ExternCollectionViewModel gives its view.

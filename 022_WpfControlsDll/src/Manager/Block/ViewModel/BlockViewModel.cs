@@ -1,4 +1,3 @@
-using WpfControlsDll.ViewModel;
 using WpfControlsDll.Command;
 
 namespace WpfControlsDll.Manager.Block.ViewModel
@@ -29,23 +28,6 @@ namespace WpfControlsDll.Manager.Block.ViewModel
             : base(displayName, commandProvider)
         {
         }
-
-        public override object Clone()
-        {
-            BlockViewModel copy = new BlockViewModel(DisplayName, CommandProvider);
-            CopyTo(copy);
-            return copy;
-        }
-
-        protected override void CopyTo(ViewModelBase dest)
-        {
-            base.CopyTo(dest);
-            if (dest is BlockViewModel block)
-            {
-                block.Act = Act;
-                block.Scale = Scale;
-            }
-        }
     }
 
     /// <summary>
@@ -56,13 +38,6 @@ namespace WpfControlsDll.Manager.Block.ViewModel
         public ExternViewModel(string displayName, ICommandProvider commandProvider)
             : base(displayName, commandProvider)
         {
-        }
-
-        public override object Clone()
-        {
-            ExternViewModel copy = new ExternViewModel(DisplayName, CommandProvider);
-            CopyTo(copy);
-            return copy;
         }
     }
 }
