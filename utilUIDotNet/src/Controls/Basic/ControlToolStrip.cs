@@ -71,7 +71,13 @@ namespace utilUIDotNet.Controls.Basic
         {
             if (IsDisposed || !Visible)
                 return;
-            foreach (ToolStripItem item in Items)
+            UpdateToolStripItems(Items);
+        }
+
+        /// <summary>Enables each of the items as its CanExecute answers.</summary>
+        public void UpdateToolStripItems(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
             {
                 if (item.Tag is ControlToolStripItemData data && data.CanExecute != null)
                     item.Enabled = data.CanExecute(data);
