@@ -1,7 +1,7 @@
 using arDotNet.Manager;
 using arDotNet.Provider.Cad;
 using cadUIDotNet.Manager;
-using DbInterfaceDotNet.Layer.DatabaseConnection;
+using static DbInterfaceDotNet.Layer.DatabaseConnection;
 using System;
 using System.Collections.Generic;
 
@@ -217,7 +217,7 @@ namespace ar2Dll
     }
 
     // Modification Assignment
-    public class MgrAnalysisAcCalcModification : MgrAnalysisAcCalcBase
+    public partial class MgrAnalysisAcCalcModification : MgrAnalysisAcCalcBase
     {
         public unsafe MgrAnalysisAcCalcModification(CcmMgrAnalysisAcCalcModification* ccmMgrAnalysis) : base((CcmMgrAnalysisBase*)ccmMgrAnalysis)
         {

@@ -1,7 +1,7 @@
 using arDotNet.Manager;
 using ArCalcCad;
 using cadUIDotNet.Manager;
-using Cutil2dll;
+using CutilDotNet.Util;
 using System;
 using System.Collections.Generic;
 using utilUIDotNet.Controls.Basic;
@@ -48,7 +48,7 @@ namespace ar2Dll
 
                 // The hierarchy view is the default; in that view FilterObjectKind lets every
                 // object through.
-                viewType_ = ArCalcCad.ArCalcCadConst.eViewType.eHierarchy;
+                viewType_ = ArCalcCad.ArCalcCadConst.eViewType.Hierarchy;
                 filterForCost_ = 0;
 
                 initSuccess = true;
@@ -132,7 +132,7 @@ namespace ar2Dll
         /// </summary>
         private int FilterObjectKind(CadObjectKindMod objectKind)
         {
-            if (viewType_ == ArCalcCad.ArCalcCadConst.eViewType.eHierarchy)
+            if (viewType_ == ArCalcCad.ArCalcCadConst.eViewType.Hierarchy)
             {
                 return 1;
             }
@@ -346,7 +346,8 @@ namespace ar2Dll
             }
             catch (Exception ex)
             {
-                fail = ExceptionHandler.Log(ex);
+                ExceptionHandler.Log(ex);
+                fail = 1;
             }
 
             System.GC.KeepAlive(this);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ArCalcCad;
 using Cutil2dll;
 using CutilDotNet.Util;
+using CutilDotNet.Utility;
 using arDotNet.Provider.Cad;
 using DbInterfaceDotNet.Layer;
 using cadUIDll;
@@ -195,7 +196,7 @@ namespace ar2Dll
         this.Cleanup();
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
       this.Dispose(true);
       GC.SuppressFinalize((object) this);
@@ -203,7 +204,7 @@ namespace ar2Dll
     }
   }
 
-  public class MgrAnalysisAcCalcBase : MgrAnalysisBase
+  public partial class MgrAnalysisAcCalcBase : MgrAnalysisBase
   {
     private AcDatabaseCalcMgrBase databaseCalcMgrBase_;
 
@@ -249,7 +250,7 @@ namespace ar2Dll
     }
   }
 
-  public class MgrElementTreeAnalysisAcCalcBase : MgrElementTreeAnalysisBase
+  public partial class MgrElementTreeAnalysisAcCalcBase : MgrElementTreeAnalysisBase
   {
     public MgrElementTreeAnalysisAcCalcBase(MgrAnalysisAcCalcBase mgrAnalysisAcCalcBase, utilUIDotNet.UserControls.UserControlElementTree userControlElementTree)
       : base((MgrAnalysisBase) mgrAnalysisAcCalcBase, userControlElementTree)
@@ -451,7 +452,7 @@ namespace ar2Dll
           {
             // In cost mode a kind that is not cost relevant is still listed when at least one of
             // its sub kinds is cost relevant; otherwise it is skipped.
-            if (NativeMethods.UtCadIsBim2Cost() != 0 && ConvertVal.Boolean2BOOL(objectKindMod.IsCostRelevant) == 0)
+            if (SystemUtil.IsBim2Cost() && ConvertVal.Boolean2BOOL(objectKindMod.IsCostRelevant) == 0)
             {
               List<CadObjectKindMod> subObjectKindList = new List<CadObjectKindMod>();
               PropertyDataUtil.GetSubObjectKinds((ushort) objectKindMod.Id, subObjectKindList);

@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using arDotNet.Manager;
+using ArCalcCad;
+using CutilDotNet.Util;
+
+namespace ar2Dll
+{
+    public partial class AcDatabaseCalcMgrStructure
+    {
+        /// <summary>
+        /// Rebuilds the calculation structure tree of the current number and variant from the CAD
+        /// database: buildings, storeys and their objects with the sub objects below them, or in
+        /// the object kind view the kinds with their objects. Returns 0, or 1 when the variant is
+        /// not in the database.
+        /// </summary>
+        public override unsafe int Reload()
+        {
+            int fail = base.Reload();
+            if (fail != 0)
+                return fail;
+
+            Clear();
+            CadVariantMod cadVariant = GetCadVariant();
+            if (cadVariant == null)
+                return 1;
+
+            UtCDisplayTreeItem* root = &calcStructureTree_->root.item;
+            if (viewType_ == ArCalcCadConst.eViewType.ObjectKinds)
+            {
+                foreach (CadObjectKindMod objectKind in CadObjectKindBroker.GetObjectKindList(false, true))
+                {
+                    if (FilterObjectKind(objectKind) == 0 || !cadVariant.ObjectKinds.ContainsKey(objectKind.Id))
+                        continue;
+                    UtCDisplayTreeItem* kindNode = AddNode(root, AcCalcStructureTreeNode.eTypes.eObjectKind, objectKind.Id, null, objectKind.ToString());
+                    foreach (CadObjectMod cadObject in cadVariant.ObjectKinds.SortedValues(objectKind.Id).Values)
+                        AddObject(kindNode, cadObject, false);
+                    if (kindNode->child == null)
+                        Wrapper.UtCDisplayTree_removeItem_ptr(kindNode);
+                }
+            }
+            else
+            {
+                foreach (CadBuildingMod building in cadVariant.Buildings.Values)
+                {
+                    UtCDisplayTreeItem* buildingNode = AddNode(root, AcCalcStructureTreeNode.eTypes.eBuilding, building.Id, null, building.DisplayName);
+                    objectList_.Add(building);
+                    foreach (ValvaTrayMod storey in building.Storeys.Values)
+                    {
+                        UtCDisplayTreeItem* storeyNode = AddNode(buildingNode, AcCalcStructureTreeNode.eTypes.eStorey, storey.Id, null, storey.DisplayName);
+                        objectList_.Add(storey);
+                        foreach (CadObjectMod cadObject in storey.SortedObjects.Values)
+                        {
+                            if (!storey.Objects.ContainsKey(cadObject.ParentId))
+                                AddObject(storeyNode, cadObject, true);
+                        }
+                        Wrapper.UtCDisplayTree_expandItem_ptr(storeyNode, 1);
+                    }
+                    Wrapper.UtCDisplayTree_expandItem_ptr(buildingNode, 1);
+                }
+            }
+            return 0;
+        }
+
+        private static unsafe UtCDisplayTreeItem* AddNode(UtCDisplayTreeItem* parent, AcCalcStructureTreeNode.eTypes type, int id, string cadId, string text)
+        {
+            return Wrapper.UtCDisplayTree_insertItem_ptr(parent, (int)type, id, cadId, text);
+        }
+
+        /// <summary>Adds the object when the filters show it, with its sub objects below it when asked.</summary>
+        private unsafe void AddObject(UtCDisplayTreeItem* parent, CadObjectMod cadObject, bool withSubObjects)
+        {
+            if (FilterObjectKind(CadObjectKindBroker.GetObjectKindById(cadObject.ObjectKindId)) == 0)
+                return;
+            List<int> childIdList = new List<int>();
+            GetChildrenOfObject(cadObject.Id, childIdList);
+            int isCaption;
+            if (FilterObjectState(cadObject, childIdList.Count, &isCaption) == 0)
+                return;
+            UtCDisplayTreeItem* node = AddNode(parent, isCaption != 0 ? AcCalcStructureTreeNode.eTypes.eCaption : AcCalcStructureTreeNode.eTypes.eObject,
+                                               cadObject.Id, cadObject.CadId, cadObject.DisplayText);
+            objectList_.Add(cadObject);
+            if (withSubObjects && cadObject.SubObjects != null)
+            {
+                foreach (CadObjectMod subObject in cadObject.SubObjects.Values)
+                    AddObject(node, subObject, true);
+            }
+        }
+
+        /// <summary>The node of the object (by CAD id), null when the tree does not show it.</summary>
+        private unsafe AcCalcStructureTreeNode* FindNodeByCadId(CadObjectMod cadObject)
+        {
+            return (AcCalcStructureTreeNode*)FindNodeByCadId(calcStructureTree_->root.item.child, cadObject.CadId);
+        }
+
+        private static unsafe UtCDisplayTreeItem* FindNodeByCadId(UtCDisplayTreeItem* node, string cadId)
+        {
+            for (; node != null; node = node->next)
+            {
+                if (node->key.ToString() == cadId)
+                    return node;
+                UtCDisplayTreeItem* found = FindNodeByCadId(node->child, cadId);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private unsafe void FreeOwnResources()
+        {
+            if (calcStructureTree_ != null)
+            {
+                Wrapper.AcCalcStructureTree_Clear_ptr(calcStructureTree_);
+                Wrapper.Delete(calcStructureTree_, 184ul);
+                calcStructureTree_ = null;
+            }
+        }
+    }
+
+    public partial class MgrAnalysisAcCalcStructure
+    {
+        public unsafe MgrAnalysisAcCalcStructure(CcmMgrAnalysisBase* ccmMgrAnalysisBase)
+            : base(ccmMgrAnalysisBase)
+        {
+            materialModel_ = new ParamListModel();
+            epdModel_ = new ParamListModel();
+            objectStateNameUIList_ = new List<string>();
+        }
+
+        public override void Handle(object sender, DotNetCallbackArgs args)
+        {
+            if (sender is FormMgrAnalysisAcCalcStructure form)
+                Handle(form, args);
+            base.Handle(sender, args);
+        }
+
+        protected override unsafe int ShowTree()
+        {
+            return ShowTree(&databaseCalcMgrStructure().calcStructureTree()->root.item, GetFormMgrAnalysisAcCalcStructure()?.Tree,
+                            () => new UserControlElementTreeMgrAnalysisItemDataAcCalcStructure());
+        }
+    }
+}
