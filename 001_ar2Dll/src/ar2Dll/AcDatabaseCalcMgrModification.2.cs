@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using arDotNet.Manager;
 using arDotNet.Provider.Cad;
-using utilUIDotNet.UserControls;
 using cadUIDotNet.Manager;
 
 namespace ar2Dll
