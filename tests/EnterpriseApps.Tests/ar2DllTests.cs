@@ -36,8 +36,8 @@ namespace EnterpriseApps.Tests
             dropDown.ShowDropDown();
             void Pick(object s, System.EventArgs e)
             {
-                var dialog = Application.OpenForms.OfType<FormSelectDataSet>().FirstOrDefault();
-                if (dialog == null || !dialog.Visible)
+                var dialog = Application.OpenForms.OfType<FormSelectDataSet>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null)
                     return;
                 Application.Idle -= Pick;
                 var tree = TestUtil.Field<ControlTreeView>(dialog, "controlTreeViewDataSet");
