@@ -10,6 +10,9 @@ namespace ArCalcCad
    {
       private static ArCalcCadReports m_reports;
 
+      /// <summary>The edition's report list (the cost edition's with its cost reports) replaces the plain one.</summary>
+      public static void Install(ArCalcCadReports reports) => m_reports = reports;
+
       public static List<ExcelReport> GetList(bool useShortDescription)
       {
          if (m_reports == null)

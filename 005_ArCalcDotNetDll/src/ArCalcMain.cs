@@ -447,6 +447,7 @@ namespace ArCalcDotNetDll
             {
                 project = new DataObjectCadProject(projects);
                 project.ProjectId.NewId();
+                project.NormId.Value = DB.Get().Norm.Id;
             }
             else if (projects.Count == 1)
             {

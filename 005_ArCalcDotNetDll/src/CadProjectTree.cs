@@ -42,7 +42,7 @@ namespace ArCalcDotNetDll
         public CadProjectTree(ArCalcTreeView tv) 
         {
             TreeView = tv;
-            ViewType = ArCalcCadConst.eViewType.eBuilding;
+            ViewType = ArCalcCadConst.eViewType.Structure;
         }
         
         //---------------------------------------------------------------------------
@@ -81,7 +81,7 @@ namespace ArCalcDotNetDll
 
             treeNodeBuilding.Nodes.Add(treeNodeStorey);
 
-            if (ViewType == ArCalcCadConst.eViewType.eBuilding)
+            if (ViewType == ArCalcCadConst.eViewType.Structure)
             {
                 foreach (CadObjectKindMod objectKind in CadObjectKindBroker.GetObjectKindList(false, true))
                 {
@@ -215,7 +215,7 @@ namespace ArCalcDotNetDll
             TreeView.Nodes.Clear();
 
             //fill tree view with model structure
-            if (ViewType == ArCalcCadConst.eViewType.eElement)
+            if (ViewType == ArCalcCadConst.eViewType.ObjectKinds)
             {
                 foreach (CadObjectKindMod objectKind in CadObjectKindBroker.GetObjectKindList(false, true))
                 {
@@ -422,11 +422,11 @@ namespace ArCalcDotNetDll
                 CadVariantMod cadvariant = CadVariantBroker.CadVariant;
                 ValvaTrayMod valvaTray = cadObject.Storey;
 
-                if (ViewType == ArCalcCadConst.eViewType.eElement)
+                if (ViewType == ArCalcCadConst.eViewType.ObjectKinds)
                 {
                     objectsByObjectKind = cadvariant.ObjectKinds.SortedValues(cadObject.ObjectKindId);
                 }
-                else if (ViewType == ArCalcCadConst.eViewType.eBuilding)
+                else if (ViewType == ArCalcCadConst.eViewType.Structure)
                 {
                     objectsByObjectKind = valvaTray.ObjectKinds.SortedValues(cadObject.ObjectKindId);
                 }
@@ -466,7 +466,7 @@ namespace ArCalcDotNetDll
                     // No sibling has a node yet, so the kind node is looked up by its Name (the
                     // kind id) or created. It is placed before the first node whose text sorts
                     // after the kind name, using culture-sensitive comparison.
-                    if (objectKind != null && ViewType == ArCalcCadConst.eViewType.eElement)
+                    if (objectKind != null && ViewType == ArCalcCadConst.eViewType.ObjectKinds)
                     {
                         // try to find the kind node 
                         bool isNodeFound = false;
@@ -515,7 +515,7 @@ namespace ArCalcDotNetDll
                             nodeIndex = -1;
                         }
                     }
-                    else if (objectKind != null && ViewType == ArCalcCadConst.eViewType.eBuilding)
+                    else if (objectKind != null && ViewType == ArCalcCadConst.eViewType.Structure)
                     {
                         // find the building node 
                         foreach (TreeNode buildingNode in TreeView.Nodes)

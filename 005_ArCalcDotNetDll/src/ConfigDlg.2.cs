@@ -488,7 +488,7 @@ namespace ArCalcDotNetDll
       controllerMapping.Load(CurrentMappingPreset, scopeDependentOptionMapping);
 
       // Readonly and Activation
-      if (CurrentMappingPreset == null)
+      if (CurrentMappingPreset is null)
       {
         if (MappingPresetMode.IsPresetLoading)
         {
@@ -568,7 +568,7 @@ namespace ArCalcDotNetDll
       btnDeleteMappingPreset.Enabled = false;
       // A typed name that is new allows saving; a name matching an existing preset allows saving
       // only if it is a loaded preset.
-      btnSaveMappingPreset.Enabled = (CurrentMappingPreset == null) ? SavableNewMappingPreset() : LoadedMappingPreset();
+      btnSaveMappingPreset.Enabled = (CurrentMappingPreset is null) ? SavableNewMappingPreset() : LoadedMappingPreset();
     }
 
     private void btnMappingPresetAdministration_Click(object sender, EventArgs e)
@@ -593,7 +593,7 @@ namespace ArCalcDotNetDll
 
     private void btnResetMappingPreset_Click(object sender, EventArgs e)
     {
-      if (CurrentMappingPreset == null)
+      if (CurrentMappingPreset is null)
         return;
 
       // reload preset

@@ -52,7 +52,7 @@ namespace ArCalcDotNetDll
                     }
                 }
 
-                using (MappingImportExportDlg dlg = new MappingImportExportDlg(import: true, presetList))
+                using (MappingImportExportDlg dlg = new MappingImportExportDlg(isImport: true, presetList))
                 {
                     // If the file has no plain mappings, the mapping group is locked to "none", so
                     // only presets can be imported.
@@ -91,7 +91,7 @@ namespace ArCalcDotNetDll
 
         private void btnExportMappings_Click(object sender, EventArgs e)
         {
-            using (MappingImportExportDlg dlg = new MappingImportExportDlg(import: false, CadMatProdMappingPresetBroker.GetPresetList(false), CurrentMappingPresetId))
+            using (MappingImportExportDlg dlg = new MappingImportExportDlg(isImport: false, CadMatProdMappingPresetBroker.GetPresetList(false), CurrentMappingPresetId))
             {
                 dlg.MappingGroupEnabled = controllerMapping.Count > 0;
                 // The check runs after the dialog is built but before it is shown. Both export

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using LanbeLor.ArDotNet;
 
 using DbInterfaceDotNet;
 using CutilDotNet;

@@ -51,7 +51,7 @@ namespace ArCalcDotNetDll
     /// </summary>
     /// <param name="isImport">Im-/Export</param>
     /// <param name="presetList">Bereich der Zuordnungsregeln</param>
-    public MappingImportExportDlg(bool isImport, List<CadMatProdMappingPresetMod> presetList, string currentPresetId)
+    public MappingImportExportDlg(bool isImport, List<CadMatProdMappingPresetMod> presetList, string currentPresetId = null)
     {
       InitializeComponent();
       IsImport = isImport;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ArCalcCad;
 using CutilDotNet.Helper;
 using CutilDotNet.Translation;
-using CutilDotNet.VisualComponents;
 using DbInterfaceDotNet;
 using utilUIDotNet.Controls;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using global::ArCalcCad;
 using CutilDotNet.Helper;
 using CutilDotNet.Translation;
-using CutilDotNet.VisualComponents;
 using global::DbInterfaceDotNet;
 using global::utilUIDotNet.Controls;
 using global::utilUIDotNet;

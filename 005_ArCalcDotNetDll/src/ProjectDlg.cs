@@ -7,15 +7,11 @@ using utilUIDotNet;
 using utilUIDotNet.Forms;
 using utilUIDotNet.Controls;
 using utilUIDotNet.Util;
-using ArCalcCad.tagArCalc;
 using arDotNet.Provider.Cad;
-using utilUIDotNet.ContainerControl;
-using arDotNet.Action;
 using ArCalcCad;
-using ArCalcCad.Util;
+using static ArCalcCad.Util;
 using CutilDotNet.Translation;
 using CutilDotNet.Helper;
-using arDotNet.UI.Document;
 
 #nullable disable
 

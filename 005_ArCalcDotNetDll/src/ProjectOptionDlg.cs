@@ -15,6 +15,7 @@ using DbInterfaceDotNet;
 using utilUIDotNet;
 using utilUIDotNet.Controls;
 using utilUIDotNet.Forms;
+using TrtMsg = CutilDotNet.Translation.TrtMsg;
 
 namespace ArCalcDotNetDll
 {

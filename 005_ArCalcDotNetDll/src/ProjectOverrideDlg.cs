@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ArCalcCad;
-using ArCalcCad.Util;
+using static ArCalcCad.Util;
 using CutilDotNet;
 using CutilDotNet.Helper;
 using CutilDotNet.Translation;

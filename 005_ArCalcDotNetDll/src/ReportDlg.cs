@@ -1,5 +1,5 @@
 using ArCalcCad;
-using ArCalcCad.Util;
+using static ArCalcCad.Util;
 using CutilDotNet.Helper;
 using CutilDotNet.Translation;
 using System;
@@ -303,13 +303,13 @@ namespace ArCalcDotNetDll
             excelReport.Silent = silent;
             excelReport.DestinationPath = Status.DestinationPath;
             excelReport.CreateExcel( checkBoxOpenReports.Checked, GetReportProp( excelReport.ReportProp ), GetObjectStates(), GetDataLevel(), includeReportData, true );
-            if( excelReport.Status.Success != ExcelReportStatus.eSuccess.Invalid )
+            if( excelReport.Status.Success != ExcelReportStatus.eSuccess.Undefined )
             {
                 ReportStatusList.Add( excelReport.Status.Clone() );
                 if( silent )
                 {
                     // A single silent run reports a summary of 1/0 or 0/1.
-                    OutputStatusSummary( (excelReport.Status.Success == ExcelReportStatus.eSuccess.Ok) ? 1 :0, (excelReport.Status.Success == ExcelReportStatus.eSuccess.Failed) ? 1 : 0  );
+                    OutputStatusSummary( (excelReport.Status.Success == ExcelReportStatus.eSuccess.Yes) ? 1 :0, (excelReport.Status.Success == ExcelReportStatus.eSuccess.No) ? 1 : 0  );
                 }
             }
         }
@@ -366,12 +366,12 @@ namespace ArCalcDotNetDll
                     excelReport.CreateExcel( checkBoxOpenReports.Checked, GetReportProp( excelReport.ReportProp ), stateObjects, GetDataLevel(), includeReportData, false );
                     // Reports whose status is Invalid are left out of both the status list and the
                     // counts.
-                    if( excelReport.Status.Success != ExcelReportStatus.eSuccess.Invalid )
+                    if( excelReport.Status.Success != ExcelReportStatus.eSuccess.Undefined )
                     {
                         // The status is cloned because the same ExcelReport object is reused and
                         // overwritten on the next run.
                         ReportStatusList.Add( excelReport.Status.Clone() );
-                        if( excelReport.Status.Success == ExcelReportStatus.eSuccess.Ok ) ++countListOk;
+                        if( excelReport.Status.Success == ExcelReportStatus.eSuccess.Yes ) ++countListOk;
                         else ++countListFail;
                     }
                 }

@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Globalization;
-using ArCalcCad.Util;
+using static ArCalcCad.Util;
 using ArCalcCost;
 using DbInterfaceDotNet;
 

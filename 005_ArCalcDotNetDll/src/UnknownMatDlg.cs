@@ -190,9 +190,9 @@ namespace ArCalcDotNetDll
 
     private void lbxMat_DragDrop(object sender, DragEventArgs e)
     {
-      if (e.Data.GetDataPresent("ArCalcDotNetDll.MatTreeNode", false))
+      if (e.Data.GetDataPresent("ArCalcDotNetDll.MaterialTreeNode", false))
       {
-        var node = e.Data.GetData("ArCalcDotNetDll.MatTreeNode") as MaterialTreeNode;
+        var node = e.Data.GetData("ArCalcDotNetDll.MaterialTreeNode") as MaterialTreeNode;
         if(node is not null)
         {
           // Removes the whole tree selection, which ItemDrag set to include the dragged node, and

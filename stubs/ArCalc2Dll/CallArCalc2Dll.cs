@@ -2,13 +2,15 @@
 // calculation asks of the drawing. It answers from the host's settings (Cutil2dll.NativeHost.Setting)
 // and keeps what the calculation hands to the drawing (highlight pens, EPD/DPP attributes, project
 // macro variables) in memory; rendering previews and the pen dialog of the CAD program are not
-// rebuilt.
+// rebuilt. Resetting the database and the previews is done with the CAD database layer the host
+// holds (arDotNet's AcDatabaseReset); messages for the CAD program's output line are kept.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Cutil2dll;
+using arDotNet.Provider.Cad;
 
 namespace ArCalc2Dll
 {
@@ -120,5 +122,68 @@ namespace ArCalc2Dll
                 return 0;
             }
         }
+
+        /// <summary>Messages written to the CAD program's output line, oldest first.</summary>
+        public static List<string> Output { get; } = new List<string>();
+
+        /// <summary>Internal units (nm) per length unit of the drawing (setting LengthUnit: m, cm or mm).</summary>
+        public double GetUnitFactor()
+        {
+            switch (Setting("LengthUnit"))
+            {
+                case "mm": return 1e6;
+                case "cm": return 1e7;
+                default: return 1e9;
+            }
+        }
+
+        /// <summary>The drawing's buildings and storeys: setting Buildings ("building:storey,storey;...").</summary>
+        private static Dictionary<string, List<string>> Buildings() =>
+            (Setting("Buildings") ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(b => b.Split(new[] { ':' }, 2))
+                .ToDictionary(b => b[0].Trim(), b => b.Length < 2 ? new List<string>()
+                    : b[1].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).ToList());
+
+        public List<string> GetBuildingList() => Buildings().Keys.ToList();
+
+        public List<string> GetStoreyList(string building) =>
+            Buildings().TryGetValue(building ?? string.Empty, out List<string> storeys) ? storeys : new List<string>();
+
+        /// <summary>
+        /// The object states of the drawing: setting ArStates ("neutral=shown;..."). The list of
+        /// names shown holds each state and, when asked for, all states together joined by " + ".
+        /// </summary>
+        private static List<string[]> ArStates() =>
+            (Setting("ArStates") ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(s => s.Split(new[] { '=' }, 2)).Where(s => s.Length == 2)
+                .Select(s => new[] { s[0].Trim(), s[1].Trim() }).ToList();
+
+        public List<string> GetArStateUINames(bool withCombined)
+        {
+            List<string> names = ArStates().Select(s => s[1]).ToList();
+            if (withCombined && names.Count > 1)
+                names.Add(string.Join(" + ", names));
+            return names;
+        }
+
+        /// <summary>Object states are in use when the drawing has any (and setting UseArState is not false).</summary>
+        public bool UseArState() => ArStates().Count > 0 && Setting("UseArState") != "false";
+
+        public List<string> GetStateNameUIListByUIName(string uiName) =>
+            (uiName ?? string.Empty).Split(new[] { " + " }, StringSplitOptions.RemoveEmptyEntries).ToList();
+
+        public string GetStateNameByUIName(string uiName) =>
+            ArStates().FirstOrDefault(s => s[1] == uiName)?[0] ?? string.Empty;
+
+        public void OutputString(string message)
+        {
+            Output.Add(message);
+            Console.WriteLine(message);
+        }
+
+        /// <summary>Empties the project and drawing data of the CAD database; the catalogues stay.</summary>
+        public void ResetDatabase() => new AcDatabaseReset().ResetDatabase();
+
+        public void ResetPreviews() => new AcDatabaseReset().ResetPreviews();
     }
 }

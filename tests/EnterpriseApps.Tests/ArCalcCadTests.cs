@@ -387,7 +387,7 @@ namespace EnterpriseApps.Tests
         }
 
         /// <summary>A report template: cells of sheet "Report" (shared strings), its settings and defined names.</summary>
-        static void Template(string path, Dictionary<string, string> cells, string[] settings, Dictionary<string, string> names)
+        internal static void Template(string path, Dictionary<string, string> cells, string[] settings, Dictionary<string, string> names)
         {
             using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
             {

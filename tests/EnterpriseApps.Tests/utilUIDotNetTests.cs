@@ -74,8 +74,8 @@ namespace EnterpriseApps.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                Button no = box?.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                Button no = Application.OpenForms.Cast<Form>().Where(f => f.Modal)
+                    .SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "No");
                 if (no == null)
                     return;
                 timer.Stop();
