@@ -28,7 +28,7 @@ namespace EnterpriseApps.Tests
                 "CALROREX_CAD_PROJECT", "CALROREX_CAD_VARIANT", "CALROREX_CAD_BUILDING", "CALROREX_CAD_STOREY", "CALROREX_CAD_OBJECT",
                 "CALROREX_CAD_OBJECT_VALUE", "CALROREX_CAD_OBJECT_ATTRIBUTE", "CALROREX_CAD_INI", "CALROREX_CAD_RULE",
                 "CALROREX_CAD_RULE_PARAMETER", "CALROREX_CAD_SUBST_VALUE", "CALROREX_CAD_SUBST_RULE", "CALROREX_COST_ASSIGN",
-                "CALROREX_EBKP_NORM_COST_ASSIGN", "CALROREX_CAD_PROJECT_OVERRIDE", "CALROREX_CAD_ATTRIBUTE_VALUE", "CALROREX_OBJECT_ATTR_SEL",
+                "CALROREX_EBKP_NORM_COST_ASSIGN", "CALROREX_CAD_PROJECT_OVERRIDE", "CALROREX_CAD_ATTRIBUTE_VALUE", "CALROREX_OBJECT_ATTR_SEL", "CALROREX_OBJECT_VALUE_SEL",
                 "ECAD_MAT_PROD_MAPPING", "ECAD_MAT_PROD_MAPPING_RANK", "ECAD_MAT_PROD_MAPPING_SOURCE", "ECAD_MAT_PROD_MAPPING_TYPE",
                 "CALROREX_CAD_OPTION", "CALROREX_CAD_OPTION_PROJECT", "CALROREX_CAD_PROJECT_VALUE", "CALROREX_CAD_PROJECT_ATTRIBUTE" })
                 Sql("DELETE FROM " + table);
@@ -40,6 +40,7 @@ namespace EnterpriseApps.Tests
                  new object[] { EpdSource, "EPD source", "", Norm, 0 });
             // walls take part in the product mapping; EPDs come from one source
             Rows("CALROREX_OBJECT_ATTR_SEL", new object[] { Wall, Material });
+            Rows("CALROREX_OBJECT_VALUE_SEL", new object[] { Room, Area }, new object[] { Wall, Volume });
             Rows("CALROREX_CAD_ATTRIBUTE_VALUE", new object[] { 500, EpdSource, 0, "Oekobaudat", "", 0 });
             Rows("ECAD_MAT_PROD_MAPPING_SOURCE", new object[] { 1, EpdSource, 500, 1 });
             Rows("ECAD_MAT_PROD_MAPPING_TYPE", new object[] { 1, 1, Epd });
