@@ -52,7 +52,9 @@ namespace ArCpi
             ParallelOptions options = new ParallelOptions();
             // -1 means no limit on the degree of parallelism.
             options.MaxDegreeOfParallelism = -1;
-            Parallel.ForEach(container.Elements(), options, ParallelLoopFunc);
+            // Children (refID) after the rest, so that their parents are in the list.
+            Parallel.ForEach(container.Elements().Where(e => e.Attribute("refID") == null), options, ParallelLoopFunc);
+            Parallel.ForEach(container.Elements().Where(e => e.Attribute("refID") != null), options, ParallelLoopFunc);
 
             // Errors from all worker threads are collected and then rethrown together once the
             // loop has finished.
@@ -155,8 +157,8 @@ namespace ArCpi
                         mProgressBar.Progress();
                     if (contelem.Attribute("refID") != null)
                     {
-                        // Because elements run in parallel, the parent may not be added yet; the
-                        // child is then dropped without any error.
+                        // A child whose parent is not a top-level object of this container is
+                        // dropped without any error.
                         Cpi3dObject objParent = FindObjParent(int.Parse(contelem.Attribute("refID").Value));
                         if (objParent != null)
                             objParent.AddChild(obj);

@@ -34,10 +34,10 @@ namespace EnterpriseApps.Tests
     <solid><face><t p1='0' p2='1' p3='2'/></face><face><t p1='0' p2='1' p3='3'/></face></solid></data3D>
 </cpixml>";
 
-        static string WriteDocument()
+        static string WriteDocument(string document = Document)
         {
             string file = Path.Combine(Path.GetTempPath(), "cpi_" + Guid.NewGuid().ToString("N") + ".cpixml");
-            File.WriteAllText(file, Document);
+            File.WriteAllText(file, document);
             return file;
         }
 
@@ -45,6 +45,23 @@ namespace EnterpriseApps.Tests
         public void ImportBuildsContainersObjectsAndFacets()
         {
             Assert.Equal((2, 3, 4), ArCpiEntries.Import(WriteDocument(), false));
+        }
+
+        [Fact]
+        public void ChildListedBeforeItsParentIsImportedInEveryRun()
+        {
+            // 13, a child of 12 with one triangle, comes first in its container.
+            string file = WriteDocument(Document.Replace("<object3D ID='12'/>", "<object3D ID='13' refID='12'/><object3D ID='12'/>")
+                .Replace("</cpixml>", "<data3D refID='13'><p x='0' y='0' z='0'/><p x='1' y='0' z='0'/><p x='0' y='1' z='0'/><t p1='0' p2='1' p3='2'/></data3D></cpixml>"));
+            for (int run = 0; run < 10; run++)
+                Assert.Equal((2, 3, 5), ArCpiEntries.Import(file, false));
+        }
+
+        [Fact]
+        public void UnknownUnitFailsTheWholeImportOnTheCallersThread()
+        {
+            var e = Assert.Throws<AggregateException>(() => ArCpiEntries.Import(WriteDocument(Document.Replace("<cpixml unit='m'>", "<cpixml unit='meter'>")), false));
+            Assert.IsType<NotImplementedException>(e.Flatten().InnerException.GetBaseException());
         }
 
         [Fact]
