@@ -10,6 +10,7 @@ using Ar.Std;
 using ArCpi;
 using arDotNet.Cpixml.Import;
 using CutilDotNet.Types;
+using CutilDotNet.Util;
 using Elite.Api.Gef;
 
 namespace CadHost
@@ -23,8 +24,18 @@ namespace CadHost
             {
                 if (dlg.ShowDialog(owner) != DialogResult.OK)
                     return;
-                var (containers, objects, facets) = Import(dlg.FileName, false);
-                MessageBox.Show(owner, $"{containers} containers, {objects} objects, {facets} facets", "Import CPIXML");
+                try
+                {
+                    var (containers, objects, facets) = Import(dlg.FileName, false);
+                    MessageBox.Show(owner, $"{containers} containers, {objects} objects, {facets} facets", "Import CPIXML");
+                }
+                catch (AggregateException e)
+                {
+                    // The program reports a failed import (log, error callback) and goes on.
+                    ExceptionHandler.Handle(e);
+                    Exception failure = e.Flatten().InnerException;
+                    MessageBox.Show(owner, failure.Message + failure.InnerException?.GetBaseException().Message, "Import CPIXML");
+                }
             }
         }
 
