@@ -47,6 +47,25 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void ProxyPortBoxTakesDigitsAndBackspaceOnly()
+        {
+            using (var form = (Form)Activator.CreateInstance(AppSettings.Assembly.GetType("SettingsUi.SettingsForm", true), true))
+            {
+                var port = TestUtil.Field<TextBox>(form, "txtProxyPort");
+                bool Refused(char c)
+                {
+                    var e = new KeyPressEventArgs(c);
+                    TestUtil.Call(port, "OnKeyPress", e);
+                    return e.Handled;
+                }
+
+                Assert.True(Refused('x'));
+                Assert.False(Refused('3'));
+                Assert.False(Refused('\b'));
+            }
+        }
+
+        [Fact]
         public void PaletteSettingsSurviveARestartAndTheProxyPasswordIsNotStoredAsTyped()
         {
             // The settings live under the host's per-user software key, whose name comes from the

@@ -663,6 +663,7 @@ namespace SettingsUi
             this.txtProxyPort.Name = GetStringResource(32516);
             this.txtProxyPort.Size = new System.Drawing.Size(55, 20);
             this.txtProxyPort.TabIndex = 5;
+            this.txtProxyPort.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtProxyPort_KeyPress);
             this.lblProxyPort.AccessibleName = GetStringResource(32544);
             this.lblProxyPort.Location = new System.Drawing.Point(289, 103);
             this.lblProxyPort.Name = GetStringResource(32544);
