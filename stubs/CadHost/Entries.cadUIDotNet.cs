@@ -12,6 +12,7 @@ using cadUIDotNet.Manager;
 using cadUIDotNet.Manager.Assembly;
 using cadUIDotNet.Property;
 using cadUIDotNet.Settings;
+using CutilDotNet.Helper;
 using CutilDotNet.Types;
 using CutilDotNet.Util;
 
@@ -58,26 +59,48 @@ namespace CadHost
         {
             var form = new FormInputAssistant();
             form.CallbackValuesChanged += Receive;
-            form.CallbackConfirmed += Receive;
             form.CallbackFix += Receive;
             form.CallbackKeyPressed += Receive;
             form.CallbackTextChanged += Receive;
-            form.CallbackCalculate += Receive;
+            // The program evaluates the typed text; here a plain number is its value.
+            form.CallbackCalculate += (s, a) =>
+            {
+                Receive(s, a);
+                a.Handled = StringHelper.StringToDouble(a.GetStringParamByName("Text").Value, out double value);
+                a.AddParam(new DotNetCallbackArgsParamReal("Result", value));
+            };
+            // The program takes the confirmed point (relative to the last one) and writes it to its output.
+            form.CallbackConfirmed += (s, a) =>
+            {
+                Receive(s, a);
+                Console.WriteLine("Punkt: {0}; {1}", form.DeltaUserH, form.DeltaUserV);
+            };
             form.ShowMode = ShowMode.Cartesian;
             form.Show(owner);
             form.UpdateWindowRect(40, 80, 0, 0);
             form.UpdateContent(new Point3DF(100, 50, 0), new Point3DF(0, 0, 0), new Point3DF(0, 0, 0), 0);
+            // The program fixes the assistant for input: the fields become editable.
+            form.FixedState = true;
         }
 
         [Entry("009 cadUIDotNet", "SelectionAssistant")]
         static void SelectionAssistant(Form owner)
         {
             var form = new FormSelectionAssistant();
-            form.SelectionNext += Receive;
+            string[] objects = { "Wand 1", "Decke 2", "Stütze 3" };
+            // The program picks the next (or previous) of the objects found and tells the assistant.
+            form.SelectionNext += (s, a) =>
+            {
+                Receive(s, a);
+                int index = form.ChoicedItemIndex;
+                index = a.GetBoolParamByName("Next").Value ? index % objects.Length + 1 : index > 1 ? index - 1 : objects.Length;
+                form.ChoicedItem(objects.Length, index, null);
+                form.Invalidate();
+            };
             form.SelectionEditorClose += Receive;
-            foreach (string text in new[] { "Wand 1", "Decke 2", "Stütze 3" })
+            foreach (string text in objects)
                 form.AddItemText(text);
-            form.ChoicedItem(3, 0, "Objekte");
+            form.ChoicedItem(objects.Length, 0, "Objekte");
             form.Show(owner);
             form.UpdateWindowRect(40, 80, 0, 0);
         }
@@ -133,9 +156,10 @@ namespace CadHost
                     accelerators.AcceleratorByUser(key.Value);
             };
             int menu = accelerators.AddMenu("Datei", -1, true, false);
-            accelerators.AddCommand("Öffnen", "Datei öffnen", IntPtr.Zero, 1001, menu, 0);
+            int open = accelerators.AddCommand("Öffnen", "Datei öffnen", IntPtr.Zero, 1001, menu, 0);
             accelerators.AddCommand("Speichern", "Datei speichern", IntPtr.Zero, 1002, menu, 0);
-            accelerators.AddAcceleratorKey("Ctrl+O", 1001, menu);
+            // the key goes to the command's place in its menu, as AddCommand answered it
+            accelerators.AddAcceleratorKey("Ctrl+O", open, menu);
             accelerators.FillSystemAccelerators();
             form.AddPage(accelerators, "Tastatur");
             var toolbars = new UserControlCustomizePageToolbar();
