@@ -4,12 +4,14 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using ArCalc2Dll;
 using cadUIDll;
 using cadUIDotNet.Manager;
 using cadUIDotNet.Property;
 using CutilDotNet.Util;
+using utilUIDotNet;
 using utilUIDotNet.Controls.Basic;
 using utilUIDotNet.UserControls;
 
@@ -44,6 +46,102 @@ namespace CadHost
         }
     }
 
+    /// <summary>
+    /// The program's layer manager: it keeps the drawing's layers by group and the current layer,
+    /// answers the panel's commands (new layer, rename, make current) and hands the changed list
+    /// back to the panel.
+    /// </summary>
+    public class HostLayerMgr : HostMgr
+    {
+        public HostLayerMgr() : base(() => new FormMgrLayer())
+        {
+        }
+
+        /// <summary>The drawing's layers by group ("": the layers in no group).</summary>
+        public SortedDictionary<string, List<string>> Layers { get; } = new SortedDictionary<string, List<string>>();
+
+        public string Current { get; set; }
+
+        FormMgrLayer Form => (FormMgrLayer)GetFormMgrBase();
+
+        /// <summary>Hands the layers to the panel: groups open, the current layer bold.</summary>
+        public void Fill()
+        {
+            var tree = Form.TreeLayer;
+            tree.BeginUpdate();
+            tree.Clear();
+            foreach (var group in Layers)
+            {
+                var items = tree.Items;
+                if (group.Key.Length > 0)
+                {
+                    var row = new UserControlElementTreeMgrLayerItemData { Text = group.Key, IsGroup = true, Expanded = true };
+                    tree.Items.Add(row);
+                    items = row.Items;
+                }
+                foreach (string name in group.Value)
+                    items.Add(new UserControlElementTreeMgrLayerItemData { Text = name, TextFont = name == Current ? utilUI.Fonts.ActiveFont : utilUI.Fonts.DefaultFont });
+            }
+            tree.EndUpdate();
+        }
+
+        bool Exists(string name) => Layers.ContainsKey(name) || Layers.Values.Any(l => l.Contains(name));
+
+        /// <summary>A new layer "Layer n" in the group of the row (the row's own group, else none).</summary>
+        void AddLayer(UserControlElementTreeMgrLayerItemData row)
+        {
+            string group = row == null ? "" : row.IsGroup ? row.Text : (row.ParentCollection?.ParentItem as UserControlElementTreeMgrLayerItemData)?.Text ?? "";
+            string name = "Layer 1";
+            for (int n = 2; Exists(name); n++)
+                name = "Layer " + n;
+            if (!Layers.ContainsKey(group))
+                Layers[group] = new List<string>();
+            Layers[group].Add(name);
+            Fill();
+        }
+
+        /// <summary>Renames a layer or group; a name that is empty or taken is refused.</summary>
+        bool Rename(UserControlElementTreeMgrLayerItemData row, string oldName, string newName)
+        {
+            if (string.IsNullOrWhiteSpace(newName) || Exists(newName))
+                return false;
+            if (row.IsGroup)
+            {
+                Layers[newName] = Layers[oldName];
+                Layers.Remove(oldName);
+                return true;
+            }
+            var layers = Layers.Values.First(l => l.Contains(oldName));
+            layers[layers.IndexOf(oldName)] = newName;
+            if (Current == oldName)
+                Current = newName;
+            return true;
+        }
+
+        protected override void Handle(object sender, DotNetCallbackArgs args)
+        {
+            base.Handle(sender, args);
+            var command = args as UserControlElement.ToolStripDropDownItemEventArgs;
+            var row = (command?.ItemData ?? (args as UserControlElement.TextChangedEventArgs)?.ItemData ?? (args as UserControlElement.ItemDoubleClickEventArgs)?.ItemData) as UserControlElementTreeMgrLayerItemData;
+            if (args is ControlToolStrip.ControlToolStripItemEventArgs tool && tool.Command == 0)
+                AddLayer(Form.TreeLayer.SelectedItems.FirstOrDefault() as UserControlElementTreeMgrLayerItemData);
+            else if (command?.Command == UserControlElementTreeMgrLayerItem.ConstCommandAddLayer)
+                AddLayer(row);
+            else if (command?.Command == UserControlElementTreeMgrLayerItem.ConstCommandRename)
+                row.SetActivateItem(0);
+            else if (args is UserControlElement.TextChangedEventArgs text)
+            {
+                args.Handled = Rename(row, text.OldText, text.NewText);
+                Fill();
+            }
+            else if (args is UserControlElement.ItemDoubleClickEventArgs && !row.IsGroup)
+            {
+                Current = row.Text;
+                Fill();
+            }
+        }
+    }
+
     public static class CadUIDllEntries
     {
         /// <summary>The managers opened last, by entry name (the program keeps them for its session).</summary>
@@ -75,31 +173,41 @@ namespace CadHost
         [Entry("009 cadUIDotNet", "MgrLayer")]
         static void MgrLayer(Form owner)
         {
-            var form = (FormMgrLayer)Open("MgrLayer", () => new FormMgrLayer(), owner).GetFormMgrBase();
-            var walls = new UserControlElementTreeMgrLayerItemData { Text = "Wände", IsGroup = true };
-            foreach (string name in new[] { "Außenwände", "Innenwände" })
-                walls.Items.Add(new UserControlElementTreeMgrLayerItemData { Text = name });
-            form.TreeLayer.Items.Add(walls);
-            form.TreeLayer.Items.Add(new UserControlElementTreeMgrLayerItemData { Text = "Decken" });
+            var mgr = new HostLayerMgr { Current = "Decken" };
+            mgr.Layers["Wände"] = new List<string> { "Außenwände", "Innenwände" };
+            mgr.Layers[""] = new List<string> { "Decken" };
+            var form = (FormMgrLayer)OpenManager("MgrLayer", mgr, owner);
+            mgr.Fill();
             form.TreeFilter.Items.Add(new UserControlElementTreeMgrLayerFilterItemData { Text = "Alle Layer" });
         }
 
+        /// <summary>The buildings of the drawing with their storeys (setting Buildings).</summary>
         [Entry("009 cadUIDotNet", "MgrStorey")]
         static void MgrStorey(Form owner)
         {
             var form = (FormMgrStorey)Open("MgrStorey", () => new FormMgrStorey(), owner).GetFormMgrBase();
-            foreach (string name in new[] { "Dachgeschoss", "Obergeschoss", "Erdgeschoss", "Keller" })
+            var drawing = new CallArCalc2Dll();
+            foreach (string building in drawing.GetBuildingList())
             {
-                form.Tree.Items.Add(new UserControlElementTreeMgrStoreyItemData { Text = name });
-                form.Table.Items.Add(new UserControlElementTableMgrStoreyItemData { Text = name });
+                var row = new UserControlElementTreeMgrStoreyItemData { Text = building, Expanded = true };
+                foreach (string storey in drawing.GetStoreyList(building))
+                {
+                    row.Items.Add(new UserControlElementTreeMgrStoreyItemData { Text = storey });
+                    form.Table.Items.Add(new UserControlElementTableMgrStoreyItemData { Text = storey });
+                }
+                form.Tree.Items.Add(row);
             }
         }
 
+        /// <summary>The library of the program (setting LibraryPath): its folders and their files.</summary>
         [Entry("009 cadUIDotNet", "MgrBib")]
         static void MgrBib(Form owner)
         {
             var form = (FormMgrBib)Open("MgrBib", () => new FormMgrBib(), owner).GetFormMgrBase();
-            form.Tree.Items.Add(new UserControlElementTreeMgrBibItemData { RootPath = HostSettings.Get("LibraryPath") ?? Path.GetTempPath(), FileFilter = "*.*" });
+            string library = Program.HostPath("LibraryPath");
+            var item = new UserControlElementTreeMgrBibItemData { RootPath = library, FileFilter = "*.*", ShowFilesFromRootPath = true };
+            item.AddPathNode(library);
+            form.Tree.Items.Add(item);
         }
 
         [Entry("009 cadUIDotNet", "MgrClassify")]
@@ -119,12 +227,6 @@ namespace CadHost
             var root = new UserControlElementTreeMgrAssemblyItemData { Text = "Haus" };
             root.Items.Add(new UserControlElementTreeMgrAssemblyItemData { Text = "Fenster 1" });
             form.Tree.Items.Add(root);
-        }
-
-        [Entry("009 cadUIDotNet", "MgrAnalysis")]
-        static void MgrAnalysis(Form owner)
-        {
-            Open("MgrAnalysis", () => new FormMgrAnalysisBase(), owner);
         }
 
         [Entry("009 cadUIDotNet", "MgrObjectDetail")]
