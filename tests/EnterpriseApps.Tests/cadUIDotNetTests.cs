@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using cadUIDll;
 using cadUIDotNet.Dialogs.Customize;
 using cadUIDotNet.Dialogs.Files;
+using cadUIDotNet.InputAssistant;
 using cadUIDotNet.Manager;
 using cadUIDotNet.Property;
 using cadUIDotNet.Settings;
@@ -14,12 +15,15 @@ using CadHost;
 using CutilDotNet.Util;
 using Microsoft.Win32;
 using utilUIDotNet.Controls.Basic;
+using utilUIDotNet.UserControls.Basic;
 using Xunit;
 
 namespace EnterpriseApps.Tests
 {
     public class cadUIDotNetTests
     {
+        public cadUIDotNetTests() => Program.Start();
+
         static T Find<T>(Control parent) where T : Control
         {
             foreach (Control c in parent.Controls)
@@ -50,19 +54,35 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void LayerManagerShowsLayersAndPassesToolStripClicksToItsManager()
+        public void LayerManagerAddsRenamesAndSwitchesLayersOfTheDrawing()
         {
             using (var owner = Owner())
             {
                 Program.Open("MgrLayer", owner);
-                var mgr = (HostMgr)CadUIDllEntries.Managers["MgrLayer"];
+                var mgr = (HostLayerMgr)CadUIDllEntries.Managers["MgrLayer"];
                 var form = (FormMgrLayer)mgr.GetFormMgrBase();
-                Assert.Equal(new[] { "Wände", "Außenwände", "Innenwände", "Decken" }, form.TreeLayer.AllItemList.Cast<UserControlElementTreeMgrLayerItemData>().Select(i => i.Text));
-                var strip = form.Controls.OfType<ControlToolStrip>().First();
-                strip.Items[1].PerformClick();
-                var click = mgr.Received.Select(r => r.Args).OfType<ControlToolStrip.ControlToolStripItemEventArgs>().Single();
-                Assert.Equal(1, click.Command);
-                Assert.True(click.Handled);
+                Func<List<UserControlElementTreeMgrLayerItemData>> rows = () => form.TreeLayer.AllItemList.Cast<UserControlElementTreeMgrLayerItemData>().ToList();
+                Assert.Equal(new[] { "Wände", "Außenwände", "Innenwände", "Decken" }, rows().Select(i => i.Text));
+
+                // the tool bar's "Neu": the program adds a layer and hands the list back
+                form.Controls.OfType<ControlToolStrip>().First().Items[0].PerformClick();
+                var added = rows().Single(r => r.Text == "Layer 1");
+
+                // "Umbenennen" starts the row's own renaming; Enter hands the name to the program, which keeps it
+                var rename = form.TreeLayer.ContextMenuStripElementItem.Items.OfType<ToolStripMenuItem>().Single(i => Equals(i.Tag, UserControlElementTreeMgrLayerItem.ConstCommandRename));
+                added.Control.ExecuteToolStripDropDownItem(rename);
+                TestUtil.Call(form.TreeLayer, "OnIdle");
+                var box = added.Control.Controls.OfType<TextBox>().Single();
+                box.Text = "Dach";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+                Assert.Equal(new[] { "Wände", "Außenwände", "Innenwände", "Dach", "Decken" }, rows().Select(i => i.Text));
+                Assert.Contains("Dach", mgr.Layers[""]);
+
+                // a double click makes the layer the current one
+                var walls = rows().Single(r => r.Text == "Außenwände");
+                TestUtil.Call(walls.Control, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, walls.GetTextItem(0).Left + 1, 1, 0));
+                Assert.Equal("Außenwände", mgr.Current);
+                Assert.True(rows().Single(r => r.Text == "Außenwände").TextFont.Bold);
             }
         }
 
@@ -77,7 +97,56 @@ namespace EnterpriseApps.Tests
                 Assert.True(form.Tree.Visible && !form.Table.Visible);
                 form.DisplayStyle = FormMgrStorey.DisplayStyleType.Table;
                 Assert.True(form.Table.Visible && !form.Tree.Visible);
-                Assert.Equal(4, form.Table.Items.Count);
+                // the storeys of the drawing's buildings (setting Buildings "Haus:EG,OG")
+                Assert.Equal(new[] { "EG", "OG" }, form.Table.Items.Cast<UserControlElementTableMgrStoreyItemData>().Select(i => i.Text));
+                Assert.Equal(new[] { "Haus", "EG", "OG" }, form.Tree.AllItemList.Cast<UserControlElementTreeMgrStoreyItemData>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void InputAssistantTakesTheTypedValuesAsTheProgramEvaluatesThem()
+        {
+            using (var owner = Owner())
+            {
+                Program.Open("InputAssistant", owner);
+                var form = owner.OwnedForms.OfType<FormInputAssistant>().Single();
+                var fields = new[] { "x", "y" }.Select(n => form.Controls.OfType<UserControlProperty>().Single(p => p.Name == n)).ToList();
+                Assert.All(fields, f => Assert.True(f.Editable));
+                fields[0].StringValue = "30";
+                fields[1].StringValue = "40";
+                fields.ForEach(f => f.UpdateValue());
+                Assert.Equal(30, form.DeltaUserH);
+                Assert.Equal(40, form.DeltaUserV);
+            }
+        }
+
+        [Fact]
+        public void SelectionAssistantCountsThroughTheObjectsTheProgramChooses()
+        {
+            using (var owner = Owner())
+            {
+                Program.Open("SelectionAssistant", owner);
+                var form = owner.OwnedForms.OfType<FormSelectionAssistant>().Single();
+                var click = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                TestUtil.Call(form, "controlFlatButtonNext_MouseUp", form, click);
+                Assert.Equal(1, form.ChoicedItemIndex);
+                TestUtil.Call(form, "controlFlatButtonPrev_MouseUp", form, click);
+                Assert.Equal("Auswahl 3 von 3", TestUtil.Field<string>(form, "choicedFooter"));
+            }
+        }
+
+        [Fact]
+        public void LibraryManagerShowsTheFoldersAndFilesOfTheLibrary()
+        {
+            using (var owner = Owner())
+            {
+                Program.Open("MgrBib", owner);
+                var form = (FormMgrBib)CadUIDllEntries.Managers["MgrBib"].GetFormMgrBase();
+                string folder = Path.Combine(Program.HostPath("LibraryPath"), "Sanitaer");
+                TestUtil.Field<UserControlFolderView>(form.GetItem(), "userControlFolderView").SelectPath(folder, true);
+                Assert.Equal(folder, ((UserControlElementTreeMgrBibItemData)form.Tree.Items[0]).RootPath);
+                var files = TestUtil.Field<ControlFileListView>(form.GetItem(), "controlFileListView");
+                Assert.Equal(new[] { "Dusche", "Waschbecken" }, files.Items.Cast<ListViewItem>().Select(i => i.Text));
             }
         }
 
@@ -188,6 +257,8 @@ namespace EnterpriseApps.Tests
             {
                 Program.Open("Customize", owner);
                 var page = Find<UserControlCustomizePageAccelerator>(owner.OwnedForms.OfType<FormCustomizeTabControl>().Single());
+                // the key the program gave "Öffnen" (selected first), in the program's key text
+                Assert.Equal(new[] { "Ctrl+O" }, TestUtil.Field<ControlListBox>(page, "controlListBoxHotkeys").Items.Cast<ListViewItem>().Select(i => i.Text));
                 // The key as the page's key hook read it.
                 page.GetType().GetField("accel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, "Ctrl+S");
                 page.TextBoxAccelTextChanged();
