@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Linq;
+using System.Windows.Forms;
 using ArCalcCad;
 using arDotNet.Provider.Cad;
 
@@ -17,6 +18,8 @@ namespace ArCalcDotNetDll
         public ProjectTree(ArCalcTreeView treeView)
         {
             TreeView = treeView;
+            // only the user selects: not the tree when it gets the focus or loses its selected node
+            TreeView.BeforeSelect += (s, e) => e.Cancel = e.Action == TreeViewAction.Unknown;
         }
 
         public void LoadTree(Norm norm)
