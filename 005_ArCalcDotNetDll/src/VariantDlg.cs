@@ -109,7 +109,7 @@ namespace ArCalcDotNetDll
             if (objCost != null)
             {
               cadObj.DeleteCadObjectCost(objCost);
-              CostElementBroker.GetCostElementByName(objCost.CostName).RemoveCadObject(cadObj);
+              CostElementBroker.GetCostElementByName(objCost.CostName)?.RemoveCadObject(cadObj);
               bRecalc = true;
             }
           }
@@ -144,7 +144,7 @@ namespace ArCalcDotNetDll
               if (objectCad != null && objectCad.GetCadObjectCostByName(coll_ObjCost[l].CostName.Value) == null)
               {
                 objectCad.AddObjectCost(coll_ObjCost[l].CostName.Value, coll_ObjCost[l].AssignFormula.Value, coll_ObjCost[l].AutoFlag.Value, coll_ObjCost[l].AssignId.Value);
-                CostElementBroker.GetCostElementByName(coll_ObjCost[l].CostName.Value).AddCadObject(objectCad, true);
+                CostElementBroker.GetCostElementByName(coll_ObjCost[l].CostName.Value)?.AddCadObject(objectCad, true);
               }
             }
 
