@@ -31,8 +31,6 @@ namespace ArCalcCad
                     description = name;
                 }
 
-                // Unlike the other table types, attribute changes are only set on the object here
-                // and no WriteToDB call follows.
                 if (tableType == "attribute")
                 {
                     CadAttributeIdMod cadAttributeIdMod = CadAttributeIdBroker.GetAttributeIdById(id);
@@ -42,6 +40,7 @@ namespace ArCalcCad
                         {
                             cadAttributeIdMod.Name = name;
                             cadAttributeIdMod.Description = description;
+                            cadAttributeIdMod.WriteToDB(false, out _);
                             ++CountChg;
                         }
                         else
