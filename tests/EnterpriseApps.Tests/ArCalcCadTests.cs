@@ -283,6 +283,30 @@ namespace EnterpriseApps.Tests
             }
         }
 
+        [Fact]
+        public void ImportedAttributeTextIsStoredAndKeptByTheNextImport()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "TEXT:attribute;70;EPD;Umweltproduktdeklaration");
+            try
+            {
+                foreach (int changed in new[] { 1, 0 })
+                {
+                    var text = new DataImportText();
+                    var import = new DataImport(file, 27.079);
+                    import.AddDataImport(text);
+                    import.Import();
+                    Assert.Equal((changed, 1 - changed), (text.CountChg, text.CountKeep));
+                    // the next import finds what the database holds
+                    CadAttributeIdBroker.ReadAttributeIds();
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         static CadMatProdMappingMod NewMapping(string epd) => new CadMatProdMappingMod
         {
             Material = { Name = "Kalksandstein" }, Context = { Name = "Wall" }, SourceId = 1, TypeId = 1, Value = { Guid = epd },

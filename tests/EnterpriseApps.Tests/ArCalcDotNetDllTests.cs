@@ -481,8 +481,31 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void VariantDialogCopiesTheAssignmentsOfAnotherVariant()
+        public void ProjectDialogDeletesOnlyWhatIsPicked()
         {
+            ArCalcCadFixture.Rows("CALROREX_CAD_PROJECT", new object[] { 8, ArCalcCadFixture.Norm, "P-008", "Anbau", "", null, null },
+                new object[] { 9, ArCalcCadFixture.Norm, "P-009", "Garage", "", null, null });
+            using (var dlg = new ProjectDlg())
+            {
+                dlg.Show();
+                var tree = Field<ArCalcTreeView>(dlg, "tvProject");
+                tree.FirstSelectedNode = tree.Nodes.Find("P-008", false).Single();
+                Call(dlg, "btnDelElem_Click", null, EventArgs.Empty);
+                // the tree is loaded again with nothing picked: the next Delete asks for a pick
+                Answering(() => Call(dlg, "btnDelElem_Click", null, EventArgs.Empty), Press("OK"));
+            }
+            Assert.Equal("P-009", ArCalcCadFixture.Scalar("SELECT GROUP_CONCAT(NUMBER) FROM CALROREX_CAD_PROJECT WHERE PROJECT_ID IN (8, 9)"));
+            ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_PROJECT WHERE PROJECT_ID = 9");
+        }
+
+        [Theory]
+        [InlineData(true)]
+        // the edition the host ships loads no catalogue: the assignments are copied all the same
+        [InlineData(false)]
+        public void VariantDialogCopiesTheAssignmentsOfAnotherVariant(bool catalogue)
+        {
+            if (!catalogue)
+                CostElementBroker.CostElements.Clear();
             ArCalcCadFixture.Rows("CALROREX_CAD_BUILDING", new object[] { 1, 2, 2, "Haus", "", 0.0 });
             ArCalcCadFixture.Rows("CALROREX_CAD_STOREY", new object[] { 2, 2, 0, "EG", 2.8, 0.0, 3.0, 0.2, 0.0 });
             ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT", new object[] { 4, 2, "W1", ArCalcCadFixture.Wall, "", 4L, 0 });
@@ -493,7 +516,8 @@ namespace EnterpriseApps.Tests
                 Answering(() => main.ManageVariants(), Press("OK"), Press("Yes", "Ja"));
                 Assert.Equal(new[] { "C 2" }, CadObject("W1").Costs.Keys);
                 Assert.Empty(CadObject("R1").Costs);
-                Assert.Equal(3.5, Element("C 2").Value);
+                if (catalogue)
+                    Assert.Equal(3.5, Element("C 2").Value);
             }
             finally
             {
