@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Windows.Forms;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.BusinessObjects;
 using DbInterfaceDotNet.Layer;
@@ -177,15 +176,10 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void BusinessObjectsShowTheirFieldsInControlsAndSave()
+        public void BusinessObjectsPassTheirChangesOnAndSave()
         {
             var collection = new ItemCollection(items);
             var bo = new ItemBo(NewItem(collection, "start", 1));
-            var kinds = new BoCollection { new KindBo(1, "one"), new KindBo(2, "two") };
-            var textBox = new TextBox();
-            var comboBox = new ComboBox();
-            bo.Name.BindControl(textBox);
-            bo.Kind.BindControl(comboBox, kinds, "Text", "Id");
             BoDataFieldBase changed = null;
             BoManager.ValueChangedEventHandler onChange = f => changed = f;
             BoManager.Instance.ValueChanged += onChange;
@@ -199,8 +193,6 @@ namespace EnterpriseApps.Tests
                 BoManager.Instance.ValueChanged -= onChange;
             }
             Assert.Same(bo.Kind, changed);
-            Assert.Equal("typed", textBox.Text);
-            Assert.Equal(1, comboBox.SelectedIndex);
             Assert.Equal(2, bo.Data.Kind.Value);
             Assert.True(bo.IsChanged && bo.DataObjectChanged);
 
@@ -287,20 +279,6 @@ namespace EnterpriseApps.Tests
             }
 
             public override void SaveToDatabase(Transaction transaction) => Data.Save(transaction);
-        }
-
-        class KindBo : BoBase
-        {
-            public BoDataFieldInteger Id { get; }
-            public BoDataFieldString Text { get; }
-
-            public KindBo(int id, string text) : base("kind")
-            {
-                Id = new BoDataFieldInteger(this);
-                Id.Init(id);
-                Text = new BoDataFieldString(this);
-                Text.Value = text;
-            }
         }
     }
 }

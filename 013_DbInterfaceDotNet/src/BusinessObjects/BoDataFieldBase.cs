@@ -268,19 +268,6 @@ namespace DbInterfaceDotNet.BusinessObjects
                 return;
             }
         }
-
-        /// <summary>
-        /// Attaches the control that shows this field and fills it; a ComboBox lists the items of
-        /// the collection by displayMember, an integer field selects the item by valueMember.
-        /// </summary>
-        public void BindControl(Control control, BoCollection collection = null, string displayMember = null, string valueMember = null)
-        {
-            this.control = control;
-            this.collection = collection;
-            this.displayMember = displayMember;
-            this.valueMember = valueMember;
-            FillControl();
-        }
         #endregion DataToControl
 
         internal void ResetValueChanged()
