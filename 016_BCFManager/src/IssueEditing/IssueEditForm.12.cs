@@ -131,6 +131,12 @@ namespace IssueEditing
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDeadlineChanged2(object sender, EventArgs e)
+        {
+            UpdateButtonStates();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSaveRequested(object sender, EventArgs e)
         {
             FieldValues.LabelEntry selectedArea = cmbArea.SelectedItem as FieldValues.LabelEntry;
