@@ -248,8 +248,8 @@ namespace BCF_Manager
 
 				while (reader.NodeType == XmlNodeType.Element)
 				{
-					// A GROUP element is read as a plain SettingsGroup and a TYPE element as a
-					// DataGridColumnStateGroup. Any other element name aborts the whole load.
+					// The element is named after the group's class (SettingsGroup or
+					// DataGridColumnStateGroup), as the group writes it. Any other name aborts the whole load.
 					if (!reader.Name.Equals(typeof(SettingsGroup).Name) && !reader.Name.Equals(typeof(DataGridColumnStateGroup).Name)) throw new Exception(ErrorMessages.XmlReaderErrors.EX_WRONG_ELEMENT_NAME);
 
 					SettingsGroup _group;
