@@ -67,21 +67,17 @@ namespace mZXgsU2tEdXEmrp8Pna
     [DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterExceptionArgumentCallbacks_JaltaTra_IfcFile", CharSet=CharSet.Unicode)]
     private static extern void RegisterArgumentExceptionCallbacks(SwigPendingExceptions.ArgumentExceptionCallback argument, SwigPendingExceptions.ArgumentExceptionCallback argumentNull, SwigPendingExceptions.ArgumentExceptionCallback argumentOutOfRange);
 
-    static NativeMetadataApi()
-    {
-      _ = QYTGrebchnnVPI8QdRT.Pending;
-    }
+    private static readonly SwigPendingExceptions pending;
 
-    /// <summary>Pending native exceptions of this module.</summary>
+    // The callbacks are registered before the first native call, as the SWIG module does.
+    static NativeMetadataApi() => pending = new SwigPendingExceptions(RegisterExceptionCallbacks, RegisterArgumentExceptionCallbacks);
+
+    /// <summary>Pending native exceptions of this module, under the names NativeWrapper calls.</summary>
     public static class QYTGrebchnnVPI8QdRT
     {
-      private static readonly SwigPendingExceptions store = new SwigPendingExceptions(
-        c => RegisterExceptionCallbacks(c[0], c[1], c[2], c[3], c[4], c[5], c[6], c[7], c[8], c[9], c[10]),
-        a => RegisterArgumentExceptionCallbacks(a[0], a[1], a[2]));
+      public static bool Pending => pending.Pending;
 
-      public static bool Pending => store.Pending;
-
-      public static Exception ibMCagig63() => store.Take();
+      public static Exception ibMCagig63() => pending.TakePendingException();
     }
   }
 }

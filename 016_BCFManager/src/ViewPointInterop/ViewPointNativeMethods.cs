@@ -259,21 +259,10 @@ namespace ViewPointInterop
     [DllImport("JaltaTra_csx", EntryPoint="SWIGRegisterExceptionArgumentCallbacks_JaltaTra_ViewPoint", CharSet=CharSet.Unicode)]
     private static extern void RegisterArgumentExceptionCallbacks(SwigPendingExceptions.ArgumentExceptionCallback argument, SwigPendingExceptions.ArgumentExceptionCallback argumentNull, SwigPendingExceptions.ArgumentExceptionCallback argumentOutOfRange);
 
-    static ViewPointNativeMethods()
-    {
-      // The callbacks are registered before the first native call, as the SWIG module does.
-      _ = PendingExceptionManager.Pending;
-    }
+    /// <summary>The module's pending native exceptions, which NativeProxy checks after a call.</summary>
+    internal static readonly SwigPendingExceptions PendingExceptionManager;
 
-    public static class PendingExceptionManager
-    {
-      private static readonly SwigPendingExceptions store = new SwigPendingExceptions(
-        c => RegisterExceptionCallbacks(c[0], c[1], c[2], c[3], c[4], c[5], c[6], c[7], c[8], c[9], c[10]),
-        a => RegisterArgumentExceptionCallbacks(a[0], a[1], a[2]));
-
-      public static bool Pending => store.Pending;
-
-      public static Exception TakePendingException() => store.Take();
-    }
+    // The callbacks are registered before the first native call, as the SWIG module does.
+    static ViewPointNativeMethods() => PendingExceptionManager = new SwigPendingExceptions(RegisterExceptionCallbacks, RegisterArgumentExceptionCallbacks);
   }
 }
