@@ -99,9 +99,9 @@ namespace BCF_Manager
                     {
                         valueList.Add((string)GetWrappedItems(descriptor));
                     }
-                    else if ((string)GetWrappedNames(descriptor) != string.Empty)
+                    else if ((string)ReadNextEntry(descriptor) != string.Empty)
                     {
-                        valueList.Add((string)GetWrappedNames(descriptor));
+                        valueList.Add((string)ReadNextEntry(descriptor));
                     }
 
                 }

@@ -642,8 +642,6 @@ namespace BCF_Manager
 
         internal static object GetWrappedItems(object c) => ((NativeDescriptor)c).GetComment();
 
-        internal static object GetWrappedNames(object c) => ((NativeDescriptor)c).GetLabel();
-
         internal static void WriteBytesChunk(object stream, byte[] bytes, uint length) => ((Interop.Streams.NativeStream)stream).Write(bytes, length);
 
         internal static bool InvokeCommand(object handler, object comment) => ((CommandHandler)handler)((NativeWrapper)comment);

@@ -10,6 +10,7 @@ using BCF_Manager.IssueModels;
 using DataAccess;
 using Interop.Descriptors;
 using TeamRoles;
+using DlgMain = BCF_Manager.DlgMain;
 
 namespace Configuration
 {
@@ -82,10 +83,10 @@ namespace Configuration
 			{
 				return result;
 			}
-			uint count = GetItemCount(items);
+			uint count = DlgMain.GetMinKey(items);
 			for (uint index = 0u; index < count; index++)
 			{
-				if (IsMatchingItem(GetItemAt(items, index)))
+				if (DlgMain.IsEntryIteratorEmpty(DlgMain.FetchEntry(items, index)))
 				{
 					result = true;
 					break;
@@ -118,14 +119,14 @@ namespace Configuration
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetItemNameAt(object items, uint index, bool notify = true)
 		{
-			NativeDescriptor descriptor = (NativeDescriptor)GetItemAt(items, index);
+			NativeDescriptor descriptor = (NativeDescriptor)DlgMain.FetchEntry(items, index);
 			string result = string.Empty;
 			try
 			{
-				result = (string)GetDisplayName(descriptor);
+				result = (string)DlgMain.ReadNextEntry(descriptor);
 				if (AreEqual(result, string.Empty))
 				{
-					result = (string)GetItemName(descriptor);
+					result = (string)DlgMain.GetWrappedItems(descriptor);
 				}
 			}
 			catch (Exception ex)
@@ -147,9 +148,9 @@ namespace Configuration
 			try
 			{
 				uint index = 0u;
-				while (index < GetItemCount(items))
+				while (index < DlgMain.GetMinKey(items))
 				{
-					if (AreEqual(ToLowerText(GetItemName(GetItemAt(items, index))), name))
+					if (AreEqual(ToLowerText(DlgMain.GetWrappedItems(DlgMain.FetchEntry(items, index))), name))
 					{
 						result = GetItemNameAt(items, index, notify);
 						break;
@@ -174,11 +175,11 @@ namespace Configuration
 			uint result = defaultIndex;
 			try
 			{
-				BcfProject project = (BcfProject)GetProject(mDataModel);
-				uint count = GetItemCount(project);
+				BcfProject project = (BcfProject)DlgMain.ReadValue(mDataModel);
+				uint count = DlgMain.GetMinKey(project);
 				for (uint index = 0u; index < count; index++)
 				{
-					if (AreEqual(GetItemName(GetItemAt(project, index)), name))
+					if (AreEqual(DlgMain.GetWrappedItems(DlgMain.FetchEntry(project, index)), name))
 					{
 						result = index;
 						break;
@@ -200,7 +201,7 @@ namespace Configuration
 				// If the name is not found, uint.MaxValue is passed on. The item lookup that
 				// follows may then throw, which is logged and leaves an empty label.
 				uint index = FindItemIndex(name, uint.MaxValue);
-				DescriptorKind role = GetMemberRole(GetItemAt(GetProject(mDataModel), index));
+				DescriptorKind role = GetMemberRole(DlgMain.FetchEntry(DlgMain.ReadValue(mDataModel), index));
 				// Any role not listed here gives an empty string.
 				switch (role)
 				{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using DlgMain = BCF_Manager.DlgMain;
 
 namespace Configuration
 {
@@ -117,7 +118,7 @@ namespace Configuration
             {
                 try
                 {
-                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_TYPE), GetTypeName(project, (uint)typeIndex), quote);
+                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_TYPE), DlgMain.FindEntry(project, (uint)typeIndex), quote);
                 }
                 catch (Exception exception)
                 {
@@ -129,7 +130,7 @@ namespace Configuration
             {
                 try
                 {
-                    var priorityName = (string)GetPriorityName(project, (uint)priorityIndex);
+                    var priorityName = (string)DlgMain.ReadEntry(project, (uint)priorityIndex);
                     // The format places the item name in quotes and adds the operator text after
                     // it, so priority and deadline pass string.Empty as quote to avoid quoting
                     // twice.
@@ -187,7 +188,7 @@ namespace Configuration
             {
                 try
                 {
-                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_MILESTONE), GetMilestoneName(project, (uint)milestoneIndex), quote);
+                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_MILESTONE), DlgMain.LookupEntry(project, (uint)milestoneIndex), quote);
                 }
                 catch (Exception exception)
                 {
@@ -199,7 +200,7 @@ namespace Configuration
             {
                 try
                 {
-                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_AREA), GetAreaName(project, (uint)areaIndex), quote);
+                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_AREA), DlgMain.ResolveEntry(project, (uint)areaIndex), quote);
                 }
                 catch (Exception exception)
                 {
@@ -249,7 +250,7 @@ namespace Configuration
             {
                 try
                 {
-                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_LABEL), GetLabelName(project, (uint)labelIndex), quote);
+                    AppendLabeledPart(ref text, GetLocalizedText(GUI_LBL_ISSUE_LABEL), DlgMain.LoadEntry(project, (uint)labelIndex), quote);
                 }
                 catch (Exception exception)
                 {
@@ -294,8 +295,8 @@ namespace Configuration
                 {
                     // The collection title serves as the label, so the part uses the name the
                     // project gives the custom field.
-                    var customField = (NativeCollections.NativeCollectionBase)GetFieldCollection(project, FieldDefinitions.FieldIds.fieldIdCustomSelect1);
-                    AppendLabeledPart(ref text, GetCollectionTitle(customField), GetItemValue(GetCollectionItem(customField, (uint)custom1Index)), quote);
+                    var customField = (NativeCollections.NativeCollectionBase)DlgMain.SelectByFilter(project, FieldDefinitions.FieldIds.fieldIdCustomSelect1);
+                    AppendLabeledPart(ref text, GetCollectionTitle(customField), GetItemValue(DlgMain.ReadRow(customField, (uint)custom1Index)), quote);
                 }
                 catch (Exception exception)
                 {
@@ -307,8 +308,8 @@ namespace Configuration
             {
                 try
                 {
-                    var customField = (NativeCollections.NativeCollectionBase)GetFieldCollection(project, FieldDefinitions.FieldIds.fieldIdCustomSelect2);
-                    AppendLabeledPart(ref text, GetCollectionTitle(customField), GetItemValue(GetCollectionItem(customField, (uint)custom2Index)), quote);
+                    var customField = (NativeCollections.NativeCollectionBase)DlgMain.SelectByFilter(project, FieldDefinitions.FieldIds.fieldIdCustomSelect2);
+                    AppendLabeledPart(ref text, GetCollectionTitle(customField), GetItemValue(DlgMain.ReadRow(customField, (uint)custom2Index)), quote);
                 }
                 catch (Exception exception)
                 {
@@ -329,13 +330,13 @@ namespace Configuration
 
             try
             {
-                for (uint count = GetItemCount(collection), index = 0u; index < count; index++)
+                for (uint count = DlgMain.GetMinKey(collection), index = 0u; index < count; index++)
                 {
                     try
                     {
-                        if (TextEquals(ToLowerText(GetEntryKey(GetEntryAt(collection, index))), NormalizeText(ToLowerText(item))))
+                        if (TextEquals(ToLowerText(DlgMain.GetWrappedItems(DlgMain.FetchEntry(collection, index))), NormalizeText(ToLowerText(item))))
                         {
-                            result = (string)GetQueryResult(GetEntryAt(collection, index));
+                            result = (string)GetQueryResult(DlgMain.FetchEntry(collection, index));
 
                             break;
                         }

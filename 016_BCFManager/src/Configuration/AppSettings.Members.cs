@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using BCF_Manager.IssueModels;
-using DataAccess;
 using Interop.Descriptors;
 using NativeCollections;
 using TeamRoles;
@@ -76,41 +75,9 @@ namespace Configuration
 
         #region Project, users and fields
 
-        internal static object GetProject(object session) => ((Messaging.Session)session).GetNextStatement();
-
-        internal static uint GetItemCount(object project) => ((BcfProject)project).GetSubCount();
-
-        internal static object GetItemAt(object project, uint index) => ((BcfProject)project).GetSubItemAt(index);
-
-        internal static object GetEntryAt(object project, uint index) => GetItemAt(project, index);
-
-        /// <summary>The user's e-mail, by which users are looked up.</summary>
-        internal static object GetItemName(object user) => ((NativeDescriptor)user).GetComment();
-
-        internal static object GetEntryKey(object user) => GetItemName(user);
-
-        internal static object GetDisplayName(object user) => ((NativeDescriptor)user).GetLabel();
-
         internal static DescriptorKind GetMemberRole(object user) => ((NativeDescriptor)user).GetKind();
 
-        /// <summary>A user matches when an issue may be assigned to him.</summary>
-        internal static bool IsMatchingItem(object user) => ((NativeDescriptor)user).IsReadOnly();
-
-        internal static object GetTypeName(object project, uint index) => ((BcfProject)project).GetEntryValue(index);
-
-        internal static object GetPriorityName(object project, uint index) => ((BcfProject)project).GetRecordName(index);
-
-        internal static object GetMilestoneName(object project, uint index) => ((BcfProject)project).GetMilestoneLabel(index);
-
-        internal static object GetLabelName(object project, uint index) => ((BcfProject)project).GetEntryName(index);
-
-        internal static object GetAreaName(object project, uint index) => ((BcfProject)project).GetNameAt(index);
-
-        internal static object GetFieldCollection(object project, FieldDefinitions.FieldIds field) => ((BcfProject)project).GetOption(field);
-
         internal static object GetCollectionTitle(object field) => ((NativeCollectionBase)field).GetName();
-
-        internal static object GetCollectionItem(object field, uint index) => ((NativeCollectionBase)field).GetElement(index);
 
         internal static void ReloadIssue(object issue) => ((NativeObject)issue).Refresh();
 
