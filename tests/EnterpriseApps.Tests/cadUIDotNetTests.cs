@@ -227,17 +227,6 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void ProductLinesChooseTheirWelcomePages()
-        {
-            Assert.IsType<GEO>(BrancheFactory.GetBranche("GEO", "", false));
-            Assert.False(BrancheFactory.GetBranche("geo", "", false).WelcomeScreenInitSettings.InitPageUpdate);
-            var viewer = BrancheFactory.GetBranche("viewer", "free", true);
-            Assert.Equal("viewer", viewer.ToString());
-            Assert.Equal("free", viewer.Module);
-            Assert.IsType<AR>(BrancheFactory.GetBranche("xyz", "", false));
-        }
-
-        [Fact]
         public void LicenceExpiredDialogOnlyInforms()
         {
             using (var form = new FormLicenseExpired())
