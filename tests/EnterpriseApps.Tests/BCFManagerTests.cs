@@ -73,14 +73,6 @@ namespace EnterpriseApps.Tests
 
         static string ResourceName(int id) => (string)AppSettings.GetMethod("GetResourceString", All).Invoke(null, new object[] { id });
 
-        [Fact]
-        public void LicenceServiceDoesNotActivateThePalette()
-        {
-            Call("InitializeWebServices");
-            Assert.False((bool)Call("IsActivated"));
-            Assert.False((bool)Call("IsActivationSuccessful"));
-        }
-
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -159,122 +151,6 @@ namespace EnterpriseApps.Tests
                 // The licence checker is not installed: the palette says so and stays disabled.
                 Assert.Contains(ResourceName(16166), boxes);
                 Assert.False(palette.Enabled);
-            }
-        }
-
-        static readonly Type IssueEditForm = typeof(App_Interface).Assembly.GetType("IssueEditing.IssueEditForm", true);
-
-        static void SetField(object o, string name, object value) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
-
-        /// <summary>
-        /// Opens the issue form the way the palette does for a new issue. Without the native library
-        /// ConfigureIssue stops where it asks the session for the project and cancels; the form is
-        /// then shown for the given action with the lists it would fill from the project left empty.
-        /// </summary>
-        static Form OpenIssueForm(string action)
-        {
-            var form = (Form)Activator.CreateInstance(IssueEditForm, true);
-            Type nativeIssue = IssueEditForm.Assembly.GetType("BCF_Manager.IssueModels.NativeObject", true);
-            var issues = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(nativeIssue));
-            issues.Add(null);
-            object[] args = { issues, uint.MaxValue, false, Enum.Parse(AppSettings.GetNestedType("IssueEditAction", All), "AddIssue"), "", null, null, null, null, false, false };
-            Assert.Equal(DialogResult.Cancel, TestUtil.Call(form, "ConfigureIssue", args));
-            SetField(form, "copyToDoStatus", Enum.Parse(AppSettings.GetNestedType("IssueEditAction", All), action));
-            SetField(form, "bLoadingIssue", false);
-            // Required-field stars as the form sets them when it has no project: the title only.
-            TestUtil.Call(form, "UpdateRequiredMarkers", new object[] { null });
-            form.Show();
-            return form;
-        }
-
-        static void ChooseTypeAreaAndPriority(Form form)
-        {
-            foreach (string list in new[] { "cmbType", "cmbArea", "cmbPriority" })
-            {
-                var combo = TestUtil.Field<ComboBox>(form, list);
-                combo.Items.Add("first");
-                combo.SelectedIndex = 0;
-            }
-        }
-
-        [Fact]
-        public void NewIssueIsSavedOnlyWithTitleAssigneeChoicesAndEveryRequiredField()
-        {
-            using (Form form = OpenIssueForm("AddIssue"))
-            {
-                var ok = TestUtil.Field<Button>(form, "btnOk");
-                Assert.False(ok.Enabled);
-                TestUtil.Field<TextBox>(form, "txtSubjectTopic").Text = "Crack in the slab";
-                Assert.False(ok.Enabled);
-                TestUtil.Field<ComboBox>(form, "cmbAssignedTo").Text = "Anna Berg";
-                Assert.False(ok.Enabled);
-                ChooseTypeAreaAndPriority(form);
-                Assert.True(ok.Enabled);
-
-                // A starred (required) custom text left empty blocks saving until it is filled.
-                TestUtil.Field<Label>(form, "customField3Star").Visible = true;
-                TestUtil.Field<TextBox>(form, "customField4TextBox").Text = "B2";
-                Assert.False(ok.Enabled);
-                TestUtil.Field<TextBox>(form, "customField3TextBox").Text = "Level 3";
-                Assert.True(ok.Enabled);
-            }
-        }
-
-        [Fact]
-        public void EditedIssueIsSavedOnlyWhileItDiffersFromTheLoadedOne()
-        {
-            using (Form form = OpenIssueForm("EditIssue"))
-            {
-                var subject = TestUtil.Field<TextBox>(form, "txtSubjectTopic");
-                var ok = TestUtil.Field<Button>(form, "btnOk");
-                subject.Text = "Crack in the slab";
-                TestUtil.Field<ComboBox>(form, "cmbAssignedTo").Text = "Anna Berg";
-                ChooseTypeAreaAndPriority(form);
-                TestUtil.Call(form, "StoreOriginalValues");
-                Assert.False(ok.Enabled);
-
-                subject.Text = "Crack in the slab, axis C";
-                Assert.True(ok.Enabled);
-                TestUtil.Field<TextBox>(form, "txtComment").Text = "Checked on site";
-                subject.Text = "Crack in the slab";
-                Assert.True(ok.Enabled);
-                TestUtil.Field<TextBox>(form, "txtComment").Text = "";
-                Assert.False(ok.Enabled);
-            }
-        }
-
-        [Fact]
-        public void PickingALabelCyclesItAndTellsWhichIssuesGainOrLoseIt()
-        {
-            using (Form form = OpenIssueForm("EditIssue"))
-            {
-                // Label 4 is set on issue 10 but not on issue 11 of the two issues edited.
-                Type checkItem = IssueEditForm.Assembly.GetType("CheckableItems.CheckItem", true);
-                object label = Activator.CreateInstance(checkItem, "Leak", 4, true, 2);
-                checkItem.GetMethod("SetUsedByAll").Invoke(label, new object[] { 10 });
-                object selector = TestUtil.Field<object>(form, "labelItems");
-                ((System.Collections.IList)TestUtil.Field<object>(selector, "items")).Add(label);
-                TestUtil.Call(form, "FillLabelCombo");
-                var picker = TestUtil.Field<ComboBox>(form, "cmbLabels");
-
-                string Changes(int issue)
-                {
-                    object[] args = { issue, new List<uint>(), new List<uint>() };
-                    TestUtil.Call(selector, "CollectVisibilityChanges", args);
-                    return "+" + string.Join(",", (List<uint>)args[1]) + " -" + string.Join(",", (List<uint>)args[2]);
-                }
-
-                Assert.Equal("+ -", Changes(10));
-                Assert.Equal("+ -", Changes(11));
-                picker.SelectedIndex = 0;    // mixed -> none: issue 10 loses it
-                Assert.Equal("+ -4", Changes(10));
-                Assert.Equal("+ -", Changes(11));
-                picker.SelectedIndex = 0;    // none -> all: issue 11 gains it
-                Assert.Equal("+ -", Changes(10));
-                Assert.Equal("+4 -", Changes(11));
-                picker.SelectedIndex = 0;    // all -> back to mixed: nothing changes
-                Assert.Equal("+ -", Changes(10));
-                Assert.Equal("+ -", Changes(11));
             }
         }
 

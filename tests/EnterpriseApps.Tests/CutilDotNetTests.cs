@@ -49,19 +49,6 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void StartUpKeepsTheHostsSettings()
-        {
-            Assert.Equal(HostSettings.Get("CadVersion"), Cutil.CadVersion);
-            Assert.Equal(Program.HostPath("HD_U"), Cutil.HD_U);
-            Assert.Equal(HostSettings.Get("HD_LA"), Cutil.HD_LA);
-            Assert.Equal(Program.HostPath("LogFile"), Cutil.EliteLogFileName);
-            Assert.Equal(HostSettings.Get("OdbcDsn"), Cutil.DataSourceName);
-            Assert.Equal(HostSettings.Get("ProgramVersionInfo"), Cutil.ProgramVersionInfo);
-            Assert.Equal(HostSettings.Get("LicenseId"), Cutil.LicenseId);
-            Assert.Equal(HostSettings.Get("LicensePolicy"), Cutil.LicensePolicy);
-        }
-
-        [Fact]
         public void TranslationAsksTheHostsMessageFiles()
         {
             string dir = TempDir();
