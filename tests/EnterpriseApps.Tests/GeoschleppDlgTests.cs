@@ -30,14 +30,15 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void ButtonDialogsOpenAndClose()
+        public void ButtonDialogsAnswerCancel()
         {
-            foreach (Form form in new Form[] { new SchleppkurveForm(), new StifteLinientypenForm() })
+            // the drag-curve dialog from its cancel button, the pens dialog from its help button too
+            foreach ((Form form, string button) in new (Form, string)[] { (new SchleppkurveForm(), "butCancel"), (new StifteLinientypenForm(), "BUT_Help") })
                 using (form)
                 {
                     form.Show();
-                    Assert.True(form.Visible);
-                    form.Close();
+                    TestUtil.Field<Button>(form, button).PerformClick();
+                    Assert.Equal(DialogResult.Cancel, form.DialogResult);
                 }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using cadUIDll;
 using cadUIDotNet.Dialogs.Customize;
 using cadUIDotNet.Dialogs.Files;
+using cadUIDotNet.InputAssistant;
 using cadUIDotNet.Manager;
 using cadUIDotNet.Property;
 using cadUIDotNet.Settings;
@@ -38,15 +40,97 @@ namespace EnterpriseApps.Tests
             return owner;
         }
 
-        [Fact]
-        public void DialogEntriesOpen()
+        /// <summary>Opens the entry as the program does and returns its window.</summary>
+        static T Open<T>(string entry, Form owner) where T : Form
         {
-            foreach (string name in new[] { "LicenseExpired", "FilesSave", "SelectDataSet", "InputAssistant", "SelectionAssistant", "TextAssistant", "Commands", "Attribute", "Customize", "ExtAssembly" })
-                using (var owner = Owner())
-                {
-                    Program.Open(name, owner);
-                    Assert.True(owner.OwnedForms.Any(f => f.Visible), name);
-                }
+            Program.Open(entry, owner);
+            return owner.OwnedForms.OfType<T>().Single();
+        }
+
+        static DotNetCallbackArgs LastReceived => CadUIDotNetEntries.Received.Last().Args;
+
+        [Fact]
+        public void LicenceExpiredDialogLinksToThePagesOfTheLine()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormLicenseExpired>("LicenseExpired", owner);
+                Assert.Contains("download-pelvolin-ar?", TestUtil.Field<string>(form, "LinkAction3"));
+                form.Init("ar", true);
+                Assert.Contains("download-pelvolin-ar-student?", TestUtil.Field<string>(form, "LinkAction3"));
+            }
+        }
+
+        [Fact]
+        public void InputAssistantShowsDistanceAndAngleOfThePointGiven()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormInputAssistant>("InputAssistant", owner);
+                Assert.Equal((100.0, 50.0), (form.DeltaUserH, form.DeltaUserV));
+                Assert.Equal(Math.Sqrt(100 * 100 + 50 * 50), form.Distance, 6);
+                Assert.Equal(Math.Atan2(50, 100), form.Angle, 6);
+            }
+        }
+
+        [Fact]
+        public void SelectionAssistantCountsTheChoiceAmongItsItems()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormSelectionAssistant>("SelectionAssistant", owner);
+                Assert.Equal("Auswahl 0 von 3", TestUtil.Field<string>(form, "choicedFooter"));
+                Assert.Equal(0, form.ChoicedItemIndex);
+            }
+        }
+
+        [Fact]
+        public void TextAssistantPutsItsRulerAboveTheText()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormTextAssistant>("TextAssistant", owner);
+                // text at 40, 80 and 400 wide: the ruler and its border of 1 end where the text starts
+                Assert.Equal(new Size(402, form.RulerHeight + 3), form.Size);
+                Assert.Equal(new Point(39, 80 - 1 - TestUtil.Field<Panel>(form, "panelRuler").Bottom), form.RelLocation);
+            }
+        }
+
+        [Fact]
+        public void CommandsWindowHandsTheClickedCommandToTheProgram()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormCommands>("Commands", owner);
+                TestUtil.Field<Button>(form.Controls.Find("arc", true).Single(), "buttonCommand").PerformClick();
+                Assert.Equal("arc", LastReceived.GetStringParamByName("Command").Value);
+            }
+        }
+
+        [Fact]
+        public void AttributeWindowClosedWithSaveAsksTheProgramToStoreIt()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormAttribute>("Attribute", owner);
+                TestUtil.Field<Button>(form, "buttonSave").PerformClick();
+                Assert.IsType<FormAttribute.AttrWindowClosedEventArgs>(LastReceived);
+                Assert.True(LastReceived.GetBoolParamByName("Save").Value && LastReceived.GetBoolParamByName("Add").Value);
+            }
+        }
+
+        [Fact]
+        public void ExternalReferencesAreMarkedByTheirState()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormMgrExtAssembly>("ExtAssembly", owner);
+                ListViewItem[] rows = TestUtil.Field<ListView>(form, "controlListView").Items.Cast<ListViewItem>().ToArray();
+                Assert.Equal(new[] { "Externe Referenz ist aktuell", "Externe Referenz ist nicht mehr aktuell", "Zeichnung nicht gefunden ( Keine Aktion möglich )" },
+                             rows.Select(r => r.SubItems[1].Text));
+                Assert.Equal(Color.DarkOrange, rows[1].ForeColor);
+                Assert.True(rows[2].Font.Strikeout);
+            }
         }
 
         [Fact]
@@ -223,17 +307,6 @@ namespace EnterpriseApps.Tests
             {
                 form.DisposeWelcomeScreen();
                 Registry.CurrentUser.DeleteSubKeyTree(@"Software\EVNEDEX\ELITECAD\1400\ar");
-            }
-        }
-
-        [Fact]
-        public void LicenceExpiredDialogOnlyInforms()
-        {
-            using (var form = new FormLicenseExpired())
-            {
-                form.Init("ar", true);
-                form.Show();
-                Assert.True(form.Visible);
             }
         }
     }
