@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using arDotNet.Ifc;
 using arDotNet.Ifc4;
@@ -56,79 +57,32 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void Ifc2x3ImportDialogHandsBackEachOption()
+        public void IfcSettingsDialogsHandBackEachOption()
         {
-            using (var dlg = new FormIfcImportSetting
+            // Per dialog the options the host sets and the OK button; the types kept in the form's
+            // own fields come last: a page change before Load derives them from the pages.
+            var dialogs = new (Form Dialog, object Options, string Ok)[]
             {
-                // The types kept in the form's own fields come last: a page change before Load
-                // derives them from the pages.
-                LoadType = 2, CodingLevel = 1, CalcGenerate = true, ObstatAutoFillOpen = true, WallConnectType = 3,
-                WallConnectTolerance = 0.1, DoorCreateType = 2, WindowCreateType = 1,
-                ColumnCreateType = 2, BeamCreateType = 1, WallLimitPlaneType = 2,
-            })
-            {
-                Confirm(dlg, "controlButtonOk");
-                Assert.True(dlg.Result);
-                Assert.Equal(new object[] { (short)2, (short)1, true, true, (short)3, 0.1, (short)2, (short)1, (short)2, (short)1, (short)2 },
-                             new object[] { dlg.LoadType, dlg.CodingLevel, dlg.CalcGenerate, dlg.ObstatAutoFillOpen, dlg.WallConnectType, dlg.WallConnectTolerance,
-                                            dlg.DoorCreateType, dlg.WindowCreateType, dlg.ColumnCreateType, dlg.BeamCreateType, dlg.WallLimitPlaneType });
-            }
-        }
-
-        [Fact]
-        public void Ifc2x3ExportDialogHandsBackEachOption()
-        {
-            using (var dlg = new FormIfcExportSetting
-            {
-                CodingLevel = 3, ExportCalcData = true, CalcDataBeforeExport = true, SpaceRep = 2, DoorRep = 1,
-                RoofPatRep = 2, WindowRep = 1, MappingLevel = 3, WallMaxClipping = 7,
-            })
-            {
-                Confirm(dlg, "controlButtonOK");
-                Assert.True(dlg.Result);
-                Assert.Equal(new object[] { (short)3, true, true, (short)2, (short)1, (short)2, (short)1, (short)3, 7u },
-                             new object[] { dlg.CodingLevel, dlg.ExportCalcData, dlg.CalcDataBeforeExport, dlg.SpaceRep, dlg.DoorRep,
-                                            dlg.RoofPatRep, dlg.WindowRep, dlg.MappingLevel, dlg.WallMaxClipping });
-            }
-        }
-
-        [Fact]
-        public void Ifc4ImportDialogHandsBackEachOptionWithTheReferenceSystem()
-        {
-            using (var dlg = new FormIfc4ImportSetting
-            {
-                LoadType = 2, CodingLevel = 1, CalcGenerate = true, ObstatEnabled = true, ObstatAutoFillOpen = true, UseLoadBearing = true,
-                IfcPosition = 4, ElitePosition = 2, WallConnectType = 1, ConnectWallsOfVaryingHeights = true, ConnectRoundWalls = true,
-                DoorCreateType = 2, WindowCreateType = 2,
-                SpaceCreateType = 2, ColumnCreateType = 2, BeamCreateType = 1, WallClippingPlaneType = 1,
-            })
-            {
-                Confirm(dlg, "controlButtonOk");
-                Assert.True(dlg.Result);
-                Assert.Equal(new object[] { (short)2, (short)1, true, true, true, true, (short)4, (short)2, (short)1, true, true,
-                                            (short)2, (short)2, (short)2, (short)2, (short)1, (short)1 },
-                             new object[] { dlg.LoadType, dlg.CodingLevel, dlg.CalcGenerate, dlg.ObstatEnabled, dlg.ObstatAutoFillOpen, dlg.UseLoadBearing,
-                                            dlg.IfcPosition, dlg.ElitePosition, dlg.WallConnectType, dlg.ConnectWallsOfVaryingHeights, dlg.ConnectRoundWalls,
-                                            dlg.DoorCreateType, dlg.WindowCreateType, dlg.SpaceCreateType, dlg.ColumnCreateType, dlg.BeamCreateType,
-                                            dlg.WallClippingPlaneType });
-            }
-        }
-
-        [Fact]
-        public void Ifc4ExportDialogHandsBackEachOption()
-        {
-            using (var dlg = new FormIfc4ExportSetting
-            {
-                CodingLevel = 1, ExportAllStoreys = true, GeoRefSite = true, ExportCalcData = true, CalcDataBeforeExport = true,
-                SpaceRep = 2, DoorRep = 1, RoofPatRep = 2, WallPly = 1, WindowRep = 1, MappingLevel = 2, WallMaxClipping = 9, WallRep = 2,
-            })
-            {
-                Confirm(dlg, "controlButtonOK");
-                Assert.True(dlg.Result);
-                Assert.Equal(new object[] { (short)1, true, true, true, true, (short)2, (short)1, (short)2, (short)1, (short)2, 9u, (short)2 },
-                             new object[] { dlg.CodingLevel, dlg.ExportAllStoreys, dlg.GeoRefSite, dlg.ExportCalcData, dlg.CalcDataBeforeExport,
-                                            dlg.SpaceRep, dlg.DoorRep, dlg.RoofPatRep, dlg.WindowRep, dlg.MappingLevel, dlg.WallMaxClipping, dlg.WallRep });
-            }
+                (new FormIfcImportSetting(), new { LoadType = 2, CodingLevel = 1, CalcGenerate = true, ObstatAutoFillOpen = true, WallConnectType = 3,
+                    WallConnectTolerance = 0.1, DoorCreateType = 2, WindowCreateType = 1, ColumnCreateType = 2, BeamCreateType = 1, WallLimitPlaneType = 2 }, "controlButtonOk"),
+                (new FormIfcExportSetting(), new { CodingLevel = 3, ExportCalcData = true, CalcDataBeforeExport = true, SpaceRep = 2, DoorRep = 1,
+                    RoofPatRep = 2, WindowRep = 1, MappingLevel = 3, WallMaxClipping = 7 }, "controlButtonOK"),
+                (new FormIfc4ImportSetting(), new { LoadType = 2, CodingLevel = 1, CalcGenerate = true, ObstatEnabled = true, ObstatAutoFillOpen = true,
+                    UseLoadBearing = true, IfcPosition = 4, ElitePosition = 2, WallConnectType = 1, ConnectWallsOfVaryingHeights = true, ConnectRoundWalls = true,
+                    DoorCreateType = 2, WindowCreateType = 2, SpaceCreateType = 2, ColumnCreateType = 2, BeamCreateType = 1, WallClippingPlaneType = 1 }, "controlButtonOk"),
+                (new FormIfc4ExportSetting(), new { CodingLevel = 1, ExportAllStoreys = true, GeoRefSite = true, ExportCalcData = true, CalcDataBeforeExport = true,
+                    SpaceRep = 2, DoorRep = 1, RoofPatRep = 2, WindowRep = 1, MappingLevel = 2, WallMaxClipping = 9, WallRep = 2 }, "controlButtonOK"),
+            };
+            foreach ((Form dialog, object options, string ok) in dialogs)
+                using (dialog)
+                {
+                    var set = options.GetType().GetProperties().Select(o => (Option: o, Property: dialog.GetType().GetProperty(o.Name))).ToList();
+                    object Value((PropertyInfo Option, PropertyInfo Property) p) => Convert.ChangeType(p.Option.GetValue(options), p.Property.PropertyType);
+                    set.ForEach(p => p.Property.SetValue(dialog, Value(p)));
+                    Confirm(dialog, ok);
+                    Assert.True((bool)dialog.GetType().GetProperty("Result").GetValue(dialog));
+                    Assert.Equal(set.Select(Value), set.Select(p => p.Property.GetValue(dialog)));
+                }
         }
 
         [Fact]
