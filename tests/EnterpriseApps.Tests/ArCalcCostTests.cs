@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using ArCalcCad;
 using ArCalcCad.ExportData;
 using ArCalcCost;
+using ArCalcDotNetDll;
 using arDotNet.Provider.Cad;
 using CadHost;
 using CALROREX.Database.MySQL;
@@ -79,11 +80,11 @@ namespace EnterpriseApps.Tests
             }
         }
 
-        /// <summary>Closes both databases, so that the next test class opens them as the host does.</summary>
+        /// <summary>Closes both databases as the end of the CAD session does, so that the next test class opens them as the host does.</summary>
         public override void Dispose()
         {
             base.Dispose();
-            EKG.Close();
+            ArCalcWin32.UnloadEKP();
             NativeHost.Setting = hostSetting;
         }
     }
@@ -243,19 +244,6 @@ namespace EnterpriseApps.Tests
             }
         }
 
-        /// <summary>The form that embeds the cost program: it hands its messages to Bauad.</summary>
-        class CostHostForm : Form
-        {
-            public readonly TabControl Tabs = new TabControl();
-
-            protected override void WndProc(ref Message m)
-            {
-                if (m.Msg == Bauad.WM_BAUAD_WND_HANDLE || m.Msg == Bauad.WM_BAUAD_DATA_CHANGED || m.Msg == 74)
-                    Bauad.WndProc(m, Tabs);
-                base.WndProc(ref m);
-            }
-        }
-
         [Fact]
         public void CostProgramIsFoundInTheRegistryStartedAndEmbedded()
         {
@@ -272,42 +260,38 @@ namespace EnterpriseApps.Tests
                 key.CreateSubKey("2024").SetValue(Bauad.C_SubRegKeyIni, Path.GetTempPath());
             }
             CadIniBroker.SetIniInt("general", "bauad_ekp", 1);
-            var host = new CostHostForm();
-            host.Tabs.Parent = host;
-            for (int i = 0; i < 3; i++)
-                host.Tabs.TabPages.Add(new TabPage());
-            var parent = new Panel { Parent = host.Tabs.TabPages[2], Dock = DockStyle.Fill };
-            var child = new Panel { Parent = parent, Dock = DockStyle.Fill };
+            // the list panel of the add-in, which embeds the cost program and hands it its messages
+            var host = new Form();
+            var list = new ListContainer { Parent = host, Visible = true, Dock = DockStyle.Fill };
+            list.ResumeLayout();
             var main = new CostProgramWindow();
             var costWindow = new Panel { Parent = main };
             var page = new CostProgramWindow { Parent = costWindow };
             try
             {
                 host.Show();
-                host.Tabs.SelectedIndex = 2;
-                Assert.True(Bauad.Init());
-                Assert.True(Bauad.FindBauad(false));
+                list.InitDB(null);
+                Assert.True(Bauad.IsRunning);
                 Assert.Equal(new[] { 2023 }, Bauad.Versions.Keys);
                 Assert.Equal(new[] { 2022 }, Bauad.DeprecatedVersions.Keys);
                 Assert.Equal(Path.Combine(dir, Bauad.C_SERVER_INI_FILE), EkpCatalogueBroker.GetServerIniPath());
+                TestUtil.Field<TabControl>(list, "tabListContainer").SelectedIndex = 2;
 
-                Bauad.Start(parent, child, host.Handle);
-                Assert.True(Bauad.IsRunning);
                 // the cost program hands over its windows: the page gets variant and position
                 // number, the main window is hidden and asked for the variant's project
-                ArCalcWin32.SendMessage(host.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_COSTPAGE, page.Handle);
-                ArCalcWin32.SendMessage(host.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_MAINWND, main.Handle);
-                ArCalcWin32.SendMessage(host.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_COSTWND, costWindow.Handle);
+                ArCalcWin32.SendMessage(list.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_COSTPAGE, page.Handle);
+                ArCalcWin32.SendMessage(list.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_MAINWND, main.Handle);
+                ArCalcWin32.SendMessage(list.Handle, Bauad.WM_BAUAD_WND_HANDLE, Bauad.WM_BAUAD_COSTWND, costWindow.Handle);
                 Assert.Equal(new[] { "4:1", "9:1" }, page.Received);
                 Assert.Equal(new[] { "3:" }, main.Received);
                 Assert.False(main.Visible);
 
                 // it opens project BP-9: the variant keeps it, and the cost window joins the panel
-                ArCalcWin32.SendMessageWithData(host.Handle, Bauad.WM_BAUAD_PROJECT, "BP-9");
+                ArCalcWin32.SendMessageWithData(list.Handle, Bauad.WM_BAUAD_PROJECT, "BP-9");
                 Assert.Equal("BP-9", ArCalcCadFixture.Scalar("SELECT BAUD_PROJECT FROM CALROREX_CAD_VARIANT WHERE VARIANT_ID = 1"));
                 Bauad.Show();
-                Assert.Same(child, costWindow.Parent);
-                Assert.Equal(parent.ClientSize, costWindow.Size);
+                Assert.Same(TestUtil.Field<Panel>(list, "panelCostChild"), costWindow.Parent);
+                Assert.Equal(TestUtil.Field<Panel>(list, "panelCost").ClientSize, costWindow.Size);
 
                 page.Received.Clear();
                 Bauad.SendAllQuantities();
@@ -322,6 +306,7 @@ namespace EnterpriseApps.Tests
             finally
             {
                 Bauad.SetBauad(-1);
+                Reports.Install(null);
                 CadIniBroker.SetIniInt("general", "bauad_ekp", 0);
                 Registry.CurrentUser.DeleteSubKeyTree(regKey);
                 host.Dispose();
