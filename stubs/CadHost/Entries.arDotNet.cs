@@ -1,9 +1,9 @@
-// Stand-in of the native CAD program: how it opens the IFC settings dialogs and the calculation
-// structure window of 007_arDotNet and how it opens the CAD database (setting CadDb).
+// Stand-in of the native CAD program: how it opens the IFC settings dialogs of 007_arDotNet and
+// how it opens the CAD database (setting CadDb). The calculation structure window of 007 opens
+// through its manager (001 entry CalcStructureAnalysis).
 using System.Windows.Forms;
 using arDotNet.Ifc;
 using arDotNet.Ifc4;
-using arDotNet.Manager;
 using arDotNet.Provider.Cad;
 using DbInterfaceDotNet.Layer;
 
@@ -58,12 +58,6 @@ namespace CadHost
         {
             OpenCadDatabase();
             MessageBox.Show(owner, DB.Get().DatabaseStatus.ToString(), "CAD database");
-        }
-
-        [Entry("007 arDotNet", "CalcStructure")]
-        static void CalcStructure(Form owner)
-        {
-            new FormMgrAnalysisAcCalcStructure().Show(owner);
         }
     }
 }
