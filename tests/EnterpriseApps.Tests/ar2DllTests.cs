@@ -148,6 +148,36 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void StructureAnalysisListsValuesAttributesAndFormulasOfTheChosenRow()
+        {
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT_FORMULA", new object[] { 2, 2, ArCalcCadFixture.Masonry, 1, 0, "Wand W1", "0.175*4*5", 3.5, null, 0 });
+            try
+            {
+                using (var owner = Owner())
+                {
+                    Program.Open("CalcStructureAnalysis", owner);
+                    var form = (FormMgrAnalysisAcCalcStructure)CadUIDllEntries.Managers["CalcStructureAnalysis"].GetFormMgrBase();
+                    string[][] Lines(ListView list) => list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray()).ToArray();
+                    UserControlElementItemData Row(string cadId) => form.Tree.AllItemList.Single(i => i.GetTextItem(0).Text == CadVariantBroker.GetObjectByCADId(cadId).DisplayText);
+
+                    Row("W1").SelectItemNow();
+                    Assert.Equal(new[] { new[] { "Material", "", "Kalksandstein" }, new[] { "Volume", "", "3.500" } }, Lines(form.ListViewValAttr));
+                    Assert.Equal(new[] { new[] { "Wand W1", "Mauerwerk", "0.175*4*5", "3.500" } }, Lines(form.ListViewFormulas));
+                    Assert.Equal(CadVariantBroker.GetObjectByCADId("W1").Formulas.Keys.Single(), form.ListViewFormulas.Items[0].Name);
+
+                    // another row: its values, and a room has no formulas
+                    Row("R1").SelectItemNow();
+                    Assert.Equal(new[] { new[] { "Fläche", "", "20.500" } }, Lines(form.ListViewValAttr));
+                    Assert.Empty(form.ListViewFormulas.Items);
+                }
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT_FORMULA WHERE OBJECT_ID = 2 AND DOCU_TEXT = 'Wand W1'");
+            }
+        }
+
+        [Fact]
         public void ModificationAnalysisShowsModificationsByStoreyAndObjectColouredByStatus()
         {
             AcDatabaseCalc calc = ArDotNetEntries.OpenCadDatabase();

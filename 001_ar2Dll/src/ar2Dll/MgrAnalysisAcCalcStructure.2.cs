@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Windows.Forms;
 using arDotNet.Manager;
 using ArCalcCad;
 using CutilDotNet.Util;
+using utilUIDotNet.UserControls;
 
 namespace ar2Dll
 {
@@ -86,6 +88,24 @@ namespace ar2Dll
             }
         }
 
+        /// <summary>The building, storey, object kind or object a node of the tree shows; null for none.</summary>
+        public unsafe CadDataModBase GetCadData(UtCDisplayTreeItem* node)
+        {
+            switch ((AcCalcStructureTreeNode.eTypes)node->type)
+            {
+                case AcCalcStructureTreeNode.eTypes.eBuilding:
+                    return GetCadBuildingMod(node->id);
+                case AcCalcStructureTreeNode.eTypes.eStorey:
+                    return GetValvaTrayMod(node->id);
+                case AcCalcStructureTreeNode.eTypes.eObjectKind:
+                    return CadObjectKindBroker.GetObjectKindById(node->id);
+                case AcCalcStructureTreeNode.eTypes.eObject:
+                case AcCalcStructureTreeNode.eTypes.eCaption:
+                    return GetCadObjectMod(node->key.ToString());
+            }
+            return null;
+        }
+
         /// <summary>The node of the object (by CAD id), null when the tree does not show it.</summary>
         private unsafe AcCalcStructureTreeNode* FindNodeByCadId(CadObjectMod cadObject)
         {
@@ -128,9 +148,37 @@ namespace ar2Dll
 
         public override void Handle(object sender, DotNetCallbackArgs args)
         {
+            FormMgrAnalysisAcCalcStructure structureForm = GetFormMgrAnalysisAcCalcStructure();
             if (sender is FormMgrAnalysisAcCalcStructure form)
                 Handle(form, args);
+            else if (structureForm != null && sender == structureForm.Tree && args is UserControlElement.SelectionChangedEventArgs selection)
+                ShowValuesAndFormulas(structureForm, selection.SelectedItems);
             base.Handle(sender, args);
+        }
+
+        /// <summary>
+        /// Lists the values and attributes of what the chosen row shows (building, storey, object
+        /// kind or object) and the formulas of an object, each formula under its key.
+        /// </summary>
+        private unsafe void ShowValuesAndFormulas(FormMgrAnalysisAcCalcStructure form, List<UserControlElementItemData> selectedItems)
+        {
+            form.ListViewValAttr.Items.Clear();
+            form.ListViewFormulas.Items.Clear();
+            UtCDisplayTreeItem* node = selectedItems.Count == 1 ? GetNode(selectedItems[0]) : null;
+            CadDataModBase cadData = node != null ? databaseCalcMgrStructure().GetCadData(node) : null;
+            if (cadData == null)
+                return;
+            foreach (CadObjectValAttrModBase valAttr in cadData.GetSortedValuesAndAttributes())
+            {
+                var value = valAttr as CadObjectValueMod;
+                string text = value != null ? value.DisplayValue : (valAttr as CadObjectAttributeMod)?.DisplayValue;
+                form.ListViewValAttr.Items.Add(new ListViewItem(new[] { valAttr.ValAttrName(), value?.Craft, text }));
+            }
+            if (cadData is CadObjectMod cadObject)
+            {
+                foreach (CadObjectFormulaMod formula in cadObject.Formulas.SortForPrint().Values)
+                    form.ListViewFormulas.Items.Add(new ListViewItem(new[] { formula.DocuText, formula.Craft, formula.Formula, formula.DisplayValue }) { Name = formula.Key });
+            }
         }
 
         protected override unsafe int ShowTree()

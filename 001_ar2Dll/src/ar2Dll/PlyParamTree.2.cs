@@ -201,6 +201,12 @@ namespace ar2Dll
       return 0;
     }
 
+    /// <summary>The display tree node a row of the panel's tree shows; null when it shows none.</summary>
+    protected unsafe UtCDisplayTreeItem* GetNode(UserControlElementItemData item)
+    {
+      return this.elementTree_ == null ? null : this.elementTree_.GetNode(item);
+    }
+
     /// <summary>Shows the display tree in the panel's tree; 1005 when the panel does not exist.</summary>
     protected unsafe int ShowTree(UtCDisplayTreeItem* root, UserControlElementTree tree, Func<UserControlElementTreeMgrAnalysisItemDataBase> newItem)
     {
@@ -215,6 +221,9 @@ namespace ar2Dll
 
   public partial class MgrElementTreeAnalysisAcCalcBase
   {
+    /// <summary>The display tree node of each row.</summary>
+    private readonly Dictionary<UserControlElementItemData, IntPtr> nodes_ = new Dictionary<UserControlElementItemData, IntPtr>();
+
     /// <summary>Shows the nodes below root: one row per node with its text, colour and expanded state.</summary>
     public unsafe void Fill(UtCDisplayTreeItem* root, Func<UserControlElementTreeMgrAnalysisItemDataBase> newItem)
     {
@@ -222,12 +231,24 @@ namespace ar2Dll
       AddItems(this.GetUserControlElementTree().Items, root->child, newItem);
     }
 
-    private static unsafe void AddItems(UserControlElement.ItemDataCollection items, UtCDisplayTreeItem* node, Func<UserControlElementTreeMgrAnalysisItemDataBase> newItem)
+    public override void Clear()
+    {
+      this.nodes_.Clear();
+      base.Clear();
+    }
+
+    public unsafe UtCDisplayTreeItem* GetNode(UserControlElementItemData item)
+    {
+      return this.nodes_.TryGetValue(item, out IntPtr node) ? (UtCDisplayTreeItem*) node : null;
+    }
+
+    private unsafe void AddItems(UserControlElement.ItemDataCollection items, UtCDisplayTreeItem* node, Func<UserControlElementTreeMgrAnalysisItemDataBase> newItem)
     {
       for (; node != null; node = node->next)
       {
         UserControlElementTreeMgrAnalysisItemDataBase item = newItem();
         items.Add(item);
+        this.nodes_[item] = (IntPtr) node;
         item.Text = node->text.ToString();
         item.TextColor = ColorTranslator.FromWin32((int) node->textColor);
         AddItems(item.Items, node->child, newItem);

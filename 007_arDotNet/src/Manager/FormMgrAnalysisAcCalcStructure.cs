@@ -272,6 +272,11 @@ namespace arDotNet.Manager
             this.listViewValAttr.OwnerDraw = true;
             this.listViewValAttr.ScaledImages = false;
             this.listViewValAttr.SearchText = "";
+            // columns after the filter settings of both lists, which size the columns of an empty list to its content
+            this.listViewValAttr.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.columnHeader1,
+            this.columnHeader8,
+            this.columnHeader2});
             this.listViewValAttr.Size = new System.Drawing.Size(321, 118);
             this.listViewValAttr.TabIndex = 0;
             this.listViewValAttr.UseCompatibleStateImageBehavior = false;
@@ -301,6 +306,11 @@ namespace arDotNet.Manager
             this.listViewFormulas.OwnerDraw = true;
             this.listViewFormulas.ScaledImages = false;
             this.listViewFormulas.SearchText = "";
+            this.listViewFormulas.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.columnHeader3,
+            this.columnHeader9,
+            this.columnHeader4,
+            this.columnHeader10});
             this.listViewFormulas.Size = new System.Drawing.Size(321, 118);
             this.listViewFormulas.TabIndex = 0;
             this.listViewFormulas.UseCompatibleStateImageBehavior = false;
