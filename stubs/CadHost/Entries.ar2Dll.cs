@@ -75,6 +75,7 @@ namespace CadHost
         [Entry("001 ar2Dll", "ArProperty")]
         static void ArProperty(Form owner)
         {
+            OpenCalcDatabase("ArProperty", new AcDatabaseCalcMgrModification());
             Selection = NewSelection((10, false), (10, true), (83, false));
             OpenPropertyAr("ArProperty", Selection, owner);
         }

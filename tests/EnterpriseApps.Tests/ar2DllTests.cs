@@ -54,7 +54,8 @@ namespace EnterpriseApps.Tests
         {
             ArCalcCadFixture.Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { 901, "free::Farbe", "", ArCalcCadFixture.Norm, 0 },
                                   new object[] { 902, "ifc::Hersteller", "", ArCalcCadFixture.Norm, 0 });
-            CadAttributeIdBroker.ReadAttributeIds();
+            // a new CAD session: the catalogues are read when the program opens the calculation database
+            ArCalcCadConfig.IsInitialized = false;
             try
             {
                 using (var owner = Owner())

@@ -189,5 +189,12 @@ namespace utilUIDotNet.Controls.Basic
                 FullRowSelect = value;
             }
         }
+
+        /// <summary>An owner-drawn tree draws its nodes the default way unless a DrawNode handler draws them.</summary>
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawNode(e);
+        }
     }
 }
