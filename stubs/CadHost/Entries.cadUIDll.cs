@@ -149,6 +149,7 @@ namespace CadHost
             form.Tree.Items.Add(group);
             var option = new UserControlPropertyOptionData();
             option.propertyOptionList.AddRange(new[] { "Beton", "Ziegel" });
+            option.Text = "Beton";
             var font = new UserControlPropertyOptionFontData();
             font.SetHeader(0, 0, "Schriften");
             font.SetOption(0, "Arial", 0);

@@ -144,6 +144,21 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void PropertyRowsTakeTheMouse()
+        {
+            using (var owner = Owner())
+            {
+                Program.Open("MgrProperty", owner);
+                var form = ((MgrProperty)CadUIDllEntries.Managers["MgrProperty"]).GetFormMgrProperty();
+                foreach (var row in form.Tree.AllItemList.OfType<UserControlElementTreeMgrPropertyItemData>())
+                {
+                    TestUtil.Call(row.Control, "OnMouseEnter", EventArgs.Empty);
+                    TestUtil.Call(row.Control, "OnMouseLeave", EventArgs.Empty);
+                }
+            }
+        }
+
+        [Fact]
         public void DataSetPickerFiltersByNameAndReturnsTheChosenNodes()
         {
             var tree = new PropertyDataSetTree();

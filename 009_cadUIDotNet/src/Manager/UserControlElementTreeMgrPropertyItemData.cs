@@ -17,6 +17,17 @@ namespace cadUIDotNet.Manager
             TextCount = 1;
         }
 
+        /// <summary>A property row is a plain manager row; its editor is a sub-item control in it.</summary>
+        protected override string GetControlType()
+        {
+            return typeof(UserControlElementTreeMgrDefaultItem).Name;
+        }
+
+        protected override UserControlElementItem GenerateControl()
+        {
+            return new UserControlElementTreeMgrDefaultItem();
+        }
+
         public string Text
         {
             get { return GetTextItem(0).Text; }
