@@ -137,6 +137,18 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void ProjectRowsCanBeSeenAndPickedAfterAReload()
+        {
+            AddProjects();
+            var panel = Panel(PlanradarEntries.Open(owner));
+            TestUtil.Field<ControlButton>(panel, "buttonUpdate").PerformClick();
+            ControlListBox list = Projects(panel);
+            System.Drawing.Rectangle row = list.Items[1].Bounds;
+            Assert.True(row.Width > 0 && row.Height > 0);
+            Assert.Same(list.Items[1], list.GetItemAt(row.X + 2, row.Y + 2));
+        }
+
+        [Fact]
         public void ExpandsAndCollapsesAllLayers()
         {
             AddProjects();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -17,11 +18,13 @@ namespace utilUIDotNet.Controls.Basic
 
     /// <summary>
     /// A list of rows (a list view) with check boxes that can be locked per row, a choice of
-    /// scroll bars, hot tracking and filtering as a ControlListView.
+    /// scroll bars, hot tracking and filtering as a ControlListView. Its rows' texts stand in its
+    /// one column, as wide as the list.
     /// </summary>
     public class ControlListBox : ControlListView
     {
         private readonly HashSet<ListViewItem> lockedCheckBoxes = new HashSet<ListViewItem>();
+        private readonly ColumnHeader column = new ColumnHeader();
         private bool useWhiteBackground;
         private ScrollBars scrollBarStyle = ScrollBars.Both;
 
@@ -29,12 +32,24 @@ namespace utilUIDotNet.Controls.Basic
         {
             View = View.Details;
             HeaderStyle = ColumnHeaderStyle.None;
+            Columns.Add(column);
         }
 
-        public ControlListBox(IContainer container) : base(container)
+        public ControlListBox(IContainer container) : this()
         {
-            View = View.Details;
-            HeaderStyle = ColumnHeaderStyle.None;
+            container?.Add(this);
+        }
+
+        /// <summary>Removes all rows; the column stays.</summary>
+        public new void Clear()
+        {
+            Items.Clear();
+        }
+
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            base.OnClientSizeChanged(e);
+            column.Width = ClientSize.Width;
         }
 
         public bool UseWhiteBackground
