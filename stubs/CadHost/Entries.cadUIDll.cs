@@ -130,12 +130,23 @@ namespace CadHost
         [Entry("009 cadUIDotNet", "MgrObjectDetail")]
         static void MgrObjectDetail(Form owner)
         {
-            var form = (FormMgrObjectDetail)Open("MgrObjectDetail", () => new FormMgrObjectDetail(), owner).GetFormMgrBase();
-            form.ViewDepthAdd("Grundriss", true);
-            form.ViewDepthAdd("Schnitt", false);
-            form.ViewDepthNameAdd("Standard");
-            form.ViewDepthNameSelect("Standard");
-            form.LinkModeSet(true);
+            // The program fills the panel before it shows it (on showing, the panel hides its empty rows).
+            var form = (FormMgrObjectDetail)Open("MgrObjectDetail", () =>
+            {
+                var panel = new FormMgrObjectDetail();
+                panel.ViewDepthAdd("Grundriss", true);
+                panel.ViewDepthAdd("Schnitt", false);
+                panel.ViewDepthNameAdd("Standard");
+                panel.ViewDepthNameSelect("Standard");
+                panel.LinkModeSet(true);
+                return panel;
+            }, owner).GetFormMgrBase();
+            // The panel is a child window (its CreateParams): the program docks it in its frame.
+            form.Owner = null;
+            form.TopLevel = false;
+            owner.Controls.Add(form);
+            form.Show();
+            form.BringToFront();
         }
 
         /// <summary>The property manager with a row of each kind of property editor.</summary>

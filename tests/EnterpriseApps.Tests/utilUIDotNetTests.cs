@@ -118,6 +118,27 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void OwnerDrawnTreeDrawsItsSelectedNode()
+        {
+            using (var owner = new Form())
+            {
+                CadHost.Program.Open("Customize", owner);
+                var tree = (TreeView)owner.OwnedForms.Single().Controls.Find("controlTreeViewCategories", true).Single();
+                TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Datei");
+                tree.SelectedNode = node;
+                using (var bitmap = new Bitmap(tree.ClientSize.Width, tree.ClientSize.Height))
+                {
+                    using (Graphics graphics = Graphics.FromImage(bitmap))
+                        TestUtil.Call(tree, "OnDrawNode", new DrawTreeNodeEventArgs(graphics, node, node.Bounds, TreeNodeStates.Selected));
+                    // The whole row in the selection's colour, the text in another.
+                    int y = node.Bounds.Top + node.Bounds.Height / 2;
+                    Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(tree.ClientSize.Width - 2, y).ToArgb());
+                    Assert.Contains(Enumerable.Range(node.Bounds.Left, node.Bounds.Width), x => bitmap.GetPixel(x, y).ToArgb() != SystemColors.Highlight.ToArgb());
+                }
+            }
+        }
+
+        [Fact]
         public void ToolStripClickReachesTheFormCallback()
         {
             using (var form = new PanelForm())

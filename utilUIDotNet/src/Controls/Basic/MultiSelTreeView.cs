@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
@@ -188,6 +189,49 @@ namespace utilUIDotNet.Controls.Basic
                 ShowLines = !value;
                 FullRowSelect = value;
             }
+        }
+
+        /// <summary>
+        /// Draws an owner-drawn node: its back colour (the selection's while it is selected) and
+        /// its text; for OwnerDrawAll also the row's background, the expander triangle of a node
+        /// with children and the node's image, in the places the tree keeps for them left of the
+        /// text.
+        /// </summary>
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            base.OnDrawNode(e);
+            TreeNode node = e.Node;
+            Rectangle text = node.Bounds;
+            if (text.IsEmpty)
+                return;
+            bool all = DrawMode == TreeViewDrawMode.OwnerDrawAll;
+            bool selected = node.IsSelected && (Focused || !HideSelection);
+            Rectangle row = new Rectangle(0, text.Top, ClientSize.Width, text.Height);
+            if (all)
+                using (Brush brush = new SolidBrush(BackColor))
+                    e.Graphics.FillRectangle(brush, row);
+            Color back = selected ? SystemColors.Highlight : node.BackColor.IsEmpty ? BackColor : node.BackColor;
+            using (Brush brush = new SolidBrush(back))
+                e.Graphics.FillRectangle(brush, all && FullRowSelect ? row : text);
+            if (all)
+            {
+                int image = ImageList != null ? ImageList.ImageSize.Width + 3 : 0;
+                int index = node.IsSelected ? node.SelectedImageIndex : node.ImageIndex;
+                if (image > 0 && index >= 0 && index < ImageList.Images.Count)
+                    ImageList.Draw(e.Graphics, text.Left - image, text.Top, index);
+                if (ShowPlusMinus && node.Nodes.Count > 0)
+                {
+                    int size = Math.Min(Indent, text.Height) / 2;
+                    int x = text.Left - image - Indent / 2, y = text.Top + text.Height / 2;
+                    Point[] triangle = node.IsExpanded
+                        ? new[] { new Point(x - size / 2, y - size / 4), new Point(x + size / 2, y - size / 4), new Point(x, y + size / 4) }
+                        : new[] { new Point(x - size / 4, y - size / 2), new Point(x + size / 4, y), new Point(x - size / 4, y + size / 2) };
+                    using (Brush brush = new SolidBrush(ForeColor))
+                        e.Graphics.FillPolygon(brush, triangle);
+                }
+            }
+            Color fore = selected ? SystemColors.HighlightText : node.ForeColor.IsEmpty ? ForeColor : node.ForeColor;
+            TextRenderer.DrawText(e.Graphics, node.Text, node.NodeFont ?? Font, text, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
         }
     }
 }
