@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using ArCalcCad;
 using arDotNet.Provider.Cad;
 using CadHost;
@@ -13,8 +14,9 @@ using DocumentFormat.OpenXml.Packaging;
 namespace EnterpriseApps.Tests
 {
     /// <summary>
-    /// The CAD database (setting CadDb) with the language tree and norms of its schema, opened as the
-    /// host opens it for a Swiss-German user (DE-CH, norm SIA D), and the catalogues the tests use.
+    /// The CAD database (setting CadDb) with the language tree, norms and master data of its schema,
+    /// opened as the host opens it for a Swiss-German user (DE-CH, norm SIA D), and the catalogues the
+    /// tests use.
     /// </summary>
     public class ArCalcCadFixture : IDisposable
     {
@@ -32,15 +34,10 @@ namespace EnterpriseApps.Tests
                 "ECAD_MAT_PROD_MAPPING", "ECAD_MAT_PROD_MAPPING_RANK", "ECAD_MAT_PROD_MAPPING_SOURCE", "ECAD_MAT_PROD_MAPPING_TYPE",
                 "CALROREX_CAD_OPTION", "CALROREX_CAD_OPTION_PROJECT", "CALROREX_CAD_PROJECT_VALUE", "CALROREX_CAD_PROJECT_ATTRIBUTE" })
                 Sql("DELETE FROM " + table);
-            Rows("CALROREX_CAD_OBJECT_KIND", new object[] { Room, "Room", "", Norm, 0 }, new object[] { Room, "Raum", "", Norm, 100 },
-                 new object[] { Wall, "Wall", "", Norm, 0 });
-            Rows("CALROREX_CAD_VALUE_KIND", new object[] { Area, "Area", "", Norm, 0 }, new object[] { Area, "Fläche", "", Norm, 1 },
-                 new object[] { Volume, "Volume", "", Norm, 0 });
-            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { Material, "Material", "", Norm, 0 }, new object[] { Epd, "EPD", "", Norm, 0 },
-                 new object[] { EpdSource, "EPD source", "", Norm, 0 });
-            // walls take part in the product mapping; EPDs come from one source
-            Rows("CALROREX_OBJECT_ATTR_SEL", new object[] { Wall, Material });
-            Rows("CALROREX_OBJECT_VALUE_SEL", new object[] { Room, Area }, new object[] { Wall, Volume });
+            Sql(File.ReadAllText(Shipped("007_arDotNet/db/master.sql")));
+            Rows("CALROREX_CAD_OBJECT_KIND", new object[] { Room, "Raum", "", Norm, 100 });
+            Rows("CALROREX_CAD_VALUE_KIND", new object[] { Area, "Fläche", "", Norm, 1 });
+            // EPDs come from one source
             Rows("CALROREX_CAD_ATTRIBUTE_VALUE", new object[] { 500, EpdSource, 0, "Oekobaudat", "", 0 });
             Rows("ECAD_MAT_PROD_MAPPING_SOURCE", new object[] { 1, EpdSource, 500, 1 });
             Rows("ECAD_MAT_PROD_MAPPING_TYPE", new object[] { 1, 1, Epd });
@@ -63,6 +60,10 @@ namespace EnterpriseApps.Tests
             DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 5);
             ArCalcCadConfig.InitConfig(true);
         }
+
+        /// <summary>A file the tree ships, by its path from the tree's root.</summary>
+        public static string Shipped(string path, [CallerFilePath] string source = "") =>
+            Path.Combine(Path.GetDirectoryName(source), "..", "..", path);
 
         /// <summary>Closes the CAD database, so that the next test class opens it as the host does.</summary>
         public virtual void Dispose()

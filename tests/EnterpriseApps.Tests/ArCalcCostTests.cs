@@ -35,8 +35,6 @@ namespace EnterpriseApps.Tests
         {
             hostSetting = NativeHost.Setting;
             NativeHost.Setting = key => key == "IsBim2Cost" ? "true" : hostSetting(key);
-            Sql("DELETE FROM CALROREX_EBKP_NORM_VERSION");
-            Rows("CALROREX_EBKP_NORM_VERSION", new object[] { 1, 10 });
         }
 
         public void Load()
@@ -46,17 +44,14 @@ namespace EnterpriseApps.Tests
             Rows("CALROREX_CAD_OBJECT_COST", new object[] { 1, 0, 1, "C 2.1", 0, "&24", false, 0.0 },
                  new object[] { 2, 0, 2, "C 2.1.0.0.3", 0, "&111", false, 0.0 });
             Ekg("DELETE FROM d11; DELETE FROM d30; DELETE FROM dini");
+            // the shipped catalogue is owner 7 version 19 in German
+            Ekg(File.ReadAllText(Shipped("021_ArCalcCost/db/plain_catalogue.sql")));
             foreach (object[] row in new[]
             {
-                new object[] { Owner, 1, Version, "C", "", "Rohbau" }, new object[] { Owner, 1, Version, "C.002", "", "Wände" },
-                new object[] { Owner, 1, Version, "C.002.001", "m2", "Aussenwände" }, new object[] { Owner, 2, Version, "C.002.009", "m2", "Murs" },
-                new object[] { Owner, 1, 20, "C", "", "Rohbau" }, new object[] { 8, 1, 1, "C", "", "Rohbau" },
+                new object[] { Owner, 2, Version, "C.002.009", "m2", "Murs" }, new object[] { Owner, 1, 20, "C", "", "Rohbau" }, new object[] { 8, 1, 1, "C", "", "Rohbau" },
             })
                 Ekg("INSERT INTO d11 (EIGNER, SPRACHE, VERSION, ELEMENT, TEILELEMENT, EINHEIT, BEZEICHNUNG, FLAGS) VALUES (@p0, @p1, @p2, @p3, 0, @p4, @p5, 0)", row);
-            Ekg("INSERT INTO d30 (EIGNER, SPRACHE, VERSION, ELEMENT, TEILELEMENT, GUID, ID, BEZEICHNUNG, EINHEIT, FLAGS) VALUES (@p0, 1, @p1, 'C.002.001', 0, @p2, 3, 'Backstein', 'm2', 0)",
-                Owner, Version, TypeGuid.ToString());
             CMyINITable ini = ((CMySQLDatabase)EKG.DESC).GetIniTable();
-            ini.WriteString(EkpCatalogueBroker.C_GROUP_OWNER, "7", "2;Muster AG;EKP;Elementkatalog;" + Guid.NewGuid());
             ini.WriteString(EkpCatalogueBroker.C_GROUP_OWNER, "8", "1;Andere AG;BKP;Baukostenplan;" + Guid.NewGuid());
 
             CostAssignBroker.ReadCostAssigns();

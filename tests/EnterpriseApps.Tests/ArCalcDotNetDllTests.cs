@@ -25,16 +25,6 @@ namespace EnterpriseApps.Tests
     {
         public ArCalcMain Main { get; private set; }
 
-        public ArCalcDotNetDllFixture()
-        {
-            // the material page offers the materials (11) and the mapping names (12)
-            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { 12, "Name", "", Norm, 0 });
-            // the project options: cadastral community, plot and entry number, plot size and ratios
-            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { 55, "Gemarkung", "", Norm, 0 }, new object[] { 56, "Grundstück", "", Norm, 0 }, new object[] { 57, "Einlage", "", Norm, 0 });
-            Rows("CALROREX_CAD_VALUE_KIND", new object[] { 288, "Grundstücksgrösse", "", Norm, 0 }, new object[] { 277, "GRZ", "", Norm, 0 }, new object[] { 276, "GFZ", "", Norm, 0 });
-            ArCalcCadConfig.InitConfig(true);
-        }
-
         public ArCalcMain Start()
         {
             foreach (string table in new[] { "CALROREX_CAD_OPTION_PRESET", "CALROREX_CAD_OPTION_PRESET_VALUE", "CALROREX_CAD_OPTION_PROJECT",
@@ -272,6 +262,8 @@ namespace EnterpriseApps.Tests
             using (var dlg = new ConfigDlg())
             {
                 dlg.Show();
+                // the page offers the material and the name attribute of the master data
+                Assert.Equal(new[] { "Material", "Name" }, Field<ComboBox>(dlg, "cbxAttrId").Items.Cast<CadAttributeIdMod>().Select(a => a.Name));
                 // a new material group, named in the tree
                 Call(dlg, "btnGroupNew_Click", null, EventArgs.Empty);
                 var tree = Field<ArCalcTreeView>(dlg, "tvMaterial");
