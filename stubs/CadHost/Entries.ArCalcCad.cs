@@ -1,6 +1,7 @@
 // Stand-in of the native CAD program: how it starts the calculation model of 003_ArCalcCad on the
-// CAD database (setting CadDb): catalogues and projects, reports of the report folders (setting
-// ReportPaths) and the text data exchange.
+// CAD database (setting CadDb) with its drawing written (CadDrawing.cs): catalogues and projects and
+// the text data exchange. The reports of the report folders (setting ReportPaths) are listed and
+// written by the report dialog of 005 (entry ArCalcReports).
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,10 +11,10 @@ namespace CadHost
 {
     static class ArCalcCadEntries
     {
-        /// <summary>Opens the CAD database and reads the catalogues, as the host does before any calculation.</summary>
+        /// <summary>Opens the CAD database with the drawing and reads the catalogues, as the host does before any calculation.</summary>
         static void OpenCalculation()
         {
-            ArDotNetEntries.OpenCadDatabase();
+            CadDrawing.Open();
             ArCalcCadConfig.InitConfig(false);
         }
 
@@ -24,19 +25,6 @@ namespace CadHost
             var projects = ArCalcCadConfig.GetProjects(arDotNet.Provider.Cad.DB.Get().Norm);
             MessageBox.Show(owner, $"DB {ArCalcCadConfig.DBVersion}\n" + string.Join("\n",
                 projects.Values.Select(p => $"{p.Number} {p.Name}: {string.Join(", ", p.Variants.Values)}")), "Projects");
-        }
-
-        [Entry("003 ArCalcCad", "CalcReports")]
-        static void ReportList(Form owner)
-        {
-            OpenCalculation();
-            var list = new ListBox { Dock = DockStyle.Fill };
-            list.Items.AddRange(Reports.GetList(false).Where(r => r.Valid && !r.Hidden).ToArray<object>());
-            var form = new Form { Text = "Reports", Width = 500, Height = 400 };
-            // a double click creates the report and opens it
-            list.DoubleClick += (s, e) => (list.SelectedItem as ExcelReport)?.CreateExcel(true, string.Empty, null, null, false, true);
-            form.Controls.Add(list);
-            form.Show(owner);
         }
 
         [Entry("003 ArCalcCad", "CalcDataImport")]

@@ -3,7 +3,7 @@
 // list and detail panels, forwards its menu commands, tells it about changed CAD objects and
 // drops on the drawing, and ends it with the CAD session. The drawing is a list of the variant's
 // CAD ids; the project and drawing come from the settings ArCalcProject and ArCalcDrawing (else
-// the first project of the norm and its first variant).
+// the drawing the host has open, see CadDrawing.cs).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,7 +11,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ArCalcCad;
 using ArCalcDotNetDll;
-using arDotNet.Provider.Cad;
 using CutilDotNet.Clipboard;
 using DbInterfaceDotNet.Layer;
 
@@ -26,7 +25,7 @@ namespace CadHost
         {
             if (arCalcMain == null)
             {
-                ArDotNetEntries.OpenCadDatabase();
+                CadDrawing.Open();
                 string connectionString = HostSettings.Get("CadDb");
                 arCalcMain = new ArCalcMain();
                 arCalcMain.InitDB(DatabaseConnection.DatabaseType.MySql, connectionString, connectionString, "DE-CH", false);
@@ -43,9 +42,8 @@ namespace CadHost
             drawing = HostSettings.Get("ArCalcDrawing");
             if (string.IsNullOrEmpty(project))
             {
-                CadVariantMod first = ArCalcCadConfig.GetProjects(DB.Get().Norm).Values.FirstOrDefault(p => p.Variants.Count > 0);
-                project = first?.Number;
-                drawing = first?.Variants.Values.First();
+                project = HostSettings.Get("ArProject");
+                drawing = HostSettings.Get("ArVariant");
             }
             return !string.IsNullOrEmpty(project);
         }
