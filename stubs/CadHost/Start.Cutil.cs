@@ -2,6 +2,7 @@
 // native side of Cutil2dll), from the host's settings.
 using System;
 using System.IO;
+using System.Linq;
 using CutilDotNet;
 using CutilDotNet.Helper;
 using CutilDotNet.Util;
@@ -12,9 +13,9 @@ namespace CadHost
     {
         static bool cutilStarted;
 
-        /// <summary>A path setting, relative to CadHost.exe.</summary>
-        public static string HostPath(string key) =>
-            Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), HostSettings.Get(key) ?? "");
+        /// <summary>A path setting (or paths separated by ';'), relative to CadHost.exe.</summary>
+        public static string HostPath(string key) => string.Join(";", (HostSettings.Get(key) ?? "").Split(';')
+            .Select(path => Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), path)));
 
         static void StartCutil()
         {
@@ -22,7 +23,7 @@ namespace CadHost
                 return;
             cutilStarted = true;
             // the cost catalogue's Server.ini (ArCalc2Dll's GetServerIniPath) is written from setting EkgDb
-            Cutil2dll.NativeHost.Init(key => key == "MessageFolder" ? HostPath(key) : key == "ServerIni" ? ServerIni.Write() : HostSettings.Get(key));
+            Cutil2dll.NativeHost.Init(key => key == "MessageFolder" || key == "ReportPaths" ? HostPath(key) : key == "ServerIni" ? ServerIni.Write() : HostSettings.Get(key));
             Cutil.Init(HostSettings.Get("CadVersion"), HostPath("HD_U"), HostPath("HD_USR"), HostSettings.Get("HD_LA"), HostPath("LogFile"));
             Cutil.InitODBC(HostSettings.Get("OdbcDsn"));
             Cutil.SetProgramVersionInfo(HostSettings.Get("ProgramVersionInfo"));

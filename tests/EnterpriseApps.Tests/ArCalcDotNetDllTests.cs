@@ -578,6 +578,48 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void ReportEntryListsTheShippedReportsAndWritesTheWallsOfTheState()
+        {
+            string output = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arcalc_out_" + Guid.NewGuid().ToString("N"))).FullName;
+            // the wall is of the state the dialog offers first (Bestand)
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT_ATTRIBUTE", new object[] { 2, 52, 48, 0, "existence" });
+            CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+            ExcelReportStatus status = null;
+            try
+            {
+                Answering(() => Program.Open("ArCalcReports", null), form =>
+                {
+                    if (!(form is ReportDlg dlg))
+                        return false;
+                    var list = Field<ListBox>(dlg, "lbxReports");
+                    Assert.Equal(new[] { "1.1Räume", "1.2Wände", "9.1Synonyme" }, list.Items.Cast<object>().Select(r => r.ToString()));
+                    list.ClearSelected();
+                    list.SelectedIndex = 1;
+                    dlg.DestinationPath = output;
+                    dlg.OpenReports = false;
+                    dlg.Silent = ReportDlg.eSilent.Yes;
+                    Call(dlg, "buttonCreate_Click", null, EventArgs.Empty);
+                    status = dlg.ReportStatusList.Single();
+                    dlg.Close();
+                    return true;
+                });
+                Assert.True(status.Success == ExcelReportStatus.eSuccess.Yes, status.ToString());
+                using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(Directory.GetFiles(output, "*.xlsx").Single(), false))
+                {
+                    string text = doc.WorkbookPart.SharedStringTablePart.SharedStringTable.InnerText;
+                    Assert.Contains("Wände", text);
+                    Assert.Contains("W1", text);
+                    Assert.Contains("Kalksandstein", text);
+                }
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ATTRIBUTE_ID = 52");
+                Directory.Delete(output, true);
+            }
+        }
+
+        [Fact]
         public void UnknownMaterialsOfTheDrawingJoinAGroup()
         {
             ArCalcCadFixture.Rows("CALROREX_CAD_SUBST_UNKNOWN", new object[] { 1, 1, ArCalcCadFixture.Material, "Porenbeton" });
