@@ -25,16 +25,6 @@ namespace EnterpriseApps.Tests
     {
         public ArCalcMain Main { get; private set; }
 
-        public ArCalcDotNetDllFixture()
-        {
-            // the material page offers the materials (11) and the mapping names (12)
-            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { 12, "Name", "", Norm, 0 });
-            // the project options: cadastral community, plot and entry number, plot size and ratios
-            Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { 55, "Gemarkung", "", Norm, 0 }, new object[] { 56, "Grundstück", "", Norm, 0 }, new object[] { 57, "Einlage", "", Norm, 0 });
-            Rows("CALROREX_CAD_VALUE_KIND", new object[] { 288, "Grundstücksgrösse", "", Norm, 0 }, new object[] { 277, "GRZ", "", Norm, 0 }, new object[] { 276, "GFZ", "", Norm, 0 });
-            ArCalcCadConfig.InitConfig(true);
-        }
-
         public ArCalcMain Start()
         {
             foreach (string table in new[] { "CALROREX_CAD_OPTION_PRESET", "CALROREX_CAD_OPTION_PRESET_VALUE", "CALROREX_CAD_OPTION_PROJECT",
@@ -272,6 +262,8 @@ namespace EnterpriseApps.Tests
             using (var dlg = new ConfigDlg())
             {
                 dlg.Show();
+                // the page offers the material and the name attribute of the master data
+                Assert.Equal(new[] { "Material", "Name" }, Field<ComboBox>(dlg, "cbxAttrId").Items.Cast<CadAttributeIdMod>().Select(a => a.Name));
                 // a new material group, named in the tree
                 Call(dlg, "btnGroupNew_Click", null, EventArgs.Empty);
                 var tree = Field<ArCalcTreeView>(dlg, "tvMaterial");
@@ -606,6 +598,48 @@ namespace EnterpriseApps.Tests
             {
                 Cutil2dll.NativeHost.Setting = setting;
                 Directory.Delete(reports, true);
+            }
+        }
+
+        [Fact]
+        public void ReportEntryListsTheShippedReportsAndWritesTheWallsOfTheState()
+        {
+            string output = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arcalc_out_" + Guid.NewGuid().ToString("N"))).FullName;
+            // the wall is of the state the dialog offers first (Bestand)
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT_ATTRIBUTE", new object[] { 2, 52, 48, 0, "existence" });
+            CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+            ExcelReportStatus status = null;
+            try
+            {
+                Answering(() => Program.Open("ArCalcReports", null), form =>
+                {
+                    if (!(form is ReportDlg dlg))
+                        return false;
+                    var list = Field<ListBox>(dlg, "lbxReports");
+                    Assert.Equal(new[] { "1.1Räume", "1.2Wände", "9.1Synonyme" }, list.Items.Cast<object>().Select(r => r.ToString()));
+                    list.ClearSelected();
+                    list.SelectedIndex = 1;
+                    dlg.DestinationPath = output;
+                    dlg.OpenReports = false;
+                    dlg.Silent = ReportDlg.eSilent.Yes;
+                    Call(dlg, "buttonCreate_Click", null, EventArgs.Empty);
+                    status = dlg.ReportStatusList.Single();
+                    dlg.Close();
+                    return true;
+                });
+                Assert.True(status.Success == ExcelReportStatus.eSuccess.Yes, status.ToString());
+                using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(Directory.GetFiles(output, "*.xlsx").Single(), false))
+                {
+                    string text = doc.WorkbookPart.SharedStringTablePart.SharedStringTable.InnerText;
+                    Assert.Contains("Wände", text);
+                    Assert.Contains("W1", text);
+                    Assert.Contains("Kalksandstein", text);
+                }
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ATTRIBUTE_ID = 52");
+                Directory.Delete(output, true);
             }
         }
 
