@@ -11,6 +11,11 @@ INSERT IGNORE INTO CALROREX_CAD_ATTRIBUTE_ID (ATTRIBUTE_ID, NAME, DESCRIPTION, N
   (55, 'CadastralCommunity', '', 0, 0), (56, 'PropertyNumber', '', 0, 0), (57, 'EntryNumber', '', 0, 0),
   (70, 'EPD', '', 0, 0), (71, 'DPP', '', 0, 0), (102, 'EPD source', '', 0, 0), (103, 'DPP source', '', 0, 0);
 
+-- A data set of the user's own (a free attribute, prefix "free"), that the AR property page's
+-- "Neu > Datensatz" offers.
+INSERT IGNORE INTO CALROREX_CAD_ATTRIBUTE_ID (ATTRIBUTE_ID, NAME, DESCRIPTION, NORM_ID, LANGUAGE_ID) VALUES
+  (1001, 'free::Remark', '', 0, 0);
+
 -- Attribute values: outside no/yes, and the object states that reports look up by neutral name.
 INSERT IGNORE INTO CALROREX_CAD_ATTRIBUTE_VALUE (ATTRIBUTE_VALUE_ID, ATTRIBUTE_ID, OBJECT_KIND_ID, NAME, DESCRIPTION, LANGUAGE_ID) VALUES
   (75, 8, 0, 'No', '', 0), (76, 8, 0, 'Yes', '', 0),

@@ -52,8 +52,8 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void PropertyPageOffersWhatTheSelectionAllowsAndAddsPickedDataSetsToItsValidObjects()
         {
-            ArCalcCadFixture.Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { 901, "free::Farbe", "", ArCalcCadFixture.Norm, 0 },
-                                  new object[] { 902, "ifc::Hersteller", "", ArCalcCadFixture.Norm, 0 });
+            // the shipped data set free::Remark and a free attribute of an IFC import
+            ArCalcCadFixture.Rows("CALROREX_CAD_ATTRIBUTE_ID", new object[] { 902, "ifc::Hersteller", "", ArCalcCadFixture.Norm, 0 });
             // a new CAD session: the catalogues are read when the program opens the calculation database
             ArCalcCadConfig.IsInitialized = false;
             try
@@ -71,7 +71,7 @@ namespace EnterpriseApps.Tests
                     AddDataSets(form, Cmd.CommandAddNewRecord);
                     MgrPropertySelectionIter* selection = Ar2DllEntries.Selection;
                     foreach (int pat in new[] { 0, 1 })
-                        Assert.Equal(new[] { "2:free::Farbe", "2:ifc::Hersteller", "4:free::Farbe" }, Wrapper.ObObject_getDataSets_ptr(selection->pats[pat]).OrderBy(s => s));
+                        Assert.Equal(new[] { "2:free::Remark", "2:ifc::Hersteller", "4:free::Remark" }, Wrapper.ObObject_getDataSets_ptr(selection->pats[pat]).OrderBy(s => s));
                     Assert.Empty(Wrapper.ObObject_getDataSets_ptr(selection->pats[2]));   // a dimension has no properties
 
                     // the filter command shows the filter field; a filter keeps the matching rows and their group
@@ -83,7 +83,7 @@ namespace EnterpriseApps.Tests
             }
             finally
             {
-                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_ATTRIBUTE_ID WHERE ATTRIBUTE_ID > 900");
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_ATTRIBUTE_ID WHERE ATTRIBUTE_ID = 902");
                 CadAttributeIdBroker.ReadAttributeIds();
             }
         }
