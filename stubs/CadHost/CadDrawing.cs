@@ -30,7 +30,7 @@ namespace CadHost
                 for (int i = 0; i < storeys.Length; i++)
                     database.UpdateStorey(database.CheckStorey(buildingId, storeys[i]), i, storeys[i], 0, 0, 0, 0, 0);
             }
-            // "cadId:objectKind:building:storey:valueKind=value,$attribute=text,...;..."
+            // "cadId:objectKind:building:storey:valueKind=value[|formula],$attribute=text,...;..."
             foreach (string[] o in Split(HostSettings.Get("DrawingObjects"), ';').Select(o => o.Split(':')))
             {
                 int storey = database.GetStoreyId(database.GetBuildingId(project, variant, o[2]), o[3]);
@@ -39,7 +39,12 @@ namespace CadHost
                 {
                     if (!item[0].StartsWith("$"))
                     {
-                        database.AddObjectValue(id, int.Parse(item[0]), 0, double.Parse(item[1], CultureInfo.InvariantCulture));
+                        // "value" or "value|formula" (the formula the value was calculated with)
+                        string[] value = item[1].Split('|');
+                        double result = double.Parse(value[0], CultureInfo.InvariantCulture);
+                        int valueId = database.AddObjectValue(id, int.Parse(item[0]), 0, result);
+                        if (value.Length > 1)
+                            database.AddObjectValueFormula(id, valueId, 0, 1, 0, o[0], value[1], result, null);
                         continue;
                     }
                     int attribute = int.Parse(item[0].Substring(1));

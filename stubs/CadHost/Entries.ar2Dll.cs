@@ -117,11 +117,12 @@ namespace CadHost
         }
 
         /// <summary>
-        /// Opens a calculation database as the program does when a drawing is loaded: database,
-        /// catalogues, then the drawing's project and file.
+        /// Opens a calculation database as the program does when a drawing is loaded: the drawing
+        /// written where it is absent, database, catalogues, then the drawing's project and file.
         /// </summary>
         public static T OpenCalcDatabase<T>(string name, T database) where T : AcDatabaseCalcMgrBase
         {
+            CadDrawing.Open();
             string connectionString = HostSettings.Get("CadDb");
             Databases.TryGetValue(name, out var old);
             old?.Dispose();
