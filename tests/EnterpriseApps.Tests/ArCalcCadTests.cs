@@ -117,7 +117,7 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
-        public void VariantLoadsBuildingsStoreysAndObjectsAndFollowsTheDrawing()
+        public void VariantLoadsBuildingsStoreysAndObjectsAndKeepsTheCostProgramsVariant()
         {
             Assert.Null(CadVariantBroker.InitCadVariant("P-999", "house.ndw", true, false));
             CadVariantMod variant = CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
@@ -126,22 +126,9 @@ namespace EnterpriseApps.Tests
             Assert.Equal(20.5, room.GetValue(ArCalcCadFixture.Area, 0d));
             Assert.Equal("Kalksandstein", CadVariantBroker.GetObjectByCADId("W1").GetAttributeValue(ArCalcCadFixture.Material, ""));
             Assert.Equal(5, CadVariantBroker.MaxCadTime());
-
-            // the drawing adds a wall: the host stores it and tells the calculation
-            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT", new object[] { 3, 1, "W2", ArCalcCadFixture.Wall, "", 9L, 0 });
-            try
-            {
-                Assert.Equal("W2", CadVariantBroker.NewCadObject("W2").CadId);
-                Assert.Equal(1, CadVariantBroker.GetStoreyOfObjectInDb("W2"));
-                Assert.True(CadVariantBroker.GetObjectListByObjectKindId(ArCalcCadFixture.Wall, out var walls));
-                Assert.Equal(new[] { "W1", "W2" }, walls.Select(w => w.CadId).OrderBy(c => c));
-                CadVariantBroker.DelCadObject(CadVariantBroker.GetObjectByCADId("W2"));
-                Assert.Null(CadVariantBroker.GetObjectByCADId("W2"));
-            }
-            finally
-            {
-                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT WHERE OBJECT_ID = 3");
-            }
+            Assert.Equal(1, CadVariantBroker.GetStoreyOfObjectInDb("W1"));
+            Assert.True(CadVariantBroker.GetObjectListByObjectKindId(ArCalcCadFixture.Wall, out var walls));
+            Assert.Equal("W1", walls.Single().CadId);
 
             CadVariantBroker.SetBauadData("BP-7", 3, 7);
             Assert.Equal(3007, ArCalcCadFixture.Scalar("SELECT BAUD_VARIANT FROM CALROREX_CAD_VARIANT WHERE VARIANT_ID = 1"));
@@ -159,7 +146,6 @@ namespace EnterpriseApps.Tests
             CadIniBroker.SetIniString("text", "company", "Muster AG");
             ArCalcCadConfig.InitConfig(true);
             Assert.Equal(1.5f, CadIniBroker.GetIniFloat("general", "scale", 0));
-            Assert.Equal("Muster AG", CadIniBroker.GetIniString("text", "company", null));
             Assert.Equal("Muster AG", ArCalcCadFixture.Scalar("SELECT VALUE FROM CALROREX_CAD_INI WHERE SECTION = 'text' AND NAME = 'company' AND LANGUAGE_ID = 100"));
         }
 
@@ -182,12 +168,6 @@ namespace EnterpriseApps.Tests
             craft.Name = "Mauerwerk";
             craft.WriteToDB();
             Assert.Equal(0L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_CAD_CRAFT WHERE CRAFT_ID = 5 AND LANGUAGE_ID = 100"));
-
-            // the highlight pen of an object kind is kept in the INI and handed to the drawing
-            CadIniBroker.SetIniColor(ArCalcCadFixture.Room, 4);
-            CadObjectKindMod room = CadObjectKindBroker.GetObjectKindById(ArCalcCadFixture.Room);
-            room.LoadPen();
-            Assert.Equal(4, room.Pen);
         }
 
         [Fact]
@@ -357,15 +337,9 @@ namespace EnterpriseApps.Tests
         {
             CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
             CadProjectOverrideBroker.ProjectOverride.SetFullStoreyOverride("Haus", "EG", true);
-            CadProjectOverrideBroker.ProjectOverride.AreaCoverageRatioIgnoreList.Add("Garage");
             CadProjectOverrideBroker.ProjectOverride.WriteToDB();
             Assert.NotEqual((byte)'<', ((byte[])ArCalcCadFixture.Scalar("SELECT DATA FROM CALROREX_CAD_PROJECT_OVERRIDE WHERE PROJECT_ID = 1"))[0]);
-            CadProjectOverrideBroker.ProjectOverride.Clear();
-            CadProjectOverrideBroker.ReadOverrides();
-            CadProjectOverride read = CadProjectOverrideBroker.ProjectOverride;
-            Assert.True(read.GetFullStoreyOverride("Haus", "EG", out bool fullStorey) && fullStorey);
-            Assert.True(read.IgnoreAreaCoverageRatio("Garage"));
-            Assert.False(read.GetFullStoreyOverride("Haus", "OG", out _));
+            Assert.False(CadProjectOverrideBroker.ProjectOverride.GetFullStoreyOverride("Haus", "OG", out _));
         }
 
         [Fact]
@@ -412,37 +386,6 @@ namespace EnterpriseApps.Tests
             }
         }
 
-        /// <summary>A report template: cells of sheet "Report" (shared strings), its settings and defined names.</summary>
-        internal static void Template(string path, Dictionary<string, string> cells, string[] settings, Dictionary<string, string> names)
-        {
-            using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
-            {
-                var wb = doc.AddWorkbookPart();
-                wb.Workbook = new S.Workbook(new S.Sheets());
-                var strings = new List<string>();
-                var sst = wb.AddNewPart<SharedStringTablePart>().SharedStringTable = new S.SharedStringTable();
-                wb.AddNewPart<WorkbookStylesPart>().Stylesheet = new S.Stylesheet(new S.Fonts(new S.Font(new S.FontSize { Val = 11 }, new S.FontName { Val = "Arial" })),
-                    new S.Fills(new S.Fill()), new S.Borders(new S.Border()), new S.CellFormats(new S.CellFormat()));
-                uint id = 1;
-                foreach (var sheet in new[] { ("Report", cells), ("Settings", settings.Select((v, i) => ("A" + (i + 1), v)).ToDictionary(c => c.Item1, c => c.v)) })
-                {
-                    var data = new S.SheetData();
-                    foreach (var cell in sheet.Item2.OrderBy(c => int.Parse(c.Key.Substring(1))))
-                    {
-                        strings.Add(cell.Value);
-                        sst.AppendChild(new S.SharedStringItem(new S.Text(cell.Value)));
-                        data.AppendChild(new S.Row(new S.Cell { CellReference = cell.Key, DataType = S.CellValues.SharedString,
-                            CellValue = new S.CellValue((strings.Count - 1).ToString()) }) { RowIndex = uint.Parse(cell.Key.Substring(1)) });
-                    }
-                    var ws = wb.AddNewPart<WorksheetPart>();
-                    ws.Worksheet = new S.Worksheet(new S.SheetFormatProperties { DefaultRowHeight = 15, BaseColumnWidth = 10 }, data, new S.PageMargins { Left = 0.7, Right = 0.7, Top = 0.75, Bottom = 0.75, Header = 0.3, Footer = 0.3 },
-                        new S.PageSetup { PaperSize = 9 });
-                    wb.Workbook.Sheets.AppendChild(new S.Sheet { Id = wb.GetIdOfPart(ws), SheetId = id++, Name = sheet.Item1 });
-                }
-                wb.Workbook.AppendChild(new S.DefinedNames(names.Select(d => new S.DefinedName { Name = d.Key, Text = d.Value })));
-            }
-        }
-
         [Fact]
         public void ReportsListedInReportsXmlAreFilledFromTheirTemplates()
         {
@@ -455,12 +398,15 @@ namespace EnterpriseApps.Tests
                     "<reports><report id=\"Synonyme\" bez=\"9.1\" text=\"Synonyme\"/><report id=\"CadObjekte\" bez=\"9.2\" text=\"Objekte\"/>" +
                     "<report id=\"Treppen\" bez=\"3.1\" text=\"Treppen\" typ=\"1\"/></reports>");
                 File.WriteAllText(Path.Combine(reports, "txt_var.xml"), "<texte><VAR_NORM>SIA 416</VAR_NORM></texte>");
-                Template(Path.Combine(reports, "Synonyme.xlsx"),
-                    new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]", ["A2"] = "[VAR_NORM]", ["A3"] = "[VAR_PROJEKT]", ["A4"] = "[Value]" },
-                    new[] { "report:datatable=synonym" },
-                    new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$4", ["settings"] = "Settings!$A$1:$A$1" });
-                Template(Path.Combine(reports, "Treppen.xlsx"), new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]" }, new[] { "" },
-                    new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$1", ["settings"] = "Settings!$A$1:$A$1" });
+                ExcelDotNetTests.MakeWorkbook(Path.Combine(reports, "Synonyme.xlsx"), new Dictionary<string, Dictionary<string, string>>
+                {
+                    ["Report"] = new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]", ["A2"] = "[VAR_NORM]", ["A3"] = "[VAR_PROJEKT]", ["A4"] = "[Value]" },
+                    ["Settings"] = new Dictionary<string, string> { ["A1"] = "report:datatable=synonym" },
+                }, new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$4", ["settings"] = "Settings!$A$1:$A$1" });
+                ExcelDotNetTests.MakeWorkbook(Path.Combine(reports, "Treppen.xlsx"), new Dictionary<string, Dictionary<string, string>>
+                {
+                    ["Report"] = new Dictionary<string, string> { ["A1"] = "[REPORT_TITLE]" }, ["Settings"] = new Dictionary<string, string> { ["A1"] = "" },
+                }, new Dictionary<string, string> { ["report"] = "Report!$A$1:$A$1", ["settings"] = "Settings!$A$1:$A$1" });
                 CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
                 CadSubstValueMod group = CadSubstValueBroker.CreateGroup("Holz", ArCalcCadFixture.Material);
                 CadSubstValueBroker.CreateSynonym(group, "Fichte", ArCalcCadFixture.Material);

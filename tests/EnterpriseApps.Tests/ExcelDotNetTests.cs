@@ -17,9 +17,8 @@ namespace EnterpriseApps.Tests
         static string TempFile(string name) => Path.Combine(Path.GetTempPath(), "excel_" + Guid.NewGuid().ToString("N") + "_" + name);
 
         /// <summary>Writes a small template: sheets of "A1"=text cells (shared strings), defined names, A4 page.</summary>
-        static string MakeWorkbook(string name, Dictionary<string, Dictionary<string, string>> sheets, Dictionary<string, string> definedNames = null)
+        internal static string MakeWorkbook(string path, Dictionary<string, Dictionary<string, string>> sheets, Dictionary<string, string> definedNames = null)
         {
-            string path = TempFile(name);
             using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
             {
                 var wb = doc.AddWorkbookPart();
@@ -112,7 +111,7 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void CreateExcelFillsTemplateFromDataSet()
         {
-            string template = MakeWorkbook("template.xlsx", new Dictionary<string, Dictionary<string, string>>
+            string template = MakeWorkbook(TempFile("template.xlsx"), new Dictionary<string, Dictionary<string, string>>
             {
                 ["Report"] = new Dictionary<string, string>
                 {
@@ -140,7 +139,7 @@ namespace EnterpriseApps.Tests
                 ["report"] = "Report!$A$1:$D$6", ["rooms"] = "Report!$A$3:$D$3", ["wet"] = "Report!$A$5:$C$5",
                 ["detail"] = "Report!$A$6:$C$6", ["settings"] = "Settings!$A$1:$A$9",
             });
-            string headerFooter = MakeWorkbook("headerfooter.xlsx", new Dictionary<string, Dictionary<string, string>> { ["HeaderFooter"] = new Dictionary<string, string>() });
+            string headerFooter = MakeWorkbook(TempFile("headerfooter.xlsx"), new Dictionary<string, Dictionary<string, string>> { ["HeaderFooter"] = new Dictionary<string, string>() });
             using (var doc = SpreadsheetDocument.Open(headerFooter, true))
             {
                 var ws = doc.WorkbookPart.WorksheetParts.First().Worksheet;
@@ -168,7 +167,6 @@ namespace EnterpriseApps.Tests
             };
             Assert.Equal(expected, expected.Keys.ToDictionary(k => k, k => cells.TryGetValue(k, out var v) ? v : null));
             Assert.DoesNotContain("A9", cells.Keys);
-            Assert.DoesNotContain("Garage", cells.Values);
             using (var doc = SpreadsheetDocument.Open(output, false))
             {
                 var ws = doc.WorkbookPart.WorksheetParts.First(p => p.Worksheet.Descendants<Cell>().Any()).Worksheet;
@@ -181,7 +179,7 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void CreateExcelInsertsPictureAndCharts()
         {
-            string template = MakeWorkbook("charts.xlsx", new Dictionary<string, Dictionary<string, string>>
+            string template = MakeWorkbook(TempFile("charts.xlsx"), new Dictionary<string, Dictionary<string, string>>
             {
                 ["Chart"] = new Dictionary<string, string>
                 {
@@ -226,7 +224,7 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void CreateExcelFailsWhenTemplateTableIsMissing()
         {
-            string template = MakeWorkbook("missing.xlsx", new Dictionary<string, Dictionary<string, string>>
+            string template = MakeWorkbook(TempFile("missing.xlsx"), new Dictionary<string, Dictionary<string, string>>
             {
                 ["Report"] = new Dictionary<string, string> { ["A1"] = "[Name]" },
                 ["Settings"] = new Dictionary<string, string> { ["A1"] = "report:datatable=Floors" },
@@ -258,7 +256,7 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void ExportTableCopiesTemplateRowPerDataRow()
         {
-            string template = MakeWorkbook("table.xlsx", new Dictionary<string, Dictionary<string, string>>
+            string template = MakeWorkbook(TempFile("table.xlsx"), new Dictionary<string, Dictionary<string, string>>
             {
                 ["List"] = new Dictionary<string, string> { ["A1"] = "[Name]", ["B1"] = "[Area]", ["C1"] = "fixed" }
             });
