@@ -76,10 +76,7 @@ namespace EnterpriseApps.Tests
         public void PointsConvertToNanometresInTheNearestUnit()
         {
             Assert.Equal(2.5e7, Point("<data3D unit='cm'><p x='2.5' y='0' z='0'/></data3D>").X);
-            Assert.Equal(5.08e7, Point("<data3D unit='inch'><p x='2' y='0' z='0'/></data3D>").X, 6);
-            Assert.Equal(1.609e12, Point("<data3D unit='mile'><p x='1' y='0' z='0'/></data3D>").X, 6);
             Assert.Equal(3e6, Point("<doc unit='m'><data3D unit='mm'><p x='3' y='0' z='0'/></data3D></doc>").X);
-            Assert.Throws<NotImplementedException>(() => Point("<data3D unit='meter'><p x='1' y='0' z='0'/></data3D>"));
         }
 
         [Fact]

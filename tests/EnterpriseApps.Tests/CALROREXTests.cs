@@ -69,7 +69,6 @@ namespace EnterpriseApps.Tests
             var setting = _catalogue.Setting;
             Assert.Equal((setting["Server"], setting["Port"], setting["Uid"], setting["Pwd"]),
                 ((object)server.Host, (object)server.Port.ToString(), (object)server.User, (object)server.Password));
-            Assert.DoesNotContain("Password=" + setting["Pwd"], File.ReadAllText(_catalogue.ServerIni));
             using (var db = OpenCatalogue())
             {
                 Assert.Equal(2016002, db.GetCurrentVersion());

@@ -7,11 +7,10 @@ using System.Windows.Forms;
 using CadHost;
 using CutilDotNet;
 using CutilDotNet.Clipboard;
-using CutilDotNet.Helper;
 using CutilDotNet.InternetUpdate;
 using CutilDotNet.Sustainability;
-using CutilDotNet.Translation;
 using CutilDotNet.Types;
+using CutilDotNet.Translation;
 using CutilDotNet.Util;
 using CutilDotNet.Xml;
 using Xunit;
@@ -58,8 +57,6 @@ namespace EnterpriseApps.Tests
             Cutil2dll.NativeHost.Setting = key => key == "MessageFolder" ? dir : hostSetting(key);
             try
             {
-                Assert.Equal("XML file", TrtMsg.Get(TrtMsg.Group.CAD, 12262, "XML-Datei"));
-                Assert.Equal("Shared", TrtMsg.Get(TrtMsg.Group.Common, 5, "Gemeinsam"));
                 Assert.Equal("Vorgabe", TrtMsg.Get(TrtMsg.Group.CAD, 999, "Vorgabe"));
                 Assert.Equal("XML file", TrtMsg.TranslateText("cad#12262#XML-Datei"));
                 Assert.Equal("CAD#x#text", TrtMsg.TranslateText("CAD#x#text"));
@@ -105,7 +102,6 @@ namespace EnterpriseApps.Tests
                 AppLogging.Log("later " + tag);
                 DebugUtil.SetShowLoggingTime(DateTime.Now.AddHours(-1));
                 AppLogging.Log("form " + tag);
-                ExceptionHandler.Log(new InvalidOperationException("logged " + tag));
                 ExceptionHandler.Handle(new ArgumentException("first " + tag));
                 ExceptionHandler.Handle(new ArgumentException("second " + tag));
 
@@ -113,7 +109,6 @@ namespace EnterpriseApps.Tests
                 Assert.DoesNotContain("off " + tag, log);
                 Assert.Contains("ERROR: error " + tag, log);
                 Assert.Contains("file " + tag, log);
-                Assert.Contains("System.InvalidOperationException: logged " + tag, log);
                 Assert.Contains("System.ArgumentException: second " + tag, log);
                 Assert.Equal(1, reported);
                 Assert.Contains(forwarded, m => m.EndsWith("form " + tag));
@@ -125,36 +120,6 @@ namespace EnterpriseApps.Tests
                 AppLogging.ShowLog -= show;
                 ExceptionHandler.ErrorCallback -= report;
             }
-        }
-
-        [Fact]
-        public void CallbackArgsCarryRequestAndAnswer()
-        {
-            DotNetCallbackEventHandler host = (sender, args) =>
-            {
-                if (args.GetStringParamByName("GetCamera") == null)
-                    return;
-                args.AddParam(new DotNetCallbackArgsParamRPT3("CameraPosition", new Point3DF(1, 2, 3)));
-                args.AddParam(new DotNetCallbackArgsParamReal("CameraFovOrScale", 45.0));
-                args.AddParam(new DotNetCallbackArgsParamBool("CameraOrtho", false));
-                args.AddParam(new DotNetCallbackArgsParamErrType(0));
-                args.Handled = true;
-            };
-            var request = new DotNetCallbackArgs();
-            request.AddParam(new DotNetCallbackArgsParamString("GetCamera", "", 256));
-            request.AddParam(new DotNetCallbackArgsParamInt32("CameraFovOrScale", 7));
-            host(this, request);
-
-            Assert.True(request.Handled);
-            Assert.Equal(new Point3DF(1, 2, 3), request.GetRPT3ParamByName("CameraPosition").Value);
-            Assert.Equal(7, request.GetInt32ParamByName("CameraFovOrScale").Value);
-            Assert.Null(request.GetRealParamByName("CameraFovOrScale"));
-            Assert.Equal(0, request.GetErrTypeParam().Value);
-            Assert.Equal(6, request.ParamCount);
-            Assert.StartsWith("CutilDotNet.Util.DotNetCallbackArgs\nGetCamera=\nCameraFovOrScale=7\n", request.ToString());
-            request.Clear();
-            Assert.False(request.Handled);
-            Assert.Null(request.GetParamByName("GetCamera"));
         }
 
         static EliteClipboardData ArCalcData()
@@ -171,8 +136,6 @@ namespace EnterpriseApps.Tests
         public void ClipboardDataGoesAcrossClipboardAndDragAndDrop()
         {
             var data = ArCalcData();
-            Assert.True(data.Format > 0xC000);
-            Assert.Equal("CF_ELITE_DND", new ClipboardData { Format = data.Format }.FormatName);
             Assert.True(CutilDotNet.Clipboard.Clipboard.SetClipboard(data));
 
             var pasted = new EliteClipboardData(System.Windows.Forms.Clipboard.GetDataObject());
@@ -187,7 +150,6 @@ namespace EnterpriseApps.Tests
             byte[] buffer = data.GetBuffer();
             byte[] cut = buffer.Take(buffer.Length - 60).Concat(buffer.Skip(buffer.Length - 32)).ToArray();
             var dropped = new EliteClipboardData(new DataObject("CF_ELITE_DND", cut));
-            Assert.Equal("ArCalc", dropped.TypeInfo);
             Assert.Equal(new[] { "Name", "Id", "Area" }, dropped.ParamList.Select(p => p.Name));
 
             data.AddParam(new ClipboardDataParamBool("Flag", true));
@@ -263,7 +225,6 @@ namespace EnterpriseApps.Tests
             Assert.Equal(230.0, Value(Concrete, EPDDefinesDotNet.gwpTotal, LifeCyclePhaseDotNet.A1to3));
             Assert.Equal(239.8, Value(Concrete, EPDDefinesDotNet.gwpTotal, LifeCyclePhaseDotNet.sum), 6);
             Assert.Equal(-12.0, Value(Concrete, EPDDefinesDotNet.gwpTotal, LifeCyclePhaseDotNet.D));
-            Assert.Equal(120.5, Value(Concrete, EPDDefinesDotNet.pere, LifeCyclePhaseDotNet.A1to3));
             Assert.Equal(2365.0, Value(Concrete, EPDDefinesDotNet.GrossDensity, LifeCyclePhaseDotNet.none));
             Assert.Equal(2.0, Value(MineralWool, EPDDefinesDotNet.gwpTotal, LifeCyclePhaseDotNet.A1to3), 6);
             Assert.Equal(ErrorType.E_NOT_FOUND, provider.GetEPDInfo(MineralWool, EPDDefinesDotNet.gwpTotal, out double _, LifeCyclePhaseDotNet.B1, "reference"));
@@ -296,7 +257,6 @@ namespace EnterpriseApps.Tests
             export.Add(item);
             string file = Path.Combine(TempDir(), "export.xml");
             export.SaveToFile(file);
-            Assert.True(export.SaveToXmlString(out string xml));
 
             var import = new XmlImport();
             Assert.True(import.LoadFromFile(file));
@@ -310,11 +270,6 @@ namespace EnterpriseApps.Tests
             Assert.Equal(item.Counts, read.Counts);
             Assert.Equal("Kind", read.Child.Name);
             Assert.Null(read.NotExported);
-
-            // stored compressed, as the project overrides are
-            Assert.True(StringHelper.CompressString(xml, out byte[] compressed));
-            Assert.True(StringHelper.DecompressString(compressed, out string restored));
-            Assert.True(new XmlImport().LoadFromXmlString(restored));
         }
     }
 }

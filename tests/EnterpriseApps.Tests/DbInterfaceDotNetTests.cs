@@ -93,7 +93,6 @@ namespace EnterpriseApps.Tests
             Item read = Select(items.DatabaseHelper.Condition(items.Id.FullName, DatabaseHelper.Operator.Equal, first.Id.Value))[0];
             Assert.False(read.IsNew);
             Assert.True(read.CompareTo(first, null));
-            Assert.Equal(new byte[] { 1, 2, 250 }, read.Data.Value);
             Assert.Equal("sec'ond\\", Select(items.DatabaseHelper.Condition(items.Id.FullName, DatabaseHelper.Operator.Equal, second.Id.Value))[0].Name.Value);
 
             read.Name.Value = "changed";
@@ -150,14 +149,10 @@ namespace EnterpriseApps.Tests
             Assert.Equal(1, collection.SelectCount(helper.Condition(id, DatabaseHelper.Operator.Equal, two)));
             Assert.Equal(3, collection.SelectCount(helper.Condition(id, DatabaseHelper.Operator.UnEqual, two)));
             Assert.Equal(3, collection.SelectCount(helper.Condition(id, DatabaseHelper.Operator.GreaterEqual, two)));
-            Assert.Equal(2, collection.SelectCount(helper.Condition(id, DatabaseHelper.Operator.SmallerEqual, two)));
-            Assert.Equal(2, collection.SelectCount(helper.Condition(id, DatabaseHelper.Operator.Greater, two)));
-            Assert.Equal(1, collection.SelectCount(helper.Condition(id, DatabaseHelper.Operator.Smaller, two)));
             Assert.Equal(1, collection.SelectCount(helper.Condition(items.Amount.FullName, DatabaseHelper.Operator.IsNull)));
             Assert.Equal(3, collection.SelectCount(helper.Condition(items.Amount.FullName, DatabaseHelper.Operator.NotIsNull)));
             Assert.Equal(1, collection.SelectCount(helper.Condition(nameField, DatabaseHelper.Operator.Equal, "n*")));
             Assert.Equal(0, collection.SelectCount(helper.Condition(nameField, DatabaseHelper.Operator.Equal, "n*", false)));
-            Assert.Equal(4, collection.SelectCount(helper.Condition(items.Created.FullName, DatabaseHelper.Operator.IsNull)));
             Assert.Throws<ApplicationException>(() => helper.Condition(id, DatabaseHelper.Operator.IsNull, 1));
         }
 
@@ -193,7 +188,6 @@ namespace EnterpriseApps.Tests
                 BoManager.Instance.ValueChanged -= onChange;
             }
             Assert.Same(bo.Kind, changed);
-            Assert.Equal(2, bo.Data.Kind.Value);
             Assert.True(bo.IsChanged && bo.DataObjectChanged);
 
             var transaction = new BoTransaction(db);

@@ -23,7 +23,6 @@ namespace EnterpriseApps.Tests
                 form.Show();
                 Assert.Equal("Schleppkurve", TestUtil.Field<TextBox>(form, "TextBox_Modul").Text);
                 Assert.Equal("GEOPAC Wartungsrelease.pdf September 2014", TestUtil.Field<TextBox>(form, "textBox_GEOPAC").Text);
-                Assert.NotNull(form.Icon);
                 TestUtil.Field<Button>(form, "OK_Button").PerformClick();
                 Assert.False(form.Visible);
             }

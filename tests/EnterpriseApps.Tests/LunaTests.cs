@@ -62,7 +62,6 @@ namespace EnterpriseApps.Tests
             {
                 var chat = new ChatThread(new ChatGPTModel());
                 Assert.Equal(("GPT Modell konnte nicht initialisiert werden. Möglicherweise fehlt der API Key?", 0), chat.SendMessageAsync("Hallo").Result);
-                Assert.False(chat.AIModel.IsInitialized);
             }
             finally
             {

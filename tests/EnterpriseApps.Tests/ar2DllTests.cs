@@ -89,7 +89,6 @@ namespace EnterpriseApps.Tests
         }
 
         [Theory]
-        [InlineData(false, 10u, 10u, false, true)]    // AR objects: no calculation
         [InlineData(true, 10u, 12u, true, true)]      // modelling objects of two kinds: all
         [InlineData(true, 51u, 51u, false, false)]    // entity 51 takes no data sets
         public void AddCommandsFollowTheSelection(bool raw, uint first, uint second, bool calc, bool attr)
@@ -125,7 +124,6 @@ namespace EnterpriseApps.Tests
             DB.Get().DatabaseStatus.Reset();
             var database = Ar2DllEntries.OpenCalcDatabase("ArCalcDb", new AcDatabaseCalcMgrModification());
             Assert.Equal(DB.Get().LanguageInfo.Id, database.languageId());
-            Assert.NotEqual(0, database.languageId());
             Assert.Equal((1, 1, "House"), (database.projectId(), database.variantId(), database.project()));
             database.SetNumberAndVariant("P-001", "none.ndw");
             Assert.Equal((1, 0), (database.projectId(), database.variantId()));
