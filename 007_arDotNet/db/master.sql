@@ -48,3 +48,7 @@ INSERT IGNORE INTO CALROREX_CAD_CRAFT (CRAFT_ID, NAME, DESCRIPTION, LANGUAGE_ID,
 
 -- The EBKP norm of the cost catalogues (ArCalcCost): norm 1 from catalogue version 10 on.
 INSERT IGNORE INTO CALROREX_EBKP_NORM_VERSION (NORM_ID, VERSION_MIN) VALUES (1, 10);
+
+-- The version of the database (DatabaseManagerCad.GetDbVersion), 1.0: the main version the host
+-- opens it with (CadHost: ArDotNetEntries.MajorVersion).
+INSERT IGNORE INTO CALROREX_CAD_DB_PROPERTY (ID, NAME, VALUE) VALUES (1, 'VERSION_MAJOR', 1), (2, 'VERSION_MINOR', 0);

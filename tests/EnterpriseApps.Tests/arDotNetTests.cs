@@ -19,7 +19,7 @@ namespace EnterpriseApps.Tests
     /// </summary>
     public class arDotNetTests : IClassFixture<arDotNetTests.CadDatabase>
     {
-        /// <summary>The CAD database as the host opens it at start, in DE-CH, at the host's version.</summary>
+        /// <summary>The CAD database as the host opens it at start, in DE-CH, at its shipped version.</summary>
         public class CadDatabase
         {
             public readonly AcDatabaseCalc Calc;
@@ -28,7 +28,6 @@ namespace EnterpriseApps.Tests
             {
                 Program.Start();
                 Calc = ArDotNetEntries.OpenCadDatabase("de_CH");
-                DB.Get().SetDbVersion(false, ArDotNetEntries.MajorVersion, 0);
             }
         }
 
