@@ -38,6 +38,8 @@ namespace ar2Dll
                         AddObject(kindNode, cadObject, false);
                     if (kindNode->child == null)
                         Wrapper.UtCDisplayTree_removeItem_ptr(kindNode);
+                    else
+                        Wrapper.UtCDisplayTree_expandItem_ptr(kindNode, 1);
                 }
             }
             else

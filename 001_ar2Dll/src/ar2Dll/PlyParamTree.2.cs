@@ -224,11 +224,16 @@ namespace ar2Dll
     /// <summary>The display tree node of each row.</summary>
     private readonly Dictionary<UserControlElementItemData, IntPtr> nodes_ = new Dictionary<UserControlElementItemData, IntPtr>();
 
-    /// <summary>Shows the nodes below root: one row per node with its text, colour and expanded state.</summary>
+    /// <summary>
+    /// Shows the root as the tree's first row, which the panel's tree hides, and below it one row per
+    /// node with its text, colour and expanded state.
+    /// </summary>
     public unsafe void Fill(UtCDisplayTreeItem* root, Func<UserControlElementTreeMgrAnalysisItemDataBase> newItem)
     {
       this.Clear();
-      AddItems(this.GetUserControlElementTree().Items, root->child, newItem);
+      UserControlElementTreeMgrAnalysisItemDataBase rootItem = newItem();
+      this.GetUserControlElementTree().Items.Add(rootItem);
+      AddItems(rootItem.Items, root->child, newItem);
     }
 
     public override void Clear()

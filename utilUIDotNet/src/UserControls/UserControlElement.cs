@@ -372,7 +372,8 @@ namespace utilUIDotNet.UserControls
                 control.Bounds = new Rectangle(item.Location.X + AutoScrollPosition.X, item.Location.Y + AutoScrollPosition.Y, ItemWidth(item), item.Size.Height);
                 if (UpdateStyle)
                     control.Font = Font;
-                control.Visible = true;
+                // A row of no height shows nothing; under Mono its window would keep its last size.
+                control.Visible = item.Size.Height > 0;
             }
             ResumeLayout();
             Invalidate(true);

@@ -7,11 +7,11 @@ namespace utilUIDotNet.UserControls
 {
     /// <summary>
     /// An element whose rows form a tree: each level is indented by LevelShifting (or the shift
-    /// DefineLevelShifting gives from a level on); collapsed rows hide their children.
+    /// DefineLevelShifting gives a level); collapsed rows hide their children.
     /// </summary>
     public class UserControlElementTree : UserControlElement
     {
-        private int shiftFromLevel = int.MaxValue;
+        private int definedLevel = -1;
         private int definedShift;
         private bool autoHeight;
 
@@ -48,10 +48,10 @@ namespace utilUIDotNet.UserControls
             }
         }
 
-        /// <summary>From the level on, a level is indented by the given shift instead of LevelShifting.</summary>
+        /// <summary>The level is indented by the given shift instead of LevelShifting.</summary>
         protected void DefineLevelShifting(int level, int shifting)
         {
-            shiftFromLevel = level;
+            definedLevel = level;
             definedShift = shifting;
         }
 
@@ -72,7 +72,7 @@ namespace utilUIDotNet.UserControls
                 {
                     UserControlElementTreeItemData parent = treeItem.ParentCollection?.ParentItem;
                     if (parent != null)
-                        x = parent.Location.X + (treeItem.Level >= shiftFromLevel ? definedShift : LevelShifting);
+                        x = parent.Location.X + (treeItem.Level == definedLevel ? definedShift : LevelShifting);
                     x = GetItemPosX(treeItem, x);
                 }
                 item.Location = new Point(x, y);
