@@ -142,6 +142,21 @@ namespace CadHost
         }
     }
 
+    /// <summary>The program's storey manager: "Zur Baumansicht wechseln" (1021) shows the panel's tree.</summary>
+    public class HostStoreyMgr : HostMgr
+    {
+        public HostStoreyMgr() : base(() => new FormMgrStorey())
+        {
+        }
+
+        protected override void Handle(object sender, DotNetCallbackArgs args)
+        {
+            base.Handle(sender, args);
+            if ((args as UserControlElement.ToolStripDropDownItemEventArgs)?.Command == MgrStoreyContextMenuCommand.TreeView)
+                ((FormMgrStorey)GetFormMgrBase()).DisplayStyle = FormMgrStorey.DisplayStyleType.Tree;
+        }
+    }
+
     public static class CadUIDllEntries
     {
         /// <summary>The managers opened last, by entry name (the program keeps them for its session).</summary>
@@ -185,7 +200,7 @@ namespace CadHost
         [Entry("009 cadUIDotNet", "MgrStorey")]
         static void MgrStorey(Form owner)
         {
-            var form = (FormMgrStorey)Open("MgrStorey", () => new FormMgrStorey(), owner).GetFormMgrBase();
+            var form = (FormMgrStorey)OpenManager("MgrStorey", new HostStoreyMgr(), owner);
             var drawing = new CallArCalc2Dll();
             foreach (string building in drawing.GetBuildingList())
             {

@@ -16,6 +16,7 @@ using CadHost;
 using CutilDotNet.Util;
 using Microsoft.Win32;
 using utilUIDotNet.Controls.Basic;
+using utilUIDotNet.UserControls;
 using utilUIDotNet.UserControls.Basic;
 using Xunit;
 
@@ -161,9 +162,15 @@ namespace EnterpriseApps.Tests
             using (var owner = Owner())
             {
                 Program.Open("MgrStorey", owner);
-                var form = (FormMgrStorey)CadUIDllEntries.Managers["MgrStorey"].GetFormMgrBase();
-                form.DisplayStyle = FormMgrStorey.DisplayStyleType.Tree;
+                var mgr = (HostStoreyMgr)CadUIDllEntries.Managers["MgrStorey"];
+                var form = (FormMgrStorey)mgr.GetFormMgrBase();
+                // the panel's menu, Einstellungen > "Zur Baumansicht wechseln": the program answers with the tree, the command arrives once
+                TestUtil.Call(form.Table, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                var settings = form.MgrStoreyContextMenu.ControlContextMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => Equals(i.Tag, MgrStoreyContextMenuCommand.DisplayMenu));
+                var tree = settings.DropDownItems.OfType<ToolStripMenuItem>().Single(i => Equals(i.Tag, MgrStoreyContextMenuCommand.TreeView));
+                TestUtil.Call(settings.DropDown, "OnItemClicked", new ToolStripItemClickedEventArgs(tree));
                 Assert.True(form.Tree.Visible && !form.Table.Visible);
+                Assert.Equal(new[] { 1021 }, mgr.Received.Select(r => r.Args).OfType<UserControlElement.ToolStripDropDownItemEventArgs>().Select(a => a.Command));
                 form.DisplayStyle = FormMgrStorey.DisplayStyleType.Table;
                 Assert.True(form.Table.Visible && !form.Tree.Visible);
                 // the storeys of the drawing's buildings (setting Buildings "Haus:EG,OG")

@@ -286,10 +286,16 @@ namespace utilUIDotNet.UserControls
 
         private void ShowMenu(ContextMenuStrip menu, Control control, Point location, UserControlElementItemData itemData)
         {
+            // The menu and the drop-downs of its submenus: each raises the clicks of its own items.
+            List<ToolStrip> strips = new List<ToolStrip> { menu };
+            for (int i = 0; i < strips.Count; i++)
+                foreach (ToolStripItem item in strips[i].Items)
+                    if (item is ToolStripDropDownItem dropDownItem && dropDownItem.HasDropDownItems)
+                        strips.Add(dropDownItem.DropDown);
             ToolStripItemClickedEventHandler clicked = null;
             clicked = (s, e) =>
             {
-                menu.ItemClicked -= clicked;
+                ((ToolStrip)s).ItemClicked -= clicked;
                 if (e.ClickedItem is ToolStripDropDownItem dropDownItem)
                 {
                     if (itemData?.Control != null)
@@ -298,8 +304,8 @@ namespace utilUIDotNet.UserControls
                         ExecuteToolStripDropDownItem(dropDownItem);
                 }
             };
-            menu.ItemClicked += clicked;
-            menu.Closed += (s, e) => BeginInvoke(new Action(() => menu.ItemClicked -= clicked));
+            strips.ForEach(strip => strip.ItemClicked += clicked);
+            menu.Closed += (s, e) => BeginInvoke(new Action(() => strips.ForEach(strip => strip.ItemClicked -= clicked)));
             menu.Show(control, location);
         }
 
