@@ -137,12 +137,16 @@ namespace EnterpriseApps.Tests
                 Program.Open("CalcStructureAnalysis", owner);
                 var form = (FormMgrAnalysisAcCalcStructure)CadUIDllEntries.Managers["CalcStructureAnalysis"].GetFormMgrBase();
                 string room = CadVariantBroker.GetObjectByCADId("R1").DisplayText, wall = CadVariantBroker.GetObjectByCADId("W1").DisplayText;
-                Assert.Equal(new[] { "Haus", "EG", room, wall }.OrderBy(s => s), Rows(form.Tree).OrderBy(s => s));
-                Assert.Equal("Haus", Rows(form.Tree)[0]);
+                // the first row is the display tree's root, which the window hides; each level below is indented
+                Assert.Equal(new[] { "Haus", "EG", room, wall }.OrderBy(s => s), Rows(form.Tree).Skip(1).OrderBy(s => s));
+                Assert.Equal(new[] { "", "Haus" }, Rows(form.Tree).Take(2).Select(s => s ?? ""));
+                Assert.Equal(new[] { 0, 0, 8, 16 }, form.Tree.AllItemList.Take(4).Select(i => i.Location.X));
 
-                // the object kind view, through the window's tool strip and the program
+                // the object kind view, through the window's tool strip and the program: kinds open, every row
+                // but the hidden root shown
                 form.Controls.OfType<ControlToolStrip>().First().Items[2].PerformClick();
-                Assert.Equal(new[] { "Raum", room, "Wall", wall }, Rows(form.Tree));
+                Assert.Equal(new[] { "Raum", room, "Wall", wall }, Rows(form.Tree).Skip(1));
+                Assert.Equal(new[] { false, true, true, true, true }, form.Tree.AllItemList.Select(i => i.Control?.Visible == true));
             }
         }
 
@@ -190,9 +194,9 @@ namespace EnterpriseApps.Tests
                     Program.Open("CalcModificationAnalysis", owner);
                     var form = (FormMgrAnalysisAcCalcModification)CadUIDllEntries.Managers["CalcModificationAnalysis"].GetFormMgrBase();
                     var rows = form.Tree.AllItemList.Cast<UserControlElementTreeMgrAnalysisItemDataBase>().ToList();
-                    Assert.Equal(new[] { "Haus / EG", "Raum 1.01", assigned + " (1)", "frei", protocol + " (3)" }, rows.Select(r => r.Text));
-                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), rows[2].TextColor.ToArgb());
-                    Assert.Equal(System.Drawing.Color.Green.ToArgb(), rows[4].TextColor.ToArgb());
+                    Assert.Equal(new[] { "Haus / EG", "Raum 1.01", assigned + " (1)", "frei", protocol + " (3)" }, rows.Skip(1).Select(r => r.Text));
+                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), rows[3].TextColor.ToArgb());
+                    Assert.Equal(System.Drawing.Color.Green.ToArgb(), rows[5].TextColor.ToArgb());
                 }
             }
             finally
