@@ -305,7 +305,13 @@ namespace utilUIDotNet.UserControls
                 }
             };
             strips.ForEach(strip => strip.ItemClicked += clicked);
-            menu.Closed += (s, e) => BeginInvoke(new Action(() => strips.ForEach(strip => strip.ItemClicked -= clicked)));
+            ToolStripDropDownClosedEventHandler closed = null;
+            closed = (s, e) =>
+            {
+                menu.Closed -= closed;
+                BeginInvoke(new Action(() => strips.ForEach(strip => strip.ItemClicked -= clicked)));
+            };
+            menu.Closed += closed;
             menu.Show(control, location);
         }
 
