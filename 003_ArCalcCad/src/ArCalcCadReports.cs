@@ -70,6 +70,10 @@ namespace ArCalcCad
             bool allReports = CadIniBroker.GetIniInt("general", "all_reports", 0) > 0;
             foreach (XmlNode child in node.ChildNodes)
             {
+               if (child.NodeType != XmlNodeType.Element)
+               {
+                  continue;
+               }
                // Filtered reports are still added but marked hidden. Among duplicates the one from
                // the earlier path wins, since paths are read in list order.
                bool isFiltered = !Filter(GetReportType(child), allReports);
