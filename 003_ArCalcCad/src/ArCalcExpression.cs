@@ -229,6 +229,10 @@ namespace ArCalcCad
 				if(Sym != ArCalcScanner.Symbol.eEOF) 
 				{
 					IOperand operand = Expression();
+					if(Scan.Error == C_ERR_None && operand == null)
+						Scan.Mark(C_ERR_Incomplete);
+					else if(Scan.Error == C_ERR_None && Sym != ArCalcScanner.Symbol.eEOF)
+						Scan.Mark(C_ERR_IncorrectFactor);
 					if(Scan.Error == C_ERR_None && operand != null) 
 					{
 						// The final operand must hold a double. A logical result makes the cast
@@ -276,6 +280,10 @@ namespace ArCalcCad
 				if(Sym != ArCalcScanner.Symbol.eEOF) 
 				{
 					IOperand operand = Expression();
+					if(Scan.Error == C_ERR_None && operand == null)
+						Scan.Mark(C_ERR_Incomplete);
+					else if(Scan.Error == C_ERR_None && Sym != ArCalcScanner.Symbol.eEOF)
+						Scan.Mark(C_ERR_IncorrectFactor);
 
 					if(Scan.Error == C_ERR_None && operand != null) 
 					{
@@ -567,7 +575,7 @@ namespace ArCalcCad
 				Sym = Scan.GetSymbol();
 
 				// An operator at the end of the text returns null without marking an error. Eval
-				// then returns whatever Scan.Error holds, and res keeps its default.
+				// then marks the formula as incomplete, and res keeps its default.
 				if(Sym == ArCalcScanner.Symbol.eEOF)
 					return null;
 				IOperand righthand = SimpleFactor();
@@ -963,9 +971,8 @@ namespace ArCalcCad
                             }
                         }
                     }
-                    // If the name was not found, fac is still null. Concatenating null gives the
-                    // empty string, so the result becomes "." followed by the craft id.
-                    if (craftName.Length > 0)
+                    // If the name was not found, fac stays null and the conversion fails.
+                    if (fac != null && craftName.Length > 0)
                         fac = fac + "." + craftName;
 
 				}
