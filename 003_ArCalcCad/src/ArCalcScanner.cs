@@ -444,7 +444,7 @@ namespace ArCalcCad
       // Keys must be upper-case because Ident is upper-cased before lookup.
       KeyTab = new Dictionary<string, Symbol>
       {
-        { "x", Symbol.eTimes },   // AutoCades Ersatz für sternchen (*)
+        { "X", Symbol.eTimes },   // AutoCades Ersatz für sternchen (*)
 
         { "UND", Symbol.eAnd },
         { "ODER", Symbol.eOr },
