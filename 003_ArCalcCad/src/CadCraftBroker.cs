@@ -61,6 +61,9 @@ namespace ArCalcCad {
 				craftMod = new CadCraftMod(dataObjectCadCraft.CraftId.Value);
 				craftMod.Name = dataObjectCadCraft.Name.Value;
 				craftMod.Description = dataObjectCadCraft.Description.Value;
+				if (languageInfo.IsMasterLanguage()) {
+					craftMod.NeutralName = dataObjectCadCraft.Name.Value.Trim();
+				}
 				Crafts.Add(craftMod.Id, craftMod);
 				return craftMod;
 			}
