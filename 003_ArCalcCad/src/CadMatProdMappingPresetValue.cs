@@ -43,11 +43,12 @@ namespace ArCalcCad {
 			TimeStamp = DateTime.UtcNow.Ticks;
 		}
 		public CadMatProdMappingPresetValueMod(CadMatProdMappingPresetValueMod presetValue) : base(presetValue) {
-			Preset = presetValue.Preset;
+			PresetInternal = presetValue.PresetInternal;
+			PresetIdInternal = presetValue.PresetIdInternal;
 			OriginalMapping = presetValue.OriginalMapping;
 		}
 		public CadMatProdMappingPresetValueMod(DataObjectMatProdMappingPresetValue doPresetValue) : base(doPresetValue) {
-			Preset = CadMatProdMappingPresetBroker.Get(doPresetValue.PresetId.Value);
+			PresetId = doPresetValue.PresetId.Value;
 		}
 
 		public override string ToString() { return PresetId + " - " + base.ToString(); }
