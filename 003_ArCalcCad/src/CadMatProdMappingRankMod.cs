@@ -147,7 +147,7 @@ namespace ArCalcCad
 
       return
         Guid    == mapping.Material.Guid &&
-        Context == mapping.Context.ObjectKind.NeutralName &&
+        Context == mapping.Context.Name &&
         Source  == mapping.Source &&
         Type    == mapping.Type;
     }
