@@ -96,9 +96,12 @@ public static class CadObjectBroker {
                     if (dataCadPreviewTypes[k].PictureId.Value ==
                         dataCadPictures[i].PictureId.Value) {
                         using (MemoryStream picture = new MemoryStream(dataCadPictures[i].Picture.Value)) {
-                            Image img = Image.FromStream(picture);
-                            // The image is created from the stream while it is still open inside
-                            // the using block.
+                            Image img;
+                            using (Image source = Image.FromStream(picture)) {
+                                img = new Bitmap(source);
+                            }
+                            // The image is copied from the stream while it is still open inside
+                            // the using block, so it does not depend on the stream afterwards.
                             htPreviewTypePictures.Add(dataCadPreviewTypes[k].PreviewTypeId.Value, img);
                         }
 
