@@ -1217,11 +1217,11 @@ namespace ArCalcCad
 
             ArCalcExpression expression = new ArCalcExpression();
             // Formula variables are named by the value-kind id as text, for example kind 17
-            // becomes "17". Two values of the same kind with different crafts would throw on Add.
+            // becomes "17". For two values of the same kind with different crafts, the last one read is used.
             Dictionary<string, double> vars = new Dictionary<string, double>();
             foreach (CadObjectValueMod val in this.Values.Values)
             {
-                vars.Add(val.ValueKindId.ToString(), val.Value);
+                vars[val.ValueKindId.ToString()] = val.Value;
             }
 
             if (formula.Length > 0)
@@ -1494,10 +1494,10 @@ namespace ArCalcCad
                     this.m_formulas = obj.m_formulas;
                     this.SubObjects = obj.SubObjects;
                     this.RelObjects = obj.RelObjects;
-                    // Both attribute trees are copied into this object's existing trees. They must
-                    // already have been created, because the lazy getters are bypassed here.
-                    this.m_attrTree.CopyFrom(obj.m_attrTree);
-                    this.m_calcAttrTree.CopyFrom(obj.m_calcAttrTree);
+                    // Both attribute trees are copied into this object's trees. The lazy getters
+                    // create them first if needed.
+                    this.AttrTree.CopyFrom(obj.AttrTree);
+                    this.CalcAttrTree.CopyFrom(obj.CalcAttrTree);
                     return true;
                 }
             }
