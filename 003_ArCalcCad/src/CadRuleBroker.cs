@@ -373,9 +373,18 @@ namespace ArCalcCad
                 }
             }
             // Wenn nicht, dann hinzufügen:
-            CadRuleParameterMod newRuleParameter = CreateRuleParameter(ruleId, paramNo, paramName);
-            // CreateRuleParameter returns null when the key is marked deleted or already cached,
-            // and then the value is silently not stored.
+            string key = CadRuleParameterMod.GetKey(ruleId, paramNo, paramName);
+            CadRuleParameterMod newRuleParameter;
+            if (m_deletedRuleParameters.RemoveAll(k => k == key) > 0) {
+                // Key marked deleted: cache it again; WriteToDB below overwrites the record of the current language.
+                newRuleParameter = new CadRuleParameterMod(0) { RuleId = ruleId, ParamNo = paramNo, ParamName = paramName };
+                RuleParameters.Add(key, newRuleParameter);
+            }
+            else {
+                newRuleParameter = CreateRuleParameter(ruleId, paramNo, paramName);
+            }
+            // CreateRuleParameter returns null when the key is already cached, and then the
+            // value is silently not stored.
             if (newRuleParameter != null) {
                 newRuleParameter.ParamValue = paramVal;
                 WriteToDB(newRuleParameter, DbInterfaceDotNet.Provider.LanguageState.SaveRec);
