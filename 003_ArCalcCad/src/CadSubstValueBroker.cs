@@ -268,10 +268,9 @@ namespace ArCalcCad
             // Groups
             foreach (CadSubstValueMod group in Groups.Values)
             {
-                // The group test respects attrId, but the synonym lookup below ignores it. A
-                // matching synonym in a group of another attribute is returned.
+                // Both the group test and the synonym lookup below respect attrId.
                 if (group.Value == value && group.AttrId == attrId) return group;
-                else
+                else if (group.AttrId == attrId)
                 {
                     // Synonyms
                     CadSubstValueMod synonym = group.GetSynonym(value);
@@ -382,6 +381,8 @@ namespace ArCalcCad
                 bool synonym = group != null;
                 // 1.1. Check if the value already exists
                 CadSubstValueMod val = GetSubstValue(value, attrId, synonym);
+                // A synonym that AddSynonym below would reject, as the value or a synonym of another group, is not stored
+                if (synonym && Groups.Values.Any(g => g != group && (g.Value == value || g.Synonyms.Values.Any(s => s.Value == value)))) return null;
                 // 1.2. Add dummy value for group or synonym
                 if (val == null)
                 {
