@@ -677,12 +677,18 @@ namespace ArCalcCad
 
 						// Keys that match no case stay empty and are ignored by
 						// SetBasicQuantities. When several objects carry the same value kind, the
-						// last one read wins; values are not summed.
-						SetBasicQuantities( strKey, value.Value );
+						// values are summed.
+						SetBasicQuantities( strKey, ( m_basicQuantities.TryGetValue( strKey, out double prev ) ? prev : 0 ) + value.Value );
 					}
 				}
 
 				SetBasicQuantities( key34, awe );
+
+				// Außenfassade unter Terrain aus CAD-Objekten
+				SetBasicQuantities( keyAWFU, awu );
+
+				// Außenfassade über Terrain aus CAD-Objekten
+				SetBasicQuantities( keyAWFO, awo );
 
 				// Außenwandfläche gesamt
 				if( BasicQuantities.ContainsKey( keyAWFU ) && BasicQuantities.ContainsKey( keyAWFO ) )
@@ -693,12 +699,6 @@ namespace ArCalcCad
 				// Flächen aus Kostenbuchungen
 				// C1.3, C1.4, C1.5
 				SetBasicQuantities( keyBOF, bdp+bgp+nbp );
-
-				// Außenfassade unter Terrain aus CAD-Objekten
-				SetBasicQuantities( keyAWFU, awu );
-
-				// Außenfassade über Terrain aus CAD-Objekten
-				SetBasicQuantities( keyAWFO, awo );
 				
 			}
 		}
