@@ -121,6 +121,17 @@ namespace ArCalcCad
                         CadSubstValueBroker.DeleteGroup(deletedSubstValue);
                         ++CountDel;
                     }
+                    // Materials freed by the deletions above are now added to their group.
+                    foreach (SubstItem substItem in SubstItems) {
+                        if (substItem.CadSubstValue != null) {
+                            foreach (Item item in substItem.Items) {
+                                if (item.CadSubstValue == null && !SubstValueExists(item.Material)) {
+                                    item.CadSubstValue = CadSubstValueBroker.CreateSynonym(substItem.CadSubstValue, item.Material, substItem.AttributeId);
+                                    ++CountChg;
+                                }
+                            }
+                        }
+                    }
                 }
             }
         }
@@ -135,7 +146,9 @@ namespace ArCalcCad
                 SubstItems.Add(substItem);
                 while (!line.EndOfLine) {
                     var material = line.ReadString();
-                    substItem.Items.Add(new Item(material));
+                    if (!string.IsNullOrEmpty(material)) {
+                        substItem.Items.Add(new Item(material));
+                    }
                 }
             }
         }
