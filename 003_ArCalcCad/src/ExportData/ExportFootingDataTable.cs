@@ -63,6 +63,7 @@ namespace ArCalcCad.ExportData
             if (result)
             {
                 AddColumn(dataTable, cFormSortColumnName, typeof(int));
+                AddColumn(dataTable, cFormColumnName, typeof(string));
 
                 AddColumn(dataTable, cParentKindSortColumnName, typeof(int));
                 AddColumn(dataTable, cParentKindTextColumnName, typeof(string));
