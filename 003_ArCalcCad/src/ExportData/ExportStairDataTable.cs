@@ -129,10 +129,10 @@ namespace ArCalcCad.ExportData
 
 					if(stairProjection > 0)
 					{
-						// Example: total height 2 and product 2 give atan(1), so 45° and each
+						// Example: step height 0.2 and step length 0.2 give atan(1), so 45° and each
 						// diagonal divided by about 0.707. Cos is positive here, since atan stays
 						// within ±90°.
-						double			stairAngle = Math.Atan(cadObjectMod.GetValue(CadObjectValueMod.cGesamthoehe_m, 0.0) / stairProjection);
+						double			stairAngle = Math.Atan(stairHeight / stairLength);
 						double			stairCos = Math.Cos(stairAngle);
 
 						SetValue(dataRow, cAngleColumnName, stairAngle * 180 / Math.PI);
