@@ -154,10 +154,8 @@ namespace ArCalcCad
                             ddiff *= revDiffDigits;
                         }
 
-                        if (ca == '0') ++zerosa;
-                        else zerosa = 0;
-                        if (cb == '0') ++zerosb;
-                        else zerosb = 0;
+                        if (ia >= la) zerosa = ca == '0' ? zerosa + 1 : 0;
+                        if (ib >= lb) zerosb = cb == '0' ? zerosb + 1 : 0;
 
                         ia--;
                         ib--;
