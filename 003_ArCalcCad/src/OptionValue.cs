@@ -65,7 +65,7 @@ namespace ArCalcCad
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj) && obj is OptionValue o && o == this;
+            return obj is OptionValue o && o == this;
         }
 
         public override int GetHashCode()
