@@ -82,12 +82,11 @@ namespace ArCalcCost
                                         }
                                         if (match)
                                         {
-                                            // Records the pair but does not leave the inner loop.
-                                            // Only the relation check on the existing rule, done
-                                            // once per outer rule, stops one existing rule from
-                                            // pairing with several imported rules in the same
-                                            // pass.
+                                            // Records the pair and leaves the inner loop, so one
+                                            // existing rule pairs with at most one imported rule
+                                            // in the same pass.
                                             relations.Add(new ImportRelation(costAssign, costAssignImported));
+                                            break;
                                         }
                                     }
                                 }
