@@ -1733,7 +1733,7 @@ namespace ArCalcDotNetDll
             // btnDelAllRules
             // 
             this.btnDelAllRules.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnDelAllRules.Location = new System.Drawing.Point(1618, 5);
+            this.btnDelAllRules.Location = new System.Drawing.Point(1131, 5);
             this.btnDelAllRules.Name = "btnDelAllRules";
             this.btnDelAllRules.Size = new System.Drawing.Size(152, 24);
             this.btnDelAllRules.TabIndex = 13;
