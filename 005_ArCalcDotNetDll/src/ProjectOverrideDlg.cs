@@ -197,6 +197,7 @@ namespace ArCalcDotNetDll
       Mode = GuiMode.NoUpdate;
       for( int i = 0; i < lbAreaCoverageRatio.Items.Count; i++)
         lbAreaCoverageRatio.Items[i].Checked = cbxAreaCoverageRatioAll.Checked;
+      WriteAreaCoverageRatio();
       Mode = GuiMode.Default;
 
       lbAreaCoverageRatio.EndUpdate();
@@ -299,11 +300,13 @@ namespace ArCalcDotNetDll
         }
 
         // The controls are refreshed even when loading or reading the file fails, so they always
-        // show the current ProjectOverride. NoUpdate is not set here, so checks set by
-        // ReadAreaCoverageRatio go through the ItemChecked handler.
+        // show the current ProjectOverride. NoUpdate is set here, so checks set by
+        // ReadAreaCoverageRatio do not go through the ItemChecked handler.
         UpdateFullStoreyGrid();
+        Mode = GuiMode.NoUpdate;
         ReadAreaCoverageRatio();
         UpdateAreaCoverageRatioAllCheckBox();
+        Mode = GuiMode.Default;
       }
     }
 
