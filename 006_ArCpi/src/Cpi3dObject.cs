@@ -217,7 +217,7 @@ namespace ArCpi
                     MinimalPoint = mChildren[0].GetMinimalPoint();
                 foreach (var item in mChildren)
                 {
-                    if (item.GetMinimalPoint().Length < MinimalPoint.Length)
+                    if (item.GetMinimalPoint() != null && (MinimalPoint == null || item.GetMinimalPoint().Length < MinimalPoint.Length))
                         MinimalPoint = item.GetMinimalPoint();
                 }
             }
