@@ -10,12 +10,20 @@ namespace ArCpi
     {
         public void AddTexture(List<double> vals)
         {
-            // mTexture is never created in this class, so it must be assigned before adding.
+            // mTexture is created on first use.
+            if (mTexture == null)
+            {
+                mTexture = new List<double>();
+            }
             mTexture.AddRange(vals);
         }
 
         public void AddTexture(double val)
         {
+            if (mTexture == null)
+            {
+                mTexture = new List<double>();
+            }
             mTexture.Add(val);
         }
 
