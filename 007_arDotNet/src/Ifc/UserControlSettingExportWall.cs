@@ -88,7 +88,7 @@ namespace arDotNet.Ifc
                 UInt32 num = UserControlSettingExportWall.EXPORT_WALL_MAX_CLIPPING_PLANES;
 
                 // Only digits within the uint range parse. Empty text, "-5", "abc" or a value
-                // above 4294967295 falls back to 20, and the setter then rewrites the box. Zero is
+                // above 4294967295 falls back to 20, and the box keeps the typed text. Zero is
                 // accepted. A leading zero is normalised, so "007" is shown as "7".
                 if (UInt32.TryParse(this.userControlTextBoxMaxClipping.Text, out num))
                 {
@@ -96,7 +96,7 @@ namespace arDotNet.Ifc
                 }
                 else
                 {
-                    this.WallMaxClipping = UserControlSettingExportWall.EXPORT_WALL_MAX_CLIPPING_PLANES;
+                    this.wallMaxClipping_ = UserControlSettingExportWall.EXPORT_WALL_MAX_CLIPPING_PLANES;
                 }
 
                 // Called after WallMaxClipping is updated, whether the input parsed or fell back.
