@@ -86,12 +86,12 @@ namespace arDotNet.Ifc4
 				// passes the parse and is kept.
 				if (UInt32.TryParse(userControlTextBoxMaxClipping.Text, out ul))
 				{
-					// Setting the property rewrites the text box, e.g. typing "007" leaves "7".
-					WallMaxClipping = ul;
+					// Only the field is set, so the text box keeps what the user typed.
+					wallMaxClipping_ = ul;
 				}
 				else
 				{
-					WallMaxClipping = (uint)EXPORT_WALL_MAX_CLIPPING_PLANES;
+					wallMaxClipping_ = (uint)EXPORT_WALL_MAX_CLIPPING_PLANES;
 				}
 				UpdateData();
 			}
