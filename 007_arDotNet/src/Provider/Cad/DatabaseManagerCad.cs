@@ -1110,11 +1110,15 @@ namespace arDotNet.Provider.Cad
         DataCollectionCadDbProperty dataCollectionCadDbProperty = NewDataCollectionCadDbProperty();
         dataCollectionCadDbProperty.SelectByName(name);
         // The commit happens only when rows were deleted. With nothing to delete, the started
-        // transaction is left uncommitted.
+        // transaction is cancelled.
         if (dataCollectionCadDbProperty.Count > 0)
         {
           dataCollectionCadDbProperty.Delete(transaction);
           transaction.Commit();
+        }
+        else
+        {
+          transaction.Cancel();
         }
 
         InitDbProperties();
