@@ -641,7 +641,8 @@ namespace cadUIDotNet.Dialogs.Customize
         /// <summary>
         /// Adds a command to menu "parent" and returns its index within that menu, or -1 if the
         /// name is empty or the menu index is out of range. A command id seen before in any menu
-        /// reuses the same CommandItem instance. The same object can therefore sit in several
+        /// reuses the same CommandItem instance, except for commands of the System type, which
+        /// always get their own instance. The same object can therefore sit in several
         /// menus, and every later check compares items by reference.
         /// </summary>
         public int AddCommand(string name, string toolTip, IntPtr symbol, int command, int parent, int type)
@@ -661,7 +662,7 @@ namespace cadUIDotNet.Dialogs.Customize
                 {
                     foreach (CommandItem item in menuItem.Items)
                     {
-                        if (item.Command == command)
+                        if (item.Command == command && type != Accelerator_Type_System)
                         {
                             cShared = item;
                             // The first non-zero symbol handle supplied for a shared command is
