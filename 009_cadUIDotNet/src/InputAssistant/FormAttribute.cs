@@ -1201,7 +1201,7 @@ namespace cadUIDotNet.InputAssistant
 
             Rectangle itemClientRectangle = ClientRectangle;
             itemClientRectangle.Height -= panelControl.Height;
-            if (!itemClientRectangle.Contains(e.ClipRectangle))
+            if (!itemClientRectangle.IntersectsWith(e.ClipRectangle))
             {
                 return;
             }
