@@ -371,7 +371,7 @@ namespace cadUIDotNet.InputAssistant
                 // active entry may scroll it again.
                 Reset();
                 for (int i = 0; i < cmdList.Count; i++)
-                    AddCommandControl(cmdList[i], bmpList[i], tipList[i], (i == activeCmd));
+                    AddCommandControl(cmdList[i], (i < bmpList.Count) ? bmpList[i] : "", (i < tipList.Count) ? tipList[i] : "", (i == activeCmd));
                 updateNeeded = true;
             }
             // This is true whenever the buttons were rebuilt or an active state changed.
