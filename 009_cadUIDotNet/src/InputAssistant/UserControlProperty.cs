@@ -48,6 +48,7 @@ namespace cadUIDotNet.InputAssistant
         private int selStartBeforeLostFocus;
         private int selLenBeforeLostFocus;
         private bool valMod;                            // user modified the value by typing
+        private string lastFormattedText;               // text last written by UpdateTextBoxValue
 
         private IContainer components;
         private ControlFlatButton buttonIcon;
@@ -118,7 +119,7 @@ namespace cadUIDotNet.InputAssistant
             UpdateWidthsByFont();
             UpdateSize();
 
-            // This static event keeps a reference to the control; the handler is not removed in
+            // This static event keeps a reference to the control until the handler is removed in
             // Dispose.
             utilUI.VisualStyle.StyleChanged += VisualStyle_StyleChanged;
         }
@@ -712,6 +713,7 @@ namespace cadUIDotNet.InputAssistant
                 // with the appended suffix.
                 this.textBoxValue.Text += this.labelUnit.Text;
             }
+            this.lastFormattedText = this.textBoxValue.Text;
         }
 
         private void buttonIcon_Click(object sender, EventArgs e)
@@ -775,8 +777,9 @@ namespace cadUIDotNet.InputAssistant
             this.selStartBeforeLostFocus = this.textBoxValue.SelectionStart;
             this.selLenBeforeLostFocus = this.textBoxValue.SelectionLength;
 
-            // Parses and then reformats, so the box shows the normalised value after editing.
-            UpdateValue();
+            // Parses when the text was changed and then reformats, so the box shows the normalised value after editing.
+            if (this.textBoxValue.Text != this.lastFormattedText)
+                UpdateValue();
             UpdateTextBoxValue();
 
             if(TextBoxValueLostFocus != null)
@@ -795,6 +798,10 @@ namespace cadUIDotNet.InputAssistant
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                utilUI.VisualStyle.StyleChanged -= VisualStyle_StyleChanged;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
