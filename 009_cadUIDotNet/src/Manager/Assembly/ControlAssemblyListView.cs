@@ -364,9 +364,12 @@ namespace cadUIDotNet.Manager.Assembly
                 // windows 11 Bug: contextmenü bleibt offen
                 contextMenuStripListViewItems.Capture = false;
                 contextMenuStripListViewItems.Close();
-                // No null check here: if nobody subscribes to ToolStripItemClicked, choosing
-                // ChangePath throws.
-                ToolStripItemClicked(this, e);
+                // If nobody subscribes to ToolStripItemClicked, choosing ChangePath only closes
+                // the menu.
+                if (ToolStripItemClicked != null)
+                {
+                    ToolStripItemClicked(this, e);
+                }
             }
             else if (tagString == "NoAction")
             {
