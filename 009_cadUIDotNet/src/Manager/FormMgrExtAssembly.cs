@@ -365,9 +365,9 @@ namespace cadUIDotNet.Manager
 				}
 
 				// For a multi-selection the shared path is narrowed item by item; the loop stops
-				// once it becomes empty. Characters are compared position by position and only
-				// equal ones are kept, so the result is not a strict common prefix: "C:\a\x1.asm"
-				// and "C:\b\x2.asm" give "C:\\x.asm" (position-wise matches only).
+				// once it becomes empty. Characters are compared position by position up to the
+				// first mismatch, so the result is the common prefix: "C:\a\x1.asm"
+				// and "C:\b\x2.asm" give "C:\".
 				for (int i = 1; i < controlListView.SelectedItems.Count && _changedPath != ""; i++)
 				{
 					//Entferne nichtübereinstimmende Buchstaben im Pfad
@@ -382,6 +382,10 @@ namespace cadUIDotNet.Manager
 							if (_enMain.Current == _enSub.Current)
 							{
 								_endString += _enMain.Current.ToString();
+							}
+							else
+							{
+								break;
 							}
 						}
 						_changedPath = _endString;
