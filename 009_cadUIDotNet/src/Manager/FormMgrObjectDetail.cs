@@ -255,7 +255,7 @@ namespace cadUIDotNet.Manager
 			// the name "A" is listed as "A (Global)" when the suffix text is " (Global)".
 			globalText = globalViewDepthName + globalTextPart;
 
-			// After ViewDepthNameClear the stored index can point past the list, so it is dropped
+			// After entries are removed the stored index can point past the list, so it is dropped
 			// before being used as an index.
 			if (globalViewDepthIndex >= userControlTypeControlDarstellungsName.Items.Count)
 			{
@@ -643,9 +643,18 @@ namespace cadUIDotNet.Manager
 				}
 
 				index = this.userControlTypeControlDarstellungsName.Items.IndexOf(text);
-				if (index > 0)
+				if (index > -1)
 				{
 					this.userControlTypeControlDarstellungsName.Items.RemoveAt(index);
+					// The global index follows the entries behind the removed one.
+					if (index == globalViewDepthIndex)
+					{
+						globalViewDepthIndex = -1;
+					}
+					else if (index < globalViewDepthIndex)
+					{
+						globalViewDepthIndex--;
+					}
 				}
 			}
 		}
@@ -684,6 +693,7 @@ namespace cadUIDotNet.Manager
 		public void ViewDepthNameClear()
 		{
 			userControlTypeControlDarstellungsName.Items.Clear();
+			globalViewDepthIndex = -1;
 		}
 
 		#endregion    // methods: ViewDepthName
