@@ -430,7 +430,17 @@ namespace cadUIDotNet.Manager
                 // existing files throws.
                 if (Directory.Exists(zipDir))
                     Directory.Delete(zipDir, true);
-                ZipFile.ExtractToDirectory(zipFile, zipDir);
+                try
+                {
+                    ZipFile.ExtractToDirectory(zipFile, zipDir);
+                }
+                catch (InvalidDataException)
+                {
+                    string failMessage = TrtMsg.Get(Group.Manager, 11815, "Herunterladen") + ": " + downloadInfo.FileName + "\n" + TrtMsg.Get(Group.Manager, 11416, "fehlgeschlagen");
+                    ShowDownloadFailedNotification(failMessage, downloadInfo.FileName);
+                    downloadInfos.Remove(downloadInfo);
+                    return;
+                }
                 // The zip itself is deleted right after extraction. Only the extracted folder
                 // stays.
                 File.Delete(zipFile);
@@ -480,6 +490,8 @@ namespace cadUIDotNet.Manager
             var sendObject = sender as CoreWebView2DownloadOperation;
             var downloadInfo = downloadInfos.FirstOrDefault(di => di.DownloadOperation == sendObject);
 
+            if (!sendObject.TotalBytesToReceive.HasValue)
+                return;
             double percent = (double)sendObject.BytesReceived / (double)sendObject.TotalBytesToReceive.Value * 100;
             UpdateDownloadProgress(percent, downloadInfo.FileName);
         }
@@ -656,9 +668,11 @@ namespace cadUIDotNet.Manager
             await texturDownloader.ExecuteScriptAsync(script);
             foreach (DownloadInfo downloadInfo in downloadInfosTemp)
             {
-                // Percent of bytes received, for example 300 of 1200 bytes gives 25. Reads
-                // TotalBytesToReceive.Value, so this expects the total size to be known.
-                double percent = (double)downloadInfo.DownloadOperation.BytesReceived / (double)downloadInfo.DownloadOperation.TotalBytesToReceive.Value * 100;
+                // Percent of bytes received, for example 300 of 1200 bytes gives 25. An unknown
+                // total size gives 0.
+                double percent = downloadInfo.DownloadOperation.TotalBytesToReceive.HasValue
+                    ? (double)downloadInfo.DownloadOperation.BytesReceived / (double)downloadInfo.DownloadOperation.TotalBytesToReceive.Value * 100
+                    : 0;
                 // Only downloads still in progress get their bar back. A download at 100 is
                 // handled by the state change handler.
                 if (percent < 100)
