@@ -85,9 +85,9 @@ namespace cadUIDotNet.Manager
         {
             // Does nothing without a menu or a source row; the menu opens at the current cursor,
             // not at the event's position.
-            if (ElementContextMenu != null && sourceItem != null)
+            if (ElementItemContextMenu != null && sourceItem != null)
             {
-                sourceItem.ShowContextMenu(Control.MousePosition, ElementContextMenu);
+                sourceItem.ShowContextMenu(Control.MousePosition, ElementItemContextMenu);
             }
         }
 
