@@ -80,9 +80,9 @@ namespace cadUIDotNet.Manager
                 // when the folder changes.
                 if (controlFileListView.FolderName != itemData.RootPath)
                 {
+                    controlFileListView.FileFilter = itemData.FileFilter;
                     userControlFolderView.SelectPath(itemData.RootPath, true);
 
-                    controlFileListView.FileFilter = itemData.FileFilter;
                     controlFileListView.FolderName = itemData.RootPath;
                 }
             }
@@ -236,7 +236,7 @@ namespace cadUIDotNet.Manager
             // current split height is scaled by current over recorded height: request 400, current
             // 400, recorded 500 gives 320. The splitter then sits at 80.
             int height = e.ChangedSize.Height; //changed size enlarged by 'maximize'
-            if (height >= this.splitContainer.ClientRectangle.Height)
+            if (height >= this.splitContainer.ClientRectangle.Height && controlHeight > 0)
             {
                 height = (int)(height * ((double)(this.splitContainer.ClientRectangle.Height - 0) / (double)controlHeight));
             }
