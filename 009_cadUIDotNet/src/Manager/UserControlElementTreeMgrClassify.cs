@@ -71,6 +71,12 @@ namespace cadUIDotNet.Manager
 
             // Entry rows get this menu, whose items carry their command codes in Tag.
             ContextMenuStripElementItem = controlContextMenuStripForItems;
+
+            // The tree background gets the tree-wide menu, whose items also carry their command codes in Tag.
+            toolStripMenuItemActivateAll.Tag = ConstCommandActivateAll;
+            toolStripMenuItemDeactivateAll.Tag = ConstCommandDeactivateAll;
+            toolStripMenuItemInvertAll.Tag = ConstCommandInvertAll;
+            ContextMenuStripElement = controlContextMenuStrip;
 		}
 
         protected override int GetItemPosX(UserControlElementTreeItemData itemData, int posX)
