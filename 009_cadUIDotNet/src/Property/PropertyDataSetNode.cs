@@ -36,10 +36,10 @@ namespace cadUIDotNet.Property
                 return true;
             if (this.Tag != null && other.Tag == null || this.Tag == null && other.Tag != null || this.Tag.GetType() != other.Tag.GetType())
                 return false;
-            // Two tags of the same non-string type never count as equal, even if they are the same
+            // Two tags of the same non-string type count as equal only when they are the same
             // object.
             if (!(this.Tag is string))
-                return false;
+                return object.ReferenceEquals(this.Tag, other.Tag);
             string tag1 = this.Tag as string;
             string tag2 = other.Tag as string;
             return string.Equals(tag1, tag2);
