@@ -131,7 +131,7 @@ namespace cadUIDotNet.Property
                 }
                 // The icon is cloned so this control owns and disposes its own copy, separate from
                 // the data's icon.
-                lineTypeIcon = (Icon)lineTypeData.LineTypeIcon.Clone();
+                lineTypeIcon = lineTypeData.LineTypeIcon is null ? null : (Icon)lineTypeData.LineTypeIcon.Clone();
             }
 
             if (!ReferenceEquals(Font, lineTypeData.Font))
@@ -201,7 +201,10 @@ namespace cadUIDotNet.Property
                     // アイコンを表示箱で切り取って描画する
                     if (!(lineTypeIcon is null))
                     {
-                        e.Graphics.DrawImageUnscaledAndClipped(lineTypeIcon.ToBitmap(), rectLine);
+                        using (Bitmap iconBitmap = lineTypeIcon.ToBitmap())
+                        {
+                            e.Graphics.DrawImageUnscaledAndClipped(iconBitmap, rectLine);
+                        }
                     }
 
                     if (Focused && lineTypeData.IsContainerItem)
