@@ -131,7 +131,7 @@ namespace cadUIDotNet.Property
             {
                 // Null is ignored; free text not in the list leaves selectedIndex at -1 while
                 // still keeping the text.
-                if (value == null || this.selectedText.Equals(value))
+                if (value == null || value.Equals(this.Text))
                     return;
                 this.selectedText = value;
                 this.selectedIndex = this.propertyOptionList.IndexOf(this.selectedText);
