@@ -178,8 +178,8 @@ namespace cadUIDotNet.Property
         public UserControlPropertyOptionImageData()
             : base()
         {
-            // Size is set while showText is still false, so CheckSize clamps the height to 50
-            // scaled units; ShowText becomes true afterwards without resizing.
+            // showText is set before Size, so CheckSize keeps the height at 60 scaled units.
+            showText = true;
             this.Size = DpiScale.ScaledSize(new Size(100, 60));
 
             propertyOptionImageDataList = new List<OptionImageDataItem>();
