@@ -279,6 +279,11 @@ namespace cadUIDotNet.Property
 		              sliderChangeValue.LostFocus -= new System.EventHandler(this.sliderChangeValue_LostFocus);
 						sliderChangeValue.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.sliderChangeValue_KeyDown);
 						sliderChangeValue.Scroll -= new System.Windows.Forms.ScrollEventHandler(this.sliderChangeValue_Scroll);
+						if (ctrlSliderParent.Parent != null)
+						{
+							ctrlSliderParent.Parent.Controls.Remove(ctrlSliderParent);
+						}
+						ctrlSliderParent.Dispose();
 						ctrlSliderParent = null;
 					}
 					catch (Exception e)
@@ -508,9 +513,11 @@ namespace cadUIDotNet.Property
 			}
 			else if (e.KeyCode == Keys.Escape)
 			{
-				// Escape only clears the flag without calling SetValue. The slider is removed by
-				// the next UpdateControl.
+				// Escape clears the edit flags and reloads the buffer without calling SetValue. The
+				// slider is removed by the next UpdateControl.
+				this.saveText = false;
 				this.editValue = false;
+				if (this.ItemData is UserControlPropertyValueBaseData) SetTextBoxValue((UserControlPropertyValueBaseData)this.ItemData);
 			}
 			else if (e.KeyCode == Keys.Tab)
 			{
@@ -533,7 +540,9 @@ namespace cadUIDotNet.Property
 			}
 			else if (e.KeyCode == Keys.Escape)
 			{
+				this.saveText = false;
 				this.editValue = false;
+				if (this.ItemData is UserControlPropertyValueBaseData) SetTextBoxValue((UserControlPropertyValueBaseData)this.ItemData);
 			}
 			else if (e.KeyCode == Keys.Tab)
 			{
