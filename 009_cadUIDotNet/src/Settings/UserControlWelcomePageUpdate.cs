@@ -126,7 +126,7 @@ namespace cadUIDotNet.Settings
 
         private void downloadButton_Click(object sender, EventArgs e)
         {
-            if (!this.webClient.IsBusy && this.downloadLink != null && !this.downloadLink.IsWellFormedOriginalString())
+            if (!this.webClient.IsBusy && this.downloadLink != null && this.downloadLink.IsWellFormedOriginalString())
             {
                 this.downloadTempFile = this.parentForm.TempPath + this.downloadLink.ToString().Substring(this.downloadLink.ToString().LastIndexOf('/'));
                 this.downloadTempFile = this.downloadTempFile.Replace("&file=", "");
