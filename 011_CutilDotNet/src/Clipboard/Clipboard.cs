@@ -35,6 +35,8 @@ namespace CutilDotNet.Clipboard
                 return false;
             }
         
+            try
+            {
             //  empty clipboard
             EmptyClipboard();
 
@@ -52,8 +54,12 @@ namespace CutilDotNet.Clipboard
             //  set to clipboard
             Win32ClipboardAPI.SetClipboardData(clipData.Format, global);
 
+            }
+            finally
+            {
             //  close clipboard
             Win32ClipboardAPI.CloseClipboard();
+            }
 
             return true;
         }
