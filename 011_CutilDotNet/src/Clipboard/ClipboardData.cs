@@ -37,7 +37,7 @@ namespace CutilDotNet.Clipboard
                 formatName = "0";
                 if (format > 14)
                 {
-                    StringBuilder builder = new StringBuilder();
+                    StringBuilder builder = new StringBuilder(100);
                     // The name lookup is limited to 100 characters.
                     if (Win32ClipboardAPI.GetClipboardFormatName(format, builder, 100) > 0)
                     {
