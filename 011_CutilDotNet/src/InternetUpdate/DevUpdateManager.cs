@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 using CutilDotNet.Properties;
 
 namespace CutilDotNet.InternetUpdate
@@ -45,7 +46,7 @@ namespace CutilDotNet.InternetUpdate
 
     private string VersionToPathString(string version)
     {
-      version = version.Replace("0", string.Empty);
+      version = Regex.Replace(version, "00$", string.Empty);
       return string.Format("Version {0}", version);
     }
 
