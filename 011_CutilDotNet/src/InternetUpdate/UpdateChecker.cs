@@ -315,8 +315,9 @@ namespace CutilDotNet.InternetUpdate
         }
 
         /// <summary>
-        /// Status is not set in this method, so the result keeps its default. Change notes and a
-        /// download URI are filled only when a newer version is returned.
+        /// When a newer version is returned, Status is NotFound (no release update) with
+        /// IsDevUpdateAvailable set, as the welcome page expects; otherwise Status keeps its
+        /// default. Change notes and a download URI are filled only when a newer version is returned.
         /// </summary>
         static UpdateCheckResultEventArgs CheckDevUpdateAvailable(UpdateArguments updateArguments)
         {
@@ -343,6 +344,8 @@ namespace CutilDotNet.InternetUpdate
             {
                 resultEventArgs.DevInfoString = changeNotes;
                 resultEventArgs.DownloadUri = ControlWebClient.MakeUri(availableVersion.ExeFile, UriKind.Absolute);
+                resultEventArgs.Status = UpdateStatus.NotFound;
+                resultEventArgs.IsDevUpdateAvailable = true;
                 return resultEventArgs;
             }
 
