@@ -175,8 +175,9 @@ namespace CutilDotNet.Sustainability
         public override bool InitDBTest(string datastock)
         {
             List<string> guids = ApiGetAllAvailableEPDs(datastock);
-            // ApiGetAllAvailableEPDs returns null when the request fails, and iterating it then
-            // throws.
+            // ApiGetAllAvailableEPDs returns null when the request fails.
+            if (guids == null)
+                return false;
             foreach (string guid in guids)
             {
                 EPD ePD = ApiGetFullEPD(guid, datastock);
