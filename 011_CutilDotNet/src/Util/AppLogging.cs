@@ -340,6 +340,7 @@ namespace CutilDotNet.Util
               }
             }
           }
+          File.Delete(tmpPath);
         }
       }
     }
