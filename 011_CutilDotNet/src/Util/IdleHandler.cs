@@ -69,7 +69,15 @@ namespace CutilDotNet.Util
       }
       catch (Exception ex)
       {
-        ExceptionHandler.Handle(ex);
+        timer.Stop();
+        try
+        {
+          ExceptionHandler.Handle(ex);
+        }
+        finally
+        {
+          timer.Start();
+        }
       }
     }
 
