@@ -252,7 +252,7 @@ namespace CutilDotNet.Xml
 
         private void ApplyAttributes()
         {
-            XmlAttributeCollection attributes = this.Document.FirstChild?.Attributes;
+            XmlAttributeCollection attributes = this.Document.DocumentElement?.Attributes;
             if (attributes == null || attributes.Count == 0)
                 return;
 
