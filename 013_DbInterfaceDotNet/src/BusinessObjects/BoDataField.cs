@@ -414,6 +414,7 @@ namespace DbInterfaceDotNet.BusinessObjects
         if (streamValue != null)
         {
           destStream.SetLength(streamValue.Length);
+          destStream.Position = 0;
           if (streamValue.Length > 0)
           {
             streamValue.WriteTo(destStream);
