@@ -175,8 +175,8 @@ namespace DbInterfaceDotNet.BusinessObjects
 
         /// <summary>
         /// For string fields the list shows every collection item and the text is set freely. For
-        /// integer fields, the item whose valueMember equals the value is selected by its index in
-        /// the collection.
+        /// integer fields, the visible item whose valueMember equals the value is selected by its
+        /// index in the list.
         /// </summary>
         private void FillControlComboBox(ComboBox comboBox)
         {
@@ -215,17 +215,16 @@ namespace DbInterfaceDotNet.BusinessObjects
                     {
                         for (i = 0; i < collection.Count; i++)
                         {
-                            // Hidden items are skipped when filling the list but still counted by
-                            // i, so SelectedIndex can point past or at the wrong item once any
-                            // earlier item is hidden.
+                            // Hidden items are skipped when filling the list, so SelectedIndex uses
+                            // the position of the item in the list, not in the collection.
                             if (collection[i].IsVisibleDefaultValue)
                             {
-                                comboBox.Items.Add(collection[i].GetPropertyAsString(displayMember));
+                                int listIndex = comboBox.Items.Add(collection[i].GetPropertyAsString(displayMember));
                                 comboBox.AutoCompleteCustomSource.Add(collection[i].GetPropertyAsString(displayMember));
-                            }
-                            if (!boDataFieldInteger.IsNull && collection[i].GetPropertyAsInteger(valueMember) == boDataFieldInteger.Value)
-                            {
-                                comboBox.SelectedIndex = i;
+                                if (!boDataFieldInteger.IsNull && collection[i].GetPropertyAsInteger(valueMember) == boDataFieldInteger.Value)
+                                {
+                                    comboBox.SelectedIndex = listIndex;
+                                }
                             }
                         }
                     }
