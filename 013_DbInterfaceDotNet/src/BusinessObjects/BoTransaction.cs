@@ -86,15 +86,26 @@ namespace DbInterfaceDotNet.BusinessObjects
 
                 // all ok lets commit
                 transaction.Start();
-                for (int i = 0; i < list.Count; i++)
+                try
                 {
-                    BoBase boBase = list[i] as BoBase;
-                    if (boBase != null)
+                    for (int i = 0; i < list.Count; i++)
                     {
-                        boBase.SaveToDatabase(transaction);
+                        BoBase boBase = list[i] as BoBase;
+                        if (boBase != null)
+                        {
+                            boBase.SaveToDatabase(transaction);
+                        }
                     }
+                    transaction.Commit();
                 }
-                transaction.Commit();
+                catch
+                {
+                    if (transaction.Active)
+                    {
+                        transaction.Cancel();
+                    }
+                    throw;
+                }
                 for (int i = 0; i < list.Count; i++)
                 {
                     BoBase boBase = list[i] as BoBase;
