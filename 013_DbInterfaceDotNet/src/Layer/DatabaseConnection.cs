@@ -314,9 +314,9 @@ namespace DbInterfaceDotNet.Layer
                 int rows;
                 bool retry = ExecuteCommandInternal(command, out rows, dataParameterList, exceptionList);
                 int tryCount = 0;
-                // A retry reconnects after Disconnect, so statements that already ran in the
-                // transaction are not part of the retried run.
-                while (CheckRetry(retry, ref tryCount))
+                // No retry runs while a transaction is active, since a reconnect would drop the
+                // statements that already ran in the transaction.
+                while (!TransactionActive && CheckRetry(retry, ref tryCount))
                 {
                     retry = ExecuteCommandInternal(command, out rows, dataParameterList, exceptionList);
                 }
@@ -341,7 +341,7 @@ namespace DbInterfaceDotNet.Layer
                 int rows;
                 bool retry = ExecuteCommandInternal(command, out rows, dataParameterList, exceptionList);
                 int attemptCount = 0;
-                while (CheckRetry(retry, ref attemptCount))
+                while (!TransactionActive && CheckRetry(retry, ref attemptCount))
                 {
                     retry = ExecuteCommandInternal(command, out rows, dataParameterList, exceptionList);
                 }
