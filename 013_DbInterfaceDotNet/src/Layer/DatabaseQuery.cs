@@ -557,13 +557,13 @@ namespace DbInterfaceDotNet.Layer
         /// <returns></returns>
         public DateTime FieldAsDateTime(string inName, out bool isNull)
         {
-            isNull = DataTable.Rows[CurrentRow][inName].ToString() == "";
+            isNull = GetValue(inName).ToString() == "";
             if (isNull)
             {
                 return DateTime.MinValue;
             }
 
-            object value = DataTable.Rows[CurrentRow][inName];
+            object value = GetValue(inName);
             if (value is DateTime)
             {
                 DateTime dt = (DateTime)value;
