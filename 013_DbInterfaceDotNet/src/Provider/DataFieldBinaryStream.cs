@@ -104,8 +104,10 @@ namespace DbInterfaceDotNet.Provider
 
                     return false;
                 }
-                // Writes at the current position without resetting length, so the bytes follow any
-                // content already there.
+                // Rewinds and resizes before writing so the new bytes replace any content already
+                // there.
+                memStream.Seek(0, SeekOrigin.Begin);
+                memStream.SetLength(toSave.Length);
                 memStream.Write(toSave,0,toSave.Length);
             }
             return true;
