@@ -49,7 +49,7 @@ namespace ExcelDotNet
                 DataNameValueFilterList internalFilterList = null;
                 // A segment that fails parsing is ignored, so later segments can still supply the
                 // result.
-                if (string.IsNullOrEmpty(formattedFilterList) || CreateFilterList(formattedFilterList, optional, numberFormatInfo, out internalFilterList))
+                if (!string.IsNullOrEmpty(formattedFilterList) && CreateFilterList(formattedFilterList, optional, numberFormatInfo, out internalFilterList))
                     if (filterList == null)
                         filterList = internalFilterList;
                     else
