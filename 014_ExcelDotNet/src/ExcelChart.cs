@@ -139,10 +139,13 @@ namespace ExcelDotNet {
           new Formula() { Text = valueFormula }));
       commonSeries.Append(values);
       // Id
-      seriesElement.Append(new AxisId() {
-        Val = new UInt32Value(cCategoryAxisId) });
-      seriesElement.Append(new AxisId() {
-        Val = new UInt32Value(cValueAxisId) });
+      if(!(seriesElement is PieChart || seriesElement is Pie3DChart
+          || seriesElement is DoughnutChart || seriesElement is OfPieChart)) {
+        seriesElement.Append(new AxisId() {
+          Val = new UInt32Value(cCategoryAxisId) });
+        seriesElement.Append(new AxisId() {
+          Val = new UInt32Value(cValueAxisId) });
+      }
       // Axes of plot area
       AddAxes(plotArea);
       AddLegend(chart);
