@@ -124,11 +124,11 @@ namespace ExcelDotNet
             if(ShowGridlines() == true)
             {
                 // Gridlines go on the value axis only, so the category axis never gets them.
-                valueAxis.Append(new MajorGridlines());
+                MajorGridlines majorGridlines = valueAxis.InsertAfter(new MajorGridlines(), valueAxis.GetFirstChild<AxisPosition>());
 
                 if (Options.Get(ChartOptions.eChartOption.MinorGridlines))
                 {
-                    valueAxis.Append(new MinorGridlines());
+                    valueAxis.InsertAfter(new MinorGridlines(), majorGridlines);
                 }
             }
         }
