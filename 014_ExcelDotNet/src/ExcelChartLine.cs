@@ -4,8 +4,8 @@ using DocumentFormat.OpenXml.Packaging;
 namespace ExcelDotNet
 {
     /// <summary>
-    /// Derives from the column chart to reuse its axes and legend. The bar direction and grouping
-    /// are not used, because the LineChart is built without children.
+    /// Derives from the column chart to reuse its axes and legend. The bar direction and bar grouping
+    /// are not used, because the LineChart is built with its own standard grouping.
     /// </summary>
     public class ExcelChartLine : ExcelChartColumn
     {
@@ -22,7 +22,7 @@ namespace ExcelDotNet
 
         protected override DocumentFormat.OpenXml.OpenXmlCompositeElement GetChart()
         {
-            return new LineChart();
+            return new LineChart(new Grouping() { Val = GroupingValues.Standard });
         }
 
         protected override DocumentFormat.OpenXml.OpenXmlCompositeElement GetChartSeries()
