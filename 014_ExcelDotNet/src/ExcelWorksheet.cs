@@ -225,9 +225,20 @@ namespace ExcelDotNet
                 sheetView.Append (pane, selection);
                 SheetViews sheetViews = new SheetViews ();
                 sheetViews.Append (sheetView);
-                // SheetViews must come before SheetData in the worksheet schema. This adds a new
-                // SheetViews element and does not check for an existing one.
-                sheetData.InsertBeforeSelf (sheetViews);
+                // SheetViews must come before SheetFormatProperties, Columns and SheetData in the
+                // worksheet schema. An existing SheetViews element is replaced by the new one.
+                if (worksheet.GetSheetViews (out SheetViews oldSheetViews))
+                {
+                    oldSheetViews.InsertBeforeSelf (sheetViews);
+                    oldSheetViews.Remove ();
+                }
+                else
+                {
+                    OpenXmlElement next = (OpenXmlElement) worksheet.GetFirstChild<SheetFormatProperties> ()
+                                          ?? (OpenXmlElement) worksheet.GetFirstChild<Columns> ()
+                                          ?? sheetData;
+                    next.InsertBeforeSelf (sheetViews);
+                }
             }
 
             return rc;
@@ -343,13 +354,13 @@ namespace ExcelDotNet
                     // MergeCells has a fixed place in the worksheet schema. It must come after
                     // SheetData, and after CustomSheetViews and AutoFilter when they exist, or the
                     // file may not open.
-                    if (worksheet.Elements<AutoFilter> ().Count () > 0)
+                    if (worksheet.Elements<CustomSheetViews> ().Count () > 0)
+                    {
+                        worksheet.InsertAfter (mergeCells, worksheet.Elements<CustomSheetViews> ().Last ());
+                    }
+                    else if (worksheet.Elements<AutoFilter> ().Count () > 0)
                     {
                         worksheet.InsertAfter (mergeCells, worksheet.Elements<AutoFilter> ().Last ());
-                    }
-                    else if (worksheet.Elements<CustomSheetView> ().Count () > 0)
-                    {
-                        worksheet.InsertAfter (mergeCells, worksheet.Elements<CustomSheetView> ().Last ());
                     }
                     else
                     {
