@@ -365,6 +365,10 @@ namespace ExcelDotNet
                             {
                                 result = this.ExportDefinedNameData(dataTable, dataRow, status, childDefNameData, destRowDataTree);
                             }
+                            if (result == false)
+                            {
+                                break;
+                            }
                         }
                     }
                 }
