@@ -120,27 +120,31 @@ namespace ExcelDotNet
 
                 if ((ret = countInfo != null && numberFormatInfo != null))
                 {
+                    HashSet<string> values = new HashSet<string>();
+
                     foreach(DataCountItem dataCountItem in DataCountItemList)
                     {
                         if(dataCountItem.DataName == countInfo.DataName && countInfo.Match(dataCountItem.DataRow, numberFormatInfo))
                         {
-                            count++;
+                            values.Add(dataCountItem.Value);
                         }
                     }
+
+                    count = values.Count;
                 }
 
                 return ret;
             }
 
             /// <summary>
-            /// A repeated data name and value pair is skipped, so the first record with that value
-            /// is the one the filters later see; returns false in every case.
+            /// A data name and value pair is skipped only when first stored for the same record, so
+            /// the filters later see every record with that value; returns false in every case.
             /// </summary>
             public bool Set(DataName dataName, string columnValue, DataRow dataRow)
             {
                 bool ret = false;
 
-                if (dataName != null && dataRow != null && dataRow.Table.Columns.Contains(dataName.Value) && !Find(dataName, columnValue, out DataCountItem dataCountItem))
+                if (dataName != null && dataRow != null && dataRow.Table.Columns.Contains(dataName.Value) && (!Find(dataName, columnValue, out DataCountItem dataCountItem) || dataCountItem.DataRow != dataRow))
                 {
                     DataCountItemList.Add(new DataCountItem(dataName, columnValue, dataRow));
                 }
