@@ -81,9 +81,9 @@ namespace ExcelDotNet
         {
           foreach (RowDataTree childRowDataTree in rowDataTreeList)
           {
-            // A failing child overwrites processed, but the loop continues and a later successful
-            // child can reset it to true.
-            if (processed = CalculateFormulae(sheetName, childRowDataTree, out PlaceholderFormulaExport childFormulaExport))
+            // A failing child clears processed, and once processed is false the remaining
+            // children are skipped.
+            if (processed && (processed = CalculateFormulae(sheetName, childRowDataTree, out PlaceholderFormulaExport childFormulaExport)))
             {
               formulaExport.Merge(childFormulaExport);
             }
