@@ -241,6 +241,7 @@ namespace ExcelDotNet
                                 ExcelRow.IsAny(rowDataList[rowIndex].Row, this.Template.SharedStringDictionary))
                             { /*  Allow page break if the previous row is empty and current row is not empty.  */
                                 lastVisibleRowIndex = rowIndex;
+                                lastVisibleRowHeight = rowHeight;
                             }
                         }
                         else
