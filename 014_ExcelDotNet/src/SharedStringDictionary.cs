@@ -56,9 +56,12 @@ namespace ExcelDotNet
 				foreach (SharedStringItem sharedStringItem in SharedStringTable.Elements<SharedStringItem>())
 				{
 					IndexStringDictionary.Add(index, sharedStringItem.InnerText);
-					// Dictionary.Add throws on a duplicate key, so a table with the same text
-					// twice makes this throw partway through loading.
-					StringIndexDictionary.Add(sharedStringItem.InnerText, index);
+					// A text that appears more than once in the table keeps the index of its
+					// first occurrence.
+					if (!StringIndexDictionary.ContainsKey(sharedStringItem.InnerText))
+					{
+						StringIndexDictionary.Add(sharedStringItem.InnerText, index);
+					}
 					index++;
 				}
 
