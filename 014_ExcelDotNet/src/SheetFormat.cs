@@ -18,6 +18,11 @@ namespace ExcelDotNet
         private bool disposed_;
 
         /// <summary>
+        /// Bitmap backing the Graphics instance used for measurement.
+        /// </summary>
+        private System.Drawing.Image image_;
+
+        /// <summary>
         /// Default column width.
         /// </summary>
         /// <remarks>
@@ -65,7 +70,7 @@ namespace ExcelDotNet
         {
             // The 1x1 bitmap only supplies a Graphics for text measurement, and nothing is drawn
             // on it.
-            using (System.Drawing.Image image_ = new System.Drawing.Bitmap(1, 1))
+            image_ = new System.Drawing.Bitmap(1, 1);
             {
                 Graphics = System.Drawing.Graphics.FromImage(image_);
                 // Measuring in points makes MeasureString widths match the point units used for
@@ -273,6 +278,8 @@ namespace ExcelDotNet
                     // The font is disposed only on an explicit Dispose, and the finalizer path
                     // leaves managed objects alone.
                     DefaultFont?.Dispose();
+                    Graphics?.Dispose();
+                    image_?.Dispose();
                 }
                 // allow other objects to free themselves
                 {
