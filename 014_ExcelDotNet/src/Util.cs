@@ -475,8 +475,8 @@ namespace ExcelDotNet
                 double dValue;
                 if (b = GetDouble(value, out dValue)) // if numeric (float)
                 {
-                    // Math.Round accepts at most 15 digits, so the default 99 makes it throw here.
-                    d = Math.Round(dValue, numberFormat.NumberDecimalDigits);
+                    // Math.Round accepts at most 15 digits, so the default 99 leaves the value unrounded.
+                    d = (numberFormat.NumberDecimalDigits < 99 ? Math.Round(dValue, numberFormat.NumberDecimalDigits) : dValue);
                 } 
                 else
                 {
@@ -487,7 +487,7 @@ namespace ExcelDotNet
                     }
                     else if (b = Double.TryParse(value.ToString(), out dValue)) // "AsText" double
                     {
-                        d = Math.Round(dValue, numberFormat.NumberDecimalDigits);
+                        d = (numberFormat.NumberDecimalDigits < 99 ? Math.Round(dValue, numberFormat.NumberDecimalDigits) : dValue);
                     }
                 }
             }
@@ -605,8 +605,7 @@ namespace ExcelDotNet
                     if (parts2.Length <= k)
                     {
                         // When all shared parts are equal, the string with more parts sorts later.
-                        // When the first string is shorter, the loop ends with 0, so the
-                        // comparison is not symmetric in that case.
+                        // When the first string is shorter, it sorts first after the loop.
                         cmp = 1;
                     }
                     else
@@ -625,6 +624,10 @@ namespace ExcelDotNet
                         }
                     }
                 } 
+                if (cmp == 0 && parts1.Length < parts2.Length)
+                {
+                    cmp = -1;
+                }
             }
             else
             {
@@ -697,8 +700,7 @@ namespace ExcelDotNet
         }
 
         /// <summary>
-        /// With 99 or more digits the value is not rounded. "{0:f}" then prints NumberDecimalDigits
-        /// places, so the 99 default writes 99 decimals.
+        /// With 99 or more digits the value is not rounded. It is then written in round-trip form.
         /// </summary>
         public static void DoubleToString(double value, NumberFormatInfo numberFormatInfo, out string stringValue)
         {
@@ -712,7 +714,7 @@ namespace ExcelDotNet
             }
             else
             {
-                stringValue = string.Format(numberFormatInfo, "{0:f}", value);
+                stringValue = string.Format(numberFormatInfo, "{0:R}", value);
             }
         }
         /// <summary>
