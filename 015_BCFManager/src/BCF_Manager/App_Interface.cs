@@ -303,9 +303,13 @@ namespace BCF_Manager
                 else
                 {
                     // Orthogonal - move backwards
-                    cameraPoint = new Point3D((targetPoint.X + currentView.CenterPoint.X + dirView.X) * dUnits,
-                        (targetPoint.Y + currentView.CenterPoint.Y + dirView.Y) * dUnits,
-                        (targetPoint.Z + dirView.Z) * dUnits);
+                    Matrix3d eyeToWorld = Matrix3d.Rotation(-currentView.ViewTwist, currentView.ViewDirection, currentView.Target) *
+                        Matrix3d.Displacement(currentView.Target - Point3d.Origin) *
+                        Matrix3d.PlaneToWorld(currentView.ViewDirection);
+                    Point3d centerPoint = new Point3d(currentView.CenterPoint.X, currentView.CenterPoint.Y, 0.0).TransformBy(eyeToWorld);
+                    cameraPoint = new Point3D(centerPoint.X * dUnits + dirView.X,
+                        centerPoint.Y * dUnits + dirView.Y,
+                        centerPoint.Z * dUnits + dirView.Z);
                 }
 
                 double dTwist = currentView.ViewTwist;
@@ -563,10 +567,10 @@ namespace BCF_Manager
                 Vector3d vPerp = viewDirection.GetPerpendicularVector();
                 Vector3d vVert1 = viewDirection.CrossProduct(vPerp);
                 Vector3d vVert = vVert1.GetNormal();
-                double dAngle = vVert.GetAngleTo(upVector);
+                double dAngle = vVert.GetAngleTo(upVector, viewDirection);
 
-                // GetAngleTo returns an unsigned angle between 0 and pi, so a twist in one
-                // direction cannot be told apart from the same twist in the other.
+                // With the view direction as reference, GetAngleTo returns the angle measured
+                // about it between 0 and 2pi, matching the rotation applied in SetView3D.
                 currentView.ViewTwist = dAngle;
                 // The CenterPoint is reset because the target alone positions the restored camera.
                 // Any pan offset saved in SetView3D is not read back here.
@@ -917,11 +921,10 @@ namespace BCF_Manager
                 {
                     if (component.selected)
                     {
-                        // This throws if a selected GUID has no matching entity in the drawing.
-                        // The exception propagates to ZoomTo3D, which then skips the sections and
-                        // the view update.
-                        ObjectId objectId = Component_Links.Find(item => item.IFC_GUID == component.ifcGuid).ObjectId;
-                        objectIds.Add(objectId);
+                        // A selected GUID with no matching entity in the drawing is skipped.
+                        int index = Component_Links.FindIndex(item => item.IFC_GUID == component.ifcGuid);
+                        if (index >= 0)
+                            objectIds.Add(Component_Links[index].ObjectId);
                     }
                 }
                 if (objectIds.Count > 0)
@@ -1153,9 +1156,9 @@ namespace BCF_Manager
                                 Vector3d vLive1 = vLive.Negate(); // Now points toward the camera
                                 Vector3d n1 = new Vector3d(0, 0, 1);
                                 // Crossing with world Z gives a horizontal line lying within the
-                                // plane. A plane whose normal is parallel to Z gives a zero vector
-                                // here, and GetNormal then fails.
-                                Vector3d n2 = vLive1.CrossProduct(n1);
+                                // plane. A plane whose normal is parallel to Z uses any vector
+                                // perpendicular to its normal instead.
+                                Vector3d n2 = vLive1.IsParallelTo(n1) ? vLive1.GetPerpendicularVector() : vLive1.CrossProduct(n1);
                                 Vector3d n3 = n2.GetNormal();
                                 // n5 is the in-plane direction perpendicular to the section line,
                                 // used as the section's bounding-plane normal.
