@@ -283,6 +283,7 @@ namespace AppConfiguration
 				while (!process.Responding)
 				{
 					Thread.Sleep(500);
+					process.Refresh();
 				}
 
 			} catch (Exception) { }
