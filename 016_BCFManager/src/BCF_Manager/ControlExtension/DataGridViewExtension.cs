@@ -108,7 +108,7 @@ namespace BCF_Manager.ControlExtension
                 iColumn++;
 
                 //enough space in this?
-                if (ColumnWidths[iColumn] >= iDif)
+                if (ColumnWidths[iColumn] - dgv.Columns[iColumn].MinimumWidth >= iDif)
                 {
                     ColumnWidths[iColumn] -= iDif;
                     iDif = 0;
