@@ -194,10 +194,12 @@ public static class ToolStripExtension
       }
       else
       {
-         // A check item's mark is written directly. No event is raised, so its clone is not
-         // updated here.
+         // A check item's mark is written directly. No event is raised, so its clone is
+         // updated here as well.
          menuItem.Checked    = false;
          menuItem.ImageIndex = check ? CHECK_ON_INDEX : MARK_OFF_INDEX;
+         if (menuItem.Tag is ToolStripMenuItem twinMenuItem)
+            twinMenuItem.ImageIndex = menuItem.ImageIndex;
       }
       bToolStripMenuItem_CheckedChangedSkipHandlers = false;
    }
