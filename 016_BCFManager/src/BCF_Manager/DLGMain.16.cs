@@ -293,7 +293,7 @@ namespace BCF_Manager
                     // while they are sent; it is re-enabled on both the normal and the exception
                     // path.
                     SetControlEnabled(this, false);
-                    SetControlVisible(pbIssuePublish, false);
+                    SetControlVisible(pbIssuePublish, true);
                     SetProgressMinimum(pbIssuePublish, 0);
                     // The maximum equals the number of queued issues and the step is 1, so every
                     // processed issue advances the bar by one; for 3 queued issues the bar fills
@@ -327,6 +327,7 @@ namespace BCF_Manager
                         GetLocalizedText(AppSettings.TEXT_REFRESH_ERROR_CONN) :
                         GetLocalizedText(AppSettings.TEXT_REFRESH_ERROR), WrapIntValue(16166), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 SetControlEnabled(this, true);
+                SetControlVisible(pbIssuePublish, false);
                 b_Result = false;
             }
 
