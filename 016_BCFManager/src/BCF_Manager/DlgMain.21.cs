@@ -124,9 +124,9 @@ namespace BCF_Manager
             }
             else if (AppSettings.ISSUE_COLUMNNAME_FAVORITES == newColumn.Name)
             {
-                // The sort key is the issue number, not the favourites column, so the direction
-                // chosen for favourites is applied to issue numbers.
-                dataView.Sort = AppSettings.ISSUE_COLUMNNAME_NR + sortDirection;
+                // The sort key is the favourites column, with the issue number as the tie-breaker
+                // within each group.
+                dataView.Sort = AppSettings.ISSUE_COLUMNNAME_FAVORITES + sortDirection + ", " + AppSettings.ISSUE_COLUMNNAME_NR + " ASC";
             }
             else
             {
