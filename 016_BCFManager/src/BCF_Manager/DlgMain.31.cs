@@ -109,13 +109,15 @@ namespace BCF_Manager
 
             if (AppSettings.mWS_Params.IsEnabled && AppSettings.mWS_Params.mNoConflictAutoUpdate)
             {
-                issueData.mSetAsDefault = false;
+                if (issueData != null)
+                    issueData.mSetAsDefault = false;
                 ExecWithDoEvents(() => _IssuesViewer.ClearViewpoint());
-                ExecWithDoEvents(() => marksManager.ShowHyperlinkImages(issueData, issueData.mSetAsInDefaultExtents));
+                if (issueData != null)
+                    ExecWithDoEvents(() => marksManager.ShowHyperlinkImages(issueData, issueData.mSetAsInDefaultExtents));
             }
             else
             {
-                if (!_IssuesViewer.mHandleViewpoints.IsEmpty())
+                if (issueData != null && !_IssuesViewer.mHandleViewpoints.IsEmpty())
                     ExecWithDoEvents(() => marksManager.ShowHyperlinkImages(issueData, issueData.mSetAsInDefaultExtents));
             }
 
