@@ -282,7 +282,6 @@ namespace BCF_Manager
 
 			foreach (Control child in control.Controls)
 			{
-				child.MouseDown += OnControlMouseClick;
 				HookMouseEvents(child);
 			}
 		}
