@@ -74,7 +74,7 @@ namespace BCF_Manager
 						item.IsInFavoritesSetGreen);
 					mDlgMain.UpdateIssueRow(item.Issue, item.IssueIndex);
 
-					if (setAll || !item.IsInFavoritesSetRed)
+					if (setAll || !item.IsInFavoritesSetYellow)
 					{
 						changed = true;
 					}
@@ -104,7 +104,7 @@ namespace BCF_Manager
 						setAll || !item.IsInFavoritesSetGreen);
 					mDlgMain.UpdateIssueRow(item.Issue, item.IssueIndex);
 
-					if (setAll || !item.IsInFavoritesSetRed)
+					if (setAll || !item.IsInFavoritesSetGreen)
 					{
 						changed = true;
 					}
