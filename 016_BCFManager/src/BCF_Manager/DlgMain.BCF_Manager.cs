@@ -116,14 +116,14 @@ namespace BCF_Manager
                 fav.iDeadlineFilter = AppSettings.iFilterDeadline;
                 fav.deadlineFilterOperator = AppSettings.filterDeadlineOperator;
 
-                if (fShowWarnings)
+                if (fShowWarnings && selectedIndex >= 0)
                 {
                     AppSettings.MRUs_Project[selectedIndex] = fav;
                 }
             }
 
             // Save favorite into MRU slot when the refresh token changed
-            if (fShowWarnings && IsNotEqualString(oldRefreshToken, fav.sRefreshToken))
+            if (fShowWarnings && selectedIndex >= 0 && IsNotEqualString(oldRefreshToken, fav.sRefreshToken))
             {
                 AppSettings.MRUs_Project[selectedIndex] = fav;
             }
