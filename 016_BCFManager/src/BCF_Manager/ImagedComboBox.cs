@@ -72,6 +72,7 @@ namespace BCF_Manager {
             foreach(int width in this.Items.ItemsBase.Cast<object>().Select(q => (int)g.MeasureString(q.ToString(), this.Font).Width).Where(w => w > maxWidth)) {
                 maxWidth = width;
             }
+            g.Dispose();
             // The 20 pixels are padding, so widths peaking at 80 give a DropDownWidth of 100.
             this.DropDownWidth = maxWidth + 20;
         }
