@@ -112,8 +112,12 @@ namespace BCF_Manager
                 if (Name == null)
                     throw new Exception(XmlReaderErrors.EX_HAS_NO_ATTRIBUTES);
 
+                bool isEmptyGroup = reader.IsEmptyElement;
                 reader.ReadStartElement();
                 XmlReaderErrors.SkipWhitespaceNodes(reader);
+                // A self-closing group holds no settings and has no end tag to read.
+                if (isEmptyGroup)
+                    return;
                 
                 // Iterate until Element gets closed
                 while (reader.NodeType != XmlNodeType.EndElement)
@@ -158,9 +162,15 @@ namespace BCF_Manager
                         // says; an int written as 5 returns as "5". A missing Value attribute
                         // stores null.
                         storage[Name] = reader.GetAttribute(XML_ATTR_VALUE);
-                        // Consumes the Setting start tag; a self-closing Setting would leave no
-                        // EndElement and fail the check below.
+                        // Consumes the Setting start tag; a self-closing Setting has no
+                        // EndElement, so it is finished here.
+                        bool isEmptySetting = reader.IsEmptyElement;
                         reader.ReadStartElement();
+                        if (isEmptySetting)
+                        {
+                            XmlReaderErrors.SkipWhitespaceNodes(reader);
+                            continue;
+                        }
                     }//else
 
                     /* Expect
@@ -226,9 +236,9 @@ namespace BCF_Manager
                 // short name.
                 writer.WriteAttributeString(XML_ATTR_TYPE, pair.Value.GetType().Name);
 
-                // Values that are neither primitive nor IXmlSerializable (for example strings) get
+                // Values that are neither primitive, string nor IXmlSerializable get
                 // Name and Type but no Value, so they read back as null.
-                if (pair.Value.GetType().IsPrimitive)
+                if (pair.Value.GetType().IsPrimitive || pair.Value is string)
                 {
                     // Attribute XML_ATTR_VALUE = values converted into string
                     writer.WriteAttributeString(XML_ATTR_VALUE, pair.Value.ToString());
