@@ -28,7 +28,7 @@ namespace BCF_Manager
             }
             LayoutCards(cardsWidth);
             // Step 2: Calculate total content height of all comment cards
-            sumOfCardsHeight = mCommentCards.Sum(CardLayoutHelpers.Instance.GetCardHeight);
+            sumOfCardsHeight = mCommentCards.Sum(CardLayoutHelpers.Instance.GetWholeCardHeight);
             if (hScrollNeeded)
             {
                 sumOfCardsHeight += GetBoundsHeight(hScrollBar);
