@@ -101,7 +101,10 @@ namespace BCF_Manager
 						System.IO.MemoryStream stream = new System.IO.MemoryStream(data);
 						try
 						{
-							mAvatarImage = (System.Drawing.Image)LoadImageFromStream(stream);
+							using (System.Drawing.Image loaded = (System.Drawing.Image)LoadImageFromStream(stream))
+							{
+								mAvatarImage = new System.Drawing.Bitmap(loaded);
+							}
 							// AvatarType changes to PNG only after the image has loaded, so a
 							// failed decode leaves it at Unknown.
 							this.AvatarType = global::AvatarType.PNG;
