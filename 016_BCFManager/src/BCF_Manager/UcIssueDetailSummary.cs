@@ -144,8 +144,8 @@ namespace BCF_Manager
             this.PROPERTY_ISSUE_CUSTOM_THREE = Localization.GetText(AppSettings.GUI_LBL_CUSTOM_THREE);
             this.PROPERTY_ISSUE_CUSTOM_FOUR = Localization.GetText(AppSettings.GUI_LBL_CUSTOM_FOUR);
 
-            this.issuePropertyValue.HeaderText = Localization.GetText("GUI_LBL_PROPERTY");
-            this.issuePropertyName.HeaderText = Localization.GetText("GUI_LBL_VALUE");
+            this.issuePropertyValue.HeaderText = Localization.GetText("GUI_LBL_VALUE");
+            this.issuePropertyName.HeaderText = Localization.GetText("GUI_LBL_PROPERTY");
 
             // The order is rebuilt from the localized names, so Localize must run before any rows
             // are created. A later call changes the keys that ShowDetails uses.
