@@ -255,10 +255,10 @@ namespace BCF_Manager
 			Graphics graphics = (Graphics)lblDescriptionText.CreateGraphics();
 			try
 			{
-				// LineLimit means only whole lines that fit in the label's size are measured. A
+				// The text is measured at the label's width with no height limit. A
 				// measured height above the label height means the text is cut off, so the full
 				// text is shown as a tooltip.
-				SizeF sizeF = graphics.MeasureString(lblDescriptionText.Text, lblDescriptionText.Font, lblDescriptionText.Size, smTooltipMesureStringFormat);
+				SizeF sizeF = graphics.MeasureString(lblDescriptionText.Text, lblDescriptionText.Font, lblDescriptionText.Width, smTooltipMesureStringFormat);
 				if (sizeF.Height > (float)lblDescriptionText.Height)
 				{
 					toolTipController.SetToolTip(lblDescriptionText, lblDescriptionText.Text);
