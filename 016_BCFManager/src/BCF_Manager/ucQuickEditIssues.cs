@@ -370,10 +370,19 @@ namespace BCF_Manager
 
                 lblIssueStatus.Text = string.Format(ResourceLookup.ResourceLookup.GetString(37854), Localization.GetText(AppSettings.GUI_COLUMN_STATUS), Localization.GetText(AppSettings.GUI_FIELD_VALUE_VARIES));
 
+                // The three flags say whether every issue not yet in status 0, 1 or 2 allows the
+                // change to it.
+                var canChange = issues.Where(y => y.GetStatus() != 0u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 0u));
+                var canChange1 = issues.Where(y => y.GetStatus() != 1u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 1u));
+                var canChange2 = issues.Where(y => y.GetStatus() != 2u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 2u));
+
                 // With active and resolved issues but none closed, reactivate, resolve and close
-                // are offered. Their Enabled state is not reset in this branch.
+                // are offered. Their Enabled state follows the rights of all issues.
                 if (hasActive && hasInProgress && !hasCompleted)
                 {
+                    btnActionReactivate.Enabled = canChange;
+                    btnActionResolve.Enabled = canChange1;
+                    btnActionClose.Enabled = canChange2;
                     btnActionResolveAndClose.Visible = false;
                     btnActionReopen.Visible = false;
 
@@ -387,6 +396,8 @@ namespace BCF_Manager
                 }
                 else if (mixModeCompletedContained)
                 {
+                    btnActionReopen.Enabled = canChange;
+                    btnActionClose.Enabled = canChange2;
                     btnActionResolveAndClose.Visible = false;
                     btnActionReactivate.Visible = false;
                     btnActionResolve.Visible = false;
