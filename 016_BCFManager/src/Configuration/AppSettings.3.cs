@@ -157,8 +157,7 @@ namespace Configuration
         {
             if (BCF_Manager.App_Interface.setSecurityProtocol)
             {
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls |
-                                                       SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             }
 
             // setup activation
