@@ -34,7 +34,7 @@ namespace Configuration
 
             // The branch below reads this value as the form of the code: 1 selects on the first
             // character and 2 selects on the second character.
-            int format = ParseInt(code);
+            int format = code.Length;
             if (format == 1)
             {
                 // Only the first character is checked here, so every code that starts with '1',
@@ -339,9 +339,10 @@ namespace Configuration
                                 // connection error.
                                 case (PublishMessageCode)35:
                                 case (PublishMessageCode)36:
-                                    // Add throws on a duplicate title. Two failed issues that
-                                    // share a title end the scan with an exception.
-                                    failedIssues.Add(issue.GetTitle(), issue);
+                                    // Keyed by title, so a second failed issue with the same
+                                    // title keeps the first entry rather than throwing on Add.
+                                    if (!failedIssues.ContainsKey(issue.GetTitle()))
+                                        failedIssues.Add(issue.GetTitle(), issue);
                                     break;
                                 default:
                                     connectionError = true;
