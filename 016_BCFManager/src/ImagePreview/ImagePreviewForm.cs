@@ -52,10 +52,11 @@ namespace ImagePreview
             try
             {
                 // The snapshot file name is appended to the given base path. The stream is
-                // disposed when the block ends, though the image made from it is still shown.
+                // disposed when the block ends, so a copy of the image made from it is shown.
                 using (System.IO.FileStream fs = new FileStream(filename + AppSettings.FILE_SNAPSHOT, FileMode.Open, FileAccess.Read))
+                using (Image loaded = Image.FromStream(fs))
                 {
-                    pictPreview.Image = Image.FromStream(fs);
+                    pictPreview.Image = new Bitmap(loaded);
                     pictPreview.Invalidate();
                 }
             }
