@@ -101,9 +101,12 @@ namespace ImageSnapshots
 				{
 					((Image)image).Save(stream, ImageFormat.Png);
 
-					// The inner result is discarded, so this returns true whenever PNG encoding
-					// succeeds, even if storing failed.
-					TryWriteSnapshot(node, stream.ToArray(), showErrors);
+					// Returns false when storing fails, so PNG encoding alone does not count
+					// as success.
+					if (!TryWriteSnapshot(node, stream.ToArray(), showErrors))
+					{
+						return false;
+					}
 				}
 
 				return true;
@@ -269,8 +272,9 @@ namespace ImageSnapshots
 				Image image;
 
 				using (MemoryStream memory = new MemoryStream(buffer))
+				using (Image decoded = Image.FromStream(memory))
 				{
-					image = Image.FromStream(memory);
+					image = new Bitmap(decoded);
 				}
 
 				string tempFile = string.Concat(AppSettings.sSnapshotTempPath, Guid.NewGuid().ToString(ResourceLookup.ResourceLookup.GetString(39172)), ResourceLookup.ResourceLookup.GetString(34232));
