@@ -75,7 +75,7 @@ namespace IssueEditing
             cmbVisibility.DataSource = entries;
             cmbVisibility.DisplayMember = ResourceLookup.ResourceLookup.GetString(34170);
             cmbVisibility.ValueMember = ResourceLookup.ResourceLookup.GetString(34184);
-            cmbVisibility.SelectedIndex = selectedIndex;
+            cmbVisibility.SelectedIndex = selectedIndex < entries.Count ? selectedIndex : -1;
         }
 
         private void LayoutCommentSnapshot(bool showIssueBottom, DataAccess.BcfProject project)
