@@ -309,8 +309,12 @@ namespace IssueEditing
 				{
 					// Image.FromStream keeps reading from its source stream, so an image loaded
 					// inside this using block can fail to draw or save once the FileStream is
-					// disposed.
-					Image image = Image.FromStream(fileStream);
+					// disposed; a copy that does not depend on the stream is kept instead.
+					Image image;
+					using (Image source = Image.FromStream(fileStream))
+					{
+						image = new Bitmap(source);
+					}
 					currentImage = image;
 					pictPreview.Image = image;
 					AppSettings.CenterImageInPictureBox(ref pictPreview);
