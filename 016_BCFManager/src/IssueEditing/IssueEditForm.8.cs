@@ -52,7 +52,8 @@ namespace IssueEditing
                         {
                             try
                             {
-                                imgLoad = System.Drawing.Image.FromStream(iStreamLoad);
+                                using (System.Drawing.Image imgDecoded = System.Drawing.Image.FromStream(iStreamLoad))
+                                    imgLoad = new System.Drawing.Bitmap(imgDecoded);
                                 bImageLoaded = true;
                             }
                             catch (ArgumentException exceptionImage)
@@ -71,8 +72,7 @@ namespace IssueEditing
                         if (bImageLoaded == true)
                         {
                             // Two separate bitmap copies are made here. currentImage and the
-                            // preview then do not share an instance with imgLoad, which was
-                            // decoded from a stream that has already been closed.
+                            // preview then do not share an instance with imgLoad.
                             currentImage = new System.Drawing.Bitmap(imgLoad);
                             pictPreview.Image = new Bitmap(imgLoad);
                             AppSettings.CenterImageInPictureBox(ref pictPreview);
@@ -192,7 +192,8 @@ namespace IssueEditing
                             // not held open once the stream is closed.
                             using (System.IO.FileStream iStreamLoad = new System.IO.FileStream(sSnapshotTempFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                             {
-                                imementoOriginator = System.Drawing.Image.FromStream(iStreamLoad); // doesn't lock file
+                                using (System.Drawing.Image imgDecoded = System.Drawing.Image.FromStream(iStreamLoad))
+                                    imementoOriginator = new System.Drawing.Bitmap(imgDecoded); // doesn't lock file
 
                                 // Save the temp image into memory 
                                 currentImage = imementoOriginator;
