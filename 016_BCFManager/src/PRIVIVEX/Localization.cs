@@ -171,14 +171,15 @@ namespace PRIVIVEX {
 		public static List<string> GetLanguageCodeList(string path, string extension) {
 			List<string> list = new List<string>();
 			try {
-				// The search pattern adds "*." itself, so extension is matched after an added dot.
-				string[] files = Directory.GetFiles(path, "*." + extension);
+				// The extension is matched with exactly one leading dot, whether or not it was given.
+				string ext = extension.StartsWith(".") ? extension : "." + extension;
+				string[] files = Directory.GetFiles(path, "*" + ext);
 				foreach (string file in files) {
 					// This strips the leading path.Length characters, so path must be written
 					// exactly as the prefix GetFiles returns for each file, including its trailing
 					// separator. Any exception ends the loop and returns whatever was collected,
 					// unsorted.
-					string str = file.Substring(path.Length, file.Length - path.Length - extension.Length);
+					string str = file.Substring(path.Length, file.Length - path.Length - ext.Length);
 					list.Add(str);
 				}
 				list.Sort();
