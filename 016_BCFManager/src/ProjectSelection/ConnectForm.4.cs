@@ -141,9 +141,9 @@ namespace ProjectSelection
 
         private void UpdateControlState()
         {
-            // Connecting is required again when the typed text matches the current space, so the
+            // Connecting is required again when the typed text differs from the current space, so the
             // project list, the filter controls and OK are reset.
-            if (IsCurrentSpaceSelected())
+            if (!IsCurrentSpaceSelected())
             {
                 lvProjects.Items.Clear();
                 lvProjects.Enabled = false;
