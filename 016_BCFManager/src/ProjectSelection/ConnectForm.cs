@@ -265,10 +265,14 @@ namespace ProjectSelection
                 }
             }
 
-            // Stored filters are copied into the form only when a session is enabled and a project
-            // was already selected. Otherwise the shared filters are reset, so a fresh connection
-            // never inherits stale criteria.
-            if (SessionSettings.mWS_Params.IsEnabled && mSelectedProject != -1)
+            // The shared filters are reset when no session is enabled or no project was already
+            // selected, so a fresh connection never inherits stale criteria. The stored filters are
+            // then copied into the form.
+            if (!SessionSettings.mWS_Params.IsEnabled || mSelectedProject == -1)
+            {
+                SessionSettings.ResetFilters(true);
+            }
+
             {
                 //Filter values
                 bHideInvisibleForAll = SessionSettings.bHideInvisibleForAll;
@@ -311,10 +315,6 @@ namespace ProjectSelection
                 //Deadline
                 iFilterDeadline = SessionSettings.iFilterDeadline;
                 filterDeadlineOperator = SessionSettings.filterDeadlineOperator;
-            }
-            else
-            {
-                SessionSettings.ResetFilters(true);
             }
 
             UpdateCurrentUserLabel(bIsConnected);
