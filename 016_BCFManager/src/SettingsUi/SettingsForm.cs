@@ -215,12 +215,14 @@ namespace SettingsUi
             }
             // Proxy values are applied by btnOK_Click before the dialog closes, so a result other
             // than Cancel has already saved them.
+            bool originalStatisticsTracking = AppSettings.bAllowStatisticsTracking;
             if (ShowDialog() != DialogResult.Cancel)
             {
                 AppSettings.bAllowStatisticsTracking = chkAllowStatisticsTracking.Checked;
                 AppSettings.SaveSettingsToRegistry();
                 return result;
             }
+            AppSettings.bAllowStatisticsTracking = originalStatisticsTracking;
             result = DialogResult.Cancel;
             return result;
         }
