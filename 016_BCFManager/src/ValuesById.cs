@@ -206,7 +206,8 @@ if (CoreNativeMethods.PendingExceptionManager.Pending) throw CoreNativeMethods.P
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]public bool Contains(KeyValuePair<uint, string> item) {
-    if (this[item.Key] == item.Value) {
+    string storedValue;
+    if (TryGetValue(item.Key, out storedValue) && storedValue == item.Value) {
       return true;
     } else {
       return false;
