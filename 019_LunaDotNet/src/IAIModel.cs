@@ -151,8 +151,9 @@ namespace LunaDotNet
       }
       catch (Exception ex)
       {
+        return ((ex.Source + " - " + ex.Message), 0);
       }
-      // Any failure while sending or polling ends up here as an empty reply with 0 tokens.
+      // Any failure while sending or polling is returned above as error text with 0 tokens.
       return ("", 0);
     }
   }
