@@ -262,11 +262,11 @@ namespace cadUIDotNet.Manager
             if (SelectedProject == "")
             {
                 // With nothing selected in the list, the project is matched by the host's project
-                // name. Components are fetched only when that match differs from the last one, so
-                // repeated uploads reuse the cached list.
+                // name. Components are fetched for that match on every upload, because the cached
+                // list may belong to a project opened in the list meanwhile.
                 selectedProject = LookForProject();
 
-                if (selectedProject != lastSuggestedProject && selectedProject != "")
+                if (selectedProject != "")
                 {
                     lastSuggestedProject = selectedProject;
                     pr_components = pr_client.GetComponents(selectedProject);
@@ -285,7 +285,7 @@ namespace cadUIDotNet.Manager
 
             // The selected node's Tag is a project ID for the root and a component ID for any
             // other node. With no selection, the upload goes to the project itself.
-            if (treeComponents.SelectedNode != null)
+            if (SelectedProject != "" && treeComponents.SelectedNode != null)
             {
                 parentId = treeComponents.SelectedNode.Tag.ToString();
             }
