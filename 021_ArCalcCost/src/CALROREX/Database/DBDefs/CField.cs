@@ -372,7 +372,7 @@ namespace CALROREX.Database.DBDefs
 			if (Nullable || string.Compare(DefValue, "NULL", true) == 0)
 				DefValue = "NULL";
 			if (!string.IsNullOrEmpty(DefValue) && DefValue != "NULL" && NeedHochKommas)
-				DefValue = "'" + DefaultValue.TrimStart('\'') + "'";
+				DefValue = "'" + DefValue.Trim('\'') + "'";
 
 			// ein Primary Key Feld soll immer die Eigenschaft NOT NULL erhalten, ebenso wenn die Eigenschaften Required und ein Defaultwert muss aktiv sein
 			if (PrimaryKey | AutoIncr | Required | !string.IsNullOrEmpty(DefValue))
