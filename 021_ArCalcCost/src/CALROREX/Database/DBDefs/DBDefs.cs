@@ -172,8 +172,8 @@ namespace CALROREX.Database.DBDefs
 		}
 
 		/// <summary>
-		/// Reads one byte per character even when the prefix announced Unicode, so only single-byte
-		/// strings come back intact.
+		/// Reads one byte per character, or two bytes per character when the prefix announced
+		/// Unicode.
 		/// </summary>
 		internal static string ReadString(BinaryReader ar)
 		{
@@ -185,8 +185,10 @@ namespace CALROREX.Database.DBDefs
 			StringBuilder sb = new StringBuilder(nStrLen);
 			for (int n = 0; n < nStrLen; n++)
 			{
-				byte c = ar.ReadByte();
-				sb.Append((char)c);
+				if (nCharSize == UNICODE_SIZE)
+					sb.Append((char)ar.ReadUInt16());
+				else
+					sb.Append((char)ar.ReadByte());
 			}
 			return sb.ToString();
 		}
