@@ -196,8 +196,9 @@ namespace CALROREX.Database.MySQL
 		{
 			if (m_Transaction != null)
 			{
-				m_Transaction.Dispose();
+				CTrans trans = m_Transaction;
 				m_Transaction = null;
+				trans.Dispose();
 			}
 
 			if (Connection != null)
