@@ -83,13 +83,18 @@ protected bool ReadData (out string Data, string Group, string Key)
     }
 
     // A group missing from the database is recorded with an empty marker, so later reads of any
-    // key in it get GROUP_FOUND and skip the query. That marker also makes ExistGroup report true
-    // for this group while the cache lives.
+    // key in it get GROUP_FOUND and skip the query. ExistGroup counts only cached keys of the
+    // group, not the marker alone.
     if (m_data_map != null)
     {
-        // the Group does not exist,
-        // save this in m_data_map as Group, but without any keys!
-        m_data_map[GetHashKey (Group, null)] = "";
+        bool groupExists = FindRecords (Group, null) > 0;
+        FreeRecords ();
+        if (groupExists == false)
+        {
+            // the Group does not exist,
+            // save this in m_data_map as Group, but without any keys!
+            m_data_map[GetHashKey (Group, null)] = "";
+        }
     }
 
     return false;
@@ -287,11 +292,10 @@ protected bool PutData (string Group, string Key, string Data)
         m_INIrs.SetFieldText(m_TEXT, "");
     }
 
-    // The group marker is set as well, so after the write the group counts as cached and other
-    // uncached keys of it read as missing.
+    // Only the key entry is cached; the group marker is left as it is, so other uncached keys of
+    // the group are still read from the database.
     if (m_data_map != null)
     {
-        m_data_map[GetHashKey (Group, null)] = "";
         m_data_map[GetHashKey (Group, Key)]  = Data;
     }
 
@@ -459,6 +463,7 @@ public void SetUserName (string UserShortName)
 {
     // An empty or null name, or one that GetUserNameOnly reduces to empty, selects the global
     // user, stored as "".
+    FreeData ();
     m_sUserName = "";
     if (string.IsNullOrEmpty (UserShortName) == false)
     {
@@ -519,7 +524,14 @@ public bool ExistGroup (string Group)
         string data = "";
         if (m_data_map.TryGetValue (GetHashKey(Group, null), out data))
         {
-            return true;
+            string prefix = GetHashKey(Group, null) + ".";
+            foreach (string k in m_data_map.Keys)
+            {
+                if (k.StartsWith (prefix, StringComparison.Ordinal))
+                {
+                    return true;
+                }
+            }
         }
     }
 
