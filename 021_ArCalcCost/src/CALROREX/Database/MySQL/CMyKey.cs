@@ -226,7 +226,7 @@ namespace CALROREX.Database.MySQL
 
             //  Im Fall dass ein bereits fertiger Wert von extern mitgegeben wird
             //  und Anführungszeichen entfernen
-            if (Text.Length > 1)
+            if (Text != null && Text.Length > 1)
             {
                 char cTextStart = Text[0];
                 char cTextEnd = Text[Text.Length - 1];
@@ -414,7 +414,7 @@ namespace CALROREX.Database.MySQL
             if (d != 0)
                 return (Append(FieldName, date.ToString("yyyy-MM-dd"), Comp));
 
-            return (Append(FieldName, date.ToString("hh:mm:ss"), Comp));
+            return (Append(FieldName, date.ToString("HH:mm:ss"), Comp));
         }
 
         public CMyKey Add(String FieldName, CALROREX.Standard.CALROREXDateTime.CDateTime date)
