@@ -1458,9 +1458,9 @@ namespace CALROREX.Database.MySQL
             if (cStart == '%' || cStart == '*' || cEnd == '%' || cEnd == '*')
             {
                 SearchText = SearchText.Trim(new char[] { '*', '%' });
-                if (cStart == '%' || cStart == '*')
+                if ((cStart == '%' || cStart == '*') && cEnd != '%' && cEnd != '*')
                     return FieldData.EndsWith(SearchText, StringComparison.OrdinalIgnoreCase);
-                else if (cEnd == '%' || cEnd == '*')
+                else if ((cEnd == '%' || cEnd == '*') && cStart != '%' && cStart != '*')
                     return FieldData.StartsWith(SearchText, StringComparison.OrdinalIgnoreCase);
 
                 return FieldData.IndexOf(SearchText, 0, StringComparison.OrdinalIgnoreCase) != -1;
@@ -1502,7 +1502,7 @@ namespace CALROREX.Database.MySQL
             }
 
             long nPos = StartRow;
-            while (nPos < RecordCount)
+            while (nPos >= 0 && nPos < RecordCount)
             {
                 MoveTo(nPos);
 
@@ -1868,7 +1868,7 @@ namespace CALROREX.Database.MySQL
         /// </summary>
         public bool SetFieldDouble(string FieldName, double Value)
         {
-            return SetFieldValue(FieldName, Value.ToString("0.00######"), DBDefs.eSQLType.Double);
+            return SetFieldValue(FieldName, Value.ToString("0.00######", CultureInfo.InvariantCulture), DBDefs.eSQLType.Double);
         }
 
         /// <summary>
@@ -1876,7 +1876,7 @@ namespace CALROREX.Database.MySQL
         /// </summary>
         public bool SetFieldDecimal(string FieldName, decimal Value)
         {
-            return SetFieldValue(FieldName, Value.ToString("0.00########"), DBDefs.eSQLType.Currency);
+            return SetFieldValue(FieldName, Value.ToString("0.00########", CultureInfo.InvariantCulture), DBDefs.eSQLType.Currency);
         }
 
         /// <summary>
@@ -2116,7 +2116,7 @@ namespace CALROREX.Database.MySQL
             object obFieldValue = GetFieldObject(FieldIndex);
             if (obFieldValue == null)
                 return "";
-            return (string)obFieldValue;
+            return obFieldValue.ToString();
         }
 
         /// <summary>
@@ -2355,6 +2355,8 @@ namespace CALROREX.Database.MySQL
         public byte[] GetFieldBlob(int FieldIndex)
         {
             object obData = m_result.GetColData(FieldIndex);
+            if (obData == null)
+                return null;
             if (obData.GetType() == typeof(byte[]))
                 return (byte[])obData;
             if (obData.GetType() == typeof(string))
