@@ -21,6 +21,8 @@ namespace CALROREX.Database.MySQL
         {
             if (Current == (long)-1)
             {
+                if (_parent.RecordCount <= 0)
+                    return false;
                 _parent.MoveFirst();
                 index = 0L;
             }
