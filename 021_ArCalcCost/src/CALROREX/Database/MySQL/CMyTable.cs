@@ -500,6 +500,8 @@ namespace CALROREX.Database.MySQL
                     //  ganznes Feld ohne backticken
                     fld = fld.Trim(new Char[] { ',', '`' }) + ",";
                     p = FieldList.IndexOf(fld, 0, StringComparison.OrdinalIgnoreCase);
+                    while (p > 0 && FieldList[p - 1] != ',' && FieldList[p - 1] != ' ')
+                        p = FieldList.IndexOf(fld, p + 1, StringComparison.OrdinalIgnoreCase);
                 }
                 if (p != -1)
                 {
@@ -896,7 +898,7 @@ namespace CALROREX.Database.MySQL
             }
             m_TableMap.Add(MakeKey(TableName), t);
 
-            String sQuery = String.Format("SHOW TABLE STATUS FROM {0} LIKE '{1}'", db.DatabaseName, TableName.Replace("\\", "\\\\").Replace("'", "''"));
+            String sQuery = String.Format("SHOW TABLE STATUS FROM `{0}` LIKE '{1}'", db.DatabaseName, TableName.Replace("\\", "\\\\").Replace("'", "''"));
 
             MySQL.mysql_result rs = new MySQL.mysql_result(db.Connection);
             db.ExecuteQuery(sQuery, ref rs);
