@@ -407,7 +407,7 @@ namespace CALROREX.Database.MySQL
                 case CALROREX.Database.DBDefs.eSQLType.Currency:
                     if (str == "")
                         return decimal.Zero;
-                    return Convert.ToDecimal(str);
+                    return Convert.ToDecimal(str, CultureInfo.InvariantCulture);
                 case CALROREX.Database.DBDefs.eSQLType.DateTime:
                 case CALROREX.Database.DBDefs.eSQLType.Time:
                 case CALROREX.Database.DBDefs.eSQLType.Date:
@@ -637,6 +637,8 @@ namespace CALROREX.Database.MySQL
                 this.m_Fields = fields;
                 this.m_RecordCount = 0;
                 this.m_RowData = new ROWS[0];
+                if (fields.Length > 0)
+                    this.LoadFieldHash();
             }
 
             return m_FieldCount;
@@ -733,13 +735,13 @@ namespace CALROREX.Database.MySQL
                 if (m_CurRow == IntPtr.Zero)
                     throw new CMySQLException(CMySQLException.eError.MemberNotValid, "mysql_result.m_CurRow", "m_CurRow darf nicht 0 sein");
 
+                IntPtr ptr = Marshal.ReadIntPtr(m_CurRow, col * IntPtr.Size);
+                if (ptr == IntPtr.Zero)
+                    return null;
+
                 Int32 size = GetColDataLength(col);
                 if (size == 0)
                     return "";
-
-                Int32 ptr = Marshal.ReadInt32(m_CurRow, col * 4);
-                if (ptr == 0)
-                    return null;
 
                 // Blob data is copied as raw bytes; all other types are read as ANSI text of the
                 // given length and converted.
