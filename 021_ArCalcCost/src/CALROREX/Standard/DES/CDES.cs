@@ -326,7 +326,7 @@ namespace CALROREX.Standard.DES
             if (Cascade != null)
             {
                 cdata.ExclusiveOR(Cascade);
-                Cascade = this.Encode(cdata);
+                Cascade.Copy(this.Encode(cdata));
                 sResult = Cascade.ToHexString();
             }
             else
@@ -353,7 +353,7 @@ namespace CALROREX.Standard.DES
             if (Cascade != null)
             {
                 de_cdata.ExclusiveOR(Cascade);
-                Cascade = cdata;
+                Cascade.Copy(cdata);
             }
 
             return de_cdata.ToDouble();
