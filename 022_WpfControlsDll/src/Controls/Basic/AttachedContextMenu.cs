@@ -22,7 +22,7 @@ namespace WpfControlsDll.Controls.Basic
 
 		/// <summary>
 		/// An element stays in this map from the time its Menu is set until the Menu is cleared or
-		/// replaced.
+		/// replaced, except while the element is unloaded; it is added back when loaded again.
 		/// </summary>
 		private static Dictionary<FrameworkElement, ContextMenu> mapping = new Dictionary<FrameworkElement, ContextMenu>();
 
@@ -37,6 +37,8 @@ namespace WpfControlsDll.Controls.Basic
             {
                 ContextMenu oldCotentMenu = e.OldValue as ContextMenu;
                 target.MouseRightButtonUp -= c_MouseRightButtonUp;
+                target.Loaded -= target_Loaded;
+                target.Unloaded -= target_Unloaded;
 				// Show copies the element's DataContext onto the menu, so this releases it from
 				// the detached menu.
 				oldCotentMenu.DataContext = null;
@@ -48,8 +50,22 @@ namespace WpfControlsDll.Controls.Basic
 				ContextMenu contextMenu = e.NewValue as ContextMenu;
 
 				target.MouseRightButtonUp += c_MouseRightButtonUp;
+				target.Loaded += target_Loaded;
+				target.Unloaded += target_Unloaded;
 				mapping.Add(target, contextMenu);
 			}
+		}
+
+		private static void target_Loaded(object sender, RoutedEventArgs e)
+		{
+			FrameworkElement element = (FrameworkElement)sender;
+			ContextMenu contextMenu = GetMenu(element);
+			if (contextMenu != null) mapping[element] = contextMenu;
+		}
+
+		private static void target_Unloaded(object sender, RoutedEventArgs e)
+		{
+			mapping.Remove((FrameworkElement)sender);
 		}
 
 		public static bool GetEnabled(DependencyObject obj)
@@ -65,9 +81,9 @@ namespace WpfControlsDll.Controls.Basic
 		DependencyProperty.RegisterAttached("Enabled", typeof(bool), typeof(AttachedContextMenu), new PropertyMetadata(true, (s, e) =>
 		{
             ContextMenu contextMenu = null;
-            // This takes effect only on a menu already registered for the element. A menu attached
-            // later keeps its own IsEnabled.
-            if (mapping.TryGetValue(s as FrameworkElement, out contextMenu))
+            // This takes effect only on a menu already attached to the element (also while it is
+            // unloaded). A menu attached later keeps its own IsEnabled.
+            if (mapping.TryGetValue(s as FrameworkElement, out contextMenu) || (contextMenu = GetMenu(s)) != null)
             {
 	            contextMenu.IsEnabled = (bool)e.NewValue;
 			}
