@@ -32,7 +32,7 @@ namespace WpfControlsDll.ViewModel
                 if (!object.Equals(data, value))
                 {
                     data = value;
-                    OnPropertyChanged();
+                    OnPropertyChanged(nameof(Data));
                 }
             }
         }
