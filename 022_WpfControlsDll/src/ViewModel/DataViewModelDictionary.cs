@@ -46,14 +46,29 @@ namespace WpfControlsDll.ViewModel
 					if( e.NewItems != null )
 						foreach( DataViewModel vm in e.NewItems )
 							base.Add(vm.Data, vm);
-					// Reset, Replace and Move are not handled, so clearing the collection leaves
-					// the dictionary entries in place.
+					// Move needs no change to the lookup.
 					break;
 					
 				case NotifyCollectionChangedAction.Remove:
 					if( e.OldItems != null )
 						foreach( DataViewModel vm in e.OldItems )
 							base.Remove(vm.Data);
+					break;
+					
+				case NotifyCollectionChangedAction.Replace:
+					if( e.OldItems != null )
+						foreach( DataViewModel vm in e.OldItems )
+							base.Remove(vm.Data);
+					if( e.NewItems != null )
+						foreach( DataViewModel vm in e.NewItems )
+							base.Add(vm.Data, vm);
+					break;
+					
+				case NotifyCollectionChangedAction.Reset:
+					base.Clear();
+					if( _collection != null )
+						foreach( DataViewModel vm in _collection )
+							base.Add(vm.Data, vm);
 					break;
 			}
 		}
