@@ -66,6 +66,10 @@ namespace WpfControlsDll.ViewModel
 					Unselect(e.OldItems.Cast<T>().ToList());
 				}
 				break;
+			case NotifyCollectionChangedAction.Replace:
+			case NotifyCollectionChangedAction.Reset:
+				Unselect(SelectedViewModels.Where(vm => !Collection.Contains(vm)).ToList());
+				break;
 			}
 		}
 		#endregion
