@@ -130,6 +130,83 @@ namespace EnterpriseApps.Tests
             }
         }
 
+        [Theory]
+        [InlineData(false, 0.5)]
+        [InlineData(false, -0.5)]
+        [InlineData(true, 0.5)]
+        [InlineData(true, -0.5)]
+        public void ViewpointTakenInAMillimetreDrawingKeepsTheCameraPlaceAndTwistItWasZoomedTo(bool perspective, double sinTwist)
+        {
+            // Up tilted by 30 degrees either way about the view direction.
+            var location = new Point3D(12.5, -3.0, 4.0);
+            var direction = new Vector3D(0.6, 0.8, 0.0);
+            var up = new Vector3D(0.8 * sinTwist, -0.6 * sinTwist, Math.Sqrt(0.75));
+            var target = new ViewPoint();
+            if (perspective)
+                target.cameraPerspective = new CameraPerspective(location, direction, up, 55.0);
+            else
+                target.cameraOrthogonal = new CameraOrthogonal(location, direction, up, 8.0);
+            var settings = new Settings { maxNumberOfComponents = 100 };
+            var db = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
+            db.Insunits = Autodesk.AutoCAD.DatabaseServices.UnitsValue.Millimeters;
+            var taken = new ViewPoint();
+            try
+            {
+                App_Interface.ZoomTo3D(target, settings, false);
+                Assert.True(App_Interface.SetView3D(taken, settings));
+            }
+            finally
+            {
+                db.Insunits = Autodesk.AutoCAD.DatabaseServices.UnitsValue.Meters;
+            }
+
+            Point3D l = perspective ? taken.cameraPerspective.location : taken.cameraOrthogonal.location;
+            Vector3D u = perspective ? taken.cameraPerspective.upVector : taken.cameraOrthogonal.upVector;
+            Assert.Equal(new[] { 12.5, -3.0, 4.0 }, new[] { l.x, l.y, l.z }.Select(c => Math.Round(c, 6)));
+            Assert.Equal(new[] { up.x, up.y, up.z }.Select(c => Math.Round(c, 6)), new[] { u.x, u.y, u.z }.Select(c => Math.Round(c, 6)));
+        }
+
+        [Fact]
+        public void ViewpointOfAPannedFrontViewIsCentredWhereTheViewShows()
+        {
+            var ed = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
+            var view = ed.GetCurrentView();
+            view.PerspectiveEnabled = false;
+            view.ViewDirection = new Autodesk.AutoCAD.Geometry.Vector3d(0, -1, 0); // looking along +Y, Z up
+            view.Target = new Autodesk.AutoCAD.Geometry.Point3d(1, 2, 3);
+            view.ViewTwist = 0;
+            view.CenterPoint = new Autodesk.AutoCAD.Geometry.Point2d(0.5, 0.25); // panned right and up
+            ed.SetCurrentView(view);
+            var taken = new ViewPoint();
+
+            Assert.True(App_Interface.SetView3D(taken, new Settings { maxNumberOfComponents = 100 }));
+
+            Point3D l = taken.cameraOrthogonal.location;
+            Assert.Equal(new[] { 1.5, 3.0, 3.25 }, new[] { l.x, l.y, l.z }.Select(c => Math.Round(c, 6)));
+        }
+
+        [Fact]
+        public void HorizontalClippingPlaneOfAViewpointBecomesASectionThroughIt()
+        {
+            var target = new ViewPoint
+            {
+                cameraOrthogonal = new CameraOrthogonal(new Point3D(0, -10, 1), new Vector3D(0, 1, 0), new Vector3D(0, 0, 1), 8.0)
+            };
+            target.clippingPlanes.Add(new bcf::BCF_Manager.ClippingPlane(new Point3D(2, 3, 1.5), new Vector3D(0, 0, -1)));
+
+            App_Interface.ZoomTo3D(target, new Settings { maxNumberOfComponents = 100 }, false);
+
+            var db = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var manager = (Autodesk.AutoCAD.DatabaseServices.SectionManager)tr.GetObject(db.SectionManagerId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                var section = (Autodesk.AutoCAD.DatabaseServices.Section)tr.GetObject(manager.Single(), Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                // The section line lies in the plane z = 1.5 and has a length.
+                Assert.Equal(new[] { 1.5, 1.5 }, section.Boundary.Select(p => Math.Round(p.Z, 6)));
+                Assert.True((section.Boundary[1] - section.Boundary[0]).Length > 0.1);
+            }
+        }
+
         /// <summary>Runs the action while every message box it raises is answered, and returns their captions.</summary>
         static List<string> AnsweringMessageBoxes(Action action)
         {
