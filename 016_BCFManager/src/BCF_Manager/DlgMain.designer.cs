@@ -342,7 +342,8 @@ namespace BCF_Manager
                         {
                             using (FileStream fs = new FileStream((string)ConcatStrings(publish_filepath, AppSettings.FILE_SNAPSHOT), FileMode.Open, FileAccess.Read))
                             {
-                                image = (Image)LoadImageFromStream(fs);
+                                using (Image loaded = (Image)LoadImageFromStream(fs))
+                                    image = new Bitmap(loaded);
                                 bOkOnce = true;
                             }
                         }
