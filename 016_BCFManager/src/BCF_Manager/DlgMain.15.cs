@@ -289,7 +289,8 @@ namespace BCF_Manager
             {
                 using (FileStream stream = new FileStream((string)ConcatStrings(extractPath, AppSettings.FILE_SNAPSHOT), FileMode.Open, FileAccess.Read))
                 {
-                    SetSnapshotImage(e, LoadImageFromStream(stream));
+                    using (System.Drawing.Image loaded = (System.Drawing.Image)LoadImageFromStream(stream))
+                        SetSnapshotImage(e, new System.Drawing.Bitmap(loaded));
                     SetIsHandled(e, true);
                 }
             }
