@@ -207,6 +207,27 @@ namespace EnterpriseApps.Tests
             }
         }
 
+        [Fact]
+        public void OptionTickedFromTheSettingsShowsInTheContextMenuAndOneClickThereClearsIt()
+        {
+            var split = new ToolStripSplitButton();
+            var item = new ToolStripMenuItem("Save selections");
+            split.DropDownItems.Add(item);
+            bcf::BCF_Manager.ControlExtension.ToolStripExtension.InitializeCheckItems(split, item);
+            using (var menu = new ContextMenuStrip())
+            {
+                bcf::BCF_Manager.ControlExtension.ToolStripExtension.InitializeCloneMenu(menu, split);
+                var clone = (ToolStripMenuItem)menu.Items[0];
+
+                bcf::BCF_Manager.ControlExtension.ToolStripExtension.CheckMenuItem(item, true, true);
+                Assert.True(bcf::BCF_Manager.ControlExtension.ToolStripExtension.IsMenuItemChecked(clone));
+
+                clone.PerformClick();
+                Assert.False(bcf::BCF_Manager.ControlExtension.ToolStripExtension.IsMenuItemChecked(item));
+                Assert.False(bcf::BCF_Manager.ControlExtension.ToolStripExtension.IsMenuItemChecked(clone));
+            }
+        }
+
         /// <summary>Runs the action while every message box it raises is answered, and returns their captions.</summary>
         static List<string> AnsweringMessageBoxes(Action action)
         {
