@@ -287,5 +287,66 @@ namespace EnterpriseApps.Tests
                 Assert.False(TestUtil.Field<bool>(palette, "_skipSearchingComments"));
             }
         }
+
+        [Fact]
+        public void LanguageListHoldsOneCodePerTranslationFileAndServerErrorsGetTheirOwnMessage()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bcf_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            File.WriteAllLines(dir + "en.txt", new[]
+            {
+                Get("ERROR_JALTATRA_CONNECT") + ",Cannot connect to {0}",
+                Get("ERROR_JALTATRA_CONNECT_INTERFACE") + ",interface refused",
+                Get("ERROR_JALTATRA_CONNECT_GENERIC") + ",access forbidden",
+                Get("ERROR_JALTATRA_AUTHENTICATION") + ",wrong password",
+                Get("ERROR_DATAMODEL_UNKNOWN") + ",unknown error",
+            });
+            File.WriteAllText(dir + "de.txt", "");
+            try
+            {
+                Assert.Equal(new[] { "de", "en" }, bcf::PRIVIVEX.Localization.GetLanguageCodeList(dir, ".txt"));
+
+                bcf::PRIVIVEX.Localization.ClearText();
+                Assert.True(bcf::PRIVIVEX.Localization.LoadLanguageTextFile(dir, "en", dir));
+                string Message(string code) => (string)Call("GetConnectErrorMessage", ResourceName(72724) + " " + code + " Server said no", "bcf.example.org");
+                Assert.Equal("Cannot connect to bcf.example.org" + ResourceName(16270) + "interface refused", Message("1"));
+                Assert.Equal("Cannot connect to bcf.example.orgaccess forbidden", Message("2"));
+                Assert.Equal("Cannot connect to bcf.example.org" + ResourceName(16270) + "wrong password", Message("3"));
+            }
+            finally
+            {
+                bcf::PRIVIVEX.Localization.ClearText();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void PastedSnapshotThatCannotBeStoredIsNotReportedAsStored()
+        {
+            // The comment's native object is not there, so storing the snapshot fails.
+            Type wrapper = AppSettings.Assembly.GetType("Entities.NativeWrapper", true);
+            object comment = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(wrapper);
+            GC.SuppressFinalize(comment);
+            MethodInfo write = AppSettings.Assembly.GetType("ImageSnapshots.SnapshotIO", true).GetMethod("TryWriteImageSnapshot", All);
+            using (var image = new System.Drawing.Bitmap(8, 8))
+                Assert.Equal(false, write.Invoke(null, new object[] { comment, image, false }));
+        }
+
+        [Fact]
+        public void CancelledSettingsDialogKeepsTheStatisticsChoice()
+        {
+            Set("bAllowStatisticsTracking", true);
+            using (var form = (Form)Activator.CreateInstance(AppSettings.Assembly.GetType("SettingsUi.SettingsForm", true), true))
+            {
+                var box = TestUtil.Field<CheckBox>(form, "chkAllowStatisticsTracking");
+                form.Shown += (s, e) =>
+                {
+                    TestUtil.Call(box, "OnClick", EventArgs.Empty);
+                    form.DialogResult = DialogResult.Cancel;
+                };
+                AnsweringMessageBoxes(() => Assert.Equal(DialogResult.Cancel, TestUtil.Call(form, "ShowSettingsDialog")));
+            }
+            Assert.Equal(true, Get("bAllowStatisticsTracking"));
+        }
     }
 }
