@@ -13,6 +13,7 @@ using cadUIDotNet.Manager;
 using cadUIDotNet.Property;
 using cadUIDotNet.Settings;
 using CadHost;
+using CutilDotNet.Types;
 using CutilDotNet.Util;
 using Microsoft.Win32;
 using utilUIDotNet.Controls.Basic;
@@ -96,6 +97,31 @@ namespace EnterpriseApps.Tests
                 var form = Open<FormCommands>("Commands", owner);
                 TestUtil.Field<Button>(form.Controls.Find("arc", true).Single(), "buttonCommand").PerformClick();
                 Assert.Equal("arc", LastReceived.GetStringParamByName("Command").Value);
+            }
+        }
+
+        [Fact]
+        public void CommandsWindowTakesANewListWithFewerImagesAndTipsThanCommands()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormCommands>("Commands", owner);
+                Assert.True(form.SetCommandList(new List<string> { "line", "arc", "circle" }, new List<string> { "draw_line_" }, new List<string>(), 2));
+                TestUtil.Field<Button>(form.Controls.Find("circle", true).Single(), "buttonCommand").PerformClick();
+                Assert.Equal("circle", LastReceived.GetStringParamByName("Command").Value);
+            }
+        }
+
+        [Fact]
+        public void InputAssistantKeepsTheExactValueOfAFieldLeftUnchanged()
+        {
+            using (var owner = Owner())
+            {
+                var form = Open<FormInputAssistant>("InputAssistant", owner);
+                form.UpdateContent(new Point3DF(12.3456, 50, 0), new Point3DF(0, 0, 0), new Point3DF(0, 0, 0), 0);
+                var x = form.Controls.OfType<UserControlProperty>().Single(p => p.Name == "x");
+                TestUtil.Call(x, "textBoxValue_LostFocus", x, EventArgs.Empty);
+                Assert.Equal(12.3456, form.DeltaUserH, 6);
             }
         }
 
@@ -255,6 +281,68 @@ namespace EnterpriseApps.Tests
 
                 form.PressButtons(1);
                 Assert.Single(callbacks.OfType<UserControlElementTreeMgrProperty.OnCancelEventArgs>());
+            }
+        }
+
+        [Fact]
+        public void PropertyEditorDropsTheTypedValueOnEscape()
+        {
+            using (var owner = Owner())
+            {
+                Program.Open("MgrProperty", owner);
+                var form = ((MgrProperty)CadUIDllEntries.Managers["MgrProperty"]).GetFormMgrProperty();
+                var row = form.Tree.AllItemList.OfType<UserControlElementTreeMgrPropertyItemData>().First(r => r.Text == "Anzahl");
+                int changedCount = 0;
+                row.PropertyItemData.ValueChanged += d => changedCount++;
+                var editor = row.PropertyItemData.Control;
+                var onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                onKeyDown.Invoke(editor, new object[] { new KeyEventArgs(Keys.Return) });
+                var box = Find<ControlTextBox>(editor);
+                box.Text = "7";
+                onKeyDown.Invoke(box, new object[] { new KeyEventArgs(Keys.Escape) });
+                // the edit would have been taken once the typing paused
+                System.Threading.Thread.Sleep(utilUIDotNet.utilUI.Times.AutoCommitValue + 100);
+                TestUtil.Call(editor, "OnIdle");
+                Assert.Equal(3, ((UserControlPropertyValueIntegerData)row.PropertyItemData).Value);
+                Assert.Equal(0, changedCount);
+            }
+        }
+
+        [Fact]
+        public void OptionRowTakesBackAnEarlierText()
+        {
+            var option = new UserControlPropertyOptionData();
+            option.propertyOptionList.AddRange(new[] { "Beton", "Ziegel" });
+            option.Text = "Beton";
+            option.SelectedIndex = 1;
+            option.Text = "Beton";
+            Assert.Equal(0, option.SelectedIndex);
+            Assert.Equal("Beton", option.Text);
+        }
+
+        [Fact]
+        public void ObjectDetailKeepsItsViewDepthNamesInStepWithTheProgram()
+        {
+            using (var owner = Owner())
+            {
+                Program.Open("MgrObjectDetail", owner);
+                var form = (FormMgrObjectDetail)CadUIDllEntries.Managers["MgrObjectDetail"].GetFormMgrBase();
+                var names = TestUtil.Field<UserControlTypeControl>(form, "userControlTypeControlDarstellungsName");
+                // the global name, last in the list, is removed: the others are still chosen by name
+                form.ViewDepthNameAdd("Entwurf");
+                form.GlobalViewDepthName = "Entwurf";
+                form.ViewDepthNameDelete("Entwurf");
+                form.ViewDepthNameSelect("Standard");
+                Assert.Equal(0, names.SelectedIndex);
+                // the first name can be removed
+                form.ViewDepthNameDelete("Standard");
+                Assert.Empty(names.Items);
+                // the program refills the list
+                form.ViewDepthNameAdd("Entwurf");
+                form.ViewDepthNameClear();
+                form.ViewDepthNameAdd("Standard");
+                form.ViewDepthNameSelect("Standard");
+                Assert.Equal(0, names.SelectedIndex);
             }
         }
 
