@@ -173,8 +173,9 @@ namespace DbInterfaceDotNet.Provider
                 destStream.SetLength(0);
                 return;
             }
-            // Sets the target length first, then writes from the target's current position.
+            // Sets the target length first, then writes from the target's start.
             destStream.SetLength(memStream.Length);
+            destStream.Position = 0;
             memStream.WriteTo(destStream);
         }
 
