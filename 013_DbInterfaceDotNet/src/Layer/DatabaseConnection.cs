@@ -392,7 +392,7 @@ namespace DbInterfaceDotNet.Layer
                 DatabaseQuery databaseQuery;
                 bool retry = OpenQueryInternal(command, out databaseQuery, exceptionList);
                 int tryCount = 0;
-                while (CheckRetry(retry, ref tryCount))
+                while (!TransactionActive && CheckRetry(retry, ref tryCount))
                 {
                     retry = OpenQueryInternal(command, out databaseQuery, exceptionList);
                 }
