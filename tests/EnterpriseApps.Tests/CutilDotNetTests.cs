@@ -187,6 +187,9 @@ namespace EnterpriseApps.Tests
                 var devUpdate = Check("25.00 Test1 {2024-01-20}");
                 Assert.Contains("arUpdate25.00_Test2_{2024-02-01}", devUpdate.DevInfoString);
                 Assert.Contains("file=arUpdate25.00_Test2_", Uri.UnescapeDataString(devUpdate.DownloadUri.ToString()));
+                // the welcome page offers the download of a dev update under NotFound
+                Assert.True(devUpdate.IsDevUpdateAvailable);
+                Assert.Equal(UpdateChecker.UpdateStatus.NotFound, devUpdate.Status);
             }
             Assert.Equal(UpdateChecker.UpdateStatus.Error, Check("25.00 R0 {2024-01-15}").Status);
             File.Delete(status);
@@ -210,6 +213,7 @@ namespace EnterpriseApps.Tests
                 Assert.NotNull(provider.ApiGetFullEPD(Concrete, latest.Uuid));
                 Assert.NotNull(provider.ApiGetFullEPD(MineralWool, latest.Uuid));
                 Assert.Null(provider.ApiGetFullEPD(Guid.NewGuid().ToString(), latest.Uuid));
+                Assert.False(provider.InitDBTest("no such data stock"));
             }
 
             double Value(string uuid, string indicator, LifeCyclePhaseDotNet phase)
@@ -263,6 +267,12 @@ namespace EnterpriseApps.Tests
             Assert.Equal(2, import.ExportVersion);
             Assert.Equal("DIN 276", import.Attributes["norm"]);
             Assert.True(import.Date > DateTime.Now.AddMinutes(-5));
+            // a string export starts with the xml declaration
+            Assert.True(export.SaveToXmlString(out string xml));
+            var fromString = new XmlImport();
+            Assert.True(fromString.LoadFromXmlString(xml));
+            Assert.Equal(2, fromString.ExportVersion);
+            Assert.Equal("DIN 276", fromString.Attributes["norm"]);
             Assert.True(import.Get(out List<object> objects));
             var read = Assert.IsType<XmlTestItem>(Assert.Single(objects));
             Assert.Equal((item.Name, item.Thickness, item.Kind, item.Changed), (read.Name, read.Thickness, read.Kind, read.Changed));

@@ -71,6 +71,7 @@ namespace EnterpriseApps.Tests
             Assert.True(query.FieldAsBoolean("ACTIVE"));
             Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), query.FieldAsDateTime("CREATED", out isNull));
             Assert.False(isNull);
+            Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), query.FieldAsDateTime("DBI_ITEM.CREATED", out isNull));
             Assert.Null(query.FieldAsBinaryStream("DATA"));
             Assert.False(query.Read());
         }
@@ -132,6 +133,37 @@ namespace EnterpriseApps.Tests
             cancelled.Cancel();
             Assert.Throws<ApplicationException>(() => cancelled.Commit());
             Assert.Equal(0, collection.SelectCount(""));
+        }
+
+        [Fact]
+        public void FailedStatementLeavesTheTransactionUsable()
+        {
+            var connection = db.DatabaseConnection;
+            connection.TimeoutDelay = 0;
+            connection.BeginTransaction();
+            connection.ExecuteCommand("INSERT INTO DBI_ITEM (ID, NAME) VALUES (1, 'first')");
+            Assert.Throws<ApplicationException>(() => connection.ExecuteCommand("INSERT INTO DBI_ITEM (ID, NAME) VALUES (1, 'twin')"));
+            Assert.Throws<ApplicationException>(() => connection.OpenQuery("SELECT NO_SUCH_COLUMN FROM DBI_ITEM"));
+            connection.ExecuteCommand("INSERT INTO DBI_ITEM (ID, NAME) VALUES (2, 'second')");
+            connection.CommitTransaction();
+            Assert.Equal(2, new ItemCollection(items).SelectCount(""));
+        }
+
+        [Fact]
+        public void BinaryFieldsReplaceTheContentOfTheStreamTheyWriteTo()
+        {
+            var item = new Item(new ItemCollection(items));
+            item.Data.Value = new byte[] { 1, 2, 3 };
+            var bound = new BoDataFieldBinaryStream(null);
+            bound.Bind(item.Data);
+            var unbound = new BoDataFieldBinaryStream(null) { Value = new byte[] { 4, 5 } };
+            foreach (var (field, expected) in new[] { (bound, new byte[] { 1, 2, 3 }), (unbound, new byte[] { 4, 5 }) })
+            {
+                var target = new System.IO.MemoryStream();
+                target.Write(new byte[] { 9, 9, 9, 9 }, 0, 4);
+                field.WriteTo(target);
+                Assert.Equal(expected, target.ToArray());
+            }
         }
 
         [Fact]
