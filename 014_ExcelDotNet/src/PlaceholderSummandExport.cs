@@ -412,7 +412,7 @@ namespace ExcelDotNet
                   // Each value is rounded to the display precision before adding, so the total
                   // matches the sum of the shown cells. For example, with 2 digits, 1.005 and
                   // 2.004 give 3.0 after rounding to 1.0 and 2.0.
-                  sum += Math.Round(doubleVal, numberFormatInfo.NumberDecimalDigits); // Round to display value
+                  sum += (numberFormatInfo.NumberDecimalDigits < 99 ? Math.Round(doubleVal, numberFormatInfo.NumberDecimalDigits) : doubleVal); // Round to display value
                 }
                 else
                 {
