@@ -107,7 +107,10 @@ namespace ExcelDotNet {
       var chart = chartPart.ChartSpace.AppendChild(new Chart());
       AddChartTitle(chart);
       var plotArea = chart.AppendChild(GetPlotArea());
-      var seriesElement = plotArea.AppendChild(GetChart());
+      // The chart-type element goes before the shape properties that a pie plot area already
+      // holds, since they follow the charts in the schema.
+      var seriesElement = plotArea.InsertBefore(GetChart(),
+        plotArea.GetFirstChild<DocumentFormat.OpenXml.Drawing.Charts.ShapeProperties>());
       // Series children below are appended in schema order: index, order, text, explosion,
       // category data, values. Reordering them produces a file Excel reports as corrupt.
       var commonSeries = seriesElement.AppendChild(GetChartSeries());
