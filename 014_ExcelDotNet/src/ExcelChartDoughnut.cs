@@ -14,8 +14,16 @@ namespace ExcelDotNet
 
         protected override DocumentFormat.OpenXml.OpenXmlCompositeElement GetChart()
         {
+            return new DoughnutChart();
+        }
+        /// <summary>
+        /// A doughnut has no axes. The hole size follows the series and data labels in the chart
+        /// schema, so it is added here, once those are in place.
+        /// </summary>
+        protected override void AddAxes(PlotArea plotArea)
+        {
             // The hole size is a percentage of the chart. 50 makes the hole half the diameter.
-            return new DoughnutChart(new HoleSize() { Val = 50 });
+            plotArea.GetFirstChild<DoughnutChart>()?.Append(new HoleSize() { Val = 50 });
         }
     }
 }
