@@ -222,6 +222,76 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void CreateExcelWritesSchemaValidCharts()
+        {
+            string template = MakeWorkbook(TempFile("validcharts.xlsx"), new Dictionary<string, Dictionary<string, string>>
+            {
+                ["Chart"] = new Dictionary<string, string>
+                {
+                    ["A2"] = "[$room][Name]", ["B2"] = "[$area][Area]",
+                    ["A3"] = "[chart:Column#3x5;$room=$area;MajorGridlines,MinorGridlines]", ["E3"] = "[chart:Line#3x5;$room=$area]",
+                    ["I3"] = "[chart:Pie#3x5;$room=$area]", ["M3"] = "[chart:Doughnut#3x5;$room=$area]",
+                },
+                ["Settings"] = new Dictionary<string, string>
+                {
+                    ["A1"] = "report:datatable=Project", ["A2"] = "report:serialize=Id",
+                    ["A3"] = "rooms:datatable=Rooms|ProjectId=Id", ["A4"] = "rooms:serialize=Name",
+                }
+            }, new Dictionary<string, string>
+            {
+                ["report"] = "Chart!$A$1:$P$3", ["rooms"] = "Chart!$A$2:$P$2", ["settings"] = "Settings!$A$1:$A$4",
+            });
+            string output = TempFile("validcharts_out.xlsx");
+
+            Assert.True(new ExportTemplate().CreateExcel(ProjectData(), template, output));
+
+            using (var doc = SpreadsheetDocument.Open(output, false))
+            {
+                var chartParts = doc.WorkbookPart.WorksheetParts.Single(p => p.DrawingsPart != null).DrawingsPart.ChartParts.ToList();
+                Assert.Equal(4, chartParts.Count);
+                var validator = new DocumentFormat.OpenXml.Validation.OpenXmlValidator();
+                Assert.Empty(chartParts.SelectMany(p => validator.Validate(p)).Select(e => e.Path?.XPath + ": " + e.Description));
+            }
+        }
+
+        [Fact]
+        public void CreateExcelTotalsAndFiltersWithDefaultDigits()
+        {
+            string template = MakeWorkbook(TempFile("totals.xlsx"), new Dictionary<string, Dictionary<string, string>>
+            {
+                ["Report"] = new Dictionary<string, string>
+                {
+                    ["A1"] = "[Name]", ["B1"] = "[Area]",
+                    ["A2"] = "[sum:Area]", ["B2"] = "[count:Type|Name=Bath]",
+                    ["A3"] = "[Name]",
+                },
+                ["Settings"] = new Dictionary<string, string>
+                {
+                    ["A1"] = "report:datatable=Project", ["A2"] = "report:serialize=Id",
+                    ["A3"] = "rooms:datatable=Rooms|ProjectId=Id", ["A4"] = "rooms:serialize=Name",
+                    ["A5"] = "wet:datatable=Rooms|ProjectId=Id", ["A6"] = "wet|Type=Wet||Name=Bath", ["A7"] = "wet:serialize=Name",
+                }
+            }, new Dictionary<string, string>
+            {
+                ["report"] = "Report!$A$1:$B$3", ["rooms"] = "Report!$A$1:$B$1", ["wet"] = "Report!$A$3:$B$3", ["settings"] = "Settings!$A$1:$A$7",
+            });
+            string output = TempFile("totals_out.xlsx");
+
+            // no SetDecimalDigits: values are written unrounded
+            Assert.True(new ExportTemplate().CreateExcel(ProjectData(), template, output));
+
+            var cells = ReadCells(output, "Report");
+            // Bath is the only room named Bath, though Kitchen came first with the same type; "wet" skips the empty filter list
+            var expected = new Dictionary<string, string>
+            {
+                ["A1"] = "Kitchen", ["B1"] = "12.5", ["A2"] = "Hall", ["B2"] = "30.25", ["A3"] = "Bath", ["B3"] = "6",
+                ["A4"] = "=SUM(B1:B3)", ["B4"] = "1", ["A5"] = "Bath",
+            };
+            Assert.Equal(expected, expected.Keys.ToDictionary(k => k, k => cells.TryGetValue(k, out var v) ? v : null));
+            Assert.DoesNotContain("A6", cells.Keys);
+        }
+
+        [Fact]
         public void CreateExcelFailsWhenTemplateTableIsMissing()
         {
             string template = MakeWorkbook(TempFile("missing.xlsx"), new Dictionary<string, Dictionary<string, string>>
@@ -269,6 +339,26 @@ namespace EnterpriseApps.Tests
             var cells = ReadCells(output, "List");
             Assert.Equal(new[] { "Kitchen", "12.50", "fixed", "Hall", "30.25" },
                 new[] { "A2", "B2", "C2", "A3", "B3" }.Select(r => cells[r]));
+        }
+
+        [Fact]
+        public void ExportTableReadsTemplateWithRepeatedSharedString()
+        {
+            // spreadsheet programs may store the same text twice in the shared string table
+            string template = MakeWorkbook(TempFile("repeated.xlsx"), new Dictionary<string, Dictionary<string, string>>
+            {
+                ["List"] = new Dictionary<string, string> { ["A1"] = "[Name]", ["B1"] = "fixed" }
+            });
+            using (var doc = SpreadsheetDocument.Open(template, true))
+            {
+                doc.WorkbookPart.SharedStringTablePart.SharedStringTable.AppendChild(new SharedStringItem(new Text("fixed")));
+            }
+            string output = TempFile("repeated_out.xlsx");
+
+            Assert.True(new ExportTemplateTable().ExportTable(Rooms(), template, output));
+
+            var cells = ReadCells(output, "List");
+            Assert.Equal(new[] { "Kitchen", "fixed", "Hall", "fixed" }, new[] { "A2", "B2", "A3", "B3" }.Select(r => cells[r]));
         }
     }
 }
