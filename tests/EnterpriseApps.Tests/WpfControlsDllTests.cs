@@ -73,5 +73,23 @@ namespace EnterpriseApps.Tests
             blocks.Add(block);
             Assert.Empty(map);
         }
+
+        [Fact]
+        public void AssemblyMapFollowsClearAndReplace()
+        {
+            var blocks = new ObservableCollection<BlockViewModel>();
+            var map = new DataViewModelDictionary<IntPtr, BlockViewModel>();
+            map.Attach(blocks);
+            var door = new BlockViewModel("Tür", new Provider()) { Data = (IntPtr)7 };
+            var window = new BlockViewModel("Fenster", new Provider()) { Data = (IntPtr)8 };
+
+            blocks.Add(door);
+            blocks.Clear();
+            blocks.Add(door);
+            Assert.Same(door, map[(IntPtr)7]);
+            blocks[0] = window;
+            Assert.Equal(new[] { (IntPtr)8 }, map.Keys);
+            Assert.Same(window, map[(IntPtr)8]);
+        }
     }
 }
