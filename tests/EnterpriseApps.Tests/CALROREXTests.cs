@@ -1,8 +1,10 @@
 using System;
 using System.Data.Common;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using CALROREX.Database.DBDefs;
 using CALROREX.Database.MySQL;
 using CALROREX.Standard.DES;
@@ -135,6 +137,87 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void NumbersAndEmptyBlobsComeBackAsStoredInAGermanCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (var db = OpenCatalogue())
+                {
+                    db.ExecuteQuery("DROP TABLE IF EXISTS preise");
+                    db.ExecuteQuery("CREATE TABLE preise (RECID INT NOT NULL AUTO_INCREMENT PRIMARY KEY, NAME VARCHAR(20), MENGE DOUBLE, PREIS DECIMAL(12,2), BILD BLOB)");
+                    using (var rec = new CMyRec(db, "preise"))
+                    {
+                        rec.AppendStart();
+                        rec.SetFieldText("NAME", "Innentüre");
+                        rec.SetFieldDouble("MENGE", 2.5);
+                        rec.SetFieldDecimal("PREIS", 1234.56m);
+                        rec.AppendEnd();
+                        rec.AppendStart();
+                        rec.SetFieldText("NAME", "Fenster");
+                        rec.AppendEnd();
+
+                        Assert.Equal(2, rec.Select("ORDER BY RECID"));
+                        Assert.Equal(2.5, rec.GetFieldDouble("MENGE"));
+                        Assert.Equal(1234.56m, rec.GetFieldDecimal("PREIS"));
+                        Assert.Equal("2,5", rec.GetFieldText(rec.GetFieldNameIndex("MENGE")));
+                        Assert.Null(rec.GetFieldBlob("BILD"));
+                        Assert.Equal(0, rec.FindRow("NAME", "%entür%", 0));
+                        Assert.Equal(-1, rec.FindRow("NAME", "Fenster", -1));
+                    }
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ClosingAfterTheConnectionWasLostEndsTheOpenTransaction()
+        {
+            using (var db = OpenCatalogue())
+            {
+                db.TransactionBegin();
+                using (var other = OpenCatalogue())
+                    other.ExecuteQuery("KILL " + db.ThreadID);
+                Assert.True(db.Close());
+                Assert.False(db.TransactionActive);
+            }
+        }
+
+        [Fact]
+        public void CachedIniTableStillReadsTheStoredKeysOfOtherGroups()
+        {
+            using (var db = OpenCatalogue())
+            using (var ini = new CMyINITable(db, "dini"))
+            {
+                ini.WriteString("Farben", "rot", "1");
+                ini.WriteString("Farben", "blau", "2");
+                ini.WriteString("Masse", "breite", "3");
+                ini.WriteString("Cache", "x", "4");
+                Assert.Equal(1, ini.CacheData("Cache"));
+
+                // A key missing in a group does not hide the group's stored keys.
+                Assert.Equal("leer", ini.ReadString("Farben", "gruen", "leer"));
+                Assert.Equal("2", ini.ReadString("Farben", "blau"));
+                // Nor does a key just written.
+                ini.WriteString("Masse", "hoehe", "5");
+                Assert.Equal("3", ini.ReadString("Masse", "breite"));
+                // A group that has no rows does not exist.
+                Assert.Equal("leer", ini.ReadString("Nichts", "x", "leer"));
+                Assert.False(ini.ExistGroup("Nichts"));
+
+                // Another user does not read the cached values of the global user.
+                Assert.True(ini.CacheAllData() > 0);
+                ini.SetUserName("hans");
+                Assert.Equal("leer", ini.ReadString("Farben", "rot", "leer"));
+                Assert.False(ini.ExistKey("Cache", "x"));
+            }
+        }
+
+        [Fact]
         public void IniTableKeepsValuesPerGroupAndUser()
         {
             using (var db = OpenCatalogue())
@@ -203,6 +286,31 @@ namespace EnterpriseApps.Tests
             File.WriteAllText(file, "CREATE TABLE x (y INT);");
             Assert.False(loaded.LoadFile(file, false));
             Assert.Equal(0, loaded.RevisionCount);
+        }
+
+        [Fact]
+        public void QuotedDefaultOfATextFieldGivesValidDdl()
+        {
+            var rdd = new CRDDFile();
+            CTable table = rdd.AddRevision().AddTable();
+            table.Name = "einheit";
+            table.TableType = "MyISAM";
+            CField unit = table.AddField();
+            unit.Name = "NAME";
+            unit.SetType("Text");
+            unit.Size = 10;
+            unit.DefaultValue = "'Stk'";
+            using (var db = OpenCatalogue())
+            {
+                db.ExecuteQuery("DROP TABLE IF EXISTS einheit");
+                db.ExecuteQuery(rdd.GetSQLCreateTableStatement("einheit"));
+                db.ExecuteQuery("INSERT INTO einheit () VALUES ()");
+                using (var rec = new CMyRec(db, "einheit"))
+                {
+                    Assert.Equal(1, rec.Select());
+                    Assert.Equal("Stk", rec.GetFieldText("NAME"));
+                }
+            }
         }
 
         [Fact]
