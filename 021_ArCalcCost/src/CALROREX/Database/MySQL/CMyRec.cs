@@ -1250,6 +1250,8 @@ namespace CALROREX.Database.MySQL
                 {
                     if (source.IsFieldNull(i))
                         SetFieldNull(sFieldName);
+                    else if (field.Type == DBDefs.eSQLType.Double || field.Type == DBDefs.eSQLType.Currency)
+                        SetFieldValue(sFieldName, Convert.ToString(source.GetFieldObject(i), CultureInfo.InvariantCulture), field.Type);
                     else
                         SetFieldValue(sFieldName, source.GetFieldValue(i), field.Type);
                 }
