@@ -135,6 +135,7 @@ namespace CadHost
             var form = new FormAttribute(owner.Handle);
             form.AttrChanged += Receive;
             form.AttrWindowClosed += Receive;
+            form.AddSubGroups(new Dictionary<string, string> { { "Allgemein", "Allgemein" } });
             form.SetAttrGroup("Allgemein");
             form.SetAttrName("Bezeichnung");
             form.Show(owner);
