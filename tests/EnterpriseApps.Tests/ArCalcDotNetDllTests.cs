@@ -543,6 +543,36 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void AllBoxOfTheCoverageRatioIsStoredForEveryBuilding()
+        {
+            Func<string, string> setting = Cutil2dll.NativeHost.Setting;
+            Cutil2dll.NativeHost.Setting = key => key == "Buildings" ? "Haus:EG;Garage:EG" : setting(key);
+            try
+            {
+                // unchecked: no building counts for the coverage ratio; checked again: all count
+                foreach (bool all in new[] { false, true })
+                {
+                    using (var dlg = new ProjectOverrideDlg())
+                    {
+                        dlg.Show();
+                        CheckBox box = Field<CheckBox>(dlg, "cbxAreaCoverageRatioAll");
+                        // as a click sets it (under Mono, setting Checked raises no CheckStateChanged)
+                        box.CheckState = all ? CheckState.Unchecked : CheckState.Checked;
+                        box.CheckState = all ? CheckState.Checked : CheckState.Unchecked;
+                        Call(dlg, "buttonOk_Click", null, EventArgs.Empty);
+                    }
+                    CadProjectOverrideBroker.ReadOverrides();
+                    Assert.Equal(!all, CadProjectOverrideBroker.ProjectOverride.IgnoreAreaCoverageRatio("Haus"));
+                    Assert.Equal(!all, CadProjectOverrideBroker.ProjectOverride.IgnoreAreaCoverageRatio("Garage"));
+                }
+            }
+            finally
+            {
+                Cutil2dll.NativeHost.Setting = setting;
+            }
+        }
+
+        [Fact]
         public void SynonymReportAsksWhereToGoAndIsWritten()
         {
             CadSubstValueBroker.CreateSynonym(CadSubstValueBroker.CreateGroup("Holz", ArCalcCadFixture.Material), "Fichte", ArCalcCadFixture.Material);
