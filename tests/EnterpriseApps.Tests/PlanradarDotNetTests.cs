@@ -137,6 +137,24 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void UploadWithNoProjectSelectedGoesToTheMatchedProjectNotTheOneViewedBefore()
+        {
+            AddProjects();
+            FormMgrPlanradar form = PlanradarEntries.Open(owner);
+            var panel = Panel(form);
+            Assert.True(form.UploadFile(File("Plan.pdf", "1")));
+
+            // The school is viewed and a layer of it picked, then the list selection is cleared.
+            Select(panel, "Schule");
+            Tree(panel).SelectedNode = Tree(panel).Nodes[0].Nodes[0];
+            Projects(panel).SelectedItems.Clear();
+            Assert.True(form.UploadFile(File("EG.pdf", "eg of the house")));
+            Assert.Equal(new[] { "Plan", "EG" }, client.GetComponents(houseId).Select(c => c.Name));
+            Assert.All(client.GetComponents(houseId), c => Assert.Equal(houseId, c.ParentId));
+            Assert.Equal("eg", System.IO.File.ReadAllText(Path.Combine(uploads, schoolId, client.GetComponents(schoolId)[0].ID, "EG.pdf")));
+        }
+
+        [Fact]
         public void ProjectRowsCanBeSeenAndPickedAfterAReload()
         {
             AddProjects();
