@@ -196,7 +196,7 @@ namespace ArCalcCad
 			foreach( CadObjectAttributeMod att in cadObject.Attributes.Values )
 				attributes.Add( att.AttributeId, att.Value );
 			foreach( CadObjectValueMod val in cadObject.Values.Values )
-				values.Add( val.ValueKindId.ToString(), val.Value );
+				values[ val.ValueKindId.ToString() ] = val.Value;
 
 			bool result;
 			// Any error code makes the condition false, regardless of result.
