@@ -117,7 +117,7 @@ namespace ArCalcCad
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj) && obj is OptionValueDictionary o && o == this;
+            return obj is OptionValueDictionary o && o == this;
         }
 
         public override int GetHashCode()
@@ -125,11 +125,11 @@ namespace ArCalcCad
             unchecked
             {
                 int hash = (int)2166136261;
-                // Combines each key with its value's hash, in enumeration order.
+                // Adds up each key combined with its value's hash, so equal dictionaries filled
+                // in another order hash alike.
                 foreach (var item in this)
                 {
-                    hash = (hash * 16777619) ^ item.Key.GetHashCode();
-                    hash = (hash * 16777619) ^ item.Value.GetHashCode();
+                    hash += (item.Key.GetHashCode() * 16777619) ^ item.Value.GetHashCode();
                 }
                 return hash;
             }
