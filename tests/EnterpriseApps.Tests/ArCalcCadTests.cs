@@ -521,5 +521,84 @@ namespace EnterpriseApps.Tests
             Assert.Equal(ArCalcExpression.C_ERR_StringWithoutEnd, calc.Eval("$11 = \"Ziegel", attributes, values, out cond));
             Assert.Equal(ArCalcExpression.C_ERR_OperandNoNumber, calc.Eval("\"a\" + 1", values, out res));
         }
+
+        [Fact]
+        public void ExpressionsTakeXAsTimesAndRejectWhatTheyCannotRead()
+        {
+            var calc = new ArCalcExpression();
+            var values = new Dictionary<string, double> { ["24"] = 12.5 };
+            Assert.Equal(0, calc.Eval("&24 x 2", values, out double res));
+            Assert.Equal(25, res);
+            // a second operand without operator, a missing operand
+            Assert.Equal(ArCalcExpression.C_ERR_IncorrectFactor, calc.Eval("&24 2", values, out res));
+            Assert.Equal(ArCalcExpression.C_ERR_Incomplete, calc.Eval("&24 *", values, out res));
+            // an unknown name with a craft gives no formula
+            Assert.Null(ArCalcExpression.TextToDBFormula("Unbekannt." + CadCraftBroker.GetCraftById(ArCalcCadFixture.Masonry).Name));
+        }
+
+        [Fact]
+        public void ValuesOfOneKindForSeveralCraftsAreCalculated()
+        {
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT_VALUE", new object[] { 1, 3, ArCalcCadFixture.Area, ArCalcCadFixture.Masonry, 4.0 });
+            try
+            {
+                CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+                CadObjectMod room = CadVariantBroker.GetObjectByCADId("R1");
+                Assert.True(room.GetFormulaValue("&24 * 2", out double value));
+                Assert.Contains(value, new[] { 41.0, 8.0 });
+                Assert.True(ArCalcExpression.CheckCondition(room, "&24 > 1"));
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT_VALUE WHERE OBJECT_VALUE_ID = 3");
+            }
+        }
+
+        [Fact]
+        public void ProductMappingsForAllObjectKindsKeepTheirRank()
+        {
+            CadMatProdMappingRankBroker.ReadRanks(new Scope(Scope.eScope.Global));
+            CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Global));
+            CadMatProdMappingMod mapping = NewMapping("epd-all");
+            mapping.Context.Name = "*";
+            mapping.Rank = 3;
+            mapping.Save();
+            try
+            {
+                CadMatProdMappingRankBroker.ReadRanks(new Scope(Scope.eScope.Global));
+                CadMatProdMappingBroker.ReadMappings(new Scope(Scope.eScope.Global));
+                Assert.Equal(3d, Assert.Single(CadMatProdMappingBroker.Mappings).Rank);
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM ECAD_MAT_PROD_MAPPING");
+                ArCalcCadFixture.Sql("DELETE FROM ECAD_MAT_PROD_MAPPING_RANK");
+            }
+        }
+
+        [Fact]
+        public void ReportsXmlMayHoldComments()
+        {
+            string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arcalc_reports_" + Guid.NewGuid().ToString("N"))).FullName;
+            Func<string, string> setting = Cutil2dll.NativeHost.Setting;
+            Cutil2dll.NativeHost.Setting = key => key == "ReportPaths" ? reports : setting(key);
+            try
+            {
+                File.WriteAllText(Path.Combine(reports, "reports.xml"), "<reports><!-- Mengen --><report id=\"Synonyme\" bez=\"9.1\" text=\"Synonyme\"/></reports>");
+                Assert.Equal(new[] { "9.1" }, Reports.GetList(false).Select(r => r.ReportNumber));
+            }
+            finally
+            {
+                Cutil2dll.NativeHost.Setting = setting;
+                Directory.Delete(reports, true);
+            }
+        }
+
+        [Fact]
+        public void NaturalOrderTellsNumbersWithLeadingZerosApart()
+        {
+            Assert.True(new NatComparer().Compare("W 007", "W 7") < 0);
+            Assert.True(new NatComparer().Compare("W 7", "W 007") > 0);
+        }
     }
 }
