@@ -198,6 +198,28 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void ImportedRulesThatMatchOneRuleAreAllKept()
+        {
+            Element("C 2.1").InsertCostAssign(new CostAssignMod(0) { CostName = "C 2.1", ObjectKindId = ArCalcCadFixture.Room, ValueKindId = ArCalcCadFixture.Area, Formula = "&24", Conditions = "" });
+            string file = Path.GetTempFileName();
+            try
+            {
+                // both rules differ from the existing one in the formula only
+                File.WriteAllLines(file, new[] { "RULE:C 2.1;25;Raum;24;Fläche;&24*2;;;;0;0;0", "RULE:C 2.1;25;Raum;24;Fläche;&24*3;;;;0;0;0" });
+                var import = new DataImport(file, 27.079);
+                var rules = new DataImportCostAssigns();
+                import.AddDataImport(rules);
+                import.Import();
+                Assert.Equal((1, 1), (rules.CountChg, rules.CountNew));
+                Assert.Equal(new[] { "&24*2", "&24*3" }, Element("C 2.1").CostAssigns.Values.Select(a => a.Formula).OrderBy(f => f));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void CostReportsComeFromTheReportListsDataSet()
         {
             PriceElementBroker.UpdatePrice(Element("C 2.1"), 100);
