@@ -216,6 +216,25 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void ADeletedRuleParameterIsSetAgain()
+        {
+            ArCalcCadFixture.Rows("CALROREX_CAD_RULE_PARAMETER", new object[] { 8, 3, "plaster_thickness", "0.01", 0, 0 });
+            try
+            {
+                ArCalcCadConfig.InitConfig(true);
+                CadRuleParameterBroker.DeleteRuleParameter(CadRuleParameterBroker.GetRuleParameterByRuleId_ParamNo_ParamName(8, 3, "plaster_thickness"));
+                ArCalcCadConfig.InitConfig(true);
+                CadRuleParameterBroker.CreateOrReplaceParam(8, 3, "plaster_thickness", "0.02");
+                ArCalcCadConfig.InitConfig(true);
+                Assert.Equal("0.02", CadRuleParameterBroker.GetRuleParameterByRuleId_ParamNo_ParamName(8, 3, "plaster_thickness")?.ParamValue);
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_RULE_PARAMETER WHERE RULE_ID = 8");
+            }
+        }
+
+        [Fact]
         public void TextExchangeFilesAreImportedAndRulesExportedForTheNextImport()
         {
             string file = Path.GetTempFileName(), exported = Path.GetTempFileName();
