@@ -136,6 +136,28 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void BasicQuantitiesTotalTheObjectsOfTheVariant()
+        {
+            const int netFloorArea = 21;
+            ArCalcCadFixture.Rows("CALROREX_CAD_VALUE_KIND", new object[] { netFloorArea, "NGF", "", ArCalcCadFixture.Norm, 1 });
+            ArCalcCadFixture.Rows("CALROREX_CAD_OBJECT_VALUE", new object[] { 1, 4, netFloorArea, 0, 18.0 }, new object[] { 2, 5, netFloorArea, 0, 2.0 });
+            try
+            {
+                CadValueKindBroker.ReadValueKinds(netFloorArea);
+                CadVariantBroker.InitCadVariant("P-001", "house.ndw", true, false);
+                Dictionary<string, double> quantities = CadVariantBroker.BasicQuantities;
+                Assert.Equal(20.0, quantities[CutilDotNet.Translation.TrtMsg.Get(CutilDotNet.Translation.TrtMsg.Group.DATAMOD, 4512, "NGF##Nettogeschossflaeche")]);
+                // the exterior wall area, here without facades
+                Assert.Equal(0.0, quantities[CutilDotNet.Translation.TrtMsg.Get(CutilDotNet.Translation.TrtMsg.Group.DATAMOD, 4516, "AWF##Außenwandfläche")]);
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_OBJECT_VALUE WHERE OBJECT_VALUE_ID IN (4, 5)");
+                ArCalcCadFixture.Sql("DELETE FROM CALROREX_CAD_VALUE_KIND WHERE VALUE_KIND_ID = 21");
+            }
+        }
+
+        [Fact]
         public void IniSettingsComeFromTheNearestLanguageAndAreStoredForTheUser()
         {
             Assert.Equal(5, CadIniBroker.GetIniInt("general", "precision", 0));
