@@ -68,9 +68,9 @@ namespace GarmeVik
         public DotNetCallbackArgs CreateArgs()
         {
             DotNetCallbackArgs args = new DotNetCallbackArgs();
-            args.AddParam(new DotNetCallbackArgsParamString(BELNOROBimAttributeConstants.Description, Description, 256));
-            args.AddParam(new DotNetCallbackArgsParamString(BELNOROBimAttributeConstants.BimKey, BimKey, 256));
-            args.AddParam(new DotNetCallbackArgsParamString(BELNOROBimAttributeConstants.ObjectDinSpecId, ObjectDinSpecId, 256));
+            args.AddParam(new DotNetCallbackArgsParamString(BELNOROBimAttributeConstants.Description, Description, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
+            args.AddParam(new DotNetCallbackArgsParamString(BELNOROBimAttributeConstants.BimKey, BimKey, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
+            args.AddParam(new DotNetCallbackArgsParamString(BELNOROBimAttributeConstants.ObjectDinSpecId, ObjectDinSpecId, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             return args;
         }
     }

@@ -1754,9 +1754,9 @@ namespace cadUIDotNet.InputAssistant
         {
             public AttrChangedEventArgs(AttributeFormat format, bool update)
             {
-                AddParam(new DotNetCallbackArgsParamString(nameof(AttributeFormat.Group), format.Group, 256));
-                AddParam(new DotNetCallbackArgsParamString(nameof(AttributeFormat.Name), format.Name, 256));
-                AddParam(new DotNetCallbackArgsParamString(nameof(AttributeFormat.DisplayName), format.DisplayName, 256));
+                AddParam(new DotNetCallbackArgsParamString(nameof(AttributeFormat.Group), format.Group, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
+                AddParam(new DotNetCallbackArgsParamString(nameof(AttributeFormat.Name), format.Name, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
+                AddParam(new DotNetCallbackArgsParamString(nameof(AttributeFormat.DisplayName), format.DisplayName, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
                 AddParam(new DotNetCallbackArgsParamInt32(nameof(AttributeFormat.Type), (int)format.Type));
                 AddParam(new DotNetCallbackArgsParamInt32(nameof(AttributeFormat.SubType), (int)format.SubType));
                 AddParam(new DotNetCallbackArgsParamInt32(nameof(AttributeFormat.Length), format.Length));

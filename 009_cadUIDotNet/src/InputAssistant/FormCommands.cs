@@ -98,7 +98,7 @@ namespace cadUIDotNet.InputAssistant
             if (CallbackCommand != null)
             {
                 DotNetCallbackArgs args = new DotNetCallbackArgs();
-                args.AddParam(new DotNetCallbackArgsParamString("Command", strCommand, 256));
+                args.AddParam(new DotNetCallbackArgsParamString("Command", strCommand, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
                 CallbackCommand(this, args);
             }
         }

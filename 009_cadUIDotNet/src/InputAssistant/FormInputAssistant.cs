@@ -2253,7 +2253,7 @@ namespace cadUIDotNet.InputAssistant
             if (CallbackCalculate != null)
             {
                 DotNetCallbackArgs args = new DotNetCallbackArgs();
-                args.AddParam(new DotNetCallbackArgsParamString("Text", text, 256));
+                args.AddParam(new DotNetCallbackArgsParamString("Text", text, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
 
                 CallbackCalculate(this, args);
 

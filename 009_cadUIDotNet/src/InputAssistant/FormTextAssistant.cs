@@ -278,8 +278,8 @@ namespace cadUIDotNet.InputAssistant
             {
                 AddParam(new DotNetCallbackArgsParamReal("Position", position));
                 AddParam(new DotNetCallbackArgsParamReal("NewPosition", newPosition));
-                AddParam(new DotNetCallbackArgsParamString("Adjustment", adjustment.ToString(), 256));
-                AddParam(new DotNetCallbackArgsParamString("NewAdjustment", newAdjustment.ToString(), 256));
+                AddParam(new DotNetCallbackArgsParamString("Adjustment", adjustment.ToString(), DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
+                AddParam(new DotNetCallbackArgsParamString("NewAdjustment", newAdjustment.ToString(), DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             }
         }
 

@@ -48,9 +48,9 @@ namespace cadUIDotNet.Manager
         {
             public ImportMaterialCallbackArgs(string file, string page, string id)
             {
-                AddParam(new DotNetCallbackArgsParamString("file", file, 256));
-                AddParam(new DotNetCallbackArgsParamString("page", page, 256));
-                AddParam(new DotNetCallbackArgsParamString("id", id, 256));
+                AddParam(new DotNetCallbackArgsParamString("file", file, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
+                AddParam(new DotNetCallbackArgsParamString("page", page, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
+                AddParam(new DotNetCallbackArgsParamString("id", id, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             }
         }
 

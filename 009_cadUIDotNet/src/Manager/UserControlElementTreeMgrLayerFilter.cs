@@ -61,13 +61,13 @@ namespace cadUIDotNet.Manager
       toolStripMenuItemChgLayerOnEdit.Tag = ConstCommandChgLayerOnEdit;
       ContextMenuStripElement = controlContextMenuStrip;
       // Das Item-Kontextmenue definieren
-      toolStripMenuItemForItemsSetInvisible.Tag = (ushort)1101;
-      toolStripMenuItemForItemsSetVisible.Tag = (ushort)1102;
-      toolStripMenuItemForItemsSetOnlyVisible.Tag = (ushort)1103;
-      toolStripMenuItemForItemsSelect.Tag = (ushort)1104;
-      toolStripMenuItemForItemsRename.Tag = (ushort)1105;
-      toolStripMenuItemForItemsDelete.Tag = (ushort)1106;
-      toolStripMenuItemForItemsAddFilter.Tag = (ushort)1107;
+      toolStripMenuItemForItemsSetInvisible.Tag = UserControlElementTreeMgrLayerFilterItem.ConstCommandSetInvisible;
+      toolStripMenuItemForItemsSetVisible.Tag = UserControlElementTreeMgrLayerFilterItem.ConstCommandSetVisible;
+      toolStripMenuItemForItemsSetOnlyVisible.Tag = UserControlElementTreeMgrLayerFilterItem.ConstCommandSetOnlyVisible;
+      toolStripMenuItemForItemsSelect.Tag = UserControlElementTreeMgrLayerFilterItem.ConstCommandSelect;
+      toolStripMenuItemForItemsRename.Tag = UserControlElementTreeMgrLayerFilterItem.ConstCommandRename;
+      toolStripMenuItemForItemsDelete.Tag = UserControlElementTreeMgrLayerFilterItem.ConstCommandDelete;
+      toolStripMenuItemForItemsAddFilter.Tag = UserControlElementTreeMgrLayerFilterItem.ConstCommandAddFilter;
       ContextMenuStripElementItem = controlContextMenuStripForItems;
     }
 

@@ -79,7 +79,7 @@ namespace cadUIDotNet.Settings {
         public ushort GetEncoding() {
             // The choice depends only on UseUnicodeFileSelect, which the constructor sets to
             // false.
-            return UseUnicodeFileSelect ? (ushort)1200 : (ushort)256;
+            return UseUnicodeFileSelect ? DotNetCallbackArgsParamString.UT_ET_UTF16LE : DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT;
         }
 
         public event DotNetCallbackEventHandler OpenSampleFiles;
@@ -1184,7 +1184,7 @@ namespace cadUIDotNet.Settings {
             public OpenProjectCallbackArgs(string name, bool newProject = false)
                 : base() {
                 // The project name is passed with a fixed limit of 256.
-                AddParam(new DotNetCallbackArgsParamString("ProjectName", name, 256));
+                AddParam(new DotNetCallbackArgsParamString("ProjectName", name, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
                 AddParam(new DotNetCallbackArgsParamBool("NewProject", newProject));
             }
         }
@@ -1192,7 +1192,7 @@ namespace cadUIDotNet.Settings {
         public class OpenHelpCallbackArgs : DotNetCallbackArgs {
             public OpenHelpCallbackArgs(string link)
                 : base() {
-                AddParam(new DotNetCallbackArgsParamString("link", link, 256));
+                AddParam(new DotNetCallbackArgsParamString("link", link, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             }
         }
 

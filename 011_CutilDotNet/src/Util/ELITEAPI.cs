@@ -158,7 +158,7 @@ namespace CutilDotNet.Util
             // after the native side moves focus.
             API.ReleaseCapture();
             // Passing 0, 0 means GO_FOCUS_DFLT for both arguments.
-            GoDoSetFocus(0, 0);
+            GoDoSetFocus(GO.GO_FOCUS_DFLT, GO.GO_FOCUS_DFLT);
         }
         #endregion
 

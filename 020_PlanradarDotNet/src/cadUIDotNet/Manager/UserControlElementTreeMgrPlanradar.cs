@@ -213,7 +213,7 @@ namespace cadUIDotNet.Manager
             }
 
             DotNetCallbackArgs args = new DotNetCallbackArgs();
-            args.AddParam(new DotNetCallbackArgsParamString("Client", "", 256));
+            args.AddParam(new DotNetCallbackArgsParamString("Client", "", DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             PlanradarInterface.Instance.Callback(args);
 
             DotNetCallbackArgsParamString result = args.GetStringParamByName("ID");
@@ -239,7 +239,7 @@ namespace cadUIDotNet.Manager
         private void SendMessage(string message)
         {
             DotNetCallbackArgs messageArgs = new DotNetCallbackArgs();
-            messageArgs.AddParam(new DotNetCallbackArgsParamString("Message", TrtMsg.Get(TrtMsg.Group.Base, 12529, "Planradar") + ": " + message, 256));
+            messageArgs.AddParam(new DotNetCallbackArgsParamString("Message", TrtMsg.Get(TrtMsg.Group.Base, 12529, "Planradar") + ": " + message, DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             PlanradarInterface.Instance.Callback(messageArgs);
         }
 
@@ -407,7 +407,7 @@ namespace cadUIDotNet.Manager
             string   projectId = "";
             DotNetCallbackArgs lookArgs = new DotNetCallbackArgs();
 
-            lookArgs.AddParam(new DotNetCallbackArgsParamString("Project", "", 256));
+            lookArgs.AddParam(new DotNetCallbackArgsParamString("Project", "", DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             PlanradarInterface.Instance.Callback(lookArgs);
             string fn = lookArgs.GetStringParamByName("Name").Value;
 
@@ -476,7 +476,7 @@ namespace cadUIDotNet.Manager
 
             DotNetCallbackArgs callbackArgs = new DotNetCallbackArgs();
 
-            callbackArgs.AddParam(new DotNetCallbackArgsParamString("Project", "", 256));
+            callbackArgs.AddParam(new DotNetCallbackArgsParamString("Project", "", DotNetCallbackArgsParamString.UT_ET_ELITE_OS_DEFAULT));
             PlanradarInterface.Instance.Callback(callbackArgs);
 
             DotNetCallbackArgsParamString result = callbackArgs.GetStringParamByName("Name");
