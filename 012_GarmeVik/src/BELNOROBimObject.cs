@@ -41,7 +41,7 @@ namespace GarmeVik
 
             att.FeatureId = new Guid(dinSpecAttrId);
             // The integer is widened to decimal without loss.
-            att.Value = (decimal)val;
+            att.Value = val;
             ObjectDinSpecAttrs.Add(att);
         }
 

@@ -44,8 +44,8 @@ namespace geoschleppDlg
             bool bFehler = false;
             try
             {
-                ModulName = (string)*szModul;
-                VersionName = (string)*szVersion;
+                ModulName = *szModul;
+                VersionName = *szVersion;
                 this.InitializeComponent();
                 Befuelle_Modul_und_Version();
 

@@ -32,16 +32,16 @@ namespace lunaCLI
 
 		protected override void Handle(object sender, DotNetCallbackArgs args)
 		{
-			if (sender != null && (object)args != null)
+			if (sender != null && args != null)
 			{
 				if (sender.GetType() == typeof(FormMgrLuna))
 				{
-					if (((object)args).GetType() == typeof(ControlToolStripItemEventArgs))
+					if (args.GetType() == typeof(ControlToolStripItemEventArgs))
 					{
 						// Exact type match on the sender, so events from a subclass of FormMgrLuna
 						// are left unmarked; only toolbar-item args are set Handled before the
 						// base handler still runs for every call.
-						if ((object)args is ControlToolStripItemEventArgs)
+						if (args is ControlToolStripItemEventArgs)
 						{
 							args.Handled = true;
 						}

@@ -42,24 +42,24 @@ namespace cadUIDotNet.Property
             this.controlTreeViewDataSet.ImageList.ImageSize = scaledSize;
             // Image order sets the icon index: 0 is the database image, 1 the drawing image,
             // matching the combo values below.
-            this.controlTreeViewDataSet.ImageList.Images.Add((Image)utilUI.ResourceImageList.GetBitmap("mgr_db_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage));
-            this.controlTreeViewDataSet.ImageList.Images.Add((Image)utilUI.ResourceImageList.GetBitmap("ass_draw_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage));
+            this.controlTreeViewDataSet.ImageList.Images.Add(utilUI.ResourceImageList.GetBitmap("mgr_db_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage));
+            this.controlTreeViewDataSet.ImageList.Images.Add(utilUI.ResourceImageList.GetBitmap("ass_draw_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage));
             this.SelectedNodes = new List<PropertyDataSetNode>();
             this.FormState = ConfigState.configRegKey;
             this.controlTextBoxFilter.SearchField = true;
-            this.controlButtonFilter.Image = (Image)utilUI.ResourceImageList.GetBitmap("mgr_layer_filter_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage);
+            this.controlButtonFilter.Image = utilUI.ResourceImageList.GetBitmap("mgr_layer_filter_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage);
             this.controlFlatButtonDelete.TooltipText = TrtMsg.Get(TrtMsg.Group.UserControl , 6024, "Zurücksetzen");
-            this.controlFlatButtonDelete.Image = (Image)utilUI.ResourceImageList.GetBitmap("del_16_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage);
+            this.controlFlatButtonDelete.Image = utilUI.ResourceImageList.GetBitmap("del_16_", scaledSize.Width, scaledSize.Height, utilUI.Colors.TransparencyImage);
             // The combo value -1 means no kind filter; 0 and 1 line up with the image indexes
             // added above.
-            this.controlComboBoxType.Items.Add((object)new ControlComboItem(TrtMsg.Get(TrtMsg.Group.UserControl, 2211, "Alle"), -1));
-            this.controlComboBoxType.Items.Add((object)new ControlComboItem(TrtMsg.Get(TrtMsg.Group.UserControl, 12267, "Datenbank"), 0));
-            this.controlComboBoxType.Items.Add((object)new ControlComboItem(TrtMsg.Get(TrtMsg.Group.UserControl, 4811, "Zeichnung"), 1));
+            this.controlComboBoxType.Items.Add(new ControlComboItem(TrtMsg.Get(TrtMsg.Group.UserControl, 2211, "Alle"), -1));
+            this.controlComboBoxType.Items.Add(new ControlComboItem(TrtMsg.Get(TrtMsg.Group.UserControl, 12267, "Datenbank"), 0));
+            this.controlComboBoxType.Items.Add(new ControlComboItem(TrtMsg.Get(TrtMsg.Group.UserControl, 4811, "Zeichnung"), 1));
             // Selecting index 0 here does not raise SelectionChangeCommitted, which fires only on
             // a user choice, so the tree is not loaded twice.
             this.controlComboBoxType.ComboBox.SelectedIndex = 0;
             this.controlComboBoxType.ComboBox.SelectionChangeCommitted += new EventHandler(this.ControlComboBoxType_SelectionChangeCommitted);
-            TrtMsg.Translate((System.Windows.Forms.Control)this);
+            TrtMsg.Translate(this);
         }
 
         private void ControlComboBoxType_SelectionChangeCommitted(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace cadUIDotNet.Property
         public bool Equals(PropertyDataSetNode other)
         {
             // Ordinal, case-sensitive comparison, unlike the culture, case-insensitive sort order.
-            return !(other == (PropertyDataSetNode)null) && string.Equals(this.Name, other.Name) && string.Equals(this.Tip, other.Tip) && this.EqualTags(other);
+            return !(other == null) && string.Equals(this.Name, other.Name) && string.Equals(this.Tip, other.Tip) && this.EqualTags(other);
         }
 
         private bool EqualTags(PropertyDataSetNode other)
@@ -50,7 +50,7 @@ namespace cadUIDotNet.Property
             if (obj == null)
                 return false;
             PropertyDataSetNode other = obj as PropertyDataSetNode;
-            return !(other == (PropertyDataSetNode)null) && this.Equals(other);
+            return !(other == null) && this.Equals(other);
         }
 
         public static bool operator ==(PropertyDataSetNode node1, PropertyDataSetNode node2)
@@ -83,12 +83,12 @@ namespace cadUIDotNet.Property
 
         public PropertyDataSetNode()
         {
-            this.ParentCollection = (PropertyDataSetNodeCollection)null;
+            this.ParentCollection = null;
             this.Items = new PropertyDataSetNodeCollection();
             this.Expanded = false;
             this.Name = string.Empty;
             this.Tip = string.Empty;
-            this.Tag = (object)null;
+            this.Tag = null;
             this.DisplayIcon = -1;
         }
     }

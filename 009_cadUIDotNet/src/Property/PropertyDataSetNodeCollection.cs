@@ -9,7 +9,7 @@ namespace cadUIDotNet.Property
     {
         public void Add(PropertyDataSetNode node)
         {
-            if (!(node != (PropertyDataSetNode)null))
+            if (!(node != null))
                 return;
             node.ParentCollection = this;
             base.Add(node);
@@ -19,7 +19,7 @@ namespace cadUIDotNet.Property
         {
             // Contains uses value equality, so a node with the same Name, Tip and string Tag
             // counts as a duplicate.
-            if (!(node != (PropertyDataSetNode)null) || this.Contains(node))
+            if (!(node != null) || this.Contains(node))
                 return;
             node.ParentCollection = this;
             base.Add(node);

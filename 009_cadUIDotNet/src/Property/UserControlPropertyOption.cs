@@ -43,9 +43,9 @@ namespace cadUIDotNet.Property
         {
             get
             {
-                if ((object)base.ItemData != null && (object)base.ItemData is UserControlPropertyOptionData)
+                if (base.ItemData != null && base.ItemData is UserControlPropertyOptionData)
                 {
-                    return (UserControlPropertyOptionData)(object)base.ItemData;
+                    return (UserControlPropertyOptionData)base.ItemData;
                 }
                 return null;
             }
@@ -166,9 +166,9 @@ namespace cadUIDotNet.Property
             base.UpdateControl(args);
             // While an edit is still uncommitted, refreshes from the data are skipped so they
             // cannot overwrite what the user has typed or picked.
-            if (!editChanged && (object)args.ItemData != null && (object)args.ItemData is UserControlPropertyOptionData)
+            if (!editChanged && args.ItemData != null && args.ItemData is UserControlPropertyOptionData)
             {
-                UpdateControl((UserControlPropertyOptionData)(object)args.ItemData, args);
+                UpdateControl((UserControlPropertyOptionData)args.ItemData, args);
             }
         }
 
@@ -181,7 +181,7 @@ namespace cadUIDotNet.Property
                 e.Graphics.FillPolygon(Brushes.Gray, controlPropertyComboBox.GetTriangle());
             }
             // While editing, the visible combo box shows the value, so no text is painted here.
-            if (editing || (object)PropertyOptionData == null || string.IsNullOrEmpty(PropertyOptionData.Text))
+            if (editing || PropertyOptionData == null || string.IsNullOrEmpty(PropertyOptionData.Text))
             {
                 return;
             }
@@ -279,7 +279,7 @@ namespace cadUIDotNet.Property
 
         private void SelectOption()
         {
-            if ((object)PropertyOptionData != null)
+            if (PropertyOptionData != null)
             {
                 SelectOption(PropertyOptionData);
             }

@@ -40,10 +40,9 @@ namespace Cutil2dll
                     Module1.delete((void*)memory);
             }
 
-            var n4 = new IntPtr((void*)locale);
-            var n5 = n4;
+            var result = new IntPtr((void*)locale);
             GC.KeepAlive(this);
-            return n5;
+            return result;
         }
 
         /// <summary>

@@ -299,7 +299,7 @@ namespace CutilDotNet.Translation
           for (int index = 0; index < toolStripComboBox.Items.Count; ++index)
           {
             if (toolStripComboBox.Items[index] is string)
-              toolStripComboBox.Items[index] = (object) TrtMsg.TranslateText((string) toolStripComboBox.Items[index]);
+              toolStripComboBox.Items[index] = TrtMsg.TranslateText((string) toolStripComboBox.Items[index]);
           }
         }
       }
