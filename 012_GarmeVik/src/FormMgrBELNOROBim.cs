@@ -29,7 +29,7 @@ namespace GarmeVik
             BELNOROBimServiceModel.Instance.Connect();
         }
 
-        private void wJaltaTraView_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void FormMgrBELNOROBim_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // Closing is always cancelled, so the form outlives a close request and the session is
             // kept.
@@ -76,7 +76,7 @@ namespace GarmeVik
             this.Margin = new System.Windows.Forms.Padding(2);
             this.Name = "FormMgrBELNOROBim";
             Text = "CAD#11913#BELNORO-BIM Plugin";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.wJaltaTraView_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMgrBELNOROBim_FormClosing);
             this.Controls.SetChildIndex(this.elementHost, 0);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -283,7 +283,7 @@ namespace geoschleppDlg
             string szResult = "";
             string szVersion = "";
 
-            string szxyz = "";
+            string szRelease = "";
             string szMonat = "";
 
             string szVerDir = "";
@@ -300,16 +300,16 @@ namespace geoschleppDlg
 
                 foreach (string szFile in szFileList)
                 {
-                    string jj = System.IO.Path.GetFileName(szFile);
+                    string szFileName = System.IO.Path.GetFileName(szFile);
 
-                    if (Regex.IsMatch(jj, @"GEOPAC_[0-9][0-9][0-9][0-9]-[0-9][0-9]_.*") == true)
+                    if (Regex.IsMatch(szFileName, @"GEOPAC_[0-9][0-9][0-9][0-9]-[0-9][0-9]_.*") == true)
                     {
                         // Starting from "", the first matching name always wins; after that the
                         // fixed-width "GEOPAC_yyyy-MM_" prefix makes the greater string the later
                         // year and month.
-                        if (string.Compare(szVersion, jj) < 0)
+                        if (string.Compare(szVersion, szFileName) < 0)
                         {
-                            szVersion = jj;
+                            szVersion = szFileName;
                         }
                     }
                 }
@@ -322,7 +322,7 @@ namespace geoschleppDlg
                     // "GEOPAC_yyyy-MM_Release.pdf" gives "GEOPAC Release.pdf <Monat> yyyy".
                     sDatum = szVersion.Substring(7, 4);  // Jahr
                     szMonat = szVersion.Substring(12, 2);   // Monat
-                    szxyz = szVersion.Substring(15, (szVersion.Length - 15));   // Servicerelease oder Wartungsrelease
+                    szRelease = szVersion.Substring(15, (szVersion.Length - 15));   // Servicerelease oder Wartungsrelease
 
                     // The regex accepts any two digits, so "00" or "13" to "99" match no branch
                     // and stay as the digit pair.
@@ -341,7 +341,7 @@ namespace geoschleppDlg
 
 
                     String szAbst = " ";
-                    szResult = "GEOPAC" + szAbst + szxyz + szAbst + szMonat + szAbst + sDatum;
+                    szResult = "GEOPAC" + szAbst + szRelease + szAbst + szMonat + szAbst + sDatum;
                 }
                 else
                 {

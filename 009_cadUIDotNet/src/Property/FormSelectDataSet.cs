@@ -146,9 +146,9 @@ namespace cadUIDotNet.Property
                 return;
             // Splits the free width into three equal gaps: with width 380 and two 90-wide buttons,
             // each gap is (380 - 180) / 3 = 66.
-            int num = (this.Width - (this.controlButtonCancel.Width + this.controlButtonOk.Width)) / 3;
-            this.controlButtonOk.Left = num;
-            this.controlButtonCancel.Left = this.controlButtonOk.Right + num;
+            int gap = (this.Width - (this.controlButtonCancel.Width + this.controlButtonOk.Width)) / 3;
+            this.controlButtonOk.Left = gap;
+            this.controlButtonCancel.Left = this.controlButtonOk.Right + gap;
         }
 
         private void SelectNodes()

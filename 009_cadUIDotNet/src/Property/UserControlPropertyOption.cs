@@ -74,7 +74,7 @@ namespace cadUIDotNet.Property
 
         private void UpdateControl(UserControlPropertyOptionData optionData, UpdateControlArgs args)
         {
-            bool flag = false;
+            bool optionsChanged = false;
             controlPropertyComboBox.BeginUpdate();
             // Guards SelectedIndexChanged: the programmatic changes below must not be read back as
             // user edits.
@@ -93,7 +93,7 @@ namespace cadUIDotNet.Property
             {
                 controlPropertyComboBox.SetOptions(optionData.propertyOptionList);
                 optionData.OptionChanged = false;
-                flag = true;
+                optionsChanged = true;
                 if (args.DataItemChanged && optionData.Font != null && !controlPropertyComboBox.Font.Equals(optionData.Font))
                 {
                     controlPropertyComboBox.Font = optionData.Font;
@@ -119,7 +119,7 @@ namespace cadUIDotNet.Property
                 controlPropertyComboBox.UseItalicItem = true;
                 controlPropertyComboBox.ItalicItem = optionData.SpecialItemIndex;
             }
-            if (args.SizeChanged | flag)
+            if (args.SizeChanged | optionsChanged)
             {
                 controlPropertyComboBox.Size = new Size(base.Width - controlPropertyComboBox.Left, base.Height - controlPropertyComboBox.Top + 1);
             }
@@ -250,11 +250,11 @@ namespace cadUIDotNet.Property
                 optionData.Text = controlPropertyComboBox.Text;
                 // Returns -1 when the typed text matches no item. Setting that index clears the
                 // box, so the text is put back below.
-                int num = controlPropertyComboBox.Items.IndexOf(controlPropertyComboBox.Text);
-                if (controlPropertyComboBox.SelectedIndex != num)
+                int typedIndex = controlPropertyComboBox.Items.IndexOf(controlPropertyComboBox.Text);
+                if (controlPropertyComboBox.SelectedIndex != typedIndex)
                 {
-                    controlPropertyComboBox.SelectedIndex = num;
-                    if (num == -1)
+                    controlPropertyComboBox.SelectedIndex = typedIndex;
+                    if (typedIndex == -1)
                     {
                         controlPropertyComboBox.Text = optionData.Text;
                     }

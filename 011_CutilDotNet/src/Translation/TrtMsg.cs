@@ -217,11 +217,11 @@ namespace CutilDotNet.Translation
       (Case-sensitive) */
     private static bool GetGroup(string groupName, out TrtMsg.Group group)
     {
-      foreach (TrtMsg.Group group1 in Enum.GetValues(typeof (TrtMsg.Group)))
+      foreach (TrtMsg.Group groupValue in Enum.GetValues(typeof (TrtMsg.Group)))
       {
-        if (group1.ToString() == groupName)
+        if (groupValue.ToString() == groupName)
         {
-          group = group1;
+          group = groupValue;
           return true;
         }
       }
@@ -314,11 +314,11 @@ namespace CutilDotNet.Translation
       {
         if (toolStripMenuItem is ToolStripMenuItem)
         {
-          ToolStripMenuItem toolStripMenuItem1 = (ToolStripMenuItem) toolStripMenuItem;
-          toolStripMenuItem1.Text = TrtMsg.TranslateText(toolStripMenuItem1.Text);
-          toolStripMenuItem1.ToolTipText = TrtMsg.TranslateText(toolStripMenuItem1.ToolTipText);
-          if (toolStripMenuItem1.DropDownItems.Count > 0)
-            TrtMsg.TranslateToolStripMenuItems(toolStripMenuItem1.DropDownItems);
+          ToolStripMenuItem menuItem = (ToolStripMenuItem) toolStripMenuItem;
+          menuItem.Text = TrtMsg.TranslateText(menuItem.Text);
+          menuItem.ToolTipText = TrtMsg.TranslateText(menuItem.ToolTipText);
+          if (menuItem.DropDownItems.Count > 0)
+            TrtMsg.TranslateToolStripMenuItems(menuItem.DropDownItems);
         }
       }
     }
@@ -414,8 +414,8 @@ namespace CutilDotNet.Translation
         TrtMsg.TranslateListView((ListView) control);
       else if (control.Text != null && control.Text.Length > 0)
         control.Text = TrtMsg.TranslateText(control.Text);
-      foreach (Control control1 in control.Controls)
-        TrtMsg.Translate(control1);
+      foreach (Control childControl in control.Controls)
+        TrtMsg.Translate(childControl);
     }
 
     #endregion 
