@@ -28,11 +28,11 @@ namespace BCF_Manager
                 {
                     if (mCommentIndex < mIssue.GetBitCount())
                     {
-                        NativeWrapper lComment = (NativeWrapper)mIssue.GetNode(mCommentIndex);
+                        NativeWrapper lComment = mIssue.GetNode(mCommentIndex);
                         lHasGlobalIssueFilter = false;
                         if (lComment.IsReady())
                         {
-                            NativeProxy lSelectedIssues = (NativeProxy)lComment.GetParent();
+                            NativeProxy lSelectedIssues = lComment.GetParent();
                             if (lSelectedIssues.HasSnapshot())
                             {
                                 lSelectedIssues.Invalidate();
@@ -95,7 +95,7 @@ namespace BCF_Manager
 
             public void Execute()
             {
-                List<NativeObject> lissues = mRightClickEventData.ItemData.Select(c => (NativeObject)c.Issue).ToList();
+                List<NativeObject> lissues = mRightClickEventData.ItemData.Select(c => c.Issue).ToList();
                 List<uint> lIssueIndices = mRightClickEventData.ItemData.Select(c => c.IssueIndex).ToList();
                 bool lExecuteCommand = false;
                 bool lApprove = mApprovalCommand == ApprovalChoice.Approve;
@@ -103,7 +103,7 @@ namespace BCF_Manager
 
                 foreach (FavoriteItem lIssueItemData in mRightClickEventData.ItemData)
                 {
-                    NativeObject lIssue = (NativeObject)lIssueItemData.Issue;
+                    NativeObject lIssue = lIssueItemData.Issue;
                     if (!lIssue.HasAccess(lCommandCount))
                         continue;
                     lExecuteCommand = true;

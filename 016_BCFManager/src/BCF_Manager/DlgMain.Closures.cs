@@ -47,7 +47,7 @@ namespace BCF_Manager
             {
                 // The signed index is cast to uint, so a negative index turns into a very large
                 // position rather than raising an error here.
-                return (string)project.GetEntryName(issue.GetValueAt((uint)index));
+                return project.GetEntryName(issue.GetValueAt((uint)index));
             }
         }
 
@@ -59,7 +59,7 @@ namespace BCF_Manager
             {
                 // The span's user pointer is cast straight to NativeDescriptor; any other object
                 // stored there throws InvalidCastException.
-                return (NativeDescriptor)issue.GetSpan((uint)index).m_pUser;
+                return issue.GetSpan((uint)index).m_pUser;
             }
         }
 
@@ -233,7 +233,7 @@ namespace BCF_Manager
                 bool saved = SnapshotIO.TryWriteSnapshot(wrapper, imageArray, true);
                 if (saved)
                 {
-                    NativeProxy parent = (NativeProxy)wrapper.GetParent();
+                    NativeProxy parent = wrapper.GetParent();
                     // The first argument is the negation of Is2D, so a 3D snapshot passes true and
                     // a 2D one passes false.
                     Dialog.SyncViewPointState(!Is2D, parent, AppSettings.saveComponentColor);

@@ -44,14 +44,14 @@ namespace BCF_Manager
                     var headerText = (string)GetNodeValue(SelectByFilter(GetCustomFieldLabels(), columnField));
                     // A blank custom label falls back to the localized default name.
                     tsMenu_IssueCustomSelect1.Text = IsBlankText(headerText) ?
-                        (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_ONE) : 
+                        GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_ONE) : 
                         headerText;
                 }
                 else if (columnField == FieldDefinitions.FieldIds.fieldIdCustomSelect2)
                 {
                     var headerText_2 = (string)GetNodeValue(SelectByFilter(GetCustomFieldLabels(), columnField));
                     tsMenu_IssueCustomSelect2.Text = IsBlankText(headerText_2) ? 
-                        (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_TWO) : 
+                        GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_TWO) : 
                         headerText_2;
                 }
             }
@@ -103,16 +103,16 @@ namespace BCF_Manager
                 {
                     if (columnField == FieldDefinitions.FieldIds.fieldIdCustomSelect1)
                     {
-                        headerText = (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_ONE);
+                        headerText = GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_ONE);
                     }
                     else if (columnField == FieldDefinitions.FieldIds.fieldIdCustomSelect2)
                     {
-                        headerText = (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_TWO);
+                        headerText = GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_TWO);
                     }
                     else
                     {
                         // Not reached for the two custom fields checked above.
-                        headerText = (string)GetLocalizedText(AppSettings.GUI_EMPTY_TEXT);
+                        headerText = GetLocalizedText(AppSettings.GUI_EMPTY_TEXT);
                     }
                 }
 
@@ -192,7 +192,7 @@ namespace BCF_Manager
             foreach (var dataGridViewColumn in dgvIssues.Columns.Cast<DataGridViewColumn>())
             {
                 // Columns in issueColumnsNotPersist are never written to the settings.
-                if (issueColumnsNotPersist.Contains((string)dataGridViewColumn.Name))
+                if (issueColumnsNotPersist.Contains(dataGridViewColumn.Name))
                 {
                     continue;
                 }

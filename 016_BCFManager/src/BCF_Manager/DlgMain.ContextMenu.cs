@@ -171,7 +171,7 @@ namespace BCF_Manager
             DelegateCache predicates = DelegateCache.Instance5;
 
             #region editIssueMenuItem
-            ToolStripMenuItem editIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_EDIT));
+            ToolStripMenuItem editIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_EDIT));
             SetToolStripItemAutoSize(editIssueMenuItem, true);
             editIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(20956));
             editIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -186,7 +186,7 @@ namespace BCF_Manager
             #region overwritePublishIssueMenuItem
             if (issueDatas.All(predicates.IsOverwritePublish))
             {
-                ToolStripMenuItem overwritePublishIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_OVERWRITE_PUBLISH));
+                ToolStripMenuItem overwritePublishIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_MENU_OVERWRITE_PUBLISH));
                 SetToolStripItemAutoSize(overwritePublishIssueMenuItem, true);
                 overwritePublishIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22266));
                 overwritePublishIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -198,7 +198,7 @@ namespace BCF_Manager
             #region putOnHoldIssueMenuItem
             if (issueDatas.All(predicates.IsPutOnHold))
             {
-                ToolStripMenuItem putOnHoldIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_PUT_ON_HOLD));
+                ToolStripMenuItem putOnHoldIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_MENU_PUT_ON_HOLD));
                 SetToolStripItemAutoSize(putOnHoldIssueMenuItem, true);
                 putOnHoldIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22008));
                 putOnHoldIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -210,7 +210,7 @@ namespace BCF_Manager
             #region allowPublishIssueMenuItem
             if (issueDatas.All(predicates.IsPublishAllowed))
             {
-                ToolStripMenuItem allowPublishIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_ALLOW_PUBLISH));
+                ToolStripMenuItem allowPublishIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_MENU_ALLOW_PUBLISH));
                 SetToolStripItemAutoSize(allowPublishIssueMenuItem, true);
                 allowPublishIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21940));
                 allowPublishIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -229,7 +229,7 @@ namespace BCF_Manager
             #region publishIssueNowMenuItem
             if (issueDatas.All(predicates.IsPublishNow))
             {
-                ToolStripMenuItem publishIssueNowMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_PUBLISH_NOW));
+                ToolStripMenuItem publishIssueNowMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_MENU_PUBLISH_NOW));
                 SetToolStripItemAutoSize(publishIssueNowMenuItem, true);
                 publishIssueNowMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22266));
                 publishIssueNowMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -241,7 +241,7 @@ namespace BCF_Manager
             #region discardReloadIssueMenuItem
             if (issueDatas.All(predicates.IsDiscardReload))
             {
-                ToolStripMenuItem discardReloadIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_DISCARD_RELOAD));
+                ToolStripMenuItem discardReloadIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_MENU_DISCARD_RELOAD));
                 SetToolStripItemAutoSize(discardReloadIssueMenuItem, true);
                 discardReloadIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22300));
                 discardReloadIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -253,7 +253,7 @@ namespace BCF_Manager
             #region reloadIssueMenuItem
             if (issueDatas.All(predicates.IsReload))
             {
-                ToolStripMenuItem reloadIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_MENU_RELOAD));
+                ToolStripMenuItem reloadIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_MENU_RELOAD));
                 SetToolStripItemAutoSize(reloadIssueMenuItem, true);
                 reloadIssueMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22300));
                 reloadIssueMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -274,7 +274,7 @@ namespace BCF_Manager
                     contextMenu.Items.Add(new ToolStripSeparator());
                 }
 
-                ToolStripMenuItem viewInBcMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_VIEW_IN_BC));
+                ToolStripMenuItem viewInBcMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_VIEW_IN_BC));
                 SetToolStripItemAutoSize(viewInBcMenuItem, true);
                 viewInBcMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(22326));
                 viewInBcMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -299,7 +299,7 @@ namespace BCF_Manager
             // Status items carry no icon, unlike the items above.
             if (issueDatas.All(predicates.IsResolveAlt))
             {
-                ToolStripMenuItem resolveIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_RESOLVE));
+                ToolStripMenuItem resolveIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_RESOLVE));
                 SetToolStripItemAutoSize(resolveIssueMenuItem, true);
                 resolveIssueMenuItem.Click += new System.EventHandler(handlers.ResolveNowClicked);
                 contextMenu.Items.Add(resolveIssueMenuItem);
@@ -309,7 +309,7 @@ namespace BCF_Manager
             #region resolveCloseIssueMenuItem
             if (issueDatas.All(predicates.IsResolveCloseAlt))
             {
-                ToolStripMenuItem resolveCloseIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_RESOLVE_CLOSE));
+                ToolStripMenuItem resolveCloseIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_RESOLVE_CLOSE));
                 SetToolStripItemAutoSize(resolveCloseIssueMenuItem, true);
                 resolveCloseIssueMenuItem.Click += new System.EventHandler(handlers.ResolveAndCloseNowClicked);
                 contextMenu.Items.Add(resolveCloseIssueMenuItem);
@@ -319,7 +319,7 @@ namespace BCF_Manager
             #region closeIssueMenuItem
             if (issueDatas.All(predicates.IsCloseAlt))
             {
-                ToolStripMenuItem closeIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_CLOSE));
+                ToolStripMenuItem closeIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_CLOSE));
                 SetToolStripItemAutoSize(closeIssueMenuItem, true);
                 closeIssueMenuItem.Click += new System.EventHandler(handlers.CloseNowClicked);
                 contextMenu.Items.Add(closeIssueMenuItem);
@@ -329,7 +329,7 @@ namespace BCF_Manager
             #region reactivateIssueMenuItem
             if (issueDatas.All(predicates.IsReactivateAlt))
             {
-                ToolStripMenuItem reactivateIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_REACTIVATE));
+                ToolStripMenuItem reactivateIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_REACTIVATE));
                 SetToolStripItemAutoSize(reactivateIssueMenuItem, true);
                 reactivateIssueMenuItem.Click += new System.EventHandler(handlers.ReactivateNowClicked);
                 contextMenu.Items.Add(reactivateIssueMenuItem);
@@ -339,7 +339,7 @@ namespace BCF_Manager
             #region reopenIssueMenuItem
             if (issueDatas.All(predicates.IsReopenAlt))
             {
-                ToolStripMenuItem reopenIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_REOPEN));
+                ToolStripMenuItem reopenIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_REOPEN));
                 SetToolStripItemAutoSize(reopenIssueMenuItem, true);
                 reopenIssueMenuItem.Click += new System.EventHandler(handlers.ReopenNowClicked);
                 contextMenu.Items.Add(reopenIssueMenuItem);
@@ -359,7 +359,7 @@ namespace BCF_Manager
             #region approveIssueMenuItem
             if (issueDatas.All(predicates.IsApproveAlt2))
             {
-                ToolStripMenuItem approveIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_APPROVE));
+                ToolStripMenuItem approveIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_APPROVE));
                 SetToolStripItemAutoSize(approveIssueMenuItem, true);
                 approveIssueMenuItem.Click += new System.EventHandler(handlers.ForwardEventH);
                 contextMenu.Items.Add(approveIssueMenuItem);
@@ -369,7 +369,7 @@ namespace BCF_Manager
             #region rejectIssueMenuItem
             if (issueDatas.All(predicates.IsRejectAlt2))
             {
-                ToolStripMenuItem rejectIssueMenuItem = new ToolStripMenuItem((string)GetLocalizedText(AppSettings.GUI_REJECT));
+                ToolStripMenuItem rejectIssueMenuItem = new ToolStripMenuItem(GetLocalizedText(AppSettings.GUI_REJECT));
                 SetToolStripItemAutoSize(rejectIssueMenuItem, true);
                 rejectIssueMenuItem.Click += new System.EventHandler(handlers.ForwardEventI);
                 contextMenu.Items.Add(rejectIssueMenuItem);
@@ -393,7 +393,7 @@ namespace BCF_Manager
             ToolStripMenuItem setRedFavoriteMenuItem = new ToolStripMenuItem();
             // Label says "reset" only when every selected issue already has red; for a mixed or
             // empty set it says "set".
-            setRedFavoriteMenuItem.Text = (string)GetLocalizedText(GetAllFavoritesRed(handlers.eventData) ? AppSettings.GUI_MENU_RESET_RED_FAVORITE : AppSettings.GUI_MENU_SET_RED_FAVORITE);
+            setRedFavoriteMenuItem.Text = GetLocalizedText(GetAllFavoritesRed(handlers.eventData) ? AppSettings.GUI_MENU_RESET_RED_FAVORITE : AppSettings.GUI_MENU_SET_RED_FAVORITE);
             SetToolStripItemAutoSize(setRedFavoriteMenuItem, true);
             // Icon follows enabledRed, the last issue's flag, so in a mixed selection the icon can
             // differ from the label, which follows the whole selection.
@@ -405,7 +405,7 @@ namespace BCF_Manager
 
             #region setYellowFavoriteMenuItem
             ToolStripMenuItem setYellowFavoriteMenuItem = new ToolStripMenuItem();
-            setYellowFavoriteMenuItem.Text = (string)GetLocalizedText(GetAllFavoritesYellow(handlers.eventData) ? AppSettings.GUI_MENU_RESET_YELLOW_FAVORITE : AppSettings.GUI_MENU_SET_YELLOW_FAVORITE);
+            setYellowFavoriteMenuItem.Text = GetLocalizedText(GetAllFavoritesYellow(handlers.eventData) ? AppSettings.GUI_MENU_RESET_YELLOW_FAVORITE : AppSettings.GUI_MENU_SET_YELLOW_FAVORITE);
             SetToolStripItemAutoSize(setYellowFavoriteMenuItem, true);
             setYellowFavoriteMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)(enabledYellow ? WrapIntValue(22400) : WrapIntValue(21468)));
             setYellowFavoriteMenuItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -415,7 +415,7 @@ namespace BCF_Manager
 
             #region setGreenFavoriteMenuItem
             ToolStripMenuItem setGreenFavoriteMenuItem = new ToolStripMenuItem();
-            setGreenFavoriteMenuItem.Text = (string)GetLocalizedText(GetAllFavoritesGreen(handlers.eventData) ? AppSettings.GUI_MENU_RESET_GREEN_FAVORITE : AppSettings.GUI_MENU_SET_GREEN_FAVORITE);
+            setGreenFavoriteMenuItem.Text = GetLocalizedText(GetAllFavoritesGreen(handlers.eventData) ? AppSettings.GUI_MENU_RESET_GREEN_FAVORITE : AppSettings.GUI_MENU_SET_GREEN_FAVORITE);
             SetToolStripItemAutoSize(setGreenFavoriteMenuItem, true);
             setGreenFavoriteMenuItem.Image = IconResources.IconLoader.LoadIconBitmap((string)(enabledGreen ? WrapIntValue(22444) : WrapIntValue(21494)));
             setGreenFavoriteMenuItem.ImageScaling = ToolStripItemImageScaling.None;

@@ -323,9 +323,9 @@ namespace BCF_Manager
             DataGridViewColumn column = dgvIssues.Columns[AppSettings.ISSUE_COLUMNNAME_TOPUBLISH];
 
             if (isChecked)
-                column.HeaderText = (string)GetLocalizedText(AppSettings.GUI_COLUMN_ACTION);
+                column.HeaderText = GetLocalizedText(AppSettings.GUI_COLUMN_ACTION);
             else
-                column.HeaderText = (string)GetLocalizedText(AppSettings.GUI_COLUMN_MODIFIED);
+                column.HeaderText = GetLocalizedText(AppSettings.GUI_COLUMN_MODIFIED);
 
             // The column stays read-only in both modes, so only the header text tells them apart.
             column.ReadOnly = true;

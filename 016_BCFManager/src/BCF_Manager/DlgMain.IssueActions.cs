@@ -73,7 +73,7 @@ namespace BCF_Manager
 
                                         if (string.IsNullOrEmpty(lOwner))
                                         {
-                                            lProblemText = (string)GetLocalizedText(Configuration.AppSettings.TEXT_PUBLISH_ERROR_ASSIGN_UNKNOWN);
+                                            lProblemText = GetLocalizedText(Configuration.AppSettings.TEXT_PUBLISH_ERROR_ASSIGN_UNKNOWN);
                                         }
                                         else
                                         {
@@ -86,10 +86,10 @@ namespace BCF_Manager
                                         // message.
                                         throw new Exception((string)WrapIntValue(22488));
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedClosingRightRevoked:
-                                        lProblemText = (string)GetLocalizedText(Configuration.AppSettings.TEXT_PUBLISH_ERROR_ISSUE_CLOSE_RIGHTS);
+                                        lProblemText = GetLocalizedText(Configuration.AppSettings.TEXT_PUBLISH_ERROR_ISSUE_CLOSE_RIGHTS);
                                         break;
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedEditRightRevoked:
-                                        lProblemText = (string)GetLocalizedText(Configuration.AppSettings.TEXT_PROJECT_PUBLISH_ERROR_EDIT_RIGHTS_REVOKED);
+                                        lProblemText = GetLocalizedText(Configuration.AppSettings.TEXT_PROJECT_PUBLISH_ERROR_EDIT_RIGHTS_REVOKED);
                                         break;
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedModified:
                                         // Launch modified issue dialog
@@ -119,7 +119,7 @@ namespace BCF_Manager
                                         }
                                         break;
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedProjectNotActive:
-                                        lProblemText = (string)GetLocalizedText(Configuration.AppSettings.TEXT_PROJECT_PUBLISH_ERROR_INACTIVE);
+                                        lProblemText = GetLocalizedText(Configuration.AppSettings.TEXT_PROJECT_PUBLISH_ERROR_INACTIVE);
                                         break;
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueArea:
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldArea:
@@ -134,7 +134,7 @@ namespace BCF_Manager
                                         break;
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueLabel:
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldLabels:
-                                        lProblemText = (string)GetLocalizedText(Configuration.AppSettings.TEXT_PUBLISH_ERROR_ISSUE_LABELS);
+                                        lProblemText = GetLocalizedText(Configuration.AppSettings.TEXT_PUBLISH_ERROR_ISSUE_LABELS);
                                         break;
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueMilestone:
                                     case IssueCodes.PublishMessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldMilestone:

@@ -94,7 +94,7 @@ namespace BCF_Manager
                     deadlineText = (string)GetSubstring(ReadRecordName(topic), 0, 10);
                     // The sort value is built from a seconds count, e.g. 86400 gives 1970-01-02
                     // 00:00 UTC, while the display text stays the stored date string.
-                    deadlineDateTime = postedOn.AddSeconds((double)ReadRecordFlags(topic));
+                    deadlineDateTime = postedOn.AddSeconds(ReadRecordFlags(topic));
                 }
                 else if (IsWebServiceEnabled())
                 {
@@ -106,7 +106,7 @@ namespace BCF_Manager
                     {
                         deadlineText = (string)GetRecordAt(GetCurrentProject(), milestoneIndex);
                         deadlineText = (string)GetSubstring(deadlineText, 0, 10);
-                        deadlineDateTime = postedOn.AddSeconds((double)milestoneDeadline);
+                        deadlineDateTime = postedOn.AddSeconds(milestoneDeadline);
                     }
                 }
 

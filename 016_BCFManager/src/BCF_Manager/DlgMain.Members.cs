@@ -860,7 +860,7 @@ namespace BCF_Manager
         {
             RefreshIssue(issueIndex);
             if (redraw)
-                RedrawControl(AppSettings._isTileView ? (object)lvIssueTiles : dgvIssues);
+                RedrawControl(AppSettings._isTileView ? lvIssueTiles : dgvIssues);
         }
 
         private void DisplayIssue(uint issueIndex) => UpdateViewpointButtons(issueIndex);

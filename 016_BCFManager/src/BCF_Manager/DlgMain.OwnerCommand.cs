@@ -393,7 +393,7 @@ namespace BCF_Manager
             {
                 // Issues and their indices are taken from the same ItemData sequence, so position
                 // i in both lists refers to the same favourite item.
-                List<NativeObject> issues = mRightClickEventData.ItemData.Select((FavoriteItem item) => (NativeObject)item.Issue).ToList();
+                List<NativeObject> issues = mRightClickEventData.ItemData.Select((FavoriteItem item) => item.Issue).ToList();
                 List<uint> issueIndices = mRightClickEventData.ItemData.Select((FavoriteItem item) => item.IssueIndex).ToList();
                 // Stops when nothing is selected, or when the two lists differ in length, so the
                 // later issueIndices[0] always has an element.

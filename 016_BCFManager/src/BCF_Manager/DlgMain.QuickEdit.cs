@@ -119,7 +119,7 @@ namespace BCF_Manager
                 try
                 {
                   im.Save(ms, GetPngFormat());
-                  snapshotBytes = (byte[])ms.ToArray();
+                  snapshotBytes = ms.ToArray();
                 }
                 finally
                 {
@@ -148,14 +148,14 @@ namespace BCF_Manager
                 // the user gets the snapshot error and no comment is added.
                 if (FileExists(extractPath) && File.Exists(extractPath + AppSettings.FILE_SNAPSHOT))
                 {
-                  using (FileStream snapshotFileStream = new FileStream((string)(extractPath + AppSettings.FILE_SNAPSHOT), FileMode.Open, FileAccess.Read))
+                  using (FileStream snapshotFileStream = new FileStream(extractPath + AppSettings.FILE_SNAPSHOT, FileMode.Open, FileAccess.Read))
                   {
                     // The file is re-encoded as PNG so the stored bytes match the clipboard path,
                     // whatever format the file is in.
                     var snapshotImage = Image.FromStream(snapshotFileStream);
                     MemoryStream snapshotStream = new MemoryStream();
                     snapshotImage.Save(snapshotStream, GetPngFormat());
-                    snapshotBytes = (byte[])snapshotStream.ToArray();
+                    snapshotBytes = snapshotStream.ToArray();
                     snapshotStream.Close();
                     snapshotImage.Dispose();
                   }

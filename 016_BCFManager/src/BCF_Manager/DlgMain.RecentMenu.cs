@@ -85,7 +85,7 @@ namespace BCF_Manager
                                 buffer = new byte[(int)cbsize];
 
                                 WriteBytes(snapshot, buffer, cbsize);
-                                bitmap = (Image)ResolveValue((Object)buffer);
+                                bitmap = (Image)ResolveValue(buffer);
 
                                 found = true;
                             }
@@ -148,7 +148,7 @@ namespace BCF_Manager
                 tsSplitButton_Open.DropDownItems.Add(new ToolStripSeparator());
 
                 ToolStripMenuItem clearMenu = new ToolStripMenuItem();
-                clearMenu.Text = (string)GetLocalizedText(Configuration.AppSettings.GUI_CLEAR_MENU);
+                clearMenu.Text = GetLocalizedText(Configuration.AppSettings.GUI_CLEAR_MENU);
                 clearMenu.Tag = tag;
                 clearMenu.Image = IconResources.IconLoader.LoadIconBitmap((string)WrapIntValue(21142));
                 tsSplitButton_Open.DropDownItems.Add(clearMenu);

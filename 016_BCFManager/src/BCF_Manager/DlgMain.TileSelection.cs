@@ -134,7 +134,7 @@ namespace BCF_Manager
             // The tile keeps the picture box's aspect ratio. For example, a 160x120 box gives a
             // ratio of 1.333, so a width of 200 gives a height of 150.
             double pbRatio = (double) pbIssueTile.Width / pbIssueTile.Height;
-            iTileHeight = (int)((double)iTileWidth / pbRatio);
+            iTileHeight = (int)(iTileWidth / pbRatio);
             lvIssueTiles.LargeImageList.ImageSize = new Size(iTileWidth, iTileHeight);
 
             ArrangeIssueTiles();

@@ -187,7 +187,7 @@ namespace SplitterPaint {
 		: System.Windows.Forms.SplitContainer {
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
 			System.Drawing.Pen pen = null;
-			pen = new System.Drawing.Pen(((System.Drawing.Color)System.Drawing.ColorTranslator.FromHtml(((string)"#163F72"))));
+			pen = new System.Drawing.Pen(System.Drawing.ColorTranslator.FromHtml("#163F72"));
 			pen.Width = 2;
 			// Draws a 2-pixel line across the middle third of the width, 2 pixels below
 			// SplitterDistance. With integer division, Width 600 gives x from 200 to 400, and

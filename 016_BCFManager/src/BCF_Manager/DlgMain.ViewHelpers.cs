@@ -43,7 +43,7 @@ namespace BCF_Manager
 			((global::System.Windows.Forms.DataGridViewBand)c).DefaultCellStyle;
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void SetStyleNullValue(object c, object e) =>
-			((global::System.Windows.Forms.DataGridViewCellStyle)c).NullValue = (object)e;
+			((global::System.Windows.Forms.DataGridViewCellStyle)c).NullValue = e;
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void RedrawControl(object c) =>
 			((global::System.Windows.Forms.Control)c).Invalidate();

@@ -168,12 +168,12 @@ namespace BCF_Manager
 
         private static string GetResourceString(int id)
         {
-            return (string)global::ResourceLookup.ResourceLookup.GetString(id);
+            return global::ResourceLookup.ResourceLookup.GetString(id);
         }
 
         private static ImageSource LoadImage(object image)
         {
-            return (ImageSource)global::ImageConversion.ImageConverter.ConvertToImageSource(image);
+            return global::ImageConversion.ImageConverter.ConvertToImageSource(image);
         }
 
         private LocalizationMap CreateDefaultLocalizationMap()

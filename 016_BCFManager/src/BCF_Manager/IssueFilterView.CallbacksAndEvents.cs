@@ -206,7 +206,7 @@ namespace BCF_Manager {
                     c.Items.Add( item );
                     // This sets the same display member on every pass. It has to be set before the
                     // items are shown with their text.
-                    c.DisplayMember = (String)LookupValueById( 16810 );
+                    c.DisplayMember = LookupValueById( 16810 );
 
                     // The item is selected by value, not by position, so its order in the list
                     // does not matter.

@@ -81,7 +81,7 @@ namespace BCF_Manager
             chkShowClosed.Text = (string)GetLocalizedText(AppSettings.GUI_FILTER_CLOSED);
             // The title is a looked-up prefix followed by the translated filter caption, so the
             // prefix must already end with any separator it needs.
-            Text = (string)LookupValueById(16066) + (string)GetLocalizedText(AppSettings.GUI_ISSUE_FILTER);
+            Text = LookupValueById(16066) + (string)GetLocalizedText(AppSettings.GUI_ISSUE_FILTER);
             lblAreaFilter.Text = (string)GetLocalizedText(AppSettings.GUI_LBL_ISSUE_AREA);
             lblLabelsFilter.Text = (string)GetLocalizedText(AppSettings.GUI_LBL_ISSUE_LABEL);
             chkShowActive.Text = (string)GetLocalizedText(AppSettings.GUI_FILTER_ACTIVE);
@@ -135,7 +135,7 @@ namespace BCF_Manager
             dateTimePicker.DateUpdated += OnDateUpdated;
             // DisplayMember is set after the layout is built, so the saved-filter combo shows the
             // property named by this looked-up string.
-            cmbSavedFilters.DisplayMember = (string)LookupValueById(16810);
+            cmbSavedFilters.DisplayMember = LookupValueById(16810);
         }
 
         /// <summary>

@@ -108,7 +108,7 @@ namespace BCF_Manager
                     throw new Exception(XmlReaderErrors.EX_HAS_NO_ATTRIBUTES);
 
                 // Overwrites the group's own name with the one stored in the file.
-                Name = (string)reader.GetAttribute(XML_ATTR_NAME);
+                Name = reader.GetAttribute(XML_ATTR_NAME);
                 if (Name == null)
                     throw new Exception(XmlReaderErrors.EX_HAS_NO_ATTRIBUTES);
 
@@ -133,7 +133,7 @@ namespace BCF_Manager
                         throw new Exception(XmlReaderErrors.EX_HAS_NO_ATTRIBUTES);
 
                     // This local shadows the group's Name property for the rest of the loop body.
-                    string Name = (string)reader.GetAttribute(XML_ATTR_NAME);
+                    string Name = reader.GetAttribute(XML_ATTR_NAME);
                     object o = reader.GetAttribute(XML_ATTR_TYPE);
                     if (Name == null)
                         throw new Exception(XmlReaderErrors.EX_HAS_NO_ATTRIBUTES);

@@ -101,12 +101,12 @@ namespace BCF_Manager {
                 // The owner is kept as the parent issue. UpdateContent loads text and snapshot
                 // only when both it and the comment are present, and otherwise shows the empty
                 // tile with no text.
-                mParentIssue = value != null ? (NativeObject)value.GetOwner() : null;
+                mParentIssue = value != null ? value.GetOwner() : null;
                 mIsCommentCreatedByCurrentUser = false;
                 if (mComment != null) {
-                    var lLastChild = (NativeDescriptor)mComment.GetLastChild();
+                    var lLastChild = mComment.GetLastChild();
                     if (lLastChild != null)
-                        mIsCommentCreatedByCurrentUser = (string)lLastChild.GetComment() == (string)AppSettings.mDataModel.GetDriverName();
+                        mIsCommentCreatedByCurrentUser = lLastChild.GetComment() == AppSettings.mDataModel.GetDriverName();
                 }
                 UpdateContent();
             }
@@ -171,7 +171,7 @@ namespace BCF_Manager {
             if (e.KeyCode == Keys.Escape && !e.Control && !e.Alt && !e.Shift) {
                 if (edCommentText.Modified) {
                     // For a missing comment, the text reverts to empty.
-                    edCommentText.Text = mComment != null ? (string)mComment.GetDescription() : string.Empty;
+                    edCommentText.Text = mComment != null ? mComment.GetDescription() : string.Empty;
                     // The Text assignment above has just set Modified through TextChanged, so it
                     // is cleared again here.
                     edCommentText.Modified = false;
@@ -226,7 +226,7 @@ namespace BCF_Manager {
                 if (lEventArgs.IsHandled) {
                     // The reference is kept so the next content load can dispose this image.
                     // Nothing is stored unless a handler marks the event as handled.
-                    mNewSnapshotImage = (Image)lEventArgs.SnapshotImage;
+                    mNewSnapshotImage = lEventArgs.SnapshotImage;
                     pictSnapshot.Image = mNewSnapshotImage;
                 }
             }
@@ -261,11 +261,11 @@ namespace BCF_Manager {
             /// render image based on a copy of input image stream
             Image lSnapshotImage = BcfManagerResources.Resources.Image_CommentTileEmpty;
             if (mComment != null && mParentIssue != null) {
-                lCommentText = (string)mComment.GetDescription();
+                lCommentText = mComment.GetDescription();
                 if (mComment.IsReady()) {
-                    var lProxy = (NativeProxy)mComment.GetParent();
+                    var lProxy = mComment.GetParent();
                     if (lProxy != null && lProxy.HasSnapshot()) {
-                        var lImageStream = (NativeStream)lProxy.GetItem();
+                        var lImageStream = lProxy.GetItem();
                         if (lImageStream != null) {
                             try {
                                 // Copy image binary content to avoid locking issues

@@ -592,7 +592,7 @@ namespace BCF_Manager
 					DateTime t = CommentCard.Epoch;
 					// A value of 86400 gives 2 January 1970 00:00 UTC, which is then shifted by
 					// the local zone offset.
-					t = t.AddSeconds((double)CommentCard.GetCommentSize(this.Comment));
+					t = t.AddSeconds(CommentCard.GetCommentSize(this.Comment));
 					// Epoch is marked Utc, so ToLocalTime always applies the offset of the
 					// machine's time zone.
 					DateTime localTime = t.ToLocalTime();

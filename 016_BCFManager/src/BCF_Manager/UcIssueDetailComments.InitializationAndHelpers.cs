@@ -40,7 +40,7 @@ namespace BCF_Manager
                     // DEFAULT_WIN_DPI. Only the horizontal DPI is returned, because effective DPI
                     // is the same on both axes.
                     int hrDpi = GetDpiForMonitor(hMonitor, MDT_EFFECTIVE_DPI, out dpiX, out dpiY);
-                    return (uint)(hrDpi == 0 ? dpiX : DEFAULT_WIN_DPI);
+                    return hrDpi == 0 ? dpiX : DEFAULT_WIN_DPI;
                 }
             }
             catch

@@ -204,7 +204,7 @@ namespace BCF_Manager
             Font testFont = null;
             dpi = ConvertHandleToUInt(GetControlHandle(this));
             // The scale is never below 1, so sizes never shrink under their 96-DPI values.
-            mDpiScale = MaxFloat((float)dpi / 96f, 1f);
+            mDpiScale = MaxFloat(dpi / 96f, 1f);
             mCardMarginPx               = (int)GetCeiling(UI_CARD_MARGIN_PX * mDpiScale);
             mCardPaddingPx              = (int)GetCeiling(6f * mDpiScale);
             mCardFilletRadPx            = (int)GetCeiling(3f * mDpiScale);
@@ -213,7 +213,7 @@ namespace BCF_Manager
             mCardTitleTextDistancePx    = (int)GetCeiling(4f * mDpiScale);
             // The base line height depends on the font and the DPI. The host application can then
             // stretch it.
-            mLineHeight = GetFontHeight(GetFont(this), (float)dpi);
+            mLineHeight = GetFontHeight(GetFont(this), dpi);
             if (AreStringsEqual(Configuration.AppSettings.runningApp, GetLibraryItem(37460))
                 || AreStringsEqual(Configuration.AppSettings.runningApp, GetLibraryItem(37478)))
             {

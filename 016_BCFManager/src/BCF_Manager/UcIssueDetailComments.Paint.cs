@@ -212,8 +212,8 @@ namespace BCF_Manager
               // Example: a 200x100 image in a 50x50 area gives scale 0.5 vs 0.25, so it is drawn
               // at 100x50 and centred, clipping 25 pixels on each side.
               float scale = Math.Max(
-                (float)r.Width / (float)imgSize.Width,
-                (float)r.Height / (float)imgSize.Height);
+                r.Width / (float)imgSize.Width,
+                r.Height / (float)imgSize.Height);
               imgSize = new Size(
                 (int)Math.Floor(scale * imgSize.Width),
                 (int)Math.Floor(scale * imgSize.Height));

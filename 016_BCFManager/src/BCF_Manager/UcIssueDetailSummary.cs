@@ -179,7 +179,7 @@ namespace BCF_Manager
             {
                 // All issues are read through the project of the first issue. A selection that
                 // spans several projects is compared against the first project's option lists.
-                var project = (BcfProject)mIssues[0].GetCursor();
+                var project = mIssues[0].GetCursor();
 
                 ISet<string> editedItems = new HashSet<string>();
                 IDictionary<string, string> editedValues = new Dictionary<string, string>();
@@ -202,7 +202,7 @@ namespace BCF_Manager
                         editedValues[PROPERTY_ISSUE_DESCRIPTION] = issue.GetLabel();
                         editedValues[PROPERTY_ISSUE_STATUS] = AppSettings.GetApprovalMessage(issue);
                         editedValues[PROPERTY_ISSUE_ASSIGNED] = issueAssignedToString(project, issue);
-                        editedValues[PROPERTY_ISSUE_CREATOR] = ((NativeDescriptor)issue.GetRoot()).GetLabel();
+                        editedValues[PROPERTY_ISSUE_CREATOR] = issue.GetRoot().GetLabel();
 
                         if (project.HasOption(FieldIds.fieldIdArea))
                             editedValues[PROPERTY_ISSUE_AREA] = project.GetNameAt(issue.GetCapacity());
@@ -269,7 +269,7 @@ namespace BCF_Manager
                         editedItems.Add(PROPERTY_ISSUE_ASSIGNED);
 
                     //Creator
-                    if (!editedItems.Contains(PROPERTY_ISSUE_CREATOR) && ((NativeDescriptor)issue.GetRoot()).GetLabel() != editedValues[PROPERTY_ISSUE_CREATOR])
+                    if (!editedItems.Contains(PROPERTY_ISSUE_CREATOR) && issue.GetRoot().GetLabel() != editedValues[PROPERTY_ISSUE_CREATOR])
                         editedItems.Add(PROPERTY_ISSUE_CREATOR);
 
                     //Area
@@ -427,7 +427,7 @@ namespace BCF_Manager
                 if (issue.IsEnabled())
                 {
                     uint userId = issue.GetOwnerIndex();
-                    var user = (NativeDescriptor)project.GetSubItemAt(userId);
+                    var user = project.GetSubItemAt(userId);
                     value = user.GetLabel();
                     if (string.IsNullOrWhiteSpace(value))
                     {
@@ -492,7 +492,7 @@ namespace BCF_Manager
             {
                 // GetHash gives the number of approvers. A count of zero yields an empty string.
                 value = string.Join(SEPARATOR_GENERAL, Enumerable.Range(0, (int)issue.GetHash())
-                    .Select(c => ((NativeDescriptor)((JEA70cwPAUd4MQcAK2.BC_Approver)issue.GetSpan((uint)c)).m_pUser).GetLabel()));
+                    .Select(c => issue.GetSpan((uint)c).m_pUser.GetLabel()));
             }
 
             return value;
@@ -638,7 +638,7 @@ namespace BCF_Manager
         private void ClearDetails()
         {
             var issue = mIssues != null && mIssues.Count > 0 ? mIssues[0] : null;
-            var newPropertyOfProject = issue != null ? ((BcfProject)issue.GetCursor()).GetAuthor() : string.Empty;
+            var newPropertyOfProject = issue != null ? issue.GetCursor().GetAuthor() : string.Empty;
 
             // Rows are kept only when the project identity from GetAuthor matches the one stored
             // after the last successful ShowDetails. The values are blanked and the property names

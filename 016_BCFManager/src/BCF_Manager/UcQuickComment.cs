@@ -27,8 +27,8 @@ namespace BCF_Manager
         {
             lblQuickComment = new Label { AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(2) };
             edComment = new TextBox { Dock = DockStyle.Fill };
-            tsButton_WithSnapshot = new ToolStripButton { CheckOnClick = true, DisplayStyle = ToolStripItemDisplayStyle.Image, Image = (Image)BcfManagerResources.Resources.Icon_Camera_16 };
-            tsSplitButton_Send = new ToolStripSplitButton { DisplayStyle = ToolStripItemDisplayStyle.Image, Image = (Image)BcfManagerResources.Resources.Icon_Add_16 };
+            tsButton_WithSnapshot = new ToolStripButton { CheckOnClick = true, DisplayStyle = ToolStripItemDisplayStyle.Image, Image = BcfManagerResources.Resources.Icon_Camera_16 };
+            tsSplitButton_Send = new ToolStripSplitButton { DisplayStyle = ToolStripItemDisplayStyle.Image, Image = BcfManagerResources.Resources.Icon_Add_16 };
             tsButtons = new ToolStrip { Dock = DockStyle.Right, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true };
             tsButtons.Items.AddRange(new ToolStripItem[] { tsButton_WithSnapshot, tsSplitButton_Send });
 

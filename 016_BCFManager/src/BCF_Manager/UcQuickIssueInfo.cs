@@ -252,14 +252,14 @@ namespace BCF_Manager
 				return;
 			}
 			lblDescriptionText.Text = mIssue.GetLabel();
-			Graphics graphics = (Graphics)lblDescriptionText.CreateGraphics();
+			Graphics graphics = lblDescriptionText.CreateGraphics();
 			try
 			{
 				// The text is measured at the label's width with no height limit. A
 				// measured height above the label height means the text is cut off, so the full
 				// text is shown as a tooltip.
 				SizeF sizeF = graphics.MeasureString(lblDescriptionText.Text, lblDescriptionText.Font, lblDescriptionText.Width, smTooltipMesureStringFormat);
-				if (sizeF.Height > (float)lblDescriptionText.Height)
+				if (sizeF.Height > lblDescriptionText.Height)
 				{
 					toolTipController.SetToolTip(lblDescriptionText, lblDescriptionText.Text);
 				}
@@ -268,7 +268,7 @@ namespace BCF_Manager
 			{
 				if (graphics != null)
 				{
-					((IDisposable)graphics).Dispose();
+					graphics.Dispose();
 				}
 			}
 			bool flag = true;
@@ -279,7 +279,7 @@ namespace BCF_Manager
 			{
 				try
 				{
-					NativeStream stream = (NativeStream)mIssue.GetList();
+					NativeStream stream = mIssue.GetList();
 					if (stream != null)
 					{
 						if (stream.IsAtEnd())

@@ -167,9 +167,9 @@ namespace BCF_Manager
         {
             // The hint texts are static, so localizing one instance changes the hints for every
             // instance of this control.
-            lblNotifyLabel.Text = (string)PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_NOTIFIERS);
-            SelectUsersMessage = (string)PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_SELECT_USERS_TO_NOTIFY);
-            VariousUsersMessage = (string)PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_VARIOUS_USERS_TO_NOTIFY);
+            lblNotifyLabel.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_NOTIFIERS);
+            SelectUsersMessage = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_SELECT_USERS_TO_NOTIFY);
+            VariousUsersMessage = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_VARIOUS_USERS_TO_NOTIFY);
         }
 
         #endregion
@@ -194,13 +194,13 @@ namespace BCF_Manager
 
             // All issues are assumed to share the project of the first issue; the user list and
             // the sort keys come only from this project.
-            var project = (BcfProject)Issues[0].GetCursor();
+            var project = Issues[0].GetCursor();
 
             // Collect the users notified about the first issue
             ICollection<string> notifiedUsers = new HashSet<string>(StringComparer.CurrentCultureIgnoreCase);
             for (uint i = 0; i < Issues[0].GetExtra(); i++)
             {
-                notifiedUsers.Add((string)((NativeDescriptor)Issues[0].GetChild(i)).GetVersion());
+                notifiedUsers.Add(Issues[0].GetChild(i).GetVersion());
             }
 
             // Check whether all other issues notify the same users
@@ -223,7 +223,7 @@ namespace BCF_Manager
                     // this loop.
                     for (uint v = 0; v < Issues[r].GetExtra() && !mSelectionVarious; v++)
                     {
-                        mSelectionVarious = !notifiedUsers.Contains((string)((NativeDescriptor)Issues[r].GetChild(v)).GetVersion());
+                        mSelectionVarious = !notifiedUsers.Contains(Issues[r].GetChild(v).GetVersion());
                     }
                 }
 
@@ -240,7 +240,7 @@ namespace BCF_Manager
             IDictionary<string, NotifiableUserItem> itemsNotifiableUsers = new Dictionary<string, NotifiableUserItem>(StringComparer.CurrentCultureIgnoreCase);
             for (uint x = 0; x < project.GetSubCount(); x++)
             {
-                var user = (NativeDescriptor)project.GetSubItemAt(x);
+                var user = project.GetSubItemAt(x);
                 // A user is listed only if IsArchived returns true, both the create and the remove
                 // notified-user flags are set, and every issue contains that user; failing any
                 // check skips the user.
@@ -254,18 +254,18 @@ namespace BCF_Manager
 
                 // The item keeps the project index x, which NotifiableUserIndices later hands out,
                 // and the identifier used to match against the notified set.
-                var item = new NotifiableUserItem(AppSettings.GetItemNameAt(project, x, true), x, (string)user.GetVersion());
+                var item = new NotifiableUserItem(AppSettings.GetItemNameAt(project, x, true), x, user.GetVersion());
                 item.Selected = notifiedUsers.Contains(item.Guid);
 
                 // Determine the sort key
-                string key = (string)user.GetDestination();
+                string key = user.GetDestination();
                 if (key == string.Empty)
                 {
-                    key = (string)user.GetLabel();
+                    key = user.GetLabel();
                 }
                 if (key == string.Empty)
                 {
-                    key = (string)user.GetComment();
+                    key = user.GetComment();
                 }
 
                 // Two users with the same key under case-insensitive comparison collapse into one
