@@ -10,8 +10,7 @@ namespace BCF_Manager
         private void HandleIssueTilesMouseDown(object sender, MouseEventArgs e)
         {
             DataGridView.HitTestInfo hitTestInfo = this.dgvIssues.HitTest(e.X, e.Y);
-            bool flag = hitTestInfo.RowIndex > -1 && hitTestInfo.RowIndex < this.lvIssueTiles.Items.Count;
-            if (flag)
+            if (hitTestInfo.RowIndex > -1 && hitTestInfo.RowIndex < this.lvIssueTiles.Items.Count)
             {
                 this._listCellClicked = true;
             }
@@ -26,12 +25,9 @@ namespace BCF_Manager
             {
                 // Header clicks report row -1 and are skipped, as are clicks made while issues are
                 // still loading.
-                bool flag =
-                    e.RowIndex != -1 && !DlgMain.bIssuesLoading;
-                if (flag)
+                if (e.RowIndex != -1 && !DlgMain.bIssuesLoading)
                 {
-                    bool flag2 = e.Button == MouseButtons.Right && Configuration.AppSettings.mWS_Params.IsEnabled;
-                    if (flag2)
+                    if (e.Button == MouseButtons.Right && Configuration.AppSettings.mWS_Params.IsEnabled)
                     {
                         // e.Location is relative to the clicked cell, so adding the cell's origin
                         // gives a grid point, which is then turned into a screen point for the
@@ -46,9 +42,8 @@ namespace BCF_Manager
                         // A right click on an unselected row, plain or with Shift, replaces the
                         // selection. Ctrl keeps it, and a right click on an already selected row
                         // keeps a multi-selection.
-                        bool flag3 = Control.ModifierKeys == Keys.Shift && !isSelected;
-                        bool flag4 = Control.ModifierKeys != Keys.Shift && Control.ModifierKeys != Keys.Control && !isSelected;
-                        if (flag3 || flag4)
+                        if ((Control.ModifierKeys == Keys.Shift && !isSelected)
+                            || (Control.ModifierKeys != Keys.Shift && Control.ModifierKeys != Keys.Control && !isSelected))
                         {
                             // Indices are copied first because deselecting rows changes
                             // SelectedRows while it is being walked.
@@ -72,8 +67,7 @@ namespace BCF_Manager
                     this._firstDisplayedScrollingRowIndex =
                         dgvIssues.FirstDisplayedScrollingRowIndex;
                     this._listCellClicked = true;
-                    bool flag5 = this.IssuePanelClicked != null;
-                    if (flag5)
+                    if (this.IssuePanelClicked != null)
                     {
                         this.IssuePanelClicked(sender, e);
                     }
