@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using AppConfiguration;
 using SSK3ZL80NRs3cOaqgjD;
 
-namespace AXMwu98IXVyObYOVhDX
+namespace SettingsDialog
 {
     internal partial class DlgSettings : Form
     {

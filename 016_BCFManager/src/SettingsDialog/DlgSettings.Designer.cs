@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Drawing;
 
-namespace AXMwu98IXVyObYOVhDX {
+namespace SettingsDialog {
     partial class DlgSettings {
         /// <summary> 
         /// Required designer variable.
