@@ -3,7 +3,7 @@ using Configuration;
 using DataAccess;
 using FieldDefinitions;
 using Interop.Descriptors;
-using JEA70cwPAUd4MQcAK2;
+using Approvers;
 using PRIVIVEX;
 using NativeCollections;
 using System;

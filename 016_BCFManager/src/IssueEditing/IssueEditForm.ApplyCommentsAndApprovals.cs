@@ -172,7 +172,7 @@ namespace IssueEditing
                         {
                             // Compares by user id resolved through the project from the
                             // approver's GUID; the removal loop below matches by GUID too.
-                            JEA70cwPAUd4MQcAK2.BC_Approver approver = issue.GetSpan(i);
+                            Approvers.BC_Approver approver = issue.GetSpan(i);
                             uint approverID = project.FindName(approver.m_pUser.GetVersion());
 
                             // Try to find the approver in the selected approvers

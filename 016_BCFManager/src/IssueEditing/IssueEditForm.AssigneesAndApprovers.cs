@@ -5,7 +5,7 @@ using FieldDefinitions;
 using FieldValues;
 using Interop.Descriptors;
 using IssueCodes;
-using JEA70cwPAUd4MQcAK2;
+using Approvers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -207,7 +207,7 @@ namespace IssueEditing
                 // approvers among the listed users.
                 for (uint approverIndex = 0; approverIndex < issues[0].GetHash(); approverIndex++)
                 {
-                    JEA70cwPAUd4MQcAK2.BC_Approver approver = issues[0].GetSpan(approverIndex);
+                    Approvers.BC_Approver approver = issues[0].GetSpan(approverIndex);
                     string approverName = approver.m_pUser.GetVersion();
 
                     for (int itemIndex = 0; itemIndex < cmbApprovers.Items.Count; itemIndex++)

@@ -8,7 +8,7 @@ using Configuration;
 using DataAccess;
 using FieldDefinitions;
 using FieldValues;
-using JEA70cwPAUd4MQcAK2;
+using Approvers;
 
 namespace IssueEditing
 {
@@ -57,7 +57,7 @@ namespace IssueEditing
 			List<string> firstApprovers = new List<string>();
 			for (uint i = 0u; i < approval.numberOfApprovers; i++)
 			{
-				JEA70cwPAUd4MQcAK2.BC_Approver approver = items[0].GetSpan(i);
+				Approvers.BC_Approver approver = items[0].GetSpan(i);
 				firstApprovers.Add(approver.m_pUser.GetVersion());
 			}
 			firstApprovers.Sort();
@@ -71,7 +71,7 @@ namespace IssueEditing
 					// having matched every item against that count.
 					for (uint j = 0u; j < approval.numberOfApprovers; j++)
 					{
-						JEA70cwPAUd4MQcAK2.BC_Approver itemApprover = item.GetSpan(j);
+						Approvers.BC_Approver itemApprover = item.GetSpan(j);
 						itemApprovers.Add(itemApprover.m_pUser.GetVersion());
 					}
 					itemApprovers.Sort();

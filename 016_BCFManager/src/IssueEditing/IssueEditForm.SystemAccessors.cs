@@ -575,7 +575,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetUser(object c)
 		{
-			return ((JEA70cwPAUd4MQcAK2.BC_Approver)c).m_pUser;
+			return ((Approvers.BC_Approver)c).m_pUser;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -593,7 +593,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool HasApprovalFlag(object c)
 		{
-			return ((JEA70cwPAUd4MQcAK2.BC_Approver)c).m_hasApproved;
+			return ((Approvers.BC_Approver)c).m_hasApproved;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

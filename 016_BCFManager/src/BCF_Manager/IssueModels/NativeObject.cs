@@ -434,8 +434,8 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Unlike the pointer getters, this always builds a wrapper, with ownership true. The caller
   /// therefore owns the returned approver value and should dispose it.
   /// </summary>
-  public JEA70cwPAUd4MQcAK2.BC_Approver GetSpan(uint c) {
-    JEA70cwPAUd4MQcAK2.BC_Approver ret = new JEA70cwPAUd4MQcAK2.BC_Approver(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApproverByIndex(swigCPtr, c), true);
+  public Approvers.BC_Approver GetSpan(uint c) {
+    Approvers.BC_Approver ret = new Approvers.BC_Approver(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApproverByIndex(swigCPtr, c), true);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }

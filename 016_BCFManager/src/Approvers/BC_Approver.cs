@@ -1,4 +1,4 @@
-namespace JEA70cwPAUd4MQcAK2 {
+namespace Approvers {
     using System;
     using System.Runtime.InteropServices;
     
