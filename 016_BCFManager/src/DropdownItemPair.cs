@@ -5,7 +5,7 @@ public partial class DropdownItemPair : IDisposable {
     public DropdownItemPair(uint first, string second) : this(global::BcfmCore.IssueFilterBindings.CoreNativeMethods.CSharp_new_DropdownItemPair__SWIG_1(first, second), true) {
     }
 
-    static void c3f4RS6gqQFnVOrEle(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+    static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
@@ -16,7 +16,7 @@ public partial class DropdownItemPair : IDisposable {
   internal DropdownItemPair(global::System.IntPtr cPtr, bool cMemoryOwn) {
     // Runtime support must be initialized before any native call on this object.
     EnsureLoaded();
-    c3f4RS6gqQFnVOrEle(this);
+    InitializeInstance(this);
     swigCMemOwn = cMemoryOwn;
     swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
   }

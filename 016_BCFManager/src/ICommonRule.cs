@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 public partial class ICommonRule : IDisposable {
-    static void s0AlngRhHNtmRBbNef2(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+    static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
@@ -11,7 +11,7 @@ public partial class ICommonRule : IDisposable {
   /// </summary>
   internal ICommonRule(global::System.IntPtr cPtr, bool cMemoryOwn) {
     EnsureLoaded();
-    s0AlngRhHNtmRBbNef2(this);
+    InitializeInstance(this);
     swigCMemOwn = cMemoryOwn;
     swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
   }

@@ -5,7 +5,7 @@ public partial class IDSModelIndex : IDisposable {
     public IDSModelIndex(int setIndex, long specificationId) : this(global::BcfmCore.Interop2.NativeMethods.CreateIDSModelIndexWithValues(setIndex, specificationId), true) {
     }
 
-    static void LSOmGORGGvv1bmKd4K8(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+    static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
@@ -14,7 +14,7 @@ public partial class IDSModelIndex : IDisposable {
   /// </summary>
   internal IDSModelIndex(global::System.IntPtr cPtr, bool cMemoryOwn) {
     EnsureLoaded();
-    LSOmGORGGvv1bmKd4K8(this);
+    InitializeInstance(this);
     swigCMemOwn = cMemoryOwn;
     swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
   }

@@ -136,7 +136,7 @@ namespace Configuration {
             ((Messaging.Session)c).BindOutput((string)g, p, (string)ae, (string)af);
         }
         internal partial class LengthUnits {
-          internal static void gOHmV9RAkua3jOOrne1D(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+          internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             /// <summary>
             /// Each factor is how many of that unit make one meter: multiply meters by it to
             /// convert, divide to get back to meters. For example, 2.5 m × FEET ≈ 8.2021 ft, and
@@ -159,7 +159,7 @@ namespace Configuration {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public LengthUnits() {
                 ResetState();
-                gOHmV9RAkua3jOOrne1D(this);
+                InitializeInstance(this);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             static LengthUnits() {
@@ -186,7 +186,7 @@ namespace Configuration {
             }
         }
         internal partial class WebServiceParams {
-          internal static void RlgLULRAIAEqCuCMDGXK(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+          internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
             public bool IsEnabled;
             public uint ControlsFlag;           // DlgMain.IssueColor.CONTROL_* bits
             public bool mNoConflictAutoUpdate;  // showing an issue drops its default mark and the model views taken
@@ -203,7 +203,7 @@ namespace Configuration {
                 RefreshToken = "";
                 User_email = "";
                 User_email_OFFLINE = "";
-                RlgLULRAIAEqCuCMDGXK(this);
+                InitializeInstance(this);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static void InitializeSettings() {

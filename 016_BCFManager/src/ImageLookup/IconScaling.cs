@@ -7,7 +7,7 @@ namespace ImageLookup
 {
 	internal partial class IconScaling
 	{
-		static void JHEyGBR0vK9hjrSW5N09(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+		static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 		/// <summary>
 		/// Read once by the static constructor, so a DPI or icon-size change while the process runs
 		/// is not picked up.
@@ -221,7 +221,7 @@ namespace ImageLookup
 		public IconScaling()
 		{
 			InitializeStartup();
-			JHEyGBR0vK9hjrSW5N09(this);
+			InitializeInstance(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,6 @@
 namespace InstalledProgramLookup {
     internal partial class InstalledProgramFinder {
-        static void AifbWnRtEikfFgo77HJ8(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+        static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
         private const string DISPLAY_NAME = "DisplayName";
         private const string INSTALL_LOCATION = "InstallLocation";
         private const string REG_PATH = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\";
@@ -55,7 +55,7 @@ namespace InstalledProgramLookup {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public InstalledProgramFinder() {
             InitializeState();
-            AifbWnRtEikfFgo77HJ8(this);
+            InitializeInstance(this);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetStringResource(int c) {

@@ -4,7 +4,7 @@ namespace SnapShotInterop {
 
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("SWIG", "3.0.2")]
 	internal partial class SnapShotNativeMethods {
-		internal static void oYFx7YckuSNvF686gm7(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+		internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
     /// <summary>
     /// The length argument tells the native side how many bytes the array holds. It must not exceed
@@ -77,7 +77,7 @@ namespace SnapShotInterop {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SnapShotNativeMethods() {
 			Initialize();
-			oYFx7YckuSNvF686gm7(this);
+			InitializeInstance(this);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -86,7 +86,7 @@ namespace SnapShotInterop {
 		}
 
 		protected partial class ExceptionHelper {
-			internal static void PDYyFeR2beI53G5Yqoi4(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+			internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
 			/// <summary>
 			/// These signatures must match the native callback types exactly. The string is
@@ -144,7 +144,7 @@ namespace SnapShotInterop {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public ExceptionHelper() {
 				EnsureInitialized();
-				PDYyFeR2beI53G5Yqoi4(this);
+				InitializeInstance(this);
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -269,7 +269,7 @@ namespace SnapShotInterop {
 		}
 
 		public partial class PendingExceptionState {
-			internal static void rNpO67R2WMKoWTkoubGF(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+			internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 			/// <summary>
 			/// Each thread keeps its own pending exception, so an error raised by native code on
 			/// one thread is picked up only by the wrapper call on that same thread. The counter
@@ -374,7 +374,7 @@ namespace SnapShotInterop {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public PendingExceptionState() {
 				EnsureInitialized();
-				rNpO67R2WMKoWTkoubGF(this);
+				InitializeInstance(this);
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -384,7 +384,7 @@ namespace SnapShotInterop {
 		}
 
 		protected partial class StringHelper {
-			internal static void OTpEB9R2NbpSOgONou4Z(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
+			internal static void InitializeInstance(object instance) { } // the base-constructor call, routed through a helper by the obfuscator
 
 			public delegate string StringCallback(string message);
 
@@ -409,7 +409,7 @@ namespace SnapShotInterop {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public StringHelper() {
 				EnsureInitialized();
-				OTpEB9R2NbpSOgONou4Z(this);
+				InitializeInstance(this);
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
