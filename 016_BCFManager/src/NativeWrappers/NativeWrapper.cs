@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 /// lets the base dispose.
 /// </summary>
 internal class NativeWrapper : Native.Sessions.NativeSession {
-    internal NativeWrapper(IntPtr cPtr, bool cMemoryOwn) : base(mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.CSharp_BC_IfcFile_SWIGUpcast(cPtr), cMemoryOwn)
+    internal NativeWrapper(IntPtr cPtr, bool cMemoryOwn) : base(NativeMetadataApi.CSharp_BC_IfcFile_SWIGUpcast(cPtr), cMemoryOwn)
     {
         swigCPtr = new HandleRef(this, cPtr);
     }
@@ -33,7 +33,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
         // release the pointer again.
         if (swigCMemOwn) {
           swigCMemOwn = false;
-          mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.P6ZGEOsTGr(swigCPtr);
+          NativeMetadataApi.CSharp_delete_BC_IfcFile(swigCPtr);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
@@ -45,73 +45,73 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
   public string GetTitle() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.fPKGIkMaBZ(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_GetTitle(swigCPtr);
   }
 
   public void SetTitle(string value) {
-    mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.v8xGquWB23(swigCPtr, value);
+    NativeMetadataApi.CSharp_BC_IfcFile_SetTitle(swigCPtr, value);
     // Native errors are recorded as pending rather than thrown across the native boundary;
     // checking right after the call rethrows them here. Every setter repeats this check and new
     // setters need it too.
-    if (mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.Pending) throw mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.ibMCagig63();
+    if (NativeMetadataApi.PendingExceptions.Pending) throw NativeMetadataApi.PendingExceptions.Take();
   }
 
   public string GetAuthor() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.s0hGw4LIEx(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_GetAuthor(swigCPtr);
   }
 
   public string GetPath() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.J8GGpT4Rla(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_GetPath(swigCPtr);
   }
 
   public uint GetPageCount() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.EoMGUBYrtN(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_GetPageCount(swigCPtr);
   }
 
   public void SetPath(string value) {
-    mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.tTBGXnRbCQ(swigCPtr, value);
-    if (mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.Pending) throw mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.ibMCagig63();
+    NativeMetadataApi.CSharp_BC_IfcFile_SetPath(swigCPtr, value);
+    if (NativeMetadataApi.PendingExceptions.Pending) throw NativeMetadataApi.PendingExceptions.Take();
   }
 
   public void SetPageCount(uint value) {
-    mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.ovuGMlyM3I(swigCPtr, value);
-    if (mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.Pending) throw mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.ibMCagig63();
+    NativeMetadataApi.CSharp_BC_IfcFile_SetPageCount(swigCPtr, value);
+    if (NativeMetadataApi.PendingExceptions.Pending) throw NativeMetadataApi.PendingExceptions.Take();
   }
 
   public string GetKeywords() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.hwsG5dsOki(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_GetKeywords(swigCPtr);
   }
 
   public void SetKeywords(string value) {
-    mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.vRYGdyZCtt(swigCPtr, value);
-    if (mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.Pending) throw mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.ibMCagig63();
+    NativeMetadataApi.CSharp_BC_IfcFile_SetKeywords(swigCPtr, value);
+    if (NativeMetadataApi.PendingExceptions.Pending) throw NativeMetadataApi.PendingExceptions.Take();
   }
 
   public string GetCreator() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QjHGkIawLY(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_GetCreator(swigCPtr);
   }
 
   public void SetCreator(string value) {
-    mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.AKWGAmI81Z(swigCPtr, value);
-    if (mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.Pending) throw mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.ibMCagig63();
+    NativeMetadataApi.CSharp_BC_IfcFile_SetCreator(swigCPtr, value);
+    if (NativeMetadataApi.PendingExceptions.Pending) throw NativeMetadataApi.PendingExceptions.Take();
   }
 
   public string GetProducer() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.viJGL7JSsm(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_GetProducer(swigCPtr);
   }
 
   public void SetProducer(string value) {
-    mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.pkQGW5hUNO(swigCPtr, value);
-    if (mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.Pending) throw mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.ibMCagig63();
+    NativeMetadataApi.CSharp_BC_IfcFile_SetProducer(swigCPtr, value);
+    if (NativeMetadataApi.PendingExceptions.Pending) throw NativeMetadataApi.PendingExceptions.Take();
   }
 
   public bool IsEncrypted() {
-    return mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.eW8GeHnvRD(swigCPtr);
+    return NativeMetadataApi.CSharp_BC_IfcFile_IsEncrypted(swigCPtr);
   }
 
   public void SetEncrypted(bool value) {
-    mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.wsMGVHMJRh(swigCPtr, value);
-    if (mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.Pending) throw mZXgsU2tEdXEmrp8Pna.NativeMetadataApi.QYTGrebchnnVPI8QdRT.ibMCagig63();
+    NativeMetadataApi.CSharp_BC_IfcFile_SetEncrypted(swigCPtr, value);
+    if (NativeMetadataApi.PendingExceptions.Pending) throw NativeMetadataApi.PendingExceptions.Take();
   }
 
 }
