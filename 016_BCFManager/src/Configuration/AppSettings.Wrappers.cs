@@ -141,19 +141,19 @@ namespace Configuration
         internal static void SetAutoSyncEnabled(bool enabled) => isAutoSyncEnabled = enabled;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InvokeWithObject(object value) => LoadMruList(value);
+        internal static void CallLoadMruList(object value) => LoadMruList(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InvokeE6(object value) => LoadProjectFilters(value);
+        internal static void CallLoadProjectFilters(object value) => LoadProjectFilters(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ExecuteOmz(object value) => LoadMruConnectList(value);
+        internal static void CallLoadMruConnectList(object value) => LoadMruConnectList(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetCnidValue(object value) => HexPayloadCodec.UnwrapPayload(value);
+        internal static object UnwrapHexPayload(object value) => HexPayloadCodec.UnwrapPayload(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ProcessUax(object exception) => HandleIgnoredException(exception);
+        internal static void CallHandleIgnoredException(object exception) => HandleIgnoredException(exception);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ClearStringList(object list) => ((List<string>)list).Clear();
@@ -182,16 +182,16 @@ namespace Configuration
         internal static bool GetAutoSyncEnabled() => isAutoSyncEnabled;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetXpddValue(object value) => HexPayloadCodec.WrapWithChecksum(value);
+        internal static object WrapHexPayloadWithChecksum(object value) => HexPayloadCodec.WrapWithChecksum(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InvokeW08(object value) => SaveMruProjects(value);
+        internal static void CallSaveMruProjects(object value) => SaveMruProjects(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InvokeIZ9(object value) => SaveMruConnections(value);
+        internal static void CallSaveMruConnections(object value) => SaveMruConnections(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InvokeUPJ(object value) => SaveMruProjects2(value);
+        internal static void CallSaveMruProjects2(object value) => SaveMruProjects2(value);
 
         /// <summary>
         /// With throwOnMissing false, deleting a value that does not exist does nothing. With true
