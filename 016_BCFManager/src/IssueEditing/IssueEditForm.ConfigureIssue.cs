@@ -24,29 +24,30 @@ namespace IssueEditing
         // Prepares the dialog for the chosen issues and action, shows it and, when confirmed,
         // writes the edited fields, comment and approvals back to the issues.
 
-        // 'c' contains the issues chosen for this dialog, 'o' the operation to be performed, 'p' the picture path,
-        // 'r' the optional screenshot, 'v', 'x' and 'y' the snapshot and view callbacks, 'z' whether a snapshot
-        // was already taken and 'as' whether the viewpoint is completed when the dialog is done.
+        // 'issues' contains the issues chosen for this dialog, 'action' the operation to be performed,
+        // 'picturePath' the picture path, 'screenshot' the optional screenshot, 'createSnapshot', 'okToSetView'
+        // and 'setView' the snapshot and view callbacks, 'snapshotTaken' whether a snapshot was already taken
+        // and 'completeViewpoint' whether the viewpoint is completed when the dialog is done.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DialogResult ConfigureIssue(
-            ref List<NativeObject> c,                                   // BCF issues
-            uint e,                                                     // comment index
-            ref bool g,                                                 // resolve and close
-            AppSettings.IssueEditAction o,                              // dialog purpose; one of:
+            ref List<NativeObject> issues,                              // BCF issues
+            uint selectedCommentIndex,                                  // comment index
+            ref bool resolveAndClose,                                   // resolve and close
+            AppSettings.IssueEditAction action,                         // dialog purpose; one of:
                                                                         //    AddIssue, EditIssue,
                                                                         //    AddComment, EditComment
-            string p = "",                                              // picture path
-            Image r = null,                                             // screenshot
-            CreateSnapshotHandler v = null,                             // create snapshot
-            OkToSetViewHandler x = null,                                // check whether a view can be set
-            SetViewHandler y = null,                                    // set view
-            bool z = false,                                             // snapshot already taken
-            bool @as = false)                                           // complete viewpoint when done
+            string picturePath = "",                                    // picture path
+            Image screenshot = null,                                    // screenshot
+            CreateSnapshotHandler createSnapshot = null,                // create snapshot
+            OkToSetViewHandler okToSetView = null,                      // check whether a view can be set
+            SetViewHandler setView = null,                              // set view
+            bool snapshotTaken = false,                                 // snapshot already taken
+            bool completeViewpoint = false)                             // complete viewpoint when done
         {
             // A null list always cancels; a null first issue is tolerated only for AddIssue, where
             // the issue is created after the dialog closes. An empty list is not guarded here and
-            // would throw on c[0].
-            if (c == null || (c[0] == null && o != AppSettings.IssueEditAction.AddIssue))
+            // would throw on issues[0].
+            if (issues == null || (issues[0] == null && action != AppSettings.IssueEditAction.AddIssue))
             {
                 string message = PRIVIVEX.Localization.GetText(AppSettings.TEXT_ERROR_INTERNAL,
                     "BcfManagerCLibDlg GoZpHRHmaMs lo./dax 104");
@@ -81,8 +82,8 @@ namespace IssueEditing
                 chckSaveSelection.Visible = false;
             }
 
-            tookSnapshot = z;
-            completeViewpointWhenDone = @as;
+            tookSnapshot = snapshotTaken;
+            completeViewpointWhenDone = completeViewpoint;
             // Height of the issue area that is removed when the viewpoint group is hidden; it must
             // be measured before any control is moved or hidden.
             this.iHideIssueHeight = grpCommentSnapshot.Location.Y - grpIssueTop.Location.Y;
@@ -91,8 +92,8 @@ namespace IssueEditing
 
             // Stored on the form so that handlers running while the dialog is open see the same
             // issues and action.
-            this.copyIssuesList = c;
-            this.copyToDoStatus = o;
+            this.copyIssuesList = issues;
+            this.copyToDoStatus = action;
 
             // With the web service enabled the assignee must come from the list; otherwise free
             // text is allowed.
@@ -102,28 +103,28 @@ namespace IssueEditing
                 cmbAssignedTo.DropDownStyle = ComboBoxStyle.DropDown;
 
             pbFavorites.Visible = false;
-            bool isSingleIssue = c.Count == 1;
+            bool isSingleIssue = issues.Count == 1;
             // Favorites apply only to a single issue being edited with the web service enabled.
-            if (AppSettings.mWS_Params.IsEnabled && isSingleIssue && o == AppSettings.IssueEditAction.EditIssue)
+            if (AppSettings.mWS_Params.IsEnabled && isSingleIssue && action == AppSettings.IssueEditAction.EditIssue)
             {
-                pbFavorites.Image = AppSettings.LoadImage(c[0], false);
+                pbFavorites.Image = AppSettings.LoadImage(issues[0], false);
                 pbFavorites.Visible = true;
             }
 
-            mPicturePath = p;
-            mCreateSnapshot = v;
-            mOkToSetView = x;
-            mSetView = y;
+            mPicturePath = picturePath;
+            mCreateSnapshot = createSnapshot;
+            mOkToSetView = okToSetView;
+            mSetView = setView;
             btnTakeSnapshot.Enabled = true;
             btnChangeSnapshot.Enabled = true;
             btnPasteSnapshot.Enabled = true;
 
             // A screenshot passed in counts as a present snapshot even before any stored viewpoint
             // is read.
-            if (r != null)
+            if (screenshot != null)
             {
-                this.currentImage = r;
-                this.pictPreview.Image = r;
+                this.currentImage = screenshot;
+                this.pictPreview.Image = screenshot;
                 AppSettings.CenterImageInPictureBox(ref this.pictPreview);
                 this.pictPreview.Refresh();
                 bSnapshotPresent = true;
@@ -155,26 +156,26 @@ namespace IssueEditing
 
                 // Each populate call receives "not AddIssue", so existing values are preselected
                 // only for existing issues.
-                this.PopulateAssignedTo(ref topicModel, ref c, o);
+                this.PopulateAssignedTo(ref topicModel, ref issues, action);
 
-                this.PopulateIssueOptions(ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+                this.PopulateIssueOptions(ref topicModel, !(action == AppSettings.IssueEditAction.AddIssue), ref issues);
 
-                this.PopulatePriorityOptions(ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+                this.PopulatePriorityOptions(ref topicModel, !(action == AppSettings.IssueEditAction.AddIssue), ref issues);
 
-                this.BuildLabelItems(ref topicModel, ref c);
+                this.BuildLabelItems(ref topicModel, ref issues);
 
                 // Visibility, area, milestones, notifications, approvers and custom fields are
                 // loaded only with the web service; otherwise notification input is disabled.
                 if (AppSettings.mWS_Params.IsEnabled)
                 {
                     this.PublishIssueMilestones(AppSettings.mDataModel,
-                        ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
-                    this.PopulateVisibilityOptions(ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
-                    this.PopulateAreaOptions(topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
-                    this.BuildNotificationList(ref topicModel, ref c);
-                    this.PopulateApprovers(ref topicModel, ref c, o);
+                        ref topicModel, !(action == AppSettings.IssueEditAction.AddIssue), ref issues);
+                    this.PopulateVisibilityOptions(ref topicModel, !(action == AppSettings.IssueEditAction.AddIssue), ref issues);
+                    this.PopulateAreaOptions(topicModel, !(action == AppSettings.IssueEditAction.AddIssue), ref issues);
+                    this.BuildNotificationList(ref topicModel, ref issues);
+                    this.PopulateApprovers(ref topicModel, ref issues, action);
 
-                    if (o != AppSettings.IssueEditAction.AddIssue)
+                    if (action != AppSettings.IssueEditAction.AddIssue)
                     {
                         // The assignee is preselected only for a single issue, since several
                         // issues may differ. A failure leaves the combo unselected without
@@ -183,7 +184,7 @@ namespace IssueEditing
                         {
                             try
                             {
-                                string assignedTo = c[0].IsEnabled() ? c[0].GetBlob().GetVersion() : "";
+                                string assignedTo = issues[0].IsEnabled() ? issues[0].GetBlob().GetVersion() : "";
                                 this.SelectAssignedTo(assignedTo);
                             }
                             catch (Exception)
@@ -193,14 +194,14 @@ namespace IssueEditing
                     }
 
                     this.LoadCustomFieldControls(AppSettings.mDataModel,
-                        ref topicModel, !(o == AppSettings.IssueEditAction.AddIssue), ref c);
+                        ref topicModel, !(action == AppSettings.IssueEditAction.AddIssue), ref issues);
                 }
                 else
                 {
                     this.txtNotification.Enabled = false;
                     this.cmbNotification.Enabled = false;
 
-                    this.UpdateCustomFieldVisibility(topicModel, ref c);
+                    this.UpdateCustomFieldVisibility(topicModel, ref issues);
                 }
 
                 this.dtpDeadline.Format = DateTimePickerFormat.Custom;
@@ -209,11 +210,11 @@ namespace IssueEditing
                 // Only a single existing issue gives a deadline; the first 10 characters keep the
                 // date part, so a value shorter than 10 characters throws and cancels the dialog
                 // through the outer catch.
-                if (o != AppSettings.IssueEditAction.AddIssue)
+                if (action != AppSettings.IssueEditAction.AddIssue)
                 {
                     if (isSingleIssue)
                     {
-                        this.sCurrentDeadline = c[0].GetAuthor().Substring(0, 10);
+                        this.sCurrentDeadline = issues[0].GetAuthor().Substring(0, 10);
                     }
                 }
                 this.RefreshDeadline(null);
@@ -240,7 +241,7 @@ namespace IssueEditing
                 }
                 // Linking objects applies only to new issues, so those controls are always
                 // disabled otherwise.
-                if (o != AppSettings.IssueEditAction.AddIssue)
+                if (action != AppSettings.IssueEditAction.AddIssue)
                 {
                     cmbLinkObjects.Enabled = false;
                     chckSaveSelection.Enabled = false;
@@ -250,9 +251,9 @@ namespace IssueEditing
                     {
                         txtSubjectTopic.Enabled = true;
 
-                        string stext = c[0].GetTitle();
+                        string stext = issues[0].GetTitle();
                         // OK is shown only if the first issue allows creating comments.
-                        btnOk.Visible = c[0].HasAccess(Filters.IssueOperation.operationIssueCreateComment);
+                        btnOk.Visible = issues[0].HasAccess(Filters.IssueOperation.operationIssueCreateComment);
                         // Setting identical text raises no change event, so button states are
                         // refreshed directly in that case.
                         if (this.txtSubjectTopic.Text != stext)
@@ -264,10 +265,10 @@ namespace IssueEditing
                             this.UpdateButtonStates();
                         }
                         // Stored line feeds are converted to Windows line breaks for the text box.
-                        this.txtDescription.Text = c[0].GetDescription().Replace(AppSettings.NORMAL_LF, AppSettings.WINDOWS_LF);
+                        this.txtDescription.Text = issues[0].GetDescription().Replace(AppSettings.NORMAL_LF, AppSettings.WINDOWS_LF);
                         this.txtSubjectTopic.Select(0, 0);
                         this.lblIssueStatus.Text = PRIVIVEX.Localization.GetText(AppSettings.TEXT_STATUS)
-                            + ": " + AppSettings.GetApprovalMessage(c[0]);
+                            + ": " + AppSettings.GetApprovalMessage(issues[0]);
                         this.txtComment.Clear();
                         this.txtComment.Focus();
                     }
@@ -294,18 +295,18 @@ namespace IssueEditing
                 // uint.MaxValue means no comment index is being edited; ApplyCommentChanges
                 // receives it.
                 uint index = uint.MaxValue;
-                if (o == AppSettings.IssueEditAction.AddComment)
+                if (action == AppSettings.IssueEditAction.AddComment)
                 {
                     showViewpointEdit = false;                                  // hide group box
                     bEditViewpointAllowed = true;
                     bAddingNewComment = true;
-                    this.LoadCommentViewpoint(c[0]);
+                    this.LoadCommentViewpoint(issues[0]);
                 }
-                else if (e != uint.MaxValue && o == AppSettings.IssueEditAction.EditComment)
+                else if (selectedCommentIndex != uint.MaxValue && action == AppSettings.IssueEditAction.EditComment)
                 {
-                    index = e;
-                    pComm = c[0].GetNode(e);
-                    string comment_text = c[0].GetNode(index).GetDescription();
+                    index = selectedCommentIndex;
+                    pComm = issues[0].GetNode(selectedCommentIndex);
+                    string comment_text = issues[0].GetNode(index).GetDescription();
                     AppSettings.NormalizeText(ref comment_text);
                     txtComment.Text = comment_text;
                     bEditComment = true;
@@ -314,7 +315,7 @@ namespace IssueEditing
                     txtComment.SelectionStart = 0;
                     txtComment.SelectionLength = 0;
                 }
-                else if (o == AppSettings.IssueEditAction.EditIssue)
+                else if (action == AppSettings.IssueEditAction.EditIssue)
                 {
                     bEditViewpointAllowed = true;
                     try
@@ -323,10 +324,10 @@ namespace IssueEditing
                         {
                             index = uint.MaxValue;
 
-                            if (c[0].GetBitCount() > 0)
+                            if (issues[0].GetBitCount() > 0)
                             {
-                                c[0].TryGetValue(ref commentIndex);
-                                pComm = c[0].GetNode(commentIndex);
+                                issues[0].TryGetValue(ref commentIndex);
+                                pComm = issues[0].GetNode(commentIndex);
                                 index = commentIndex;
                             }
 
@@ -343,11 +344,11 @@ namespace IssueEditing
                     }
                     if (isSingleIssue)
                     {
-                        this.LoadCommentViewpoint(c[0]);
+                        this.LoadCommentViewpoint(issues[0]);
 
-                        this.Text = (c[0].HasAccess(
+                        this.Text = (issues[0].HasAccess(
                             Filters.IssueOperation.operationIssueActionEdit) ||
-                            c[0].HasAccess(
+                            issues[0].HasAccess(
                             Filters.IssueOperation.operationIssueCreateComment)) ?
                             PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_ISSUE) :
                             PRIVIVEX.Localization.GetText(AppSettings.GUI_VIEW_ISSUE);
@@ -502,18 +503,18 @@ namespace IssueEditing
                     lblMilestoneStar.Enabled = false;
                 }
 
-                if (o == AppSettings.IssueEditAction.EditIssue)
+                if (action == AppSettings.IssueEditAction.EditIssue)
                 {
                     if (isSingleIssue)
                     {
-                        bool hideusersVisible = this.UpdateApprovalButtons(c[0]);
+                        bool hideusersVisible = this.UpdateApprovalButtons(issues[0]);
 
-                        this.UpdateActionButtons(hideusersVisible, c[0]);
+                        this.UpdateActionButtons(hideusersVisible, issues[0]);
                     }
                 }
                 else
                 {
-                    if (!AppSettings.mWS_Params.IsEnabled && o == AppSettings.IssueEditAction.AddIssue)
+                    if (!AppSettings.mWS_Params.IsEnabled && action == AppSettings.IssueEditAction.AddIssue)
                     {
                         cmbMilestone.Text = "";
                         btnClearDeadline.Enabled = false;
@@ -526,16 +527,16 @@ namespace IssueEditing
 
                 // The original state must be captured before multi-issue values are shown, so the
                 // apply steps can compare against it.
-                this.LoadOriginalIssueState(ref c, ref topicModel, o == AppSettings.IssueEditAction.AddIssue);
+                this.LoadOriginalIssueState(ref issues, ref topicModel, action == AppSettings.IssueEditAction.AddIssue);
 
                 this.UpdateSnapshotControls();
                 this.InitializeControls();
 
-                if (o == AppSettings.IssueEditAction.EditIssue)
+                if (action == AppSettings.IssueEditAction.EditIssue)
                 {
                     // With several issues, common field values are applied to the form here.
                     if (!isSingleIssue)
-                        this.ApplyIssueFieldsToForm(ref c, ref topicModel);
+                        this.ApplyIssueFieldsToForm(ref issues, ref topicModel);
 
                     StoreOriginalValues();
                 }
@@ -550,12 +551,12 @@ namespace IssueEditing
                         {
                             this.Text = isSingleIssue
                                 ? PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_ISSUE)
-                                : string.Format(PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_N_ISSUES), (object)c.Count);
+                                : string.Format(PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_N_ISSUES), (object)issues.Count);
 
                             bool allow_comment_view =
-                                c[0].HasAccess(
+                                issues[0].HasAccess(
                                 Filters.IssueOperation.operationIssueActionEdit) ||
-                                c[0].HasAccess(
+                                issues[0].HasAccess(
                                 Filters.IssueOperation.operationIssueCreateComment);
 
                             if (!(allow_comment_view))
@@ -579,7 +580,7 @@ namespace IssueEditing
                 DialogResult retVal = this.ShowDialog();
 
                 // The resolve-and-close flag is returned even when the dialog is cancelled.
-                g = bResolveAndClose;
+                resolveAndClose = bResolveAndClose;
                 if (retVal == DialogResult.Cancel)
                     return DialogResult.Cancel;
 
@@ -589,7 +590,7 @@ namespace IssueEditing
                 AppSettings.bSaveSelected = this.chckSaveSelection.Checked;
                 AppSettings.SaveSettingsToRegistry();
 
-                if (o == AppSettings.IssueEditAction.AddIssue)
+                if (action == AppSettings.IssueEditAction.AddIssue)
                 {
                     try
                     {
@@ -600,7 +601,7 @@ namespace IssueEditing
                         // The new issue replaces the first list entry, which all apply steps then
                         // write into. If creation fails the error is shown but the apply steps
                         // still run.
-                        c[0] = topicModel.GetParent();
+                        issues[0] = topicModel.GetParent();
                     }
                     catch (Exception ex7)
                     {
@@ -611,45 +612,45 @@ namespace IssueEditing
                     }
                 }
 
-                if (o == AppSettings.IssueEditAction.AddIssue ||
-                    o == AppSettings.IssueEditAction.EditIssue)
+                if (action == AppSettings.IssueEditAction.AddIssue ||
+                    action == AppSettings.IssueEditAction.EditIssue)
                 {
                     // Field changes run only for AddIssue and EditIssue; comments are applied for
                     // every action.
-                    this.ApplyLabelChanges(ref c);
-                    this.ApplyTitleChange(ref c);
-                    this.ApplyDescriptionChanges(ref c);
-                    this.ApplyVisibilityChanges(ref c);
-                    this.ApplyTypeChanges(ref c);
-                    this.ApplyAreaChanges(ref c);
-                    this.ApplyMilestoneChanges(ref c, ref topicModel);
-                    this.ApplyPriorityChanges(ref c);
-                    this.ApplyAssigneeChanges(ref c, ref topicModel, o);
-                    this.ApplyDeadlineChanges(ref c);
-                    this.ApplyComboFieldChanges(ref c, customField1ComboBox, FieldDefinitions.FieldIds.fieldIdCustomSelect1,
+                    this.ApplyLabelChanges(ref issues);
+                    this.ApplyTitleChange(ref issues);
+                    this.ApplyDescriptionChanges(ref issues);
+                    this.ApplyVisibilityChanges(ref issues);
+                    this.ApplyTypeChanges(ref issues);
+                    this.ApplyAreaChanges(ref issues);
+                    this.ApplyMilestoneChanges(ref issues, ref topicModel);
+                    this.ApplyPriorityChanges(ref issues);
+                    this.ApplyAssigneeChanges(ref issues, ref topicModel, action);
+                    this.ApplyDeadlineChanges(ref issues);
+                    this.ApplyComboFieldChanges(ref issues, customField1ComboBox, FieldDefinitions.FieldIds.fieldIdCustomSelect1,
                         Filters.IssueOperation.operationIssueChangeCustomSelectField1);
-                    this.ApplyComboFieldChanges(ref c, customField2ComboBox, FieldDefinitions.FieldIds.fieldIdCustomSelect2,
+                    this.ApplyComboFieldChanges(ref issues, customField2ComboBox, FieldDefinitions.FieldIds.fieldIdCustomSelect2,
                         Filters.IssueOperation.operationIssueChangeCustomSelectField2);
-                    ApplyTextFieldChanges(ref c, customField3TextBox, FieldDefinitions.FieldIds.fieldIdCustomText1,
+                    ApplyTextFieldChanges(ref issues, customField3TextBox, FieldDefinitions.FieldIds.fieldIdCustomText1,
                         Filters.IssueOperation.operationIssueChangeCustomTextField1);
-                    ApplyTextFieldChanges(ref c, customField4TextBox, FieldDefinitions.FieldIds.fieldIdCustomText2,
+                    ApplyTextFieldChanges(ref issues, customField4TextBox, FieldDefinitions.FieldIds.fieldIdCustomText2,
                         Filters.IssueOperation.operationIssueChangeCustomTextField2);
 
                 }
-                ApplyCommentChanges(ref c, o, p, index);
+                ApplyCommentChanges(ref issues, action, picturePath, index);
 
                 if (AppSettings.mWS_Params.IsEnabled)
                 {
-                    ApplyNotificationChanges(ref c);
-                    ApplyApproverChanges(ref c, ref topicModel);
+                    ApplyNotificationChanges(ref issues);
+                    ApplyApproverChanges(ref issues, ref topicModel);
                     // Approval actions use the status chosen while the dialog was open.
-                    this.ApplyApprovalActions(ref c, this.newApprovalStatus);
+                    this.ApplyApprovalActions(ref issues, this.newApprovalStatus);
                 }
 
-                if (o == AppSettings.IssueEditAction.EditIssue)
+                if (action == AppSettings.IssueEditAction.EditIssue)
                 {
                     // Status is applied last, after all other field and comment changes.
-                    this.ApplyStatusChange(ref c);
+                    this.ApplyStatusChange(ref issues);
                 }
 
                 return DialogResult.OK;
