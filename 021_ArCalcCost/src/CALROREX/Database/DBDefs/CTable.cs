@@ -162,7 +162,7 @@ namespace CALROREX.Database.DBDefs
         }
 
         /// <summary>
-        /// Issue #193 - Have the ability to automatically setup NOT NULL fields that will generate a null value as well.
+        /// Have the ability to automatically setup NOT NULL fields that will generate a null value as well.
         /// If this field should be nullable (that is, if nullable isn't true) then return true if nullable should be true;
         /// otherwise, leave it alone.  Return true if we changed the "nullable" state of any field(s).
         /// </summary>
@@ -185,7 +185,7 @@ namespace CALROREX.Database.DBDefs
         }
 
         /// <summary>
-        /// Issue #193 - Should the output of this field be null (for example, if the default value is "NULL", or not set and partof a unique index)?
+        /// Should the output of this field be null (for example, if the default value is "NULL", or not set and partof a unique index)?
         /// </summary>
         /// <param name="field"></param>
         /// <returns></returns>
@@ -579,7 +579,7 @@ namespace CALROREX.Database.DBDefs
                 CField pField = GetField(nIndex);
                 switch (pField.Type)
                 {
-                case eSQLType.Boolean:           // Issue #112 -support in MySQL
+                case eSQLType.Boolean:           // support in MySQL
                     out_nAvgRowLength += 1;
                     break;
                 case eSQLType.Byte:
@@ -593,7 +593,7 @@ namespace CALROREX.Database.DBDefs
                     break;  //signed 32-bit integer
                 case eSQLType.Currency:
                     out_nAvgRowLength += 35;
-                    break;  // issue #117 "DECIMAL (31,4)"
+                    break;  // "DECIMAL (31,4)"
                 case eSQLType.Double:
                 case eSQLType.DateTime:   //8 byte double with hh:nn:ss:tt (microseconds) appended to the real
                 case eSQLType.Int64:     // 8
@@ -604,7 +604,7 @@ namespace CALROREX.Database.DBDefs
                 case eSQLType.Date:
                     out_nAvgRowLength += 3;
                     break;  //3-byte date
-                case eSQLType.Guid:        // issue #73 guid
+                case eSQLType.Guid:        // guid
                     out_nAvgRowLength += 3;
                     break;
                 case eSQLType.Blob:
