@@ -19,8 +19,8 @@ public sealed partial class ParamListModel : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 
   public unsafe ParamListModel()
@@ -35,7 +35,7 @@ public sealed partial class ParamListModel : IDisposable
   public unsafe cutil.ParamListModelNative* op_MemberSelection()
   {
     cutil.ParamListModelNative* target = *(cutil.ParamListModelNative**) this.ptr_;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return target;
   }
 }

@@ -433,7 +433,7 @@ namespace ArCalcCad
 			}
 			else if(Sym == ArCalcScanner.Symbol.eInteger) 
 			{
-				op = new DoubleOperand((double)Scan.Integer);
+				op = new DoubleOperand(Scan.Integer);
 				Sym = Scan.GetSymbol();
 			}
 			else if(Sym == ArCalcScanner.Symbol.eDouble) 

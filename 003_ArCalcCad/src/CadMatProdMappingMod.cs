@@ -294,7 +294,7 @@ namespace ArCalcCad
       // LanguageId is left out because a parent-language row always differs in it.
       var ignoreList = new List<DefinitionFieldBase>
       {
-        (DefinitionFieldBase)DB.Get().DataProviderMatProdMapping.LanguageId
+        DB.Get().DataProviderMatProdMapping.LanguageId
       };
       Boolean isEqual = false;
 

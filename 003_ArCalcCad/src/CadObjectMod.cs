@@ -273,7 +273,7 @@ namespace ArCalcCad
         {
             get
             {
-                return this.Storey?.Id ?? (int)0;
+                return this.Storey?.Id ?? 0;
             }
         }
 

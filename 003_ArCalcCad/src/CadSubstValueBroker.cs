@@ -35,7 +35,7 @@ namespace ArCalcCad
             objCollection.SelectAll();
 
             // 2. CadSubstRule => with foreign languages set: add all the Values from a CadSubstRule that exist in the language of the current user to the group / others as synonyms
-            DataProviderCadSubstRule objDataProviderCadSubstRule = DB.Get().DataProviderCadSubstRule as DataProviderCadSubstRule;
+            DataProviderCadSubstRule objDataProviderCadSubstRule = DB.Get().DataProviderCadSubstRule;
             objDataProviderCadSubstRule.GetValueIdList(out var ruleValueIds); // Get all synonyms 
 
             // 2.1. Add groups

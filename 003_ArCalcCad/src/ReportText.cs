@@ -103,13 +103,13 @@ namespace ArCalcCad
                         // kept, since only XML entries are replaced.
                         if (!this.ContainsKey(dataObjectReportText.Name.Value))
                         {
-                            this.Add(dataObjectReportText.Name.Value, (Text)new DbText(dataObjectReportText.Value.Value, dataObjectReportText.NormId.Value, dataObjectReportText.LanguageId.Value));
+                            this.Add(dataObjectReportText.Name.Value, new DbText(dataObjectReportText.Value.Value, dataObjectReportText.NormId.Value, dataObjectReportText.LanguageId.Value));
                         }
                         else
                         {
                             if (this[dataObjectReportText.Name.Value].GetType() == typeof(XmlText))
                             {
-                                this[dataObjectReportText.Name.Value] = (Text)new DbText(dataObjectReportText.Value.Value, dataObjectReportText.NormId.Value, dataObjectReportText.LanguageId.Value);
+                                this[dataObjectReportText.Name.Value] = new DbText(dataObjectReportText.Value.Value, dataObjectReportText.NormId.Value, dataObjectReportText.LanguageId.Value);
                             }
                         }
                     }

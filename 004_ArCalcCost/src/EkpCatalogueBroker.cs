@@ -76,7 +76,7 @@ namespace ArCalcCost
         {
             if (EKG.DESC != null)
             {
-                CMyINITable initable = ((CMySQLDatabase)EKG.DESC).GetIniTable();
+                CMyINITable initable = EKG.DESC.GetIniTable();
                 string[] keys = initable.ReadAllKeys(C_GROUP_OWNER);
                 for (int i = 0; i < keys.Length; i++)
                 {

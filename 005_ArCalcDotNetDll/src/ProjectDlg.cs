@@ -19,7 +19,7 @@ namespace ArCalcDotNetDll
 {
   public class ProjectDlg : FormDialog
   {
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private ArCalcTreeView tvProject;
     private ControlButton btnDelElem;
     private ControlButton btnOK;
@@ -36,9 +36,9 @@ namespace ArCalcDotNetDll
       this.InitializeComponent();
       this.DeletedSomething = false;
 
-      new ToolTip().SetToolTip((Control) this.cbxNorm, TrtMsg.TranslateText("BIM#169#Norm"));
+      new ToolTip().SetToolTip(this.cbxNorm, TrtMsg.TranslateText("BIM#169#Norm"));
 
-      utilUI.ThemeControl((Control) this.tvProject);
+      utilUI.ThemeControl(this.tvProject);
       this.SetIconFromResource("proj_admin_");
     }
 
@@ -95,7 +95,7 @@ namespace ArCalcDotNetDll
           return;
         // The Delete key shares the button handler; sender and args are passed as null, which the
         // handler never reads.
-        this.btnDelElem_Click((object) null, (EventArgs) null);
+        this.btnDelElem_Click(null, null);
       }
     }
 

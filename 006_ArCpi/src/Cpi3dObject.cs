@@ -72,22 +72,22 @@ namespace ArCpi
             if (mSurfPoints != null)
             {
                 std.pm.due(mSurfPoints);
-                Delete((void*)mSurfPoints, Marshal.SizeOf(typeof(std.pm)));
+                Delete(mSurfPoints, Marshal.SizeOf(typeof(std.pm)));
             }
             if (mSurfCmds != null)
             {
                 std.pn.duc(mSurfCmds);
-                Delete((void*)mSurfCmds, Marshal.SizeOf(typeof(std.pn)));
+                Delete(mSurfCmds, Marshal.SizeOf(typeof(std.pn)));
             }
             if (mCurvePoints != null)
             {
                 std.pm.due(mCurvePoints);
-                Delete((void*)mCurvePoints, Marshal.SizeOf(typeof(std.pm)));
+                Delete(mCurvePoints, Marshal.SizeOf(typeof(std.pm)));
             }
             if (mCurveCmds != null)
             {
                 std.pn.duc(mCurveCmds);
-                Delete((void*)mCurveCmds, Marshal.SizeOf(typeof(std.pn)));
+                Delete(mCurveCmds, Marshal.SizeOf(typeof(std.pn)));
             }
         }
         /// <summary>

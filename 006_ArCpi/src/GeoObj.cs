@@ -27,7 +27,7 @@ internal abstract class GeoObj : IDisposable {
     public void Dispose() {
         this.Dispose(true);
         // Finalization is skipped because cleanup has already run here.
-        GC.SuppressFinalize((Object)this);
+        GC.SuppressFinalize(this);
         return;
     }
 }

@@ -49,7 +49,7 @@ namespace ExcelDotNet
 
 			// The null check compares through a cast, so a user-defined equality operator on
 			// DataName, if it has one, decides what counts as null.
-			if (dataName != (DataName)null && ContainsKey(dataName.Value))
+			if (dataName != null && ContainsKey(dataName.Value))
 			{
 				cellNameParentData = base[dataName.Value];
 			}
@@ -80,7 +80,7 @@ namespace ExcelDotNet
 		{
 			cellNameData = null;
 
-			if (dataName != (DataName)null && ContainsKey(dataName.Value))
+			if (dataName != null && ContainsKey(dataName.Value))
 			{
 				cellNameData = base[dataName.Value];
 			}

@@ -4,11 +4,11 @@ namespace ExcelDotNet
 {
   public class Excel
   {
-    public const double cInch2EMU    = (double)914400.0;
-    public const double cPoint2EMU   = (double)12700.0;
-    public const double cDXA2EMU     = (double)635.0;
-    public const double cInch2Point  = (double)72.0;
-    public const double cPoint2DXA   = (double)20.0;
+    public const double cInch2EMU    = 914400.0;
+    public const double cPoint2EMU   = 12700.0;
+    public const double cDXA2EMU     = 635.0;
+    public const double cInch2Point  = 72.0;
+    public const double cPoint2DXA   = 20.0;
 
     public const double cDefaultColumnWidth = 11.42578125;
     public const double cDefaultRowHeight = 15.0;

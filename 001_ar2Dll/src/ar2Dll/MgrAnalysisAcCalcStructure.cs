@@ -483,8 +483,8 @@ namespace ar2Dll
 
         private void UpdateCommandObjectStateVisibility()
         {
-            SetToolStripItemVisible((int)CommandGroup.CommandGroupStandard, CommandType.CommandObjectState, ShowObjectState());
-            ShowToolStripGroup((int)CommandGroup.CommandGroupStandard);
+            SetToolStripItemVisible(CommandGroup.CommandGroupStandard, CommandType.CommandObjectState, ShowObjectState());
+            ShowToolStripGroup(CommandGroup.CommandGroupStandard);
         }
 
         private FormMgrAnalysisAcCalcStructure GetFormMgrAnalysisAcCalcStructure()

@@ -46,8 +46,8 @@ namespace ar2Dll
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 
@@ -99,8 +99,8 @@ namespace ar2Dll
     /// </summary>
     public unsafe PlyParamTree(CcPlyListPar* plyListPar, ushort objectKindId)
     {
-      this.Init(plyListPar, CadObjectKindBroker.GetObjectKindById((int) objectKindId));
-      GC.KeepAlive((object) this);
+      this.Init(plyListPar, CadObjectKindBroker.GetObjectKindById(objectKindId));
+      GC.KeepAlive(this);
     }
 
     public unsafe PlyParamTree(CcPlyListPar* plyListPar, CadObjectKindMod objectKindMod)
@@ -176,7 +176,7 @@ namespace ar2Dll
       // previous value, which is 0 for a fresh instance.
       if (num != 0)
         this.languageId_ = DB.Get().LanguageInfo.Id;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return num != 0;
     }
 
@@ -199,8 +199,8 @@ namespace ar2Dll
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 
@@ -253,7 +253,7 @@ namespace ar2Dll
   public partial class MgrElementTreeAnalysisAcCalcBase : MgrElementTreeAnalysisBase
   {
     public MgrElementTreeAnalysisAcCalcBase(MgrAnalysisAcCalcBase mgrAnalysisAcCalcBase, utilUIDotNet.UserControls.UserControlElementTree userControlElementTree)
-      : base((MgrAnalysisBase) mgrAnalysisAcCalcBase, userControlElementTree)
+      : base(mgrAnalysisAcCalcBase, userControlElementTree)
     {
     }
 
@@ -294,7 +294,7 @@ namespace ar2Dll
       MgrPropertyAr mgrPropertyAr = this.mgrPropertyAr_;
       // Only data filter events from the form's own filter control are passed on; any other sender
       // or argument type is ignored.
-      if (sender != (object) mgrPropertyAr.GetFormMgrProperty().UserControlDataFilter || ((object) args).GetType() != typeof (utilUIDotNet.UserControls.UserControlDataFilter.DataFilterEventArgs))
+      if (sender != mgrPropertyAr.GetFormMgrProperty().UserControlDataFilter || args.GetType() != typeof (utilUIDotNet.UserControls.UserControlDataFilter.DataFilterEventArgs))
         return;
       this.HandleMgrDataFilter((utilUIDotNet.UserControls.UserControlDataFilter.DataFilterEventArgs) (object) args);
     }
@@ -412,11 +412,11 @@ namespace ar2Dll
             }
             while (selectionIter->IsValid() != 0);
           }
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
           return 0;
         }
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return 4711;
     }
 
@@ -434,7 +434,7 @@ namespace ar2Dll
         num = 1;
       else
         num = 0;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return num != 0;
     }
 
@@ -444,7 +444,7 @@ namespace ar2Dll
     /// </summary>
     private void AddPropertySetCalc(cadUIDotNet.Property.PropertyDataSetNodeCollection parentCollection, ushort objectKind)
     {
-      if ((int) objectKind == 0)
+      if (objectKind == 0)
       {
         foreach (CadObjectKindMod objectKindMod in CadObjectKindBroker.GetObjectKindList(true, true))
         {
@@ -472,7 +472,7 @@ namespace ar2Dll
             parentCollection.Add(new cadUIDotNet.Property.PropertyDataSetNode()
             {
               Name = objectKindMod.Name,
-              Tag = ((object) objectKindMod)
+              Tag = objectKindMod
             });
           }
         }
@@ -480,7 +480,7 @@ namespace ar2Dll
       else
       {
         // Nodes for a single kind carry no tag and start expanded.
-        CadObjectKindMod objectKindById = CadObjectKindBroker.GetObjectKindById((int) objectKind);
+        CadObjectKindMod objectKindById = CadObjectKindBroker.GetObjectKindById(objectKind);
         if (objectKindById != null)
           parentCollection.Add(new cadUIDotNet.Property.PropertyDataSetNode()
           {
@@ -488,7 +488,7 @@ namespace ar2Dll
             Expanded = true
           });
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void AddPropertySetFree(cadUIDotNet.Property.PropertyDataSetNodeCollection parentCollection)
@@ -508,8 +508,8 @@ namespace ar2Dll
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>

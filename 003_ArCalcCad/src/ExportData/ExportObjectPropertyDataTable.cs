@@ -96,7 +96,7 @@ namespace ArCalcCad.ExportData
         {
             // Ignores its own instance so the list is never copied into itself while it is being
             // read.
-            if (exportObjectDataTable != null && (object)exportObjectDataTable != (object)this)
+            if (exportObjectDataTable != null && exportObjectDataTable != this)
             {
                 GenerateObjectInformationList(exportObjectDataTable.ObjectInformationList);
             }
@@ -146,7 +146,7 @@ namespace ArCalcCad.ExportData
 
         private ObjectInformation GenerateObjectInformation(int objectKindId, ObjectInformation.eRequirement relationRequirement = ObjectInformation.eRequirement.OPTIONAL, int relatedObjectKindId = 0)
         {
-            ObjectInformation objectInformation = new ObjectInformation((int)objectKindId);
+            ObjectInformation objectInformation = new ObjectInformation(objectKindId);
 
             // Related objects are included unless the relation is forbidden.
             objectInformation.Related.Include = relationRequirement != ObjectInformation.eRequirement.FORBIDDEN;

@@ -85,12 +85,12 @@ namespace ArCalcCad.ExportData
 
                         if (key.Equals("object"))
                         {
-                            objectInformation.ObjectKindId = (int)objectKindId;
+                            objectInformation.ObjectKindId = objectKindId;
                         }
                         else if (key.Equals("related"))
                         {
                             objectInformation.Related.Include = true;
-                            objectInformation.Related.ObjectKindId = (int)objectKindId;
+                            objectInformation.Related.ObjectKindId = objectKindId;
                         }
                         else if (key.Equals("children"))
                         {
@@ -111,7 +111,7 @@ namespace ArCalcCad.ExportData
                                 objectInformation.EnsureGenerationCount(generation + 1);
 
                                 objectInformation.GenerationList[generation].Include = true;
-                                objectInformation.GenerationList[generation].ObjectKindId = (int)objectKindId;
+                                objectInformation.GenerationList[generation].ObjectKindId = objectKindId;
                             }
                         }
                     }

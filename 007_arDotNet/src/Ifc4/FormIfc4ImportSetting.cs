@@ -245,23 +245,23 @@ namespace arDotNet.Ifc4
 			// The Add order fixes the image indexes used by the tree nodes below: 0 settings, 1
 			// room, 2 column, 3 beam, 4 wall, 5 door, 6 window, 7 house. The house icon is added
 			// last so the position node can use index 7. Reordering these calls changes the icons.
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexSetting]);
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexSpace]);
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexColumn]);
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexBeam]);
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexWall]);
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexDoor]);
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexWindow]);
-			imageListTree.Images.Add((System.Drawing.Image)resourceImageList[indexHouse]);
+			imageListTree.Images.Add(resourceImageList[indexSetting]);
+			imageListTree.Images.Add(resourceImageList[indexSpace]);
+			imageListTree.Images.Add(resourceImageList[indexColumn]);
+			imageListTree.Images.Add(resourceImageList[indexBeam]);
+			imageListTree.Images.Add(resourceImageList[indexWall]);
+			imageListTree.Images.Add(resourceImageList[indexDoor]);
+			imageListTree.Images.Add(resourceImageList[indexWindow]);
+			imageListTree.Images.Add(resourceImageList[indexHouse]);
 
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingGeneral);
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingPosition);
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingSpace);
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingColumn);
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingBeam);
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingWall);
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingWindow);
-			this.AddUserControl(this.splitContainerSetting.Panel2, (UserControlSettingImportBase)this.userControlSettingDoor);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingGeneral);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingPosition);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingSpace);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingColumn);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingBeam);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingWall);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingWindow);
+			this.AddUserControl(this.splitContainerSetting.Panel2, this.userControlSettingDoor);
 
 			this.treeNodeGeneral = new MultiSelTreeNode(TrtMsg.Get(TrtMsg.Group.AR, 2931, "Allgemein"), 0, 0);
 			this.treeNodePosition = new MultiSelTreeNode(TrtMsg.Get(TrtMsg.Group.CAD, 12617, "Bezugssystem"), 7, 7);

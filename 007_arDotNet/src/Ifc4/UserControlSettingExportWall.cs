@@ -60,7 +60,7 @@ namespace arDotNet.Ifc4
 			InitializeComponent();
 			// Both setters call UpdateControl, so the text box and radio group match the defaults
 			// once construction ends.
-			WallMaxClipping = (uint)EXPORT_WALL_MAX_CLIPPING_PLANES;
+			WallMaxClipping = EXPORT_WALL_MAX_CLIPPING_PLANES;
 			// Defaults to split walls per axis element, value 1.
 			WallRep = userControlRadioButtonWallPart.Value;
 		}
@@ -81,7 +81,7 @@ namespace arDotNet.Ifc4
 		{
 			if (!isUpdating)
 			{
-				uint ul = (uint)EXPORT_WALL_MAX_CLIPPING_PLANES;
+				uint ul = EXPORT_WALL_MAX_CLIPPING_PLANES;
 				// Empty, negative, non-numeric or above-uint input falls back to 20 planes. Zero
 				// passes the parse and is kept.
 				if (UInt32.TryParse(userControlTextBoxMaxClipping.Text, out ul))
@@ -91,7 +91,7 @@ namespace arDotNet.Ifc4
 				}
 				else
 				{
-					wallMaxClipping_ = (uint)EXPORT_WALL_MAX_CLIPPING_PLANES;
+					wallMaxClipping_ = EXPORT_WALL_MAX_CLIPPING_PLANES;
 				}
 				UpdateData();
 			}

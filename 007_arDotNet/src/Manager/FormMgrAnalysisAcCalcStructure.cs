@@ -43,7 +43,7 @@ namespace arDotNet.Manager
 
             // Must follow InitializeComponent, because the tree field is only created there and
             // would be null before it.
-            this.AddElement((utilUIDotNet.UserControls.UserControlElement)this.userControlElementTreeMgrAnalysis1);
+            this.AddElement(this.userControlElementTreeMgrAnalysis1);
 
             // Theming runs after InitializeComponent because the controls exist only from then on.
             utilUIDotNet.utilUI.ThemeControl(listViewValAttr);

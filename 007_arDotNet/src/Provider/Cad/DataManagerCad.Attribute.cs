@@ -34,7 +34,7 @@ namespace arDotNet.Provider.Cad {
       }
       // The cast compares the id as a plain integer value, the same way the other integer fields
       // are compared.
-      if(((DataFieldInteger)AttributeId).Value!=((DataFieldInteger)obj2.AttributeId).Value) {
+      if(AttributeId.Value!=obj2.AttributeId.Value) {
         return false;
       }
       if(Name.Value!=obj2.Name.Value) {

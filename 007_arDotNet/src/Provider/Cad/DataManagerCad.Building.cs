@@ -34,7 +34,7 @@ namespace arDotNet.Provider.Cad {
       if(obj2 == null) {
         return false;
       }
-      if(((DataFieldInteger)BuildingId).Value!=((DataFieldInteger)obj2.BuildingId).Value) {
+      if(BuildingId.Value!=obj2.BuildingId.Value) {
         return false;
       }
       if(ProjectId.Value!=obj2.ProjectId.Value) {

@@ -38,7 +38,7 @@ namespace arDotNet.Provider.Cad {
       }
       // The cast compares the id as a plain integer value, the same way the other integer fields
       // are compared.
-      if(((DataFieldInteger)ObjectId).Value!=((DataFieldInteger)obj2.ObjectId).Value) {
+      if(ObjectId.Value!=obj2.ObjectId.Value) {
         return false;
       }
       if(StoreyId.Value!=obj2.StoreyId.Value) {
@@ -109,7 +109,7 @@ namespace arDotNet.Provider.Cad {
       }
       // Unlike the object record, the id field here is CostId, while ObjectId is an ordinary
       // integer that links to the owning object.
-      if(((DataFieldInteger)CostId).Value!=((DataFieldInteger)obj2.CostId).Value) {
+      if(CostId.Value!=obj2.CostId.Value) {
         return false;
       }
       if(CostName.Value!=obj2.CostName.Value) {
@@ -163,7 +163,7 @@ namespace arDotNet.Provider.Cad {
       if(obj2 == null) {
         return false;
       }
-      if(((DataFieldInteger)ObjectKindId).Value!=((DataFieldInteger)obj2.ObjectKindId).Value) {
+      if(ObjectKindId.Value!=obj2.ObjectKindId.Value) {
         return false;
       }
       if(Name.Value!=obj2.Name.Value) {
@@ -215,7 +215,7 @@ namespace arDotNet.Provider.Cad {
       if(ObjectId.Value!=obj2.ObjectId.Value) {
         return false;
       }
-      if(((DataFieldInteger)Id).Value!=((DataFieldInteger)obj2.Id).Value) {
+      if(Id.Value!=obj2.Id.Value) {
         return false;
       }
       if(ObjectId2.Value!=obj2.ObjectId2.Value) {
@@ -264,7 +264,7 @@ namespace arDotNet.Provider.Cad {
       if(ObjectId.Value!=obj2.ObjectId.Value) {
         return false;
       }
-      if(((DataFieldInteger)ObjectValueId).Value!=((DataFieldInteger)obj2.ObjectValueId).Value) {
+      if(ObjectValueId.Value!=obj2.ObjectValueId.Value) {
         return false;
       }
       if(ValueKindId.Value!=obj2.ValueKindId.Value) {

@@ -36,7 +36,7 @@ namespace arDotNet.Provider.Cad {
       if(obj2 == null) {
         return false;
       }
-      if(((DataFieldInteger)ProjectId).Value!=((DataFieldInteger)obj2.ProjectId).Value) {
+      if(ProjectId.Value!=obj2.ProjectId.Value) {
         return false;
       }
       if(NormId.Value!=obj2.NormId.Value) {

@@ -49,7 +49,7 @@ namespace arDotNet.Provider.Cad {
       }
       // Here the id field is StoreyId, while BuildingId is an ordinary integer that links to the
       // owning building.
-      if(((DataFieldInteger)StoreyId).Value!=((DataFieldInteger)obj2.StoreyId).Value) {
+      if(StoreyId.Value!=obj2.StoreyId.Value) {
         return false;
       }
       if(Number.Value!=obj2.Number.Value) {

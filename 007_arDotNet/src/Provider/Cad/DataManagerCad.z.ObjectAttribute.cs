@@ -35,7 +35,7 @@ namespace arDotNet.Provider.Cad {
       }
       // The cast compares the id as a plain integer value, the same way ObjectId, AttributeId and
       // AttributeValueId are compared.
-      if(((DataFieldInteger)ObjectAttributeId).Value!=((DataFieldInteger)obj2.ObjectAttributeId).Value) {
+      if(ObjectAttributeId.Value!=obj2.ObjectAttributeId.Value) {
         return false;
       }
       if(ObjectId.Value!=obj2.ObjectId.Value) {
@@ -79,7 +79,7 @@ namespace arDotNet.Provider.Cad {
       if(obj2 == null) {
         return false;
       }
-      if(((DataFieldInteger)ValueKindId).Value!=((DataFieldInteger)obj2.ValueKindId).Value) {
+      if(ValueKindId.Value!=obj2.ValueKindId.Value) {
         return false;
       }
       if(Type.Value!=obj2.Type.Value) {

@@ -53,7 +53,7 @@ namespace arDotNet.Provider.Cad
 			// A null or a row of another table type is never equal, so the cast result is checked
 			// before any field is read.
 			DataObjectCadObjectKindRelation dataObjectCadObjectKindRelation = obj as DataObjectCadObjectKindRelation;
-			if ((object) dataObjectCadObjectKindRelation == null)
+			if (dataObjectCadObjectKindRelation == null)
 			{
 				return false;
 			}

@@ -166,7 +166,7 @@ namespace CALROREX.Database.DBDefs
 			{
 				ar.Write((byte)0xff);   // esc
 				ar.Write((ushort)0xFFFF);   // esc
-				ar.Write((uint)0xffffffff);   // esc
+				ar.Write(0xffffffff);   // esc
 				ar.Write((ulong)nLength);   // 64 bit for length
 			}
 		}

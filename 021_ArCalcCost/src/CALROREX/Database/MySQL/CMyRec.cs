@@ -2484,7 +2484,7 @@ namespace CALROREX.Database.MySQL
         /// </summary>
         public object this[int index]
         {
-            get { return index as object; }
+            get { return index; }
             set { throw new NotSupportedException(); }
         }
 

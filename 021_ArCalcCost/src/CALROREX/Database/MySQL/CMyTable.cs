@@ -802,7 +802,7 @@ namespace CALROREX.Database.MySQL
         {
             TableName = MakeKey(TableName);
 
-            CTableCacheEntry te = (CTableCacheEntry)FindTable(TableName);
+            CTableCacheEntry te = FindTable(TableName);
             if (te == null)
                 return (false);
 
@@ -871,7 +871,7 @@ namespace CALROREX.Database.MySQL
             if (String.IsNullOrEmpty(TableName))
                 throw new CMySQLException(CMySQLException.eError.ParameterInvalid, "TableName", "Der Tabellen-Name darf nicht leer sein");
 
-            CTableCacheEntry t = (CTableCacheEntry)FindTable(TableName);
+            CTableCacheEntry t = FindTable(TableName);
             if (t != null)
                 return (t);
 

@@ -748,10 +748,10 @@ namespace CALROREX.Database.MySQL
                 if (IsBlobField(this.m_Fields[col].Type))
                 {
                     Byte[] data = new Byte[size];
-                    Marshal.Copy((IntPtr)ptr, data, 0, data.Length);
+                    Marshal.Copy(ptr, data, 0, data.Length);
                     return data;
                 }
-                return StringToObject(Marshal.PtrToStringAnsi((IntPtr)ptr, size), this.m_Fields[col].Type);
+                return StringToObject(Marshal.PtrToStringAnsi(ptr, size), this.m_Fields[col].Type);
             }
             return m_RowData[this.m_CurRowIndex].data[col];
         }
