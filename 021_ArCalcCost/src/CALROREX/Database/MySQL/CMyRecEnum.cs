@@ -6,7 +6,7 @@ namespace CALROREX.Database.MySQL
     public class CMyRecEnum : IEnumerator
     {
         private const long none = -1L;
-        private long index = -1L;
+        private long index = none;
         private CMyRec _parent;
         public CMyRecEnum(CMyRec parent)
         {
@@ -19,7 +19,7 @@ namespace CALROREX.Database.MySQL
 
         public bool MoveNext()
         {
-            if (Current == (long)-1)
+            if (Current == none)
             {
                 if (_parent.RecordCount <= 0)
                     return false;
@@ -46,13 +46,13 @@ namespace CALROREX.Database.MySQL
         {
             get
             {
-                return (index == -1) ? -1 : index;
+                return (index == none) ? none : index;
             }
         }
 
         public void Reset()
         {
-            index = (long)none;
+            index = none;
         }
         #endregion
 
