@@ -261,8 +261,7 @@ namespace ArCalcCad
         {
             get
             {
-                CadBuildingMod ca_bz = this.Storey?.Building ?? null;
-                return ca_bz;
+                return this.Storey?.Building;
             }
         }
 

@@ -17,8 +17,7 @@ namespace ExcelDotNet.DefinedNameProperty
         protected override string StringItemRegex()
         {
             // Accepts dotted or "::"-qualified names, optionally wrapped in parentheses.
-            string dataNameRegex = string.Format(@"({0}|\({0}\))", @"(?<!\$)\b\w+((\.|::)\w+)*\b");
-            return dataNameRegex;
+            return string.Format(@"({0}|\({0}\))", @"(?<!\$)\b\w+((\.|::)\w+)*\b");
         }
         protected override Property NewProperty(List<string> stringList)
         {

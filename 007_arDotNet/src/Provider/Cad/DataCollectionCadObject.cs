@@ -33,8 +33,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public override DataObjectBase GenerateObject()
         {
-            DataObjectCadObject dataObject = new DataObjectCadObject(this);
-            return dataObject;
+            return new DataObjectCadObject(this);
         }
         /// <summary>
         /// Hides the base indexer with a typed one; the cast relies on GenerateObject being the

@@ -27,8 +27,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public override DataObjectBase GenerateObject()
         {
-            DataObjectCadObjectCost dataObject = new DataObjectCadObjectCost(this);
-            return dataObject;
+            return new DataObjectCadObjectCost(this);
         }
         public new DataObjectCadObjectCost this[int index]
         {

@@ -26,8 +26,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public override DataObjectBase GenerateObject()
         {
-            DataObjectCadObjectKind dataObject = new DataObjectCadObjectKind(this);
-            return dataObject;
+            return new DataObjectCadObjectKind(this);
         }
         public new DataObjectCadObjectKind this[int index]
         {
