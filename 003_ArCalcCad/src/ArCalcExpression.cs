@@ -228,11 +228,7 @@ namespace ArCalcCad
 				Sym = Scan.GetSymbol();
 				if(Sym != ArCalcScanner.Symbol.eEOF) 
 				{
-					IOperand operand = Expression();
-					if(Scan.Error == C_ERR_None && operand == null)
-						Scan.Mark(C_ERR_Incomplete);
-					else if(Scan.Error == C_ERR_None && Sym != ArCalcScanner.Symbol.eEOF)
-						Scan.Mark(C_ERR_IncorrectFactor);
+					IOperand operand = WholeExpression();
 					if(Scan.Error == C_ERR_None && operand != null) 
 					{
 						// The final operand must hold a double. A logical result makes the cast
@@ -279,11 +275,7 @@ namespace ArCalcCad
 				Sym = Scan.GetSymbol();
 				if(Sym != ArCalcScanner.Symbol.eEOF) 
 				{
-					IOperand operand = Expression();
-					if(Scan.Error == C_ERR_None && operand == null)
-						Scan.Mark(C_ERR_Incomplete);
-					else if(Scan.Error == C_ERR_None && Sym != ArCalcScanner.Symbol.eEOF)
-						Scan.Mark(C_ERR_IncorrectFactor);
+					IOperand operand = WholeExpression();
 
 					if(Scan.Error == C_ERR_None && operand != null) 
 					{
@@ -794,6 +786,20 @@ namespace ArCalcCad
 				}
 			}
 			return sum;
+		}
+
+		/// <summary>
+		/// Reads an expression that must take the whole text: a missing operand marks the
+		/// formula incomplete, symbols left after it mark an incorrect factor.
+		/// </summary>
+		IOperand WholeExpression()
+		{
+			IOperand operand = Expression();
+			if(Scan.Error == C_ERR_None && operand == null)
+				Scan.Mark(C_ERR_Incomplete);
+			else if(Scan.Error == C_ERR_None && Sym != ArCalcScanner.Symbol.eEOF)
+				Scan.Mark(C_ERR_IncorrectFactor);
+			return operand;
 		}
 
 		IOperand Expression() 

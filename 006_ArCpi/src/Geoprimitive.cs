@@ -20,11 +20,7 @@ namespace ArCpi
 
         public void AddTexture(double val)
         {
-            if (mTexture == null)
-            {
-                mTexture = new List<double>();
-            }
-            mTexture.Add(val);
+            AddTexture(new List<double> { val });
         }
 
         protected List<double> mTexture;

@@ -47,8 +47,7 @@ namespace ExcelDotNet
 		{
 			cellNameParentData = null;
 
-			// The null check compares through a cast, so a user-defined equality operator on
-			// DataName, if it has one, decides what counts as null.
+			// The null check goes through DataName's own equality operator.
 			if (dataName != null && ContainsKey(dataName.Value))
 			{
 				cellNameParentData = base[dataName.Value];

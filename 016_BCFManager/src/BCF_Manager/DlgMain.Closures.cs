@@ -57,8 +57,6 @@ namespace BCF_Manager
 
             internal NativeDescriptor GetIssueItem(int index)
             {
-                // The span's user pointer is cast straight to NativeDescriptor; any other object
-                // stored there throws InvalidCastException.
                 return issue.GetSpan((uint)index).m_pUser;
             }
         }

@@ -292,6 +292,12 @@ namespace BCF_Manager
 
             lblIssueStatus.Enabled = true;
             var firstStatus = issues[0].GetStatus();
+            // The three flags say whether every issue not yet in status 0, 1 or 2 allows the
+            // change to it. When all issues share one status, only the flags of the other two are read.
+            var canChange = issues.Where(y => y.GetStatus() != 0u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 0u));
+            var canChange1 = issues.Where(y => y.GetStatus() != 1u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 1u));
+            var canChange2 = issues.Where(y => y.GetStatus() != 2u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 2u));
+
             // The buttons depend on the status only when every issue shares the first issue's
             // status. The values 0, 1 and 2 mean active, resolved and closed, as the case comments
             // say.
@@ -300,11 +306,6 @@ namespace BCF_Manager
                 var canApproveOrDisapprove = issues.All(j => j.HasAccess(IssueOperation.operationIssueActionApprove) || j.HasAccess(IssueOperation.operationIssueActionDisapprove));
                 var statusActive = firstStatus == 0u ? Localization.GetText(AppSettings.STATUS_ACTIVE) : (firstStatus == 1u ? Localization.GetText(AppSettings.STATUS_RESOLVED) : Localization.GetText(AppSettings.STATUS_CLOSED));
                 this.lblIssueStatus.Text = string.Format(ResourceLookup.ResourceLookup.GetString(37854), Localization.GetText(AppSettings.GUI_COLUMN_STATUS), statusActive);
-
-                // The three flags say whether every issue allows a change to status 0, 1 or 2.
-                var canChange = issues.All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 0u));
-                var canChange1 = issues.All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 1u));
-                var canChange2 = issues.All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 2u));
 
                 switch (firstStatus)
                 {
@@ -369,12 +370,6 @@ namespace BCF_Manager
 
 
                 lblIssueStatus.Text = string.Format(ResourceLookup.ResourceLookup.GetString(37854), Localization.GetText(AppSettings.GUI_COLUMN_STATUS), Localization.GetText(AppSettings.GUI_FIELD_VALUE_VARIES));
-
-                // The three flags say whether every issue not yet in status 0, 1 or 2 allows the
-                // change to it.
-                var canChange = issues.Where(y => y.GetStatus() != 0u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 0u));
-                var canChange1 = issues.Where(y => y.GetStatus() != 1u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 1u));
-                var canChange2 = issues.Where(y => y.GetStatus() != 2u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 2u));
 
                 // With active and resolved issues but none closed, reactivate, resolve and close
                 // are offered. Their Enabled state follows the rights of all issues.

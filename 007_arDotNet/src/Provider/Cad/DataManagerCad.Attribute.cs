@@ -32,7 +32,7 @@ namespace arDotNet.Provider.Cad {
       if(obj2 == null) {
         return false;
       }
-      // The cast compares the id as a plain integer value, the same way the other integer fields
+      // The id is compared as a plain integer value, the same way the other integer fields
       // are compared.
       if(AttributeId.Value!=obj2.AttributeId.Value) {
         return false;

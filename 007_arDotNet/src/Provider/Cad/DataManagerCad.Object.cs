@@ -36,7 +36,7 @@ namespace arDotNet.Provider.Cad {
       if(obj2 == null) {
         return false;
       }
-      // The cast compares the id as a plain integer value, the same way the other integer fields
+      // The id is compared as a plain integer value, the same way the other integer fields
       // are compared.
       if(ObjectId.Value!=obj2.ObjectId.Value) {
         return false;

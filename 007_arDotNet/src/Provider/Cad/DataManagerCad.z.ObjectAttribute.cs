@@ -33,7 +33,7 @@ namespace arDotNet.Provider.Cad {
       if(obj2 == null) {
         return false;
       }
-      // The cast compares the id as a plain integer value, the same way ObjectId, AttributeId and
+      // The id is compared as a plain integer value, the same way ObjectId, AttributeId and
       // AttributeValueId are compared.
       if(ObjectAttributeId.Value!=obj2.ObjectAttributeId.Value) {
         return false;
