@@ -301,7 +301,7 @@ namespace BCF_Manager
             try
             {
                 // Import follows the same create-issue right as Add.
-                tsButton_AddIssue.Enabled = project.HasFlag(Filters.IssueOperation.operationProjectCreateIssue);
+                tsButton_AddIssue.Enabled = project.IsOperationAllowed(Filters.IssueOperation.operationProjectCreateIssue);
                 tsButton_ImportIssues.Enabled = tsButton_AddIssue.Enabled;
 
                 bool enable = false;
@@ -315,7 +315,7 @@ namespace BCF_Manager
                     deleteEnable = true;
                     foreach (uint it in issueIndices)
                     {
-                        if (!project.HasItem(it))
+                        if (!project.CanRemoveIssueByIndex(it))
                         {
                             deleteEnable = false;
                             break;

@@ -26,9 +26,9 @@ namespace BCF_Manager
                 IList<NativeObject> lIssuesToSelect;
                 try
                 {
-                    if (mCommentIndex < mIssue.GetBitCount())
+                    if (mCommentIndex < mIssue.GetNumberOfComments())
                     {
-                        NativeWrapper lComment = mIssue.GetNode(mCommentIndex);
+                        NativeWrapper lComment = mIssue.GetCommentByIndex(mCommentIndex);
                         lHasGlobalIssueFilter = false;
                         if (lComment.IsReady())
                         {
@@ -104,7 +104,7 @@ namespace BCF_Manager
                 foreach (FavoriteItem lIssueItemData in mRightClickEventData.ItemData)
                 {
                     NativeObject lIssue = lIssueItemData.Issue;
-                    if (!lIssue.HasAccess(lCommandCount))
+                    if (!lIssue.IsOperationAllowed(lCommandCount))
                         continue;
                     lExecuteCommand = true;
                     lIssue.Approve(lApprove);

@@ -47,7 +47,7 @@ namespace BCF_Manager
             {
                 // The signed index is cast to uint, so a negative index turns into a very large
                 // position rather than raising an error here.
-                return project.GetEntryName(issue.GetValueAt((uint)index));
+                return project.GetIssueLabelLabelByIndex(issue.GetLabelByIndex((uint)index));
             }
         }
 
@@ -57,7 +57,7 @@ namespace BCF_Manager
 
             internal NativeDescriptor GetIssueItem(int index)
             {
-                return issue.GetSpan((uint)index).m_pUser;
+                return issue.GetApproverByIndex((uint)index).m_pUser;
             }
         }
 

@@ -391,11 +391,11 @@ namespace BCF_Manager
             {
                 BcfProject issueEditor = (BcfProject)ReadValue(AppSettings.mDataModel);
                 List<uint> lstIssuesIndices = AppSettings._isTileView ? GetSelectedTileIssueIndices() : GetSelectedIssueIndices();
-                if ((lstIssuesIndices.Count > 0) && (lstIssuesIndices.Count <= issueEditor.GetIssueCount()))
+                if ((lstIssuesIndices.Count > 0) && (lstIssuesIndices.Count <= issueEditor.GetNumberOfIssues()))
                 {
                     foreach (uint uiIssueIndex in lstIssuesIndices)
                     {
-                        NativeObject dataIssue = issueEditor.GetItemAt(uiIssueIndex);
+                        NativeObject dataIssue = issueEditor.GetIssueByIndex(uiIssueIndex);
                         if (includedClosed || dataIssue.GetStatus() != 2)
                             lstIssues.Add(dataIssue);
                     }

@@ -22,7 +22,7 @@ namespace BCF_Manager {
       /// Passes the index through unchanged as an unsigned value; c must be a NativeObject.
       /// </summary>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      static internal bool IsItemReady(object c, uint e) => ((NativeObject)(c)).ContainsIndex(e);
+      static internal bool IsItemReady(object c, uint e) => ((NativeObject)(c)).CanRemoveCommentByIndex(e);
       /// <summary>
       /// The name notwithstanding, this returns whatever AppSettings.BuildFilterInfo produces.
       /// </summary>
@@ -209,7 +209,7 @@ namespace BCF_Manager {
       /// Reads the uint stored at index e of the NativeObject; it does no bounds check of its own.
       /// </summary>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      static internal uint GetColumnFlags(object c, uint e) => ((NativeObject)(c)).GetValueAt(e);
+      static internal uint GetColumnFlags(object c, uint e) => ((NativeObject)(c)).GetLabelByIndex(e);
       /// <summary>
       /// Uses the default string comparer, which follows the current culture, so the order can
       /// change with the UI locale.
@@ -346,10 +346,10 @@ namespace BCF_Manager {
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       static internal int GetRangeEnd(object c) => (((System.Windows.Forms.ListViewVirtualItemsSelectionRangeChangedEventArgs)(c))).EndIndex;
       /// <summary>
-      /// The name notwithstanding, this returns NativeObject.GetBitCount.
+      /// The name notwithstanding, this returns NativeObject.GetNumberOfComments.
       /// </summary>
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      static internal uint GetCurrentWidth(object c) => ((NativeObject)(c)).GetBitCount();
+      static internal uint GetCurrentWidth(object c) => ((NativeObject)(c)).GetNumberOfComments();
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       static internal UcIssueDetails.DetailPage GetActivePage(object c) => (((UcIssueDetails)(c))).ActivePage;
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

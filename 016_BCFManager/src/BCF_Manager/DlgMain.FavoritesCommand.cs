@@ -127,26 +127,26 @@ namespace BCF_Manager
 			{
 				try
 				{
-					// Trim runs before the requested serials are set, so any flag passed as false
+					// RemoveAllFavoritesSets runs before the requested sets are added, so any flag passed as false
 					// ends up unset.
-					issue.Trim();
+					issue.RemoveAllFavoritesSets();
 
 					if (red)
 					{
 						// Serials 0, 1 and 2 map to red, yellow and green. All three can be set
 						// together.
-						issue.SetSerial(0u);
+						issue.AddFavoritesSet(0u);
 					}
 					if (yellow)
 					{
-						issue.SetSerial(1u);
+						issue.AddFavoritesSet(1u);
 					}
 					if (green)
 					{
-						issue.SetSerial(2u);
+						issue.AddFavoritesSet(2u);
 					}
 
-					issue.SetLocked(true);
+					issue.IncludeInPublish(true);
 				}
 				catch (Exception ex)
 				{

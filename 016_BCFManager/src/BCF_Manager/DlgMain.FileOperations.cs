@@ -80,9 +80,9 @@ namespace BCF_Manager
             foreach (NativeObject bcfIssue in bcfIssues)
             {
                 // Null and unsorted issues are skipped and keep their locked state.
-                if (bcfIssue != null && bcfIssue.IsSorted())
+                if (bcfIssue != null && bcfIssue.HasChanges())
                 {
-                    bcfIssue.SetLocked(true);
+                    bcfIssue.IncludeInPublish(true);
                 }
             }
         }
@@ -92,11 +92,11 @@ namespace BCF_Manager
         {
             foreach (NativeObject bcfIssue in bcfIssues)
             {
-                // Problems are keyed by issue title. The ContainsKey check makes the Remove a
-                // no-op for titles with no recorded problem.
-                if (bcfIssue != null && bcfIssue.IsSorted() && publishIssueProblems.ContainsKey(bcfIssue.GetTitle()))
+                // Problems are keyed by issue GUID. The ContainsKey check makes the Remove a
+                // no-op for issues with no recorded problem.
+                if (bcfIssue != null && bcfIssue.HasChanges() && publishIssueProblems.ContainsKey(bcfIssue.GetGuid()))
                 {
-                    _ = publishIssueProblems.Remove(bcfIssue.GetTitle());
+                    _ = publishIssueProblems.Remove(bcfIssue.GetGuid());
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace BCF_Manager
             {
                 // bcfIssues and dataModelIndizes are parallel lists. Entry i of one belongs to
                 // entry i of the other, so dataModelIndizes must be at least as long as bcfIssues.
-                if (bcfIssues[i] != null && bcfIssues[i].IsSorted() && _dictIssueIndexToItemIndex.ContainsKey(dataModelIndizes[i]))
+                if (bcfIssues[i] != null && bcfIssues[i].HasChanges() && _dictIssueIndexToItemIndex.ContainsKey(dataModelIndizes[i]))
                 {
                     DataRow row = dataTable.Rows[_dictIssueIndexToItemIndex[dataModelIndizes[i]]];
                     AssembleIssueRow(row, bcfIssues[i], dataModelIndizes[i]);

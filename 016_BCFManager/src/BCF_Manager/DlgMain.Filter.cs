@@ -239,7 +239,7 @@ namespace BCF_Manager
             foreach (var item in mProjectIndex)
             {
                 // An issue counts when it is tagged; the first tagged one ends the loop.
-                if (GetIssueByIndex(item).IsTagged())
+                if (GetIssueByIndex(item).IsDeleted())
                     return true;
             }
 
@@ -250,7 +250,7 @@ namespace BCF_Manager
         {
             foreach (var item in mProjectIndex)
             {
-                if (item.IsTagged())
+                if (item.IsDeleted())
                     return true;
             }
 

@@ -209,7 +209,7 @@ namespace BCF_Manager
 
         private string GetIssueDisplayText(NativeObject issue)
         {
-            if (issue.IsEnabled())
+            if (issue.HasOwner())
             {
                 uint projectUserIndex = issue.GetOwnerIndex();
 
@@ -247,7 +247,7 @@ namespace BCF_Manager
 
             try
             {
-                name = (string)ResolveEntry(GetCurrentProject(), issue.GetCapacity());
+                name = (string)ResolveEntry(GetCurrentProject(), issue.GetArea());
             }
             catch (Exception exp)
             {
@@ -279,7 +279,7 @@ namespace BCF_Manager
 
             try
             {
-                uint userIndex = issue.GetWeight();
+                uint userIndex = issue.GetCreatorIndex();
                 name = GetDataModelText(userIndex);
             }
             catch (Exception exp)
@@ -297,7 +297,7 @@ namespace BCF_Manager
             string issueOidsParam = string.Empty;
             try
             {
-                uint numberOids = issue.GetRevision();
+                uint numberOids = issue.GetNumberOfLabels();
 
                 // With zero external documents the range is empty and the result is an empty
                 // string. Otherwise the values are comma-joined with no spaces, for example "a,b".
@@ -305,7 +305,7 @@ namespace BCF_Manager
                     .Range(0, (int)numberOids)
                     .Select((nr) =>
                     {
-                        return (string)LoadEntry(GetCurrentProject(), issue.GetValueAt((uint)nr));
+                        return (string)LoadEntry(GetCurrentProject(), issue.GetLabelByIndex((uint)nr));
                     }).ToArray();
 
                 issueOidsParam = string.Join(",", issueOids);
@@ -323,10 +323,10 @@ namespace BCF_Manager
 
             try
             {
-                var issueLinks = Enumerable.Range(0, (int)issue.GetHash())
+                var issueLinks = Enumerable.Range(0, (int)issue.GetNumberOfApprovers())
                     .Select((nr) =>
                     {
-                        return ReadNextEntry(issue.GetSpan((uint)nr).m_pUser);
+                        return ReadNextEntry(issue.GetApproverByIndex((uint)nr).m_pUser);
                     })
                     .Select(title => title.ToString());
 
@@ -345,9 +345,9 @@ namespace BCF_Manager
         /// </summary>
         private void UpdateRowPublishState(ref NativeObject issue, DataRow itemData)
         {
-            bool toPublish = issue.IsVisible();
+            bool toPublish = issue.IsIncludedInPublish();
 
-            issue.SetLocked(!toPublish);
+            issue.IncludeInPublish(!toPublish);
 
             if (toPublish)
             {

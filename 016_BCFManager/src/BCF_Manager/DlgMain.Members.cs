@@ -520,8 +520,8 @@ namespace BCF_Manager
         internal static bool ContainsId(object c, uint e)
         {
             NativeObject issue = (NativeObject)c;
-            for (uint i = 0; i < issue.GetSerial(); i++)
-                if (issue.GetSerialAt(i) == e)
+            for (uint i = 0; i < issue.GetNumberOfFavoritesSets(); i++)
+                if (issue.GetFavoritesSetByIndex(i) == e)
                     return true;
             return false;
         }
@@ -544,57 +544,57 @@ namespace BCF_Manager
 
         internal static void PostMessageWithCode(object session, uint mode, object format) => ((Session)session).BindText(mode, (string)format);
 
-        internal static uint GetEntryCount(object project) => ((BcfProject)project).GetCommentCount();
+        internal static uint GetEntryCount(object project) => ((BcfProject)project).GetNumberOfIssueStatuses();
 
-        internal static object GetEntry(object project, uint i) => ((BcfProject)project).GetCommentText(i);
+        internal static object GetEntry(object project, uint i) => ((BcfProject)project).GetIssueStatusLabelByIndex(i);
 
-        internal static bool ContainsEntry(object project, uint i) => ((BcfProject)project).IsCommentOpen(i);
+        internal static bool ContainsEntry(object project, uint i) => ((BcfProject)project).GetIssueStatusActiveByIndex(i);
 
-        internal static uint GetCapacity(object project) => ((BcfProject)project).GetIssueTypeCount();
+        internal static uint GetCapacity(object project) => ((BcfProject)project).GetNumberOfIssueTypes();
 
-        internal static object FindEntry(object project, uint i) => ((BcfProject)project).GetEntryValue(i);
+        internal static object FindEntry(object project, uint i) => ((BcfProject)project).GetIssueTypeLabelByIndex(i);
 
-        internal static bool HasEntry(object project, uint i) => ((BcfProject)project).IsEntryHidden(i);
+        internal static bool HasEntry(object project, uint i) => ((BcfProject)project).GetIssueTypeActiveByIndex(i);
 
-        internal static uint GetVersion(object project) => ((BcfProject)project).GetRevision();
+        internal static uint GetVersion(object project) => ((BcfProject)project).GetNumberOfIssuePriorities();
 
-        internal static object ReadEntry(object project, uint i) => ((BcfProject)project).GetRecordName(i);
+        internal static object ReadEntry(object project, uint i) => ((BcfProject)project).GetIssuePriorityLabelByIndex(i);
 
-        internal static bool RemoveEntry(object project, uint i) => ((BcfProject)project).IsIssuePriorityActive(i);
+        internal static bool RemoveEntry(object project, uint i) => ((BcfProject)project).GetIssuePriorityActiveByIndex(i);
 
-        internal static uint GetNextId(object project) => ((BcfProject)project).GetCapacity();
+        internal static uint GetNextId(object project) => ((BcfProject)project).GetNumberOfIssueLabels();
 
-        internal static object LoadEntry(object project, uint i) => ((BcfProject)project).GetEntryName(i);
+        internal static object LoadEntry(object project, uint i) => ((BcfProject)project).GetIssueLabelLabelByIndex(i);
 
-        internal static bool IsEntryLocked(object project, uint i) => ((BcfProject)project).IsEntryValid(i);
+        internal static bool IsEntryLocked(object project, uint i) => ((BcfProject)project).GetIssueLabelActiveByIndex(i);
 
-        internal static uint GetMinKey(object project) => ((BcfProject)project).GetSubCount();
+        internal static uint GetMinKey(object project) => ((BcfProject)project).GetNumberOfUsers();
 
-        internal static object FetchEntry(object project, uint i) => ((BcfProject)project).GetSubItemAt(i);
+        internal static object FetchEntry(object project, uint i) => ((BcfProject)project).GetUserByIndex(i);
 
         internal static object ReadNextEntry(object user) => ((NativeDescriptor)user).GetLabel();
 
         internal static bool IsEntryIteratorEmpty(object user) => ((NativeDescriptor)user).IsReadOnly();
 
-        internal static uint GetLastId(object project) => ((BcfProject)project).GetIndex();
+        internal static uint GetLastId(object project) => ((BcfProject)project).GetNumberOfAreas();
 
-        internal static object ResolveEntry(object project, uint i) => ((BcfProject)project).GetNameAt(i);
+        internal static object ResolveEntry(object project, uint i) => ((BcfProject)project).GetAreaLabelByIndex(i);
 
-        internal static bool IsEntryActive(object project, uint i) => ((BcfProject)project).IsAssigned(i);
+        internal static bool IsEntryActive(object project, uint i) => ((BcfProject)project).GetAreaActiveByIndex(i);
 
-        internal static uint GetTotalSize(object project) => ((BcfProject)project).GetOffset();
+        internal static uint GetTotalSize(object project) => ((BcfProject)project).GetNumberOfMilestones();
 
-        internal static object LookupEntry(object project, uint i) => ((BcfProject)project).GetMilestoneLabel(i);
+        internal static object LookupEntry(object project, uint i) => ((BcfProject)project).GetMilestoneLabelByIndex(i);
 
-        internal static bool ExistsKey(object project, uint i) => ((BcfProject)project).IsEnabled(i);
+        internal static bool ExistsKey(object project, uint i) => ((BcfProject)project).GetMilestoneActiveByIndex(i);
 
-        internal static uint GetMaxKey(object project) => ((BcfProject)project).GetKeyTotal();
+        internal static uint GetMaxKey(object project) => ((BcfProject)project).GetNumberOfIssueVisibilities();
 
-        internal static object PeekEntry(object project, uint i) => ((BcfProject)project).GetKeyName(i);
+        internal static object PeekEntry(object project, uint i) => ((BcfProject)project).GetIssueVisibilityLabelByIndex(i);
 
-        internal static bool TryRemoveEntry(object project, uint i) => ((BcfProject)project).IsKeyValid(i);
+        internal static bool TryRemoveEntry(object project, uint i) => ((BcfProject)project).GetIssueVisibilityActiveByIndex(i);
 
-        internal static object SelectByFilter(object project, FieldDefinitions.FieldIds e) => ((BcfProject)project).GetOption(e);
+        internal static object SelectByFilter(object project, FieldDefinitions.FieldIds e) => ((BcfProject)project).GetFieldById(e);
 
         internal static bool IsDirty(object field) => ((NativeCollectionBase)field).HasItems();
 
@@ -612,31 +612,31 @@ namespace BCF_Manager
 
         internal static object GetIssueProvider(object project) => (BcfProject)project;
 
-        internal static bool MatchesIssueFilter(object project, Filters.IssueOperation e) => ((BcfProject)project).HasFlag(e);
+        internal static bool MatchesIssueFilter(object project, Filters.IssueOperation e) => ((BcfProject)project).IsOperationAllowed(e);
 
-        internal static int GetRecordCount(object issue) => ((NativeObject)issue).GetCount();
+        internal static int GetRecordCount(object issue) => ((NativeObject)issue).GetIndex();
 
-        internal static object GetRecordItems(object issue) => ((NativeObject)issue).GetDescription();
+        internal static object GetRecordItems(object issue) => ((NativeObject)issue).GetTitle();
 
-        internal static object GetIssueOwner(object issue) => ((NativeObject)issue).GetRoot();
+        internal static object GetIssueOwner(object issue) => ((NativeObject)issue).GetCreator();
 
-        internal static object GetIssueSnapshot(object issue) => ((NativeObject)issue).GetErrorText();
+        internal static object GetIssueSnapshot(object issue) => ((NativeObject)issue).GetJaltaTraUrl();
 
-        internal static object GetIssueDetails(object issue) => ((NativeObject)issue).GetPlace();
+        internal static object GetIssueDetails(object issue) => ((NativeObject)issue).GetActiveError();
 
         internal static IssueCodes.PublishMessageCode GetIssueList(object message) => ((NativeCore.BcfViewpoint)message).GetTarget();
 
-        internal static bool IsIssueFlagged(object issue) => ((NativeObject)issue).IsEnabled();
+        internal static bool IsIssueFlagged(object issue) => ((NativeObject)issue).HasOwner();
 
         internal static uint GetIssueIdentifier(object issue) => ((NativeObject)issue).GetOwnerIndex();
 
-        internal static uint GetIssuePriorityIndex(object issue) => ((NativeObject)issue).GetCapacity();
+        internal static uint GetIssuePriorityIndex(object issue) => ((NativeObject)issue).GetArea();
 
-        internal static bool IsIssueFieldSet(object issue, Filters.IssueOperation e, uint value) => ((NativeObject)issue).SetAccessLevel(e, value);
+        internal static bool IsIssueFieldSet(object issue, Filters.IssueOperation e, uint value) => ((NativeObject)issue).IsOperationAllowed(e, value);
 
-        internal static void SetIssueStatus(object issue, uint comment) => ((NativeObject)issue).RemoveIndex(comment);
+        internal static void SetIssueStatus(object issue, uint comment) => ((NativeObject)issue).RemoveCommentByIndex(comment);
 
-        internal static object GetIssueFields(object issue) => ((NativeObject)issue).GetFirstNode();
+        internal static object GetIssueFields(object issue) => ((NativeObject)issue).CreateComment();
 
         internal static object GetCommandTarget(object comment) => ((NativeWrapper)comment).GetFirstChild();
 
@@ -826,9 +826,9 @@ namespace BCF_Manager
 
         private void UpdateDialogState() => UpdateToolbarState();
 
-        private void LoadIssueData() => ((BcfProject)ReadValue(AppSettings.mDataModel)).Refresh();
+        private void LoadIssueData() => ((BcfProject)ReadValue(AppSettings.mDataModel)).Reload();
 
-        private void SynchronizeWithServer() => ((BcfProject)ReadValue(AppSettings.mDataModel)).HasChanges();
+        private void SynchronizeWithServer() => ((BcfProject)ReadValue(AppSettings.mDataModel)).Publish();
 
         private void UpdateControlStates() => UpdateToolbarState();
 
@@ -990,7 +990,7 @@ namespace BCF_Manager
                 try
                 {
                     NativeObject issue = GetIssueByIndex(issueIndex);
-                    Interop.Streams.NativeStream stream = issue.IsEmpty() ? issue.GetList() : null;
+                    Interop.Streams.NativeStream stream = issue.HasDefaultSnapShot() ? issue.GetDefaultSnapShot() : null;
                     if (stream != null)
                     {
                         byte[] bytes = new byte[stream.GetLength()];

@@ -25,12 +25,12 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool CanPerform(object issue, Filters.IssueOperation operation)
             {
-                return ((NativeObject)issue).HasAccess(operation);
+                return ((NativeObject)issue).IsOperationAllowed(operation);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool CanUpdateOwner(object issue, Filters.IssueOperation operation, uint value)
             {
-                return ((NativeObject)issue).SetAccessLevel(operation, value);
+                return ((NativeObject)issue).IsOperationAllowed(operation, value);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void SetOwner(object issue, uint value)
@@ -40,7 +40,7 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void MarkFlagged(object issue, bool value)
             {
-                ((NativeObject)issue).SetLocked(value);
+                ((NativeObject)issue).IncludeInPublish(value);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void LogException(object exception)
@@ -217,7 +217,7 @@ namespace BCF_Manager
                     {
                         // Issues the user may not change the owner of are skipped without any
                         // message.
-                        if (!issue.HasAccess(Filters.IssueOperation.operationIssueChangeOwner))
+                        if (!issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeOwner))
                         {
                             continue;
                         }
@@ -227,20 +227,20 @@ namespace BCF_Manager
                         {
                             try
                             {
-                                // Unassigning clears the issue through Reset instead of writing an
+                                // Unassigning removes the issue's owner through RemoveOwner instead of writing an
                                 // owner value, so mNewOwner is ignored on this path.
                                 if (mUnassigned)
                                 {
-                                    issue.Reset();
-                                    issue.SetLocked(true);
+                                    issue.RemoveOwner();
+                                    issue.IncludeInPublish(true);
                                     flag = true;
                                 }
-                                else if (!issue.IsEnabled() || GetOwner(issue) != mNewOwner)
+                                else if (!issue.HasOwner() || GetOwner(issue) != mNewOwner)
                                 {
-                                    issue.SetSize(mNewOwner);
-                                    // SetLocked(true) comes after the owner is written, so it is
-                                    // only reached when SetSize did not throw.
-                                    issue.SetLocked(true);
+                                    issue.SetOwnerByIndex(mNewOwner);
+                                    // IncludeInPublish(true) comes after the owner is written, so it is
+                                    // only reached when SetOwnerByIndex did not throw.
+                                    issue.IncludeInPublish(true);
                                     flag = true;
                                 }
                             }
@@ -257,15 +257,15 @@ namespace BCF_Manager
                         {
                             if (mUnassigned)
                             {
-                                issue.Reset();
-                                issue.SetLocked(true);
+                                issue.RemoveOwner();
+                                issue.IncludeInPublish(true);
                             }
                             else
                             {
-                                issue.SetSize(mNewOwner);
-                                issue.SetLocked(true);
+                                issue.SetOwnerByIndex(mNewOwner);
+                                issue.IncludeInPublish(true);
                             }
-                            // The flag is set only when Reset or SetSize and SetLocked all
+                            // The flag is set only when RemoveOwner or SetOwnerByIndex and IncludeInPublish all
                             // completed without throwing.
                             flag = true;
                         }
@@ -299,7 +299,7 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool IsOperationAllowed(object issue, Filters.IssueOperation operation)
             {
-                return ((NativeObject)issue).HasAccess(operation);
+                return ((NativeObject)issue).IsOperationAllowed(operation);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool IsIssueListVisible(object dialog)
@@ -309,17 +309,17 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void ClearAssignee(object issue)
             {
-                ((NativeObject)issue).Reset();
+                ((NativeObject)issue).RemoveOwner();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void MarkFlagged(object issue, bool value)
             {
-                ((NativeObject)issue).SetLocked(value);
+                ((NativeObject)issue).IncludeInPublish(value);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool IsAssigned(object issue)
             {
-                return ((NativeObject)issue).IsEnabled();
+                return ((NativeObject)issue).HasOwner();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static uint GetOwner(object issue)
@@ -329,7 +329,7 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void AssignOwner(object issue, uint owner)
             {
-                ((NativeObject)issue).SetSize(owner);
+                ((NativeObject)issue).SetOwnerByIndex(owner);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void LogError(object exception)

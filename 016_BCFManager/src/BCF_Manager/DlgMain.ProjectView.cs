@@ -139,7 +139,7 @@ namespace BCF_Manager
         private IDictionary<uint, string> BuildColumnMap(BcfProject project, FieldDefinitions.FieldIds fieldId)
         {
             Dictionary<uint, string> extensionDictionary = new Dictionary<uint, string>();
-            NativeCollectionBase extensions = project.GetOption(fieldId);
+            NativeCollectionBase extensions = project.GetFieldById(fieldId);
 
             for (uint i = 0; i < extensions.GetLength(); i++)
             {

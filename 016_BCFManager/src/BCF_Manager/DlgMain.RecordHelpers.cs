@@ -16,10 +16,10 @@ namespace BCF_Manager
         internal static object UnwrapValue(object c) { return Configuration.AppSettings.GetApprovalMessage(c); }
         internal static uint UnwrapUInt(object c) { return Configuration.AppSettings.ReadFlags(c); }
 
-        internal static bool CollectionContains(object c, FieldDefinitions.FieldIds e) { return ((DataAccess.BcfProject)c).HasOption(e); }
-        internal static uint ReadRecordId(object c) { return ((IssueModels.NativeObject)c).GetMode(); }
-        internal static uint ReadRecordSize(object c) { return ((IssueModels.NativeObject)c).GetAlignment(); }
-        internal static object ReadRecordValue(object c) { return ((IssueModels.NativeObject)c).GetNotes(); }
+        internal static bool CollectionContains(object c, FieldDefinitions.FieldIds e) { return ((DataAccess.BcfProject)c).HasField(e); }
+        internal static uint ReadRecordId(object c) { return ((IssueModels.NativeObject)c).GetIssueType(); }
+        internal static uint ReadRecordSize(object c) { return ((IssueModels.NativeObject)c).GetMilestone(); }
+        internal static object ReadRecordValue(object c) { return ((IssueModels.NativeObject)c).GetISODeadline(); }
         /// <summary>
         /// DateTime.Parse uses the current thread culture, so the same date string can parse
         /// differently, or fail with FormatException, on machines with other regional settings. A
@@ -31,29 +31,29 @@ namespace BCF_Manager
         /// ignores Kind, so a local and a UTC value are compared as if in the same zone.
         /// </summary>
         internal static bool IsAfter(DateTime c, DateTime e) { return (c > e); }
-        internal static object ReadRecordName(object c) { return ((IssueModels.NativeObject)c).GetAuthor(); }
-        internal static uint ReadRecordFlags(object c) { return ((IssueModels.NativeObject)c).GetDepth(); }
+        internal static object ReadRecordName(object c) { return ((IssueModels.NativeObject)c).GetDeadline(); }
+        internal static uint ReadRecordFlags(object c) { return ((IssueModels.NativeObject)c).GetEpochDeadline(); }
         /// <summary>
         /// LookupRecordIndex and GetRecordAt both take a uint, so a negative int from a caller must
         /// be checked before conversion or it wraps to a large value.
         /// </summary>
-        internal static uint LookupRecordIndex(object c, uint e) { return ((DataAccess.BcfProject)c).GetSlot(e); }
-        internal static object GetRecordAt(object c, uint e) { return ((DataAccess.BcfProject)c).GetMilestoneDeadline(e); }
-        internal static uint ReadRecordOffset(object c) { return ((IssueModels.NativeObject)c).GetVersion(); }
-        internal static uint ReadRecordLength(object c) { return ((IssueModels.NativeObject)c).GetChecksum(); }
-        internal static uint ReadRecordByKey(object c, FieldDefinitions.FieldIds e) { return ((IssueModels.NativeObject)c).GetSettingValue(e); }
-        internal static bool IsRecordValid(object c) { return ((IssueModels.NativeObject)c).IsTagged(); }
+        internal static uint LookupRecordIndex(object c, uint e) { return ((DataAccess.BcfProject)c).GetEpochMilestoneDeadlineByIndex(e); }
+        internal static object GetRecordAt(object c, uint e) { return ((DataAccess.BcfProject)c).GetMilestoneDeadlineByIndex(e); }
+        internal static uint ReadRecordOffset(object c) { return ((IssueModels.NativeObject)c).GetPriority(); }
+        internal static uint ReadRecordLength(object c) { return ((IssueModels.NativeObject)c).GetVisibility(); }
+        internal static uint ReadRecordByKey(object c, FieldDefinitions.FieldIds e) { return ((IssueModels.NativeObject)c).GetCustomSelectFieldValueById(e); }
+        internal static bool IsRecordValid(object c) { return ((IssueModels.NativeObject)c).IsDeleted(); }
         internal static uint ReadRecordPriority(object c) { return ((IssueModels.NativeObject)c).GetStatus(); }
-        internal static bool IsRecordClosed(object c) { return ((IssueModels.NativeObject)c).IsLocked(); }
-        internal static uint ReadRecordIndex(object c) { return ((IssueModels.NativeObject)c).GetPosition(); }
+        internal static bool IsRecordClosed(object c) { return ((IssueModels.NativeObject)c).IsApprovalComplete(); }
+        internal static uint ReadRecordIndex(object c) { return ((IssueModels.NativeObject)c).GetDeadlineStatus(); }
         internal static object ConvertBoolValue(object c, bool e) { return Configuration.AppSettings.LoadImage(c, e); }
-        internal static bool IsRecordActive(object c) { return ((IssueModels.NativeObject)c).IsSorted(); }
-        internal static bool IsRecordHidden(object c) { return ((IssueModels.NativeObject)c).IsVisible(); }
-        internal static object ReadRecordTitle(object c) { return ((IssueModels.NativeObject)c).GetTitle(); }
-        internal static uint ReadRecordScore(object c) { return ((IssueModels.NativeObject)c).GetFlags(); }
-        internal static object ReadRecordOwner(object c) { return ((IssueModels.NativeObject)c).GetOwner(); }
-        internal static uint ReadRecordCategory(object c) { return ((IssueModels.NativeObject)c).GetPriority(); }
-        internal static object ReadRecordDetail(object c) { return ((IssueModels.NativeObject)c).GetKind(); }
+        internal static bool IsRecordActive(object c) { return ((IssueModels.NativeObject)c).HasChanges(); }
+        internal static bool IsRecordHidden(object c) { return ((IssueModels.NativeObject)c).IsIncludedInPublish(); }
+        internal static object ReadRecordTitle(object c) { return ((IssueModels.NativeObject)c).GetGuid(); }
+        internal static uint ReadRecordScore(object c) { return ((IssueModels.NativeObject)c).GetEpochModifiedOn(); }
+        internal static object ReadRecordOwner(object c) { return ((IssueModels.NativeObject)c).GetModifiedOn(); }
+        internal static uint ReadRecordCategory(object c) { return ((IssueModels.NativeObject)c).GetEpochCreatedOn(); }
+        internal static object ReadRecordDetail(object c) { return ((IssueModels.NativeObject)c).GetCreatedOn(); }
         internal static void SetImageListSize(object c, Size e) { ((ImageList)c).ImageSize = e; }
         internal static object GetImageListImages(object c) { return ((ImageList)c).Images; }
         internal static object GetCheckIcon() { return BcfManagerResources.Resources.Icon_Check_Sign; }
@@ -110,7 +110,7 @@ namespace BCF_Manager
         internal static int GetColumnWidth(object c) { return ((DataGridViewColumn)c).Width; }
         internal static void SetColumnStateWidth(object c, int value) { ((DataGridColumnState)c).Width = value; }
         internal static bool SavePersistedSettings(object c, object e) { return ((PersistentSettingsStorage)c).Save((PersistentSettingsStorage.HandleExceptionDelegate)e); }
-        internal static object ReadRecordLink(object c) { return ((DataAccess.BcfProject)c).GetAuthor(); }
+        internal static object ReadRecordLink(object c) { return ((DataAccess.BcfProject)c).GetId(); }
         /// <summary>
         /// The comparison mode is chosen by the caller. The first argument must not be null or a
         /// NullReferenceException is thrown.

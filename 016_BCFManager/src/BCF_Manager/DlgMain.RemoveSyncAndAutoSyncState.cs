@@ -33,7 +33,7 @@ namespace BCF_Manager
                     NativeObject item = mIssues[i];
                     // Titles are compared case-insensitively, because the set is built with
                     // InvariantCultureIgnoreCase.
-                    if (mAutoSyncState.IssueGuidsLastSelection.Contains(item.GetTitle()))
+                    if (mAutoSyncState.IssueGuidsLastSelection.Contains(item.GetGuid()))
                         continue;
                     newlySelectedIssues.Add(item);
                     newlySelectedIssueIndices.Add(mIssueIndices[i]);
@@ -42,7 +42,7 @@ namespace BCF_Manager
                 // The last selection is replaced even when nothing new is found, so an issue
                 // counts as new only on the first pass it appears.
                 mAutoSyncState.IssueGuidsLastSelection.Clear();
-                foreach (string id in mIssues.Select(dt => dt.GetTitle()))
+                foreach (string id in mIssues.Select(dt => dt.GetGuid()))
                 {
                     mAutoSyncState.IssueGuidsLastSelection.Add(id);
                 }
@@ -60,7 +60,7 @@ namespace BCF_Manager
                 foreach (IssuePair<NativeObject, uint> pair in pairs)
                 {
                     // Sorted issues are skipped and keep their loaded state.
-                    if (pair.issue.IsSorted())
+                    if (pair.issue.HasChanges())
                         continue;
                     pair.issue.Unload();
                     mDlgMain.UpdateIssueRow(pair.issue, pair.issueIndex);

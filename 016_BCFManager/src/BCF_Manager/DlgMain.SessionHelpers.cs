@@ -105,33 +105,33 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool ContainsEntry(object target, Filters.IssueOperation operation)
         {
-            return ((IssueModels.NativeObject)target).HasAccess(operation);
+            return ((IssueModels.NativeObject)target).IsOperationAllowed(operation);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint GetTotalCount(object target)
         {
-            // Returns GetExtra from the target, an unsigned count.
-            return ((IssueModels.NativeObject)target).GetExtra();
+            // Returns GetNumberOfNotifiedUsers from the target, an unsigned count.
+            return ((IssueModels.NativeObject)target).GetNumberOfNotifiedUsers();
         }
 
         /// <summary>
-        /// Calls Flush on the target.
+        /// Calls RemoveAllNotifiedUsers on the target.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ResetState(object target)
         {
-            ((IssueModels.NativeObject)target).Flush();
+            ((IssueModels.NativeObject)target).RemoveAllNotifiedUsers();
         }
 
         /// <summary>
-        /// Forwards to RemoveAt on the target, so this removes the entry at index; it does not only
-        /// move a selection.
+        /// Forwards to AddNotifiedUserByIndex on the target, so this adds the user at index; it does
+        /// not only move a selection.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SelectIndex(object target, uint index)
         {
-            ((IssueModels.NativeObject)target).RemoveAt(index);
+            ((IssueModels.NativeObject)target).AddNotifiedUserByIndex(index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -150,7 +150,7 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool CanProceed(object target)
         {
-            return ((IssueModels.NativeObject)target).IsAvailable();
+            return ((IssueModels.NativeObject)target).IsPublished();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,7 +164,7 @@ namespace BCF_Manager
         internal static bool ContainsIndex(object project, uint index)
         {
             // Reports whether the project holds an item at the given index.
-            return ((DataAccess.BcfProject)project).HasItem(index);
+            return ((DataAccess.BcfProject)project).CanRemoveIssueByIndex(index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -198,12 +198,12 @@ namespace BCF_Manager
         }
 
         /// <summary>
-        /// Calls Unlock on the project.
+        /// Calls Refresh on the project.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RefreshView(object project)
         {
-            ((DataAccess.BcfProject)project).Unlock();
+            ((DataAccess.BcfProject)project).Refresh();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -483,7 +483,7 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetLookupValue(object target)
         {
-            return ((IssueModels.NativeObject)target).GetList();
+            return ((IssueModels.NativeObject)target).GetDefaultSnapShot();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

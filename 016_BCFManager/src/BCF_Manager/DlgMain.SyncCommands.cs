@@ -155,7 +155,7 @@ namespace BCF_Manager
                     NativeObject issue = mIssues[currentIndex];
                     // Issues that are not sorted are skipped entirely and do not count toward
                     // anyUpdated.
-                    if (!issue.IsSorted())
+                    if (!issue.HasChanges())
                         continue;
 
                     // A failure while refreshing one issue is swallowed so its row is still

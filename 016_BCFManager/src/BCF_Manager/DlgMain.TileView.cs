@@ -313,7 +313,7 @@ namespace BCF_Manager
             // Only issues that have an entry in the index-to-item map are returned.
             foreach (uint iIssueIndex in _dictIssueIndexToItemIndex.Keys)
             {
-                NativeObject issue = project.GetItemAt(iIssueIndex);
+                NativeObject issue = project.GetIssueByIndex(iIssueIndex);
                 // With bIncludeAll false, issues whose status is 2 are left out.
                 if (bIncludeAll || issue.GetStatus() != 2u)
                     issues.Add(issue);

@@ -10,7 +10,7 @@ namespace BCF_Manager
 			((global::IssueIndexVector)c)[index];
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetEntryAt(object c, uint e) =>
-			((global::DataAccess.BcfProject)c).GetItemAt(e);
+			((global::DataAccess.BcfProject)c).GetIssueByIndex(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void EndTableLoad(object c) =>
 			((global::System.Data.DataTable)c).EndLoadData();
@@ -118,19 +118,19 @@ namespace BCF_Manager
 			((global::System.Windows.Forms.ListViewItem)c).Tag;
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static uint GetDocumentCount(object c) =>
-			((global::DataAccess.BcfProject)c).GetIssueCount();
+			((global::DataAccess.BcfProject)c).GetNumberOfIssues();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static uint GetSelectedCommentIndex(object c) =>
 			((UcIssueDetails)c).CommentsSelectedCommentIndex;
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetIssueRecordAt(object c, uint e) =>
-			((global::BCF_Manager.IssueModels.NativeObject)c).GetNode(e);
+			((global::BCF_Manager.IssueModels.NativeObject)c).GetCommentByIndex(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool HasCommentBody(object c) =>
 			((global::Entities.NativeWrapper)c).IsReady();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool CheckIssueRecord(object c) =>
-			((global::BCF_Manager.IssueModels.NativeObject)c).IsEmpty();
+			((global::BCF_Manager.IssueModels.NativeObject)c).HasDefaultSnapShot();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetCommentBodyText(object c) =>
 			((global::Entities.NativeWrapper)c).GetLastChild();
@@ -148,13 +148,13 @@ namespace BCF_Manager
 			((global::Bindings.NativeProxy)c).GetItem();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool IsDocumentLoaded(object c) =>
-			((global::DataAccess.BcfProject)c).IsKeyLabelEmpty();
+			((global::DataAccess.BcfProject)c).HasChanges();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool ContainsDocumentFilter(object c, global::Filters.IssueOperation e) =>
-			((global::DataAccess.BcfProject)c).HasFlag(e);
+			((global::DataAccess.BcfProject)c).IsOperationAllowed(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetIssueRecordValue(object c) =>
-			((global::BCF_Manager.IssueModels.NativeObject)c).GetFirstMap();
+			((global::BCF_Manager.IssueModels.NativeObject)c).GetDefaultViewPoint();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static global::System.Windows.Forms.Keys GetModifierKeys() =>
 			global::System.Windows.Forms.Control.ModifierKeys;
@@ -166,13 +166,13 @@ namespace BCF_Manager
 			global::System.Windows.Forms.Cursor.Current = (global::System.Windows.Forms.Cursor)c;
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static uint GetIssueRecordCount(object c) =>
-			((global::BCF_Manager.IssueModels.NativeObject)c).GetLength();
+			((global::BCF_Manager.IssueModels.NativeObject)c).GetNumberOfViewPoints();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static uint GetHistoryPosition(object c) =>
 			((global::Bindings.NativeProxy)c).GetFlags();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetDocumentItem(object c, uint e) =>
-			((global::DataAccess.BcfProject)c).GetKeyLabel(e);
+			((global::DataAccess.BcfProject)c).GetProjectionTypeLabelByIndex(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object ResolveService(object c) =>
 			global::BcfExport.ViewPointConverter.BuildViewPoint(c);
@@ -253,13 +253,13 @@ namespace BCF_Manager
 			((global::DataAccess.BcfProject)c).Load((string)e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool CanSaveIssueRecord(object c) =>
-			((global::BCF_Manager.IssueModels.NativeObject)c).IsSaved();
+			((global::BCF_Manager.IssueModels.NativeObject)c).HasActiveError();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void SetIssueRecordFlag(object c, bool e) =>
-			((global::BCF_Manager.IssueModels.NativeObject)c).SetLocked(e);
+			((global::BCF_Manager.IssueModels.NativeObject)c).IncludeInPublish(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void RemoveDocumentItem(object c, uint e) =>
-			((global::DataAccess.BcfProject)c).RemoveItem(e);
+			((global::DataAccess.BcfProject)c).RemoveIssueByIndex(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static uint GetPropertyBagCount(object c) =>
 			((global::Messaging.Session)c).GetRowCount();
@@ -304,7 +304,7 @@ namespace BCF_Manager
 			global::Configuration.AppSettings.HasMatchingItem(c);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetIssueRecordName(object c) =>
-			((global::BCF_Manager.IssueModels.NativeObject)c).GetCursor();
+			((global::BCF_Manager.IssueModels.NativeObject)c).GetProject();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void DeleteFile(object c) =>
 			global::System.IO.File.Delete((string)c);

@@ -133,48 +133,48 @@ namespace BCF_Manager
                 {
 
                     // Each pass creates a new issue from the same model object. The newest issue
-                    // is therefore at position GetIssueCount() - 1.
-                    var issueadd = issuesaddeddataModel.GetParent();
+                    // is therefore at position GetNumberOfIssues() - 1.
+                    var issueadd = issuesaddeddataModel.CreateIssue();
                     issueadd.SetTitle(issue.title);
-                    issueadd.SetLabel(issue.description);
+                    issueadd.SetDescription(issue.description);
                     issueadd.SetStatus(issue.statusIndex);
-                    issueadd.SetMode(issue.typeIndex);
-                    issueadd.SetSize(issue.assignedToIndex);
-                    issueadd.SetTag(issue.clashId);
+                    issueadd.SetIssueType(issue.typeIndex);
+                    issueadd.SetOwnerByIndex(issue.assignedToIndex);
+                    issueadd.SetClientIssueId(issue.clashId);
                     // A custom field is written only when the user may change it and the field is
                     // available. Otherwise the value is silently dropped.
-                    if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomSelectField1))
+                    if (issueadd.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomSelectField1))
                     {
                         // Zero or a negative value means no selection, so nothing is written.
                         if (issue.customSelect1 > 0 && issueadd.HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect1))
-                            issueadd.SetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect1, issue.customSelect1);
+                            issueadd.SetCustomSelectFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomSelect1, issue.customSelect1);
                     }
-                    if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomSelectField2))
+                    if (issueadd.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomSelectField2))
                     {
                         if (issue.customSelect2 > 0 && issueadd.HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect2))
-                            issueadd.SetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect2, issue.customSelect2);
+                            issueadd.SetCustomSelectFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomSelect2, issue.customSelect2);
                     }
-                    if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomTextField1))
+                    if (issueadd.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomTextField1))
                     {
                         // A null customText1 throws here and ends the whole batch through the
                         // catch below. Text that is only whitespace is treated as empty.
-                        if (!string.IsNullOrEmpty(issue.customText1.Trim()) && issueadd.IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText1))
-                            issueadd.SetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText1, issue.customText1.Trim());
+                        if (!string.IsNullOrEmpty(issue.customText1.Trim()) && issueadd.HasCustomTextField(FieldDefinitions.FieldIds.fieldIdCustomText1))
+                            issueadd.SetCustomTextFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomText1, issue.customText1.Trim());
                     }
-                    if (issueadd.HasAccess(Filters.IssueOperation.operationIssueChangeCustomTextField2))
+                    if (issueadd.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomTextField2))
                     {
-                        if (!string.IsNullOrEmpty(issue.customText2.Trim()) && issueadd.IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText2))
-                            issueadd.SetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText2, issue.customText2.Trim());
+                        if (!string.IsNullOrEmpty(issue.customText2.Trim()) && issueadd.HasCustomTextField(FieldDefinitions.FieldIds.fieldIdCustomText2))
+                            issueadd.SetCustomTextFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomText2, issue.customText2.Trim());
                     }
                     // The issue is locked only after its fields are set.
-                    issueadd.SetLocked(true);
+                    issueadd.IncludeInPublish(true);
                     foreach (uint u in issue.labelIndexes)
-                        issueadd.SetRevision(u);
+                        issueadd.AddLabel(u);
                     // Each comment gets a new node. Its child holds the view point, which is
                     // written only when the comment has one.
                     foreach (Comment c in issue.comments)
                     {
-                        var commentadd = issueadd.GetFirstNode();
+                        var commentadd = issueadd.CreateComment();
                         commentadd.SetDescription(c.comment);
                         var commentadata = commentadd.GetFirstChild();
                         if (c.viewPoint != null)
@@ -182,12 +182,12 @@ namespace BCF_Manager
                     }
                     // -1 marks an unset index. Only non-negative indexes are cast to uint and
                     // stored.
-                    if (issue.areaIndex > -1) issueadd.SetCapacity((uint)issue.areaIndex);
-                    if (issue.milestoneIndex > -1) issueadd.SetAlignment((uint)issue.milestoneIndex);
-                    if (issue.priorityIndex > -1) issueadd.SetVersion((uint)issue.priorityIndex);
+                    if (issue.areaIndex > -1) issueadd.SetArea((uint)issue.areaIndex);
+                    if (issue.milestoneIndex > -1) issueadd.SetMilestone((uint)issue.milestoneIndex);
+                    if (issue.priorityIndex > -1) issueadd.SetPriority((uint)issue.priorityIndex);
                     if (issue.visibilityIndex > -1) issueadd.SetVisibility((uint)issue.visibilityIndex);
                     // Adds the row for the issue just created, using its position in the model.
-                    AddIssueRow(issueadd, issuesaddeddataModel.GetIssueCount() - 1);
+                    AddIssueRow(issueadd, issuesaddeddataModel.GetNumberOfIssues() - 1);
                     
                 }
                 // Both views are resized once after the loop, from the table that AddIssueRow
@@ -195,7 +195,7 @@ namespace BCF_Manager
                 this.dgvIssues.RowCount = dataTable.Rows.Count;
                 this.lvIssueTiles.VirtualListSize = this.dataTable.Rows.Count;
                 // Position of the last issue added, which is selected below.
-                uint lastindex = issuesaddeddataModel.GetIssueCount() - 1;
+                uint lastindex = issuesaddeddataModel.GetNumberOfIssues() - 1;
                 // The view is refreshed before selecting, so the new rows exist, and again after,
                 // so the selection is shown.
                 RefreshIssueView();

@@ -40,7 +40,7 @@ namespace BCF_Manager
             btnOverwrite.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_MENU_OVERWRITE_PUBLISH);
             DialogResult result = ShowDialog();
             if (result == DialogResult.OK)
-                issue.Open();
+                issue.OverwriteServerChanges();
             return result;
         }
     }

@@ -509,20 +509,20 @@ namespace BCF_Manager
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool HasNextItem(object c) {
-            // Returns the result of IsTagged on the native object, unchanged.
-            return ((BCF_Manager.IssueModels.NativeObject)c).IsTagged();
+            // Returns the result of IsDeleted on the native object, unchanged.
+            return ((BCF_Manager.IssueModels.NativeObject)c).IsDeleted();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetItemByIndex(object c, uint e) {
-            // Fetches a node by its unsigned index through GetNode. Bounds are not checked here;
+            // Fetches a node by its unsigned index through GetCommentByIndex. Bounds are not checked here;
             // the count comes from GetItemCount.
-            return ((BCF_Manager.IssueModels.NativeObject)c).GetNode(e);
+            return ((BCF_Manager.IssueModels.NativeObject)c).GetCommentByIndex(e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static uint GetItemCount(object c) {
-            // The count comes from GetBitCount on the native object. Callers looping with
+            // The count comes from GetNumberOfComments on the native object. Callers looping with
             // GetItemByIndex use it as the upper bound, exclusive.
-            return ((BCF_Manager.IssueModels.NativeObject)c).GetBitCount();
+            return ((BCF_Manager.IssueModels.NativeObject)c).GetNumberOfComments();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetLocalizedText(object c) {

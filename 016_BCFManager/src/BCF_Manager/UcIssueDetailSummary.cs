@@ -179,7 +179,7 @@ namespace BCF_Manager
             {
                 // All issues are read through the project of the first issue. A selection that
                 // spans several projects is compared against the first project's option lists.
-                var project = mIssues[0].GetCursor();
+                var project = mIssues[0].GetProject();
 
                 ISet<string> editedItems = new HashSet<string>();
                 IDictionary<string, string> editedValues = new Dictionary<string, string>();
@@ -193,51 +193,51 @@ namespace BCF_Manager
                     // Once a field is marked, it is not computed again for the remaining issues.
                     if (isFirstIssue)
                     {
-                        editedValues[PROPERTY_ISSUE_NR] = issue.GetCount().ToString();
+                        editedValues[PROPERTY_ISSUE_NR] = issue.GetIndex().ToString();
                         // Only the first 10 characters are compared and shown. A source string
                         // shorter than 10 characters makes Substring throw, and the outer catch
                         // then abandons the whole refresh.
-                        editedValues[PROPERTY_ISSUE_MODIFIED] = issue.GetOwner().Substring(0, 10);
-                        editedValues[PROPERTY_ISSUE_TITLE] = issue.GetDescription();
-                        editedValues[PROPERTY_ISSUE_DESCRIPTION] = issue.GetLabel();
+                        editedValues[PROPERTY_ISSUE_MODIFIED] = issue.GetModifiedOn().Substring(0, 10);
+                        editedValues[PROPERTY_ISSUE_TITLE] = issue.GetTitle();
+                        editedValues[PROPERTY_ISSUE_DESCRIPTION] = issue.GetDescription();
                         editedValues[PROPERTY_ISSUE_STATUS] = AppSettings.GetApprovalMessage(issue);
                         editedValues[PROPERTY_ISSUE_ASSIGNED] = issueAssignedToString(project, issue);
-                        editedValues[PROPERTY_ISSUE_CREATOR] = issue.GetRoot().GetLabel();
+                        editedValues[PROPERTY_ISSUE_CREATOR] = issue.GetCreator().GetLabel();
 
-                        if (project.HasOption(FieldIds.fieldIdArea))
-                            editedValues[PROPERTY_ISSUE_AREA] = project.GetNameAt(issue.GetCapacity());
+                        if (project.HasField(FieldIds.fieldIdArea))
+                            editedValues[PROPERTY_ISSUE_AREA] = project.GetAreaLabelByIndex(issue.GetArea());
 
-                        if (project.HasOption(FieldIds.fieldIdType))
-                            editedValues[PROPERTY_ISSUE_TYPE] = project.GetEntryValue(issue.GetMode());
+                        if (project.HasField(FieldIds.fieldIdType))
+                            editedValues[PROPERTY_ISSUE_TYPE] = project.GetIssueTypeLabelByIndex(issue.GetIssueType());
 
-                        if (project.HasOption(FieldIds.fieldIdLabels))
+                        if (project.HasField(FieldIds.fieldIdLabels))
                             editedValues[PROPERTY_ISSUE_LABEL] = issueLabelToString(project, issue);
 
-                        if (project.HasOption(FieldIds.fieldIdMilestone))
-                            editedValues[PROPERTY_ISSUE_MILESTONE] = project.GetMilestoneLabel(issue.GetAlignment());
+                        if (project.HasField(FieldIds.fieldIdMilestone))
+                            editedValues[PROPERTY_ISSUE_MILESTONE] = project.GetMilestoneLabelByIndex(issue.GetMilestone());
 
-                        if (project.HasOption(FieldIds.fieldIdDeadline))
+                        if (project.HasField(FieldIds.fieldIdDeadline))
                             editedValues[PROPERTY_ISSUE_DEADLINE] = issueDeadlineToString(project, issue);
 
-                        if (project.HasOption(FieldIds.fieldIdPriority))
-                            editedValues[PROPERTY_ISSUE_PRIORITY] = project.GetRecordName(issue.GetVersion());
+                        if (project.HasField(FieldIds.fieldIdPriority))
+                            editedValues[PROPERTY_ISSUE_PRIORITY] = project.GetIssuePriorityLabelByIndex(issue.GetPriority());
 
-                        if (project.HasOption(FieldIds.fieldIdVisibility))
-                            editedValues[PROPERTY_ISSUE_VISIBILITY] = project.GetKeyName(issue.GetChecksum());
+                        if (project.HasField(FieldIds.fieldIdVisibility))
+                            editedValues[PROPERTY_ISSUE_VISIBILITY] = project.GetIssueVisibilityLabelByIndex(issue.GetVisibility());
 
-                        if (project.HasOption(FieldIds.fieldIdApprovers))
+                        if (project.HasField(FieldIds.fieldIdApprovers))
                             editedValues[PROPERTY_ISSUE_APPROVAL] = issueApprovalToString(project, issue);
 
-                        if (project.HasOption(FieldIds.fieldIdCustomSelect1))
+                        if (project.HasField(FieldIds.fieldIdCustomSelect1))
                             editedValues[PROPERTY_ISSUE_CUSTOM_ONE] = customFieldValueToString(project, issue, FieldIds.fieldIdCustomSelect1);
 
-                        if (project.HasOption(FieldIds.fieldIdCustomSelect2))
+                        if (project.HasField(FieldIds.fieldIdCustomSelect2))
                             editedValues[PROPERTY_ISSUE_CUSTOM_TWO] = customFieldValueToString(project, issue, FieldIds.fieldIdCustomSelect2);
 
-                        if (project.HasOption(FieldIds.fieldIdCustomText1))
+                        if (project.HasField(FieldIds.fieldIdCustomText1))
                             editedValues[PROPERTY_ISSUE_CUSTOM_THREE] = customTextValueToString(project, issue, FieldIds.fieldIdCustomText1);
 
-                        if (project.HasOption(FieldIds.fieldIdCustomText2))
+                        if (project.HasField(FieldIds.fieldIdCustomText2))
                             editedValues[PROPERTY_ISSUE_CUSTOM_FOUR] = customTextValueToString(project, issue, FieldIds.fieldIdCustomText2);
 
                         isFirstIssue = false;
@@ -245,19 +245,19 @@ namespace BCF_Manager
                     }
 
                     //Nr
-                    if (!editedItems.Contains(PROPERTY_ISSUE_NR) && issue.GetCount().ToString() != editedValues[PROPERTY_ISSUE_NR])
+                    if (!editedItems.Contains(PROPERTY_ISSUE_NR) && issue.GetIndex().ToString() != editedValues[PROPERTY_ISSUE_NR])
                         editedItems.Add(PROPERTY_ISSUE_NR);
 
                     //Modification date
-                    if (!editedItems.Contains(PROPERTY_ISSUE_MODIFIED) && issue.GetOwner().Substring(0, 10) != editedValues[PROPERTY_ISSUE_MODIFIED])
+                    if (!editedItems.Contains(PROPERTY_ISSUE_MODIFIED) && issue.GetModifiedOn().Substring(0, 10) != editedValues[PROPERTY_ISSUE_MODIFIED])
                         editedItems.Add(PROPERTY_ISSUE_MODIFIED);
 
                     //Title
-                    if (!editedItems.Contains(PROPERTY_ISSUE_TITLE) && issue.GetDescription() != editedValues[PROPERTY_ISSUE_TITLE])
+                    if (!editedItems.Contains(PROPERTY_ISSUE_TITLE) && issue.GetTitle() != editedValues[PROPERTY_ISSUE_TITLE])
                         editedItems.Add(PROPERTY_ISSUE_TITLE);
 
                     //Description
-                    if (!editedItems.Contains(PROPERTY_ISSUE_DESCRIPTION) && issue.GetLabel() != editedValues[PROPERTY_ISSUE_DESCRIPTION])
+                    if (!editedItems.Contains(PROPERTY_ISSUE_DESCRIPTION) && issue.GetDescription() != editedValues[PROPERTY_ISSUE_DESCRIPTION])
                         editedItems.Add(PROPERTY_ISSUE_DESCRIPTION);
 
                     //Status
@@ -269,91 +269,91 @@ namespace BCF_Manager
                         editedItems.Add(PROPERTY_ISSUE_ASSIGNED);
 
                     //Creator
-                    if (!editedItems.Contains(PROPERTY_ISSUE_CREATOR) && issue.GetRoot().GetLabel() != editedValues[PROPERTY_ISSUE_CREATOR])
+                    if (!editedItems.Contains(PROPERTY_ISSUE_CREATOR) && issue.GetCreator().GetLabel() != editedValues[PROPERTY_ISSUE_CREATOR])
                         editedItems.Add(PROPERTY_ISSUE_CREATOR);
 
                     //Area
-                    if (project.HasOption(FieldIds.fieldIdArea))
+                    if (project.HasField(FieldIds.fieldIdArea))
                     {
-                        // The comparison runs only under the same HasOption check that created the
+                        // The comparison runs only under the same HasField check that created the
                         // key for the first issue. That check keeps the dictionary lookup from
                         // failing with KeyNotFoundException.
-                        if (!editedItems.Contains(PROPERTY_ISSUE_AREA) && project.GetNameAt(issue.GetCapacity()) != editedValues[PROPERTY_ISSUE_AREA])
+                        if (!editedItems.Contains(PROPERTY_ISSUE_AREA) && project.GetAreaLabelByIndex(issue.GetArea()) != editedValues[PROPERTY_ISSUE_AREA])
                             editedItems.Add(PROPERTY_ISSUE_AREA);
                     }
 
                     //Type
-                    if (project.HasOption(FieldIds.fieldIdType))
+                    if (project.HasField(FieldIds.fieldIdType))
                     {
-                        if (!editedItems.Contains(PROPERTY_ISSUE_TYPE) && project.GetEntryValue(issue.GetMode()) != editedValues[PROPERTY_ISSUE_TYPE])
+                        if (!editedItems.Contains(PROPERTY_ISSUE_TYPE) && project.GetIssueTypeLabelByIndex(issue.GetIssueType()) != editedValues[PROPERTY_ISSUE_TYPE])
                             editedItems.Add(PROPERTY_ISSUE_TYPE);
                     }
 
                     //Label
-                    if (project.HasOption(FieldIds.fieldIdLabels))
+                    if (project.HasField(FieldIds.fieldIdLabels))
                     {
                         if (!editedItems.Contains(PROPERTY_ISSUE_LABEL) && issueLabelToString(project, issue) != editedValues[PROPERTY_ISSUE_LABEL])
                             editedItems.Add(PROPERTY_ISSUE_LABEL);
                     }
 
                     //Milestone
-                    if (project.HasOption(FieldIds.fieldIdMilestone))
+                    if (project.HasField(FieldIds.fieldIdMilestone))
                     {
-                        if (!editedItems.Contains(PROPERTY_ISSUE_MILESTONE) && project.GetMilestoneLabel(issue.GetAlignment()) != editedValues[PROPERTY_ISSUE_MILESTONE])
+                        if (!editedItems.Contains(PROPERTY_ISSUE_MILESTONE) && project.GetMilestoneLabelByIndex(issue.GetMilestone()) != editedValues[PROPERTY_ISSUE_MILESTONE])
                             editedItems.Add(PROPERTY_ISSUE_MILESTONE);
                     }
 
                     //Deadline
-                    if (project.HasOption(FieldIds.fieldIdDeadline))
+                    if (project.HasField(FieldIds.fieldIdDeadline))
                     {
                         if (!editedItems.Contains(PROPERTY_ISSUE_DEADLINE) && issueDeadlineToString(project, issue) != editedValues[PROPERTY_ISSUE_DEADLINE])
                             editedItems.Add(PROPERTY_ISSUE_DEADLINE);
                     }
 
                     //Priority
-                    if (project.HasOption(FieldIds.fieldIdPriority))
+                    if (project.HasField(FieldIds.fieldIdPriority))
                     {
-                        if (!editedItems.Contains(PROPERTY_ISSUE_PRIORITY) && project.GetRecordName(issue.GetVersion()) != editedValues[PROPERTY_ISSUE_PRIORITY])
+                        if (!editedItems.Contains(PROPERTY_ISSUE_PRIORITY) && project.GetIssuePriorityLabelByIndex(issue.GetPriority()) != editedValues[PROPERTY_ISSUE_PRIORITY])
                             editedItems.Add(PROPERTY_ISSUE_PRIORITY);
                     }
 
                     //Visibility
-                    if (project.HasOption(FieldIds.fieldIdVisibility))
+                    if (project.HasField(FieldIds.fieldIdVisibility))
                     {
-                        if (!editedItems.Contains(PROPERTY_ISSUE_VISIBILITY) && project.GetKeyName(issue.GetChecksum()) != editedValues[PROPERTY_ISSUE_VISIBILITY])
+                        if (!editedItems.Contains(PROPERTY_ISSUE_VISIBILITY) && project.GetIssueVisibilityLabelByIndex(issue.GetVisibility()) != editedValues[PROPERTY_ISSUE_VISIBILITY])
                             editedItems.Add(PROPERTY_ISSUE_VISIBILITY);
                     }
 
                     //Approvers
-                    if (project.HasOption(FieldIds.fieldIdApprovers))
+                    if (project.HasField(FieldIds.fieldIdApprovers))
                     {
                         if (!editedItems.Contains(PROPERTY_ISSUE_APPROVAL) && issueApprovalToString(project, issue) != editedValues[PROPERTY_ISSUE_APPROVAL])
                             editedItems.Add(PROPERTY_ISSUE_APPROVAL);
                     }
 
                     //Dropdown1
-                    if (project.HasOption(FieldIds.fieldIdCustomSelect1))
+                    if (project.HasField(FieldIds.fieldIdCustomSelect1))
                     {
                         if (!editedItems.Contains(PROPERTY_ISSUE_CUSTOM_ONE) && customFieldValueToString(project, issue, FieldIds.fieldIdCustomSelect1) != editedValues[PROPERTY_ISSUE_CUSTOM_ONE])
                             editedItems.Add(PROPERTY_ISSUE_CUSTOM_ONE);
                     }
 
                     //Dropdown2
-                    if (project.HasOption(FieldIds.fieldIdCustomSelect2))
+                    if (project.HasField(FieldIds.fieldIdCustomSelect2))
                     {
                         if (!editedItems.Contains(PROPERTY_ISSUE_CUSTOM_TWO) && customFieldValueToString(project, issue, FieldIds.fieldIdCustomSelect2) != editedValues[PROPERTY_ISSUE_CUSTOM_TWO])
                             editedItems.Add(PROPERTY_ISSUE_CUSTOM_TWO);
                     }
 
                     //Text1
-                    if (project.HasOption(FieldIds.fieldIdCustomText1))
+                    if (project.HasField(FieldIds.fieldIdCustomText1))
                     {
                         if (!editedItems.Contains(PROPERTY_ISSUE_CUSTOM_THREE) && customTextValueToString(project, issue, FieldIds.fieldIdCustomText1) != editedValues[PROPERTY_ISSUE_CUSTOM_THREE])
                             editedItems.Add(PROPERTY_ISSUE_CUSTOM_THREE);
                     }
 
                     //Text2
-                    if (project.HasOption(FieldIds.fieldIdCustomText2))
+                    if (project.HasField(FieldIds.fieldIdCustomText2))
                     {
                         if (!editedItems.Contains(PROPERTY_ISSUE_CUSTOM_FOUR) && customTextValueToString(project, issue, FieldIds.fieldIdCustomText2) != editedValues[PROPERTY_ISSUE_CUSTOM_FOUR])
                             editedItems.Add(PROPERTY_ISSUE_CUSTOM_FOUR);
@@ -376,7 +376,7 @@ namespace BCF_Manager
                 // The project identity is stored only after all rows are written. ClearDetails
                 // compares against it on the next refresh to decide between blanking values and
                 // removing rows.
-                mPropertiesOfProject = project.GetAuthor();
+                mPropertiesOfProject = project.GetId();
                 RefreshColumns();
             }
             catch (Exception ex)
@@ -422,12 +422,12 @@ namespace BCF_Manager
 
             try
             {
-                // When IsEnabled is false, or when the lookup throws, the localized unassigned
+                // When HasOwner is false, or when the lookup throws, the localized unassigned
                 // text is returned. A blank label falls back to GetComment.
-                if (issue.IsEnabled())
+                if (issue.HasOwner())
                 {
                     uint userId = issue.GetOwnerIndex();
-                    var user = project.GetSubItemAt(userId);
+                    var user = project.GetUserByIndex(userId);
                     value = user.GetLabel();
                     if (string.IsNullOrWhiteSpace(value))
                     {
@@ -448,9 +448,9 @@ namespace BCF_Manager
 
             // Without items for the field, the value is empty. An ID beyond the list also yields
             // empty, through getValueOfEntityList.
-            if (project.HasOption(fieldId) && project.GetOption(fieldId).HasItems())
+            if (project.HasField(fieldId) && project.GetFieldById(fieldId).HasItems())
             {
-                value = getValueOfEntityList(project, fieldId, issue.GetSettingValue(fieldId));
+                value = getValueOfEntityList(project, fieldId, issue.GetCustomSelectFieldValueById(fieldId));
             }
 
             return value;
@@ -460,10 +460,10 @@ namespace BCF_Manager
         {
             string value = string.Empty;
 
-            if (project.HasOption(fieldId) && project.GetOption(fieldId).HasItems())
+            if (project.HasField(fieldId) && project.GetFieldById(fieldId).HasItems())
             {
                 // Disabled text settings show as empty, so they compare equal to other empty ones.
-                value = issue.IsSettingEnabled(fieldId) ? issue.GetSettingText(fieldId) : string.Empty;
+                value = issue.HasCustomTextField(fieldId) ? issue.GetCustomTextFieldValueById(fieldId) : string.Empty;
             }
 
             return value;
@@ -473,12 +473,12 @@ namespace BCF_Manager
         {
             string value = string.Empty;
 
-            if (project.HasOption(FieldIds.fieldIdLabels))
+            if (project.HasField(FieldIds.fieldIdLabels))
             {
-                // GetRevision gives the number of entries. Each entry is resolved to its name and
+                // GetNumberOfLabels gives the number of entries. Each entry is resolved to its name and
                 // the names are joined with ", ". A count of zero yields an empty string.
-                value = string.Join(SEPARATOR_GENERAL, Enumerable.Range(0, (int)issue.GetRevision())
-                    .Select(c => project.GetEntryName(issue.GetValueAt((uint)c))));
+                value = string.Join(SEPARATOR_GENERAL, Enumerable.Range(0, (int)issue.GetNumberOfLabels())
+                    .Select(c => project.GetIssueLabelLabelByIndex(issue.GetLabelByIndex((uint)c))));
             }
 
             return value;
@@ -488,11 +488,11 @@ namespace BCF_Manager
         {
             string value = string.Empty;
 
-            if (project.HasOption(FieldIds.fieldIdApprovers))
+            if (project.HasField(FieldIds.fieldIdApprovers))
             {
-                // GetHash gives the number of approvers. A count of zero yields an empty string.
-                value = string.Join(SEPARATOR_GENERAL, Enumerable.Range(0, (int)issue.GetHash())
-                    .Select(c => issue.GetSpan((uint)c).m_pUser.GetLabel()));
+                // GetNumberOfApprovers gives the number of approvers. A count of zero yields an empty string.
+                value = string.Join(SEPARATOR_GENERAL, Enumerable.Range(0, (int)issue.GetNumberOfApprovers())
+                    .Select(c => issue.GetApproverByIndex((uint)c).m_pUser.GetLabel()));
             }
 
             return value;
@@ -502,18 +502,18 @@ namespace BCF_Manager
         {
             string value = string.Empty;
 
-            // A depth of zero means no deadline, and the field shows empty. Otherwise the first 10
-            // characters of GetAuthor are shown.
-            if (issue.GetDepth() == 0)
+            // An epoch deadline of zero means no deadline, and the field shows empty. Otherwise the first 10
+            // characters of GetDeadline are shown.
+            if (issue.GetEpochDeadline() == 0)
                 return value;
 
-            return issue.GetAuthor().Substring(0, 10);
+            return issue.GetDeadline().Substring(0, 10);
         }
 
         private IDictionary<uint, string> getModelViewNames(BcfProject project, FieldIds column)
         {
             var result = new Dictionary<uint, string>();
-            var setOfViews = project.GetOption(column);
+            var setOfViews = project.GetFieldById(column);
             // Entries are keyed by their position in the option list. The uint ID from the issue
             // is treated as that index.
             for (uint nCount = 0; nCount < setOfViews.GetLength(); nCount++)
@@ -638,9 +638,9 @@ namespace BCF_Manager
         private void ClearDetails()
         {
             var issue = mIssues != null && mIssues.Count > 0 ? mIssues[0] : null;
-            var newPropertyOfProject = issue != null ? issue.GetCursor().GetAuthor() : string.Empty;
+            var newPropertyOfProject = issue != null ? issue.GetProject().GetId() : string.Empty;
 
-            // Rows are kept only when the project identity from GetAuthor matches the one stored
+            // Rows are kept only when the project identity from GetId matches the one stored
             // after the last successful ShowDetails. The values are blanked and the property names
             // stay in place, so AddOrUpdateRow can refill them. A different project, or no issues
             // at all, clears every row, because its enabled fields may differ.

@@ -49,16 +49,16 @@ namespace BCF_Manager
                     lblIssueTitle.Text = PRIVIVEX.Localization.GetText(AppSettings.GUI_LBL_NO_ISSUE_SELECTED);
                     return;
                 case 1:
-                    var number = issues[0].GetCount();
-                    // int.MaxValue from GetCount means the issue has no number, so only its
+                    var number = issues[0].GetIndex();
+                    // int.MaxValue from GetIndex means the issue has no number, so only its
                     // description is formatted.
                     if (number == int.MaxValue)
                     {
-                        lblIssueTitle.Text = string.Format(ResourceLookup.ResourceLookup.GetString(38308), issues[0].GetDescription());
+                        lblIssueTitle.Text = string.Format(ResourceLookup.ResourceLookup.GetString(38308), issues[0].GetTitle());
                         return;
                     }
 
-                    lblIssueTitle.Text = string.Format(ResourceLookup.ResourceLookup.GetString(38318), number, issues[0].GetDescription());
+                    lblIssueTitle.Text = string.Format(ResourceLookup.ResourceLookup.GetString(38318), number, issues[0].GetTitle());
                     return;
                 default:
                     // Several issues show only the count, e.g. 3 selected gives the multi-issue

@@ -251,7 +251,7 @@ namespace BCF_Manager
 				lblDescriptionText.Text = string.Empty;
 				return;
 			}
-			lblDescriptionText.Text = mIssue.GetLabel();
+			lblDescriptionText.Text = mIssue.GetDescription();
 			Graphics graphics = lblDescriptionText.CreateGraphics();
 			try
 			{
@@ -275,11 +275,11 @@ namespace BCF_Manager
 			// Any failure while reading or decoding the snapshot is swallowed, and the flag then
 			// stays true. The placeholder therefore stays in place instead of the exception
 			// reaching the caller.
-			if (mIssue.IsEmpty())
+			if (mIssue.HasDefaultSnapShot())
 			{
 				try
 				{
-					NativeStream stream = mIssue.GetList();
+					NativeStream stream = mIssue.GetDefaultSnapShot();
 					if (stream != null)
 					{
 						if (stream.IsAtEnd())

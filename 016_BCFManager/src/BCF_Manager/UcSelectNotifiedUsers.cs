@@ -194,13 +194,13 @@ namespace BCF_Manager
 
             // All issues are assumed to share the project of the first issue; the user list and
             // the sort keys come only from this project.
-            var project = Issues[0].GetCursor();
+            var project = Issues[0].GetProject();
 
             // Collect the users notified about the first issue
             ICollection<string> notifiedUsers = new HashSet<string>(StringComparer.CurrentCultureIgnoreCase);
-            for (uint i = 0; i < Issues[0].GetExtra(); i++)
+            for (uint i = 0; i < Issues[0].GetNumberOfNotifiedUsers(); i++)
             {
-                notifiedUsers.Add(Issues[0].GetChild(i).GetVersion());
+                notifiedUsers.Add(Issues[0].GetNotifiedUserByIndex(i).GetVersion());
             }
 
             // Check whether all other issues notify the same users
@@ -212,7 +212,7 @@ namespace BCF_Manager
                     // holds distinct identifiers. With duplicate identifiers on the first issue
                     // its set is smaller than its child count, so an issue with the same children
                     // is still reported as various.
-                    if (Issues[r].GetExtra() != notifiedUsers.Count)
+                    if (Issues[r].GetNumberOfNotifiedUsers() != notifiedUsers.Count)
                     {
                         mSelectionVarious = true;
                         break;
@@ -221,9 +221,9 @@ namespace BCF_Manager
                     // The loop stops at the first identifier not found. The flag persists across
                     // issues, so once set, the remaining issues only hit the count check or skip
                     // this loop.
-                    for (uint v = 0; v < Issues[r].GetExtra() && !mSelectionVarious; v++)
+                    for (uint v = 0; v < Issues[r].GetNumberOfNotifiedUsers() && !mSelectionVarious; v++)
                     {
-                        mSelectionVarious = !notifiedUsers.Contains(Issues[r].GetChild(v).GetVersion());
+                        mSelectionVarious = !notifiedUsers.Contains(Issues[r].GetNotifiedUserByIndex(v).GetVersion());
                     }
                 }
 
@@ -238,16 +238,16 @@ namespace BCF_Manager
 
             // Collect all users who may be notified about every issue
             IDictionary<string, NotifiableUserItem> itemsNotifiableUsers = new Dictionary<string, NotifiableUserItem>(StringComparer.CurrentCultureIgnoreCase);
-            for (uint x = 0; x < project.GetSubCount(); x++)
+            for (uint x = 0; x < project.GetNumberOfUsers(); x++)
             {
-                var user = project.GetSubItemAt(x);
+                var user = project.GetUserByIndex(x);
                 // A user is listed only if IsArchived returns true, both the create and the remove
                 // notified-user flags are set, and every issue contains that user; failing any
                 // check skips the user.
                 if (!user.IsArchived()
                     || !user.CheckFlag(Filters.IssueOperation.operationIssueCreateNotifiedUser)
                     || !user.CheckFlag(Filters.IssueOperation.operationIssueRemoveNotifiedUser)
-                    || !Issues.All(i => i != null && i.Contains(user)))
+                    || !Issues.All(i => i != null && i.CanUserAccessThisIssue(user)))
                 {
                     continue;
                 }

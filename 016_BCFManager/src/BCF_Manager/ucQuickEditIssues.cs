@@ -294,16 +294,16 @@ namespace BCF_Manager
             var firstStatus = issues[0].GetStatus();
             // The three flags say whether every issue not yet in status 0, 1 or 2 allows the
             // change to it. When all issues share one status, only the flags of the other two are read.
-            var canChange = issues.Where(y => y.GetStatus() != 0u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 0u));
-            var canChange1 = issues.Where(y => y.GetStatus() != 1u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 1u));
-            var canChange2 = issues.Where(y => y.GetStatus() != 2u).All(y => y.SetAccessLevel(IssueOperation.operationIssueChangeStatus, 2u));
+            var canChange = issues.Where(y => y.GetStatus() != 0u).All(y => y.IsOperationAllowed(IssueOperation.operationIssueChangeStatus, 0u));
+            var canChange1 = issues.Where(y => y.GetStatus() != 1u).All(y => y.IsOperationAllowed(IssueOperation.operationIssueChangeStatus, 1u));
+            var canChange2 = issues.Where(y => y.GetStatus() != 2u).All(y => y.IsOperationAllowed(IssueOperation.operationIssueChangeStatus, 2u));
 
             // The buttons depend on the status only when every issue shares the first issue's
             // status. The values 0, 1 and 2 mean active, resolved and closed, as the case comments
             // say.
             if (issues.All(y => y.GetStatus() == firstStatus))
             {
-                var canApproveOrDisapprove = issues.All(j => j.HasAccess(IssueOperation.operationIssueActionApprove) || j.HasAccess(IssueOperation.operationIssueActionDisapprove));
+                var canApproveOrDisapprove = issues.All(j => j.IsOperationAllowed(IssueOperation.operationIssueActionApprove) || j.IsOperationAllowed(IssueOperation.operationIssueActionDisapprove));
                 var statusActive = firstStatus == 0u ? Localization.GetText(AppSettings.STATUS_ACTIVE) : (firstStatus == 1u ? Localization.GetText(AppSettings.STATUS_RESOLVED) : Localization.GetText(AppSettings.STATUS_CLOSED));
                 this.lblIssueStatus.Text = string.Format(ResourceLookup.ResourceLookup.GetString(37854), Localization.GetText(AppSettings.GUI_COLUMN_STATUS), statusActive);
 
@@ -428,7 +428,7 @@ namespace BCF_Manager
                     // disabled issues counts as various owners, and a selection of only disabled
                     // issues selects the unassigned entry, since that entry also has index
                     // uint.MaxValue.
-                    var allOwnerIndices = issues.Select(x => x.IsEnabled() ? x.GetOwnerIndex() : RANDOM_VALUE_UNIQUE_COMBINATION);
+                    var allOwnerIndices = issues.Select(x => x.HasOwner() ? x.GetOwnerIndex() : RANDOM_VALUE_UNIQUE_COMBINATION);
                     if (allOwnerIndices.Distinct().Count() == 1)
                     {
                         ownerIndex = allOwnerIndices.First();
@@ -438,13 +438,13 @@ namespace BCF_Manager
                         showVariousEditedText = true;
                     }
                 }
-                var users = issues[0].GetCursor();
+                var users = issues[0].GetProject();
                 IList<AssignableUser> userList = new List<AssignableUser>();
-                for (uint index = 0; index < users.GetSubCount(); index++)
+                for (uint index = 0; index < users.GetNumberOfUsers(); index++)
                 {
-                    var userI = users.GetSubItemAt(index);
+                    var userI = users.GetUserByIndex(index);
                     // Only the shared owner and users reporting IsReadOnly() are listed. The user
-                    // list is read from the first issue's cursor, so all selected issues are taken
+                    // list is read from the first issue's project, so all selected issues are taken
                     // to share it.
                     if (index == ownerIndex || userI.IsReadOnly())
                     {

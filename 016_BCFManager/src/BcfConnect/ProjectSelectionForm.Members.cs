@@ -35,9 +35,9 @@ namespace BcfConnect
 
         internal static object ReadValue(object project) => ((BcfProject)project).GetTitle();
 
-        internal static object GetDataSource(object project) => ((BcfProject)project).GetAuthor();
+        internal static object GetDataSource(object project) => ((BcfProject)project).GetId();
 
-        internal static bool HasPermission(object project, Filters.IssueOperation operation) => ((BcfProject)project).HasFlag(operation);
+        internal static bool HasPermission(object project, Filters.IssueOperation operation) => ((BcfProject)project).IsOperationAllowed(operation);
 
         internal static object FindValue(object project, object userEmail) => AppSettings.FindItemName(project, userEmail);
 

@@ -237,9 +237,9 @@ namespace BcfExport {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetModelData(object c) { return ((Messaging.Session)c).GetNextStatement(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static uint GetRecordCount(object c) { return ((DataAccess.BcfProject)c).GetKeyBaseSize(); }
+		internal static uint GetRecordCount(object c) { return ((DataAccess.BcfProject)c).GetNumberOfProjectionTypes(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetRecordAt(object c, uint e) { return ((DataAccess.BcfProject)c).GetKeyLabel(e); }
+		internal static object GetRecordAt(object c, uint e) { return ((DataAccess.BcfProject)c).GetProjectionTypeLabelByIndex(e); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object LookupString(int c) { return global::ResourceLookup.ResourceLookup.GetString(c); }
 		[MethodImpl(MethodImplOptions.NoInlining)]

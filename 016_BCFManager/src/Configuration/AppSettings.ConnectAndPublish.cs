@@ -126,13 +126,13 @@ namespace Configuration
             bool connectionError = false;
             // An unsaved issue has no usable server place, so its message code is never read and
             // it goes to the general error.
-            if (!((NativeObject)issue).IsSaved())
+            if (!((NativeObject)issue).HasActiveError())
             {
                 generalError = true;
             }
             else
             {
-                switch (((NativeObject)issue).GetPlace().GetTarget())
+                switch (((NativeObject)issue).GetActiveError().GetTarget())
                 {
                     case PublishMessageCode.messageCodeAccessDenied:
                         ShowMessageIf(
@@ -184,9 +184,9 @@ namespace Configuration
                     case PublishMessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldLabels:
                         // Keyed by title, so a second issue with the same title keeps the first
                         // entry rather than throwing on Add.
-                        if (!failedIssues.ContainsKey(((NativeObject)issue).GetTitle()))
+                        if (!failedIssues.ContainsKey(((NativeObject)issue).GetGuid()))
                         {
-                            failedIssues.Add(((NativeObject)issue).GetTitle(), (NativeObject)issue);
+                            failedIssues.Add(((NativeObject)issue).GetGuid(), (NativeObject)issue);
                         }
                         modifiedError = true;
                         break;
@@ -251,11 +251,11 @@ namespace Configuration
 
             // The project-level code is only consulted for a valid project. An invalid project
             // skips straight to the per-issue scan.
-            if (((BcfProject)project).IsValid())
+            if (((BcfProject)project).HasActiveError())
             {
                 // Each of these refusals stops before the scan, so failedIssues keeps whatever the
                 // caller passed in.
-                PublishMessageCode projectCode = ((BcfProject)project).GetViewpoint().GetTarget();
+                PublishMessageCode projectCode = ((BcfProject)project).GetActiveError().GetTarget();
                 if (projectCode == PublishMessageCode.messageCodeAccessDenied)
                 {
                     MessageBox.Show(
@@ -301,16 +301,16 @@ namespace Configuration
             NativeObject issue = null;
             // The count is re-read on every pass and the index is unsigned, so an empty project
             // runs no iterations.
-            for (uint index = 0u; index < ((BcfProject)project).GetIssueCount(); ++index)
+            for (uint index = 0u; index < ((BcfProject)project).GetNumberOfIssues(); ++index)
             {
-                issue = ((BcfProject)project).GetItemAt(index);
-                if (issue.IsVisible())
+                issue = ((BcfProject)project).GetIssueByIndex(index);
+                if (issue.IsIncludedInPublish())
                 {
                     // A sorted visible issue counts as failed whatever its code. Only the reason
                     // decides which message is shown later.
-                    if (issue.IsSorted())
+                    if (issue.HasChanges())
                     {
-                        if (!issue.IsSaved())
+                        if (!issue.HasActiveError())
                         {
                             connectionError = true;
                         }
@@ -319,7 +319,7 @@ namespace Configuration
                             // Unlike ShowPublishFailure, edit-right revoked is listed here as an
                             // issue-level failure. Any code not listed, including the
                             // mandatory-field codes handled there, counts as a connection error.
-                            switch (issue.GetPlace().GetTarget())
+                            switch (issue.GetActiveError().GetTarget())
                             {
                                 case PublishMessageCode.messageCodePublishFailedModified:
                                 case PublishMessageCode.messageCodePublishFailedEditRightRevoked:
@@ -341,8 +341,8 @@ namespace Configuration
                                 case (PublishMessageCode)36:
                                     // Keyed by title, so a second failed issue with the same
                                     // title keeps the first entry rather than throwing on Add.
-                                    if (!failedIssues.ContainsKey(issue.GetTitle()))
-                                        failedIssues.Add(issue.GetTitle(), issue);
+                                    if (!failedIssues.ContainsKey(issue.GetGuid()))
+                                        failedIssues.Add(issue.GetGuid(), issue);
                                     break;
                                 default:
                                     connectionError = true;
@@ -354,7 +354,7 @@ namespace Configuration
                     else
                     {
                         // Visible issues that are not sorted are unlocked as they are passed.
-                        issue.SetLocked(false);
+                        issue.IncludeInPublish(false);
                     }
                 }
             }
@@ -431,7 +431,7 @@ namespace Configuration
             bool flag = true;
             try
             {
-                ((NativeObject)issue).Open();
+                ((NativeObject)issue).OverwriteServerChanges();
             }
             catch (Exception ex)
             {

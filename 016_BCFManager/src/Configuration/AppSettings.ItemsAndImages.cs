@@ -29,17 +29,17 @@ namespace Configuration
 			{
 				NativeObject nativeObject = (NativeObject)item;
 				nativeObject.Close();
-				if (!nativeObject.IsSaved())
+				if (!nativeObject.HasActiveError())
 				{
-					nativeObject.SetLocked(false);
-					if (openItems.ContainsKey(nativeObject.GetTitle()))
+					nativeObject.IncludeInPublish(false);
+					if (openItems.ContainsKey(nativeObject.GetGuid()))
 					{
-						openItems.Remove(nativeObject.GetTitle());
+						openItems.Remove(nativeObject.GetGuid());
 					}
 				}
 				else
 				{
-					bool flag2 = nativeObject.IsTagged();
+					bool flag2 = nativeObject.IsDeleted();
 					if (!flag2)
 					{
 						// Reports the failure here; the record stays in openItems.
@@ -104,9 +104,9 @@ namespace Configuration
 			Dictionary<uint, string> result = new Dictionary<uint, string>();
 			if (project != null)
 			{
-				for (uint num = ((BcfProject)project).GetSubCount(), num2 = 0u; num2 < num; num2++)
+				for (uint num = ((BcfProject)project).GetNumberOfUsers(), num2 = 0u; num2 < num; num2++)
 				{
-					result[num2] = ((BcfProject)project).GetSubItemAt(num2).GetComment();
+					result[num2] = ((BcfProject)project).GetUserByIndex(num2).GetComment();
 				}
 			}
 			return result;

@@ -81,9 +81,9 @@ namespace Configuration
 
         internal static void ReloadIssue(object issue) => ((NativeObject)issue).Refresh();
 
-        internal static bool HasIssueError(object issue) => ((NativeObject)issue).IsSaved();
+        internal static bool HasIssueError(object issue) => ((NativeObject)issue).HasActiveError();
 
-        internal static void UpdateIssueState(object issue, bool includeInPublish) => ((NativeObject)issue).SetLocked(includeInPublish);
+        internal static void UpdateIssueState(object issue, bool includeInPublish) => ((NativeObject)issue).IncludeInPublish(includeInPublish);
 
         #endregion
 

@@ -19,11 +19,11 @@ namespace Configuration {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool ContainsEntry(object c, Filters.IssueOperation e) {
-            return ((BCF_Manager.IssueModels.NativeObject)c).HasAccess(e);
+            return ((BCF_Manager.IssueModels.NativeObject)c).IsOperationAllowed(e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static Approval.ApprovalStatus GetStateSnapshot(object c) {
-            return ((BCF_Manager.IssueModels.NativeObject)c).GetResult();
+            return ((BCF_Manager.IssueModels.NativeObject)c).GetApprovalStatus();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetLanguageName(object c) {
@@ -39,11 +39,11 @@ namespace Configuration {
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static uint GetValueAt(object c, uint e) {
-            return ((BCF_Manager.IssueModels.NativeObject)c).GetSerialAt(e);
+            return ((BCF_Manager.IssueModels.NativeObject)c).GetFavoritesSetByIndex(e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static uint GetLength(object c) {
-            return ((BCF_Manager.IssueModels.NativeObject)c).GetSerial();
+            return ((BCF_Manager.IssueModels.NativeObject)c).GetNumberOfFavoritesSets();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool IsBlank(object c) {

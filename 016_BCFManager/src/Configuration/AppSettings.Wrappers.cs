@@ -296,10 +296,10 @@ namespace Configuration
         internal static void ExecuteWorker(object target) => ((NativeObject)target).Unload();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsWorkerReady(object target) => ((NativeObject)target).IsSaved();
+        internal static bool IsWorkerReady(object target) => ((NativeObject)target).HasActiveError();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetWorkerFlag(object target, bool locked) => ((NativeObject)target).SetLocked(locked);
+        internal static void SetWorkerFlag(object target, bool locked) => ((NativeObject)target).IncludeInPublish(locked);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetExceptionMessage(object exception) => ((Exception)exception).Message;
@@ -325,10 +325,10 @@ namespace Configuration
         /// is valid.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static uint GetResourceCount(object project) => ((BcfProject)project).GetSubCount();
+        internal static uint GetResourceCount(object project) => ((BcfProject)project).GetNumberOfUsers();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceAt(object project, uint index) => ((BcfProject)project).GetSubItemAt(index);
+        internal static object GetResourceAt(object project, uint index) => ((BcfProject)project).GetUserByIndex(index);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool HasNextFrame(object descriptor) => ((NativeDescriptor)descriptor).IsReadOnly();
@@ -440,10 +440,10 @@ namespace Configuration
         internal static object ConcatStrings(object parts) => string.Concat((string[])parts);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceName(object project, uint index) => ((BcfProject)project).GetEntryValue(index);
+        internal static object GetResourceName(object project, uint index) => ((BcfProject)project).GetIssueTypeLabelByIndex(index);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceType(object project, uint index) => ((BcfProject)project).GetRecordName(index);
+        internal static object GetResourceType(object project, uint index) => ((BcfProject)project).GetIssuePriorityLabelByIndex(index);
 
         /// <summary>
         /// A placeholder beyond the supplied arguments, such as "{2}" here, throws FormatException.
@@ -456,19 +456,19 @@ namespace Configuration
         internal static bool IsValidState(object value) => IsBlankValue(value);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceData(object project, uint index) => ((BcfProject)project).GetRecordName(index);
+        internal static object GetResourceData(object project, uint index) => ((BcfProject)project).GetIssuePriorityLabelByIndex(index);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceStream(object project, uint index) => ((BcfProject)project).GetNameAt(index);
+        internal static object GetResourceStream(object project, uint index) => ((BcfProject)project).GetAreaLabelByIndex(index);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceSize(object project, uint index) => ((BcfProject)project).GetEntryName(index);
+        internal static object GetResourceSize(object project, uint index) => ((BcfProject)project).GetIssueLabelLabelByIndex(index);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object FormatTextWithArg(object format, object arg0) => string.Format((string)format, arg0);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ResizeImage(object project, FieldIds field) => ((BcfProject)project).GetOption(field);
+        internal static object ResizeImage(object project, FieldIds field) => ((BcfProject)project).GetFieldById(field);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetShapeSource(object collection) => ((NativeCollectionBase)collection).GetName();

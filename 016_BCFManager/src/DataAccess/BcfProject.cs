@@ -61,7 +61,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
 		}
 	}
 
-        public uint GetIssueCount() {
+        public uint GetNumberOfIssues() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssues(swigCPtr);
         }
 
@@ -70,7 +70,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Because the wrapper is created with ownership false, its lifetime depends on this
         /// project and it must not be used after the project is disposed.
         /// </summary>
-        public BCF_Manager.IssueModels.NativeObject GetItemAt(uint index) {
+        public BCF_Manager.IssueModels.NativeObject GetIssueByIndex(uint index) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueByIndex(swigCPtr, index);
           // The wrapper is built before the pending-exception check. When a native error is
           // pending, that wrapper is discarded and the exception is thrown instead.
@@ -81,14 +81,14 @@ internal class BcfProject : Native.Sessions.NativeSession {
         return ret;
         }
 
-        public uint GetSubCount() {
+        public uint GetNumberOfUsers() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfUsers(swigCPtr);
         }
 
         /// <summary>
         /// The user wrapper is non-owning, as for issues. A zero pointer becomes null.
         /// </summary>
-        public Interop.Descriptors.NativeDescriptor GetSubItemAt(uint index) {
+        public Interop.Descriptors.NativeDescriptor GetUserByIndex(uint index) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetUserByIndex(swigCPtr, index);
           Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
@@ -107,15 +107,15 @@ internal class BcfProject : Native.Sessions.NativeSession {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDescription(swigCPtr);
         }
 
-        public string GetAuthor() {
+        public string GetId() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetId(swigCPtr);
         }
 
-        public string GetStatus() {
+        public string GetStartDate() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetStartDate(swigCPtr);
         }
 
-        public string GetLabel() {
+        public string GetEndDate() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetEndDate(swigCPtr);
         }
 
@@ -123,7 +123,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// This is the synchronous native reload, so errors are checked right away. The async
         /// variant below has no check.
         /// </summary>
-        public void Refresh() {
+        public void Reload() {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Reload(swigCPtr);
         if (HasPendingException()) throw GetPendingException();
         }
@@ -132,45 +132,45 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// This starts the native ReloadAsync and returns without checking for errors. Any failure
         /// shows up on a later checked call.
         /// </summary>
-        public void Commit() {
+        public void ReloadAsync() {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_ReloadAsync(swigCPtr);
         }
 
         /// <summary>
-        /// Reports whether the native reload started by Commit is still running.
+        /// Reports whether the native reload started by ReloadAsync is still running.
         /// </summary>
-        public bool IsReadOnly() {
+        public bool IsReloadActive() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsReloadActive(swigCPtr);
         }
 
         /// <summary>
         /// Blocks until the native reload finishes.
         /// </summary>
-        public void Lock() {
+        public void WaitForReloadToFinish() {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_WaitForReloadToFinish(swigCPtr);
         }
 
         /// <summary>
         /// This is the synchronous native Refresh, with errors checked on return.
         /// </summary>
-        public void Unlock() {
+        public void Refresh() {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Refresh(swigCPtr);
         if (HasPendingException()) throw GetPendingException();
         }
 
         /// <summary>
-        /// This starts the native RefreshAsync without an error check, paired with IsLocked and
-        /// Flush below.
+        /// This starts the native RefreshAsync without an error check, paired with IsRefreshActive and
+        /// WaitForRefreshToFinish below.
         /// </summary>
-        public void Release() {
+        public void RefreshAsync() {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_RefreshAsync(swigCPtr);
         }
 
-        public bool IsLocked() {
+        public bool IsRefreshActive() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsRefreshActive(swigCPtr);
         }
 
-        public void Flush() {
+        public void WaitForRefreshToFinish() {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_WaitForRefreshToFinish(swigCPtr);
         }
 
@@ -178,7 +178,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// This calls the native Publish and returns its result. A pending native error is thrown
         /// instead of returning that result.
         /// </summary>
-        public bool HasChanges() {
+        public bool Publish() {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_Publish(swigCPtr);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -188,7 +188,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Calls the native CreateIssue. The returned wrapper is non-owning, so the project keeps
         /// the new issue's memory.
         /// </summary>
-        public BCF_Manager.IssueModels.NativeObject GetParent() {
+        public BCF_Manager.IssueModels.NativeObject CreateIssue() {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_CreateIssue(swigCPtr);
           BCF_Manager.IssueModels.NativeObject ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new BCF_Manager.IssueModels.NativeObject(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
@@ -197,9 +197,9 @@ internal class BcfProject : Native.Sessions.NativeSession {
 
         /// <summary>
         /// Asks the native side whether the issue at this index may be removed. Check this before
-        /// calling RemoveItem.
+        /// calling RemoveIssueByIndex.
         /// </summary>
-        public bool HasItem(uint index) {
+        public bool CanRemoveIssueByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_CanRemoveIssueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -209,7 +209,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Removal shifts the native issue list, so indexes taken before this call may no longer
         /// point to the same issue.
         /// </summary>
-        public void RemoveItem(uint index) {
+        public void RemoveIssueByIndex(uint index) {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_RemoveIssueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         }
@@ -218,7 +218,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// The enum is passed to native code as its int value. Its numbering must therefore match
         /// the native operation codes.
         /// </summary>
-        public bool HasFlag(Filters.IssueOperation option) {
+        public bool IsOperationAllowed(Filters.IssueOperation option) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsOperationAllowed(swigCPtr, (int)option);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -228,30 +228,30 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Unlike the other returned wrappers, this one is created with ownership true. It frees
         /// its native object itself, and the caller should dispose it.
         /// </summary>
-        public BcfLocation GetLocation() {
+        public BcfLocation GetProgress() {
           return new BcfLocation(JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProgress(swigCPtr), true);
         }
 
         /// <summary>
         /// Returns the number of areas, the index bound for the area accessors below.
         /// </summary>
-        public uint GetIndex() {
+        public uint GetNumberOfAreas() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfAreas(swigCPtr);
         }
 
-        public string GetNameAt(uint index) {
+        public string GetAreaLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAreaLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsAssigned(uint index) {
+        public bool GetAreaActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAreaActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsVisible(uint index) {
+        public bool HasAreaResponsibleUserByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasAreaResponsibleUserByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -261,7 +261,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Returns a non-owning user wrapper for the area at this index, or null when the native
         /// side has none for that area.
         /// </summary>
-        public Interop.Descriptors.NativeDescriptor GetLinkAt(uint index) {
+        public Interop.Descriptors.NativeDescriptor GetAreaResponsibleUserByIndex(uint index) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAreaResponsibleUserByIndex(swigCPtr, index);
           Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
@@ -271,29 +271,29 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// <summary>
         /// Returns the number of milestones, the index bound for the milestone accessors below.
         /// </summary>
-        public uint GetOffset() {
+        public uint GetNumberOfMilestones() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfMilestones(swigCPtr);
         }
 
-        public uint GetValueAt(uint index) {
+        public uint GetMilestoneValueByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneValueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public string GetMilestoneLabel(uint index) {
+        public string GetMilestoneLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsEnabled(uint index) {
+        public bool GetMilestoneActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public string GetMilestoneDeadline(uint index) {
+        public string GetMilestoneDeadlineByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMilestoneDeadlineByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -302,7 +302,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// <summary>
         /// Returns the native epoch-based deadline for the milestone, as an unsigned integer.
         /// </summary>
-        public uint GetSlot(uint index) {
+        public uint GetEpochMilestoneDeadlineByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetEpochMilestoneDeadlineByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -312,7 +312,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Calls the native AddMilestone with a value and a label, and returns the native result as
         /// a uint.
         /// </summary>
-        public uint FindIndex(uint index, string s) {
+        public uint AddMilestone(uint index, string s) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddMilestone(swigCPtr, index, s);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -339,24 +339,24 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// <summary>
         /// Calls the native GetAuthor and returns a non-owning user wrapper, or null.
         /// </summary>
-        public Interop.Descriptors.NativeDescriptor GetFirstChild() {
+        public Interop.Descriptors.NativeDescriptor GetAuthor() {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAuthor(swigCPtr);
           Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetFlags() {
+        public uint GetAuthorIndex() {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetAuthorIndex(swigCPtr);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsEmpty() {
+        public bool HasResponsibleUser() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasResponsibleUser(swigCPtr);
         }
 
-        public Interop.Descriptors.NativeDescriptor GetLastChild() {
+        public Interop.Descriptors.NativeDescriptor GetResponsibleUser() {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetResponsibleUser(swigCPtr);
           Interop.Descriptors.NativeDescriptor ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
@@ -367,7 +367,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// The four strings are passed in this order to the native SetActiveUser. The parameter
         /// names do not change that mapping, so the argument order is what matters.
         /// </summary>
-        public void SetHeader(string filename, string date, string author, string application) {
+        public void SetActiveUser(string filename, string date, string author, string application) {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_SetActiveUser(swigCPtr, filename, date, author, application);
         if (HasPendingException()) throw GetPendingException();
         }
@@ -375,12 +375,12 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// <summary>
         /// The five strings are passed in this order to the native AddUser.
         /// </summary>
-        public void SetDetails(string filename, string date, string author, string application, string version) {
+        public void AddUser(string filename, string date, string author, string application, string version) {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddUser(swigCPtr, filename, date, author, application, version);
         if (HasPendingException()) throw GetPendingException();
         }
 
-        public uint FindName(string author) {
+        public uint GetUserIndexByGuid(string author) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetUserIndexByGuid(swigCPtr, author);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -389,7 +389,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// <summary>
         /// Returns the result of the native HasActiveError, without the pending-exception check.
         /// </summary>
-        public bool IsValid() {
+        public bool HasActiveError() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasActiveError(swigCPtr);
         }
 
@@ -397,16 +397,16 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Calls the native GetActiveError and returns a non-owning wrapper, or null. No
         /// pending-exception check follows this call.
         /// </summary>
-        public NativeCore.BcfViewpoint GetViewpoint() {
+        public NativeCore.BcfViewpoint GetActiveError() {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetActiveError(swigCPtr);
           return (IsNull(cPtr, IntPtr.Zero)) ? null : new NativeCore.BcfViewpoint(cPtr, false);
         }
 
-        public uint GetMessageCount() {
+        public uint GetNumberOfMessages() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfMessages(swigCPtr);
         }
 
-        public NativeCore.BcfViewpoint GetViewpointAt(uint index) {
+        public NativeCore.BcfViewpoint GetMessageByIndex(uint index) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetMessageByIndex(swigCPtr, index);
           NativeCore.BcfViewpoint ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new NativeCore.BcfViewpoint(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
@@ -418,29 +418,29 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// lookup by string or value, add, and default index. Priorities, labels, types,
         /// visibilities, projection types and favourite sets follow with the same shape.
         /// </summary>
-        public uint GetCommentCount() {
+        public uint GetNumberOfIssueStatuses() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueStatuses(swigCPtr);
         }
 
-        public string GetCommentText(uint index) {
+        public string GetIssueStatusLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetCommentDate(uint index) {
+        public uint GetIssueStatusValueByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusValueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsCommentOpen(uint index) {
+        public bool GetIssueStatusActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint FindComment(string uuid) {
+        public uint GetIssueStatusIndex(string uuid) {
           // The __SWIG_0 and __SWIG_1 entry points are the native overloads for lookup by string
           // and lookup by value.
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusIndex__SWIG_0(swigCPtr, uuid);
@@ -448,7 +448,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         return ret;
         }
 
-        public uint GetIssueStatusIndexByValue(uint index) {
+        public uint GetIssueStatusIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueStatusIndex__SWIG_1(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -458,21 +458,21 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Calls the native AddIssueStatus with value, label and the bool flag, and returns the
         /// native result as a uint.
         /// </summary>
-        public uint AddRecord(uint index, string key, bool add) {
+        public uint AddIssueStatus(uint index, string key, bool add) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueStatus(swigCPtr, index, key, add);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetRecordCount() {
+        public uint GetDefaultIssueStatusIndex() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssueStatusIndex(swigCPtr);
         }
 
-        public uint GetRevision() {
+        public uint GetNumberOfIssuePriorities() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssuePriorities(swigCPtr);
         }
 
-        public string GetRecordName(uint index) {
+        public string GetIssuePriorityLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -482,255 +482,255 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// This is the only by-index priority accessor without an error check. A failure here stays
         /// parked until a later checked call.
         /// </summary>
-        public uint GetRecordSize(uint value) {
+        public uint GetIssuePriorityValueByIndex(uint value) {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityValueByIndex(swigCPtr, value);
         }
 
-        public bool IsIssuePriorityActive(uint index) {
+        public bool GetIssuePriorityActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint FindRecord(string key) {
+        public uint GetIssuePriorityIndex(string key) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityIndex__SWIG_0(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetRecordOffset(uint index) {
+        public uint GetIssuePriorityIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssuePriorityIndex__SWIG_1(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint UpdateRecord(uint index, string s, bool add) {
+        public uint AddIssuePriority(uint index, string s, bool add) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssuePriority(swigCPtr, index, s, add);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetTotalSize() {
+        public uint GetDefaultIssuePriorityIndex() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssuePriorityIndex(swigCPtr);
         }
 
-        public uint GetCapacity() {
+        public uint GetNumberOfIssueLabels() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueLabels(swigCPtr);
         }
 
-        public string GetEntryName(uint index) {
+        public string GetIssueLabelLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetEntryLength(uint index) {
+        public uint GetIssueLabelValueByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelValueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsEntryValid(uint index) {
+        public bool GetIssueLabelActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint FindEntry(string key) {
+        public uint GetIssueLabelIndex(string key) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelIndex__SWIG_0(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetEntryOffset(uint index) {
+        public uint GetIssueLabelIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueLabelIndex__SWIG_1(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint SetEntry(uint index, string value, bool add) {
+        public uint AddIssueLabel(uint index, string value, bool add) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueLabel(swigCPtr, index, value, add);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetIssueTypeCount() {
+        public uint GetNumberOfIssueTypes() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueTypes(swigCPtr);
         }
 
-        public string GetEntryValue(uint index) {
+        public string GetIssueTypeLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetEntryFlags(uint index) {
+        public uint GetIssueTypeValueByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeValueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsEntryHidden(uint index) {
+        public bool GetIssueTypeActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint FindKey(string key) {
+        public uint GetIssueTypeIndex(string key) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeIndex__SWIG_0(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyOffset(uint index) {
+        public uint GetIssueTypeIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueTypeIndex__SWIG_1(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint SetKey(uint index, string s, bool add) {
+        public uint AddIssueType(uint index, string s, bool add) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueType(swigCPtr, index, s, add);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyCount() {
+        public uint GetDefaultIssueTypeIndex() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssueTypeIndex(swigCPtr);
         }
 
-        public uint GetKeyTotal() {
+        public uint GetNumberOfIssueVisibilities() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfIssueVisibilities(swigCPtr);
         }
 
-        public string GetKeyName(uint index) {
+        public string GetIssueVisibilityLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyLength(uint index) {
+        public uint GetIssueVisibilityValueByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityValueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsKeyValid(uint index) {
+        public bool GetIssueVisibilityActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint FindKeyIndex(string key) {
+        public uint GetIssueVisibilityIndex(string key) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityIndex__SWIG_0(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyStart(uint index) {
+        public uint GetIssueVisibilityIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueVisibilityIndex__SWIG_1(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint SetKeyValue(uint index, string s, bool add) {
+        public uint AddIssueVisibility(uint index, string s, bool add) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddIssueVisibility(swigCPtr, index, s, add);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyBase() {
+        public uint GetDefaultIssueVisibilityIndex() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultIssueVisibilityIndex(swigCPtr);
         }
 
-        public uint GetKeyBaseSize() {
+        public uint GetNumberOfProjectionTypes() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfProjectionTypes(swigCPtr);
         }
 
-        public string GetKeyLabel(uint index) {
+        public string GetProjectionTypeLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyLabelLength(uint index) {
+        public uint GetProjectionTypeValueByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeValueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint FindKeyLabel(string key) {
+        public uint GetProjectionTypeIndex(string key) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeIndex__SWIG_0(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyLabelOffset(uint index) {
+        public uint GetProjectionTypeIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetProjectionTypeIndex__SWIG_1(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint SetKeyLabel(uint index, string s, bool add) {
+        public uint AddProjectionType(uint index, string s, bool add) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_AddProjectionType(swigCPtr, index, s, add);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyLabelCount() {
+        public uint GetDefaultProjectionTypeIndex() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetDefaultProjectionTypeIndex(swigCPtr);
         }
 
         /// <summary>
-        /// Reads the native extended data string. AddKeyLabel below writes it back.
+        /// Reads the native extended data string. SetExtendedData below writes it back.
         /// </summary>
-        public string GetKeyLabelText() {
+        public string GetExtendedData() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetExtendedData(swigCPtr);
         }
 
-        public void AddKeyLabel(string key) {
+        public void SetExtendedData(string key) {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_SetExtendedData(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         }
 
-        public uint GetKeyLabelTotal() {
+        public uint GetNumberOfFavoritesSets() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetNumberOfFavoritesSets(swigCPtr);
         }
 
         /// <summary>
         /// Returns a non-owning favourites-set wrapper, or null.
         /// </summary>
-        public Native.Handles.Secondary.NativeRecordHandle GetKeyLabelAt(uint index) {
+        public Native.Handles.Secondary.NativeRecordHandle GetFavoritesSetByIndex(uint index) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetByIndex(swigCPtr, index);
           Native.Handles.Secondary.NativeRecordHandle ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new Native.Handles.Secondary.NativeRecordHandle(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public string GetKeyLabelValue(uint index) {
+        public string GetFavoritesSetLabelByIndex(uint index) {
           string ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetLabelByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyLabelSize(uint index) {
+        public uint GetFavoritesSetValueByIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetValueByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsKeyLabelValid(uint index) {
+        public bool GetFavoritesSetActiveByIndex(uint index) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetActiveByIndex(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint FindKeyLabelIndex(string key) {
+        public uint GetFavoritesSetIndex(string key) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetIndex__SWIG_0(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetKeyLabelPosition(uint index) {
+        public uint GetFavoritesSetIndex(uint index) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFavoritesSetIndex__SWIG_1(swigCPtr, index);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -739,7 +739,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// <summary>
         /// Returns the result of the native HasChanges, without an error check.
         /// </summary>
-        public bool IsKeyLabelEmpty() {
+        public bool HasChanges() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasChanges(swigCPtr);
         }
 
@@ -747,7 +747,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Passes the native handle of the string vector. The vector must stay alive until this
         /// call returns.
         /// </summary>
-        public void SetState(NativeStringVectors.StringVector scope) {
+        public void FetchIssuesForClientIssueIds(NativeStringVectors.StringVector scope) {
           JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_FetchIssuesForClientIssueIds(swigCPtr, NativeStringVectors.StringVector.GetNativeHandle(scope));
         if (HasPendingException()) throw GetPendingException();
         }
@@ -756,7 +756,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// The native call writes through the ref index. Its int result is cast to the state-code
         /// enum, so the enum must mirror the native codes.
         /// </summary>
-        public BcfStateCode FindStateCode(string key, ref uint index) {
+        public BcfStateCode FindIssueByClientIssueId(string key, ref uint index) {
           int ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_FindIssueByClientIssueId(swigCPtr, key, ref index);
         if (HasPendingException()) throw GetPendingException();
         return (BcfStateCode)ret;
@@ -766,7 +766,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// The field id is passed as its int value, so its numbering must match the native field
         /// ids.
         /// </summary>
-        public bool HasOption(FieldDefinitions.FieldIds attrbiute) {
+        public bool HasField(FieldDefinitions.FieldIds attrbiute) {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasField(swigCPtr, (int)attrbiute);
         }
 
@@ -774,7 +774,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// Returns a non-owning wrapper for the field, or null when the native side has no field
         /// for that id.
         /// </summary>
-        public NativeCollections.NativeCollectionBase GetOption(FieldDefinitions.FieldIds type) {
+        public NativeCollections.NativeCollectionBase GetFieldById(FieldDefinitions.FieldIds type) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetFieldById(swigCPtr, (int)type);
           NativeCollections.NativeCollectionBase ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new NativeCollections.NativeCollectionBase(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
@@ -784,7 +784,7 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// <summary>
         /// Checks for an issue by its key through the native HasIssue.
         /// </summary>
-        public bool ContainsKey(string key) {
+        public bool HasIssue(string key) {
           bool ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_HasIssue(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
@@ -794,27 +794,27 @@ internal class BcfProject : Native.Sessions.NativeSession {
         /// GetIssueByGuid reads an issue the project already holds. The next method calls the
         /// native FetchIssueByGuid instead.
         /// </summary>
-        public BCF_Manager.IssueModels.NativeObject FindChild(string key) {
+        public BCF_Manager.IssueModels.NativeObject GetIssueByGuid(string key) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueByGuid(swigCPtr, key);
           BCF_Manager.IssueModels.NativeObject ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new BCF_Manager.IssueModels.NativeObject(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public BCF_Manager.IssueModels.NativeObject GetChildByName(string key) {
+        public BCF_Manager.IssueModels.NativeObject FetchIssueByGuid(string key) {
           IntPtr cPtr = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_FetchIssueByGuid(swigCPtr, key);
           BCF_Manager.IssueModels.NativeObject ret = (IsNull(cPtr, IntPtr.Zero)) ? null : new BCF_Manager.IssueModels.NativeObject(cPtr, false);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public uint GetChildIndex(string key) {
+        public uint GetIssueIndexByGuid(string key) {
           uint ret = JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_GetIssueIndexByGuid(swigCPtr, key);
         if (HasPendingException()) throw GetPendingException();
         return ret;
         }
 
-        public bool IsOpen() {
+        public bool IsUnassignedIssueAllowed() {
           return JaltaTraInterop.JaltaTraNativeMethods.CSharp_BC_Project_IsUnassignedIssueAllowed(swigCPtr);
         }
 

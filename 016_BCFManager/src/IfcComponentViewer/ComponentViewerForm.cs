@@ -95,7 +95,7 @@ namespace IfcComponentViewer
             uint cameraType = vpT.GetFlags();
             // The flags are read again after the camera call, and the branch below uses that
             // second value.
-            vpT.GetProject().GetKeyLabel(cameraType);
+            vpT.GetProject().GetProjectionTypeLabelByIndex(cameraType);
             cameraType = vpT.GetFlags();
             // The labels below map 1 to orthogonal, 2 to perspective and 3 to 2D. Any other value
             // means no camera.

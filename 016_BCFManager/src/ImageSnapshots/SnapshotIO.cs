@@ -27,7 +27,7 @@ namespace ImageSnapshots
 		/// </summary>
 		public static bool TryAddComment(object issue, object comment)
 		{
-			if (!((NativeObject)issue).HasAccess(IssueOperation.operationIssueCreateComment))
+			if (!((NativeObject)issue).IsOperationAllowed(IssueOperation.operationIssueCreateComment))
 			{
 				return false;
 			}
@@ -41,7 +41,7 @@ namespace ImageSnapshots
 
 			try
 			{
-				((NativeObject)issue).GetFirstNode().SetDescription(text);
+				((NativeObject)issue).CreateComment().SetDescription(text);
 
 				return true;
 			}

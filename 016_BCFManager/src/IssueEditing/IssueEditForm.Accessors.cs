@@ -56,22 +56,22 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint ReadUnsignedValue(object c)
         {
-            return ((BcfProject)c).GetKeyTotal();
+            return ((BcfProject)c).GetNumberOfIssueVisibilities();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetItemAt2(object c, uint e)
         {
-            return ((BcfProject)c).GetKeyName(e);
+            return ((BcfProject)c).GetIssueVisibilityLabelByIndex(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint GetUnsignedSize(object c)
         {
-            return ((NativeObject)c).GetChecksum();
+            return ((NativeObject)c).GetVisibility();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool HasIndex(object c, uint e)
         {
-            return ((BcfProject)c).IsKeyValid(e);
+            return ((BcfProject)c).GetIssueVisibilityActiveByIndex(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetVisible(object c, bool e)
@@ -110,7 +110,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool HasEntry(object c, IssueOperation e)
         {
-            return ((NativeObject)c).HasAccess(e);
+            return ((NativeObject)c).IsOperationAllowed(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetEnabled(object c, bool e)
@@ -125,7 +125,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint GetItemIndex(object c, FieldIds e)
         {
-            return ((NativeObject)c).GetSettingValue(e);
+            return ((NativeObject)c).GetCustomSelectFieldValueById(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadValue(object c)
@@ -144,27 +144,27 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool ContainsEntry(object c, FieldIds e)
         {
-            return ((NativeObject)c).IsSettingEnabled(e);
+            return ((NativeObject)c).HasCustomTextField(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object FetchEntry(object c, FieldIds e)
         {
-            return ((NativeObject)c).GetSettingText(e);
+            return ((NativeObject)c).GetCustomTextFieldValueById(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint GetTotalCount(object c)
         {
-            return ((BcfProject)c).GetOffset();
+            return ((BcfProject)c).GetNumberOfMilestones();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetEntryAt2(object c, uint e)
         {
-            return ((BcfProject)c).GetMilestoneLabel(e);
+            return ((BcfProject)c).GetMilestoneLabelByIndex(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsIndexValid(object c, uint e)
         {
-            return ((BcfProject)c).IsEnabled(e);
+            return ((BcfProject)c).GetMilestoneActiveByIndex(e);
         }
         /// <summary>
         /// The indexer below throws ArgumentOutOfRangeException outside 0..Count-1; Insert also
@@ -249,12 +249,12 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsEmpty(object c)
         {
-            return ((NativeObject)c).IsEnabled();
+            return ((NativeObject)c).HasOwner();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCurrent(object c)
         {
-            return ((NativeObject)c).GetBlob();
+            return ((NativeObject)c).GetOwner();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSelectedValue2(object c)
@@ -278,7 +278,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetDisplayText(object c)
         {
-            return ((NativeObject)c).GetAuthor();
+            return ((NativeObject)c).GetDeadline();
         }
         /// <summary>
         /// ("ABCDEF", 2, 3) gives "CDE". A negative start or length, or start + length past the
@@ -292,12 +292,12 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadText(object c)
         {
-            return ((NativeObject)c).GetDescription();
+            return ((NativeObject)c).GetTitle();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadContent(object c)
         {
-            return ((NativeObject)c).GetLabel();
+            return ((NativeObject)c).GetDescription();
         }
         /// <summary>
         /// A null or empty search string throws. A null replacement removes every match, so
@@ -339,7 +339,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetItemByIndex(object c, uint e)
         {
-            return ((NativeObject)c).GetNode(e);
+            return ((NativeObject)c).GetCommentByIndex(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActiveItem(object c)
@@ -362,7 +362,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static uint GetMaxLength(object c)
         {
-            return ((NativeObject)c).GetBitCount();
+            return ((NativeObject)c).GetNumberOfComments();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsAvailable(object c)
@@ -427,12 +427,12 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSnapshot(object c)
         {
-            return ((BcfProject)c).GetFirstChild();
+            return ((BcfProject)c).GetAuthor();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsRegistered(object c, FieldIds e)
         {
-            return ((BcfProject)c).HasOption(e);
+            return ((BcfProject)c).HasField(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool HasValue(object c, IssueOperation e)
@@ -496,7 +496,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadCurrentItem(object c)
         {
-            return ((BcfProject)c).GetParent();
+            return ((BcfProject)c).CreateIssue();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFirstItem(object c)
@@ -548,7 +548,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadRecord(object c)
         {
-            return ((NativeObject)c).GetFirstNode();
+            return ((NativeObject)c).CreateComment();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetPageName(object c, object e)

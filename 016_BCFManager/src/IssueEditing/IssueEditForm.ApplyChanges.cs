@@ -25,8 +25,8 @@ namespace IssueEditing
                     // fresh GUID. The id is then looked up by that GUID, so two users with the
                     // same name cannot be mixed up.
                     string userGuid = System.Guid.NewGuid().ToString();
-                    project.SetDetails(userGuid, GetAssignedToName(), string.Empty, GetAssignedToName(), GetAssignedToName());
-                    ownerId = project.FindName(userGuid);
+                    project.AddUser(userGuid, GetAssignedToName(), string.Empty, GetAssignedToName(), GetAssignedToName());
+                    ownerId = project.GetUserIndexByGuid(userGuid);
                 }
             }
             // This is read even when mWS_Params is off. In that case it goes unused, because that
@@ -36,7 +36,7 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (!issue.HasAccess(Filters.IssueOperation.operationIssueChangeOwner)) continue;
+                    if (!issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeOwner)) continue;
                     if (Configuration.AppSettings.mWS_Params.IsEnabled)
                     {
                         try
@@ -45,22 +45,22 @@ namespace IssueEditing
                             // not set an id.
                             if (unassigned)
                             {
-                                issue.Reset();
+                                issue.RemoveOwner();
                             }
                             else if (action == Configuration.AppSettings.IssueEditAction.AddIssue)
                             {
-                                issue.SetSize(assignedId);
+                                issue.SetOwnerByIndex(assignedId);
                             }
-                            else if (hasSelection && (!issue.IsEnabled() || issue.GetOwnerIndex() != assignedId))
+                            else if (hasSelection && (!issue.HasOwner() || issue.GetOwnerIndex() != assignedId))
                             {
-                                issue.SetSize(assignedId);
+                                issue.SetOwnerByIndex(assignedId);
                             }
                         }
                         catch (System.Exception)
                         {
                             // If reading or clearing the owner throws, the selected id is written
                             // directly. An error from this write goes to the outer handler.
-                            issue.SetSize(assignedId);
+                            issue.SetOwnerByIndex(assignedId);
                         }
                     }
                     else
@@ -69,11 +69,11 @@ namespace IssueEditing
                         {
                             if (unassigned)
                             {
-                                issue.Reset();
+                                issue.RemoveOwner();
                             }
                             else
                             {
-                                issue.SetSize(ownerId);
+                                issue.SetOwnerByIndex(ownerId);
                             }
                         }
                         catch (System.Exception exc)
@@ -102,9 +102,9 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (issue.HasAccess(Filters.IssueOperation.operationIssueChangePriority) && issue.GetVersion() != priority)
+                    if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangePriority) && issue.GetPriority() != priority)
                     {
-                        issue.SetVersion(priority);
+                        issue.SetPriority(priority);
                     }
                 }
                 catch (System.Exception exc)
@@ -124,18 +124,18 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (!issue.HasAccess(Filters.IssueOperation.operationIssueChangeMilestone)) continue;
+                    if (!issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeMilestone)) continue;
                     if (Configuration.AppSettings.mWS_Params.IsEnabled)
                     {
-                        if (issue.GetAlignment() != milestone)
+                        if (issue.GetMilestone() != milestone)
                         {
-                            issue.SetAlignment(milestone);
+                            issue.SetMilestone(milestone);
                         }
                     }
                     else if (!string.IsNullOrEmpty(cmbMilestone.Text))
                     {
-                        uint newMilestone = project.FindIndex(project.GetOffset(), cmbMilestone.Text);
-                        issue.SetAlignment(newMilestone);
+                        uint newMilestone = project.AddMilestone(project.GetNumberOfMilestones(), cmbMilestone.Text);
+                        issue.SetMilestone(newMilestone);
                     }
                 }
                 catch (System.Exception ck)
@@ -154,13 +154,13 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (!issue.HasAccess(Filters.IssueOperation.operationIssueChangeArea)) continue;
+                    if (!issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeArea)) continue;
                     // Areas are never changed when mWS_Params is off, even if the operation is
                     // allowed.
                     if (!Configuration.AppSettings.mWS_Params.IsEnabled) continue;
-                    if (issue.GetCapacity() != area)
+                    if (issue.GetArea() != area)
                     {
-                        issue.SetCapacity(area);
+                        issue.SetArea(area);
                     }
                 }
                 catch (System.Exception exc)
@@ -180,9 +180,9 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (issue.HasAccess(Filters.IssueOperation.operationIssueChangeType) && issue.GetMode() != type)
+                    if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeType) && issue.GetIssueType() != type)
                     {
-                        issue.SetMode((uint)type);
+                        issue.SetIssueType((uint)type);
                     }
                 }
                 catch (System.Exception exc)
@@ -198,9 +198,9 @@ namespace IssueEditing
             if (selectedValue <= -1) return;
             // With a single issue, the value is written without the null-item check, the index
             // check or the comparison that follow.
-            if (singleIssue && issues[0].HasAccess(operation))
+            if (singleIssue && issues[0].IsOperationAllowed(operation))
             {
-                issues[0].SetSettingValue(field, (uint)selectedValue);
+                issues[0].SetCustomSelectFieldValueById(field, (uint)selectedValue);
                 return;
             }
             // For several issues, a valid item and index must also exist. This stops a leftover
@@ -212,13 +212,13 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (issue.HasAccess(operation))
+                    if (issue.IsOperationAllowed(operation))
                     {
                         // A field that has no value yet is always written. This covers the case
                         // where its default matches the selection.
-                        if (!issue.HasCustomSelectField(field) || issue.GetSettingValue(field) != fieldValue)
+                        if (!issue.HasCustomSelectField(field) || issue.GetCustomSelectFieldValueById(field) != fieldValue)
                         {
-                            issue.SetSettingValue(field, fieldValue);
+                            issue.SetCustomSelectFieldValueById(field, fieldValue);
                         }
                     }
                 }
@@ -232,9 +232,9 @@ namespace IssueEditing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void ApplyTextFieldChanges(ref System.Collections.Generic.List<BCF_Manager.IssueModels.NativeObject> issues, System.Windows.Forms.TextBox textBox, FieldDefinitions.FieldIds field, Filters.IssueOperation operation) {
             // With a single issue, the text is written as is, even when empty, so the field can be
             // cleared.
-            if (issues.Count == 1 && issues[0].HasAccess(operation))
+            if (issues.Count == 1 && issues[0].IsOperationAllowed(operation))
             {
-                issues[0].SetSettingText(field, textBox.Text);
+                issues[0].SetCustomTextFieldValueById(field, textBox.Text);
                 return;
             }
             // For several issues, an empty box means "leave as is". Without this check, every
@@ -244,9 +244,9 @@ namespace IssueEditing
             {
                 try
                 {
-                    if (issue.HasAccess(operation))
+                    if (issue.IsOperationAllowed(operation))
                     {
-                        issue.SetSettingText(field, textBox.Text);
+                        issue.SetCustomTextFieldValueById(field, textBox.Text);
                     }
                 }
                 catch (System.Exception exce)
@@ -259,13 +259,13 @@ namespace IssueEditing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private void ApplyVisibilityChanges(ref System.Collections.Generic.List<BCF_Manager.IssueModels.NativeObject> issues) {
             // Visibility is changed only when exactly one issue is being edited.
             if (issues.Count != 1) return;
-            if (!issues[0].HasAccess(Filters.IssueOperation.operationIssueChangeVisibility)) return;
+            if (!issues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueChangeVisibility)) return;
             try
             {
                 uint visibility = GetVisibilityValue();
                 // The value is read before the mWS_Params check. An error while reading it is
                 // logged even when mWS_Params is off.
-                if (Configuration.AppSettings.mWS_Params.IsEnabled && issues[0].GetChecksum() != visibility)
+                if (Configuration.AppSettings.mWS_Params.IsEnabled && issues[0].GetVisibility() != visibility)
                 {
                     issues[0].SetVisibility(visibility);
                 }

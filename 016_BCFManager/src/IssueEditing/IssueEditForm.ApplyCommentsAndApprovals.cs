@@ -16,9 +16,9 @@ namespace IssueEditing
             // With a single issue the description is written even when empty, so the user can
             // clear it; with several issues an empty text is skipped so shared edits never wipe
             // each other's descriptions.
-            if ((selectedIssues.Count == 1) && (selectedIssues[0].HasAccess(Filters.IssueOperation.operationIssueChangeDescription)))
+            if ((selectedIssues.Count == 1) && (selectedIssues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueChangeDescription)))
             {
-                selectedIssues[0].SetLabel(GetDescription());
+                selectedIssues[0].SetDescription(GetDescription());
                 return;
             }
 
@@ -33,9 +33,9 @@ namespace IssueEditing
                     {
                         // Issues lacking the operation are skipped silently, and a failure on one
                         // issue is logged so the remaining issues are still updated.
-                        if (issue.HasAccess(Filters.IssueOperation.operationIssueChangeDescription))
+                        if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeDescription))
                         {
-                            issue.SetLabel(textToSend);
+                            issue.SetDescription(textToSend);
                         }
                     }
                     catch (Exception ex)
@@ -52,7 +52,7 @@ namespace IssueEditing
         private void ApplyTitleChange(ref List<NativeObject> selectedIssues)
         {
             // We can set it only for one issue
-            if ((selectedIssues.Count == 1) && (selectedIssues[0].HasAccess(Filters.IssueOperation.operationIssueChangeTitle)))
+            if ((selectedIssues.Count == 1) && (selectedIssues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueChangeTitle)))
             {
                 selectedIssues[0].SetTitle(GetSubject());
             }
@@ -90,12 +90,12 @@ namespace IssueEditing
             {
                 // Both create and remove rights are required, since the list is replaced
                 // wholesale: everything is removed first, then the checked users are added back.
-                if (issue.HasAccess(Filters.IssueOperation.operationIssueCreateNotifiedUser) && issue.HasAccess(Filters.IssueOperation.operationIssueRemoveNotifiedUser))
+                if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueCreateNotifiedUser) && issue.IsOperationAllowed(Filters.IssueOperation.operationIssueRemoveNotifiedUser))
                 {
                     // First, remove all existing notifications
-                    if (issue.GetExtra() > 0)
+                    if (issue.GetNumberOfNotifiedUsers() > 0)
                     {
-                        issue.Flush();
+                        issue.RemoveAllNotifiedUsers();
                     }
 
                     // Then add new ones
@@ -110,7 +110,7 @@ namespace IssueEditing
                                 // A failing cast or add is logged and the loop continues, so one
                                 // bad entry does not block the other notified users.
                                 FieldValues.LabelEntry item = (FieldValues.LabelEntry)(cmbNotification.Items[(int)i]);
-                                issue.RemoveAt(item.Index);
+                                issue.AddNotifiedUserByIndex(item.Index);
                             }
                             catch (Exception ex)
                             {
@@ -134,12 +134,12 @@ namespace IssueEditing
 
             foreach (NativeObject issue in selectedIssues)
             {
-                if (issue.HasAccess(Filters.IssueOperation.operationIssueCreateApprover) && issue.HasAccess(Filters.IssueOperation.operationIssueRemoveApprover))
+                if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueCreateApprover) && issue.IsOperationAllowed(Filters.IssueOperation.operationIssueRemoveApprover))
                 {
                     bool bChangeIssueApprovers = true;
 
                     // Check if the issue approvers are changed
-                    uint issueApproversCount = issue.GetHash();
+                    uint issueApproversCount = issue.GetNumberOfApprovers();
 
                     List<uint> selectedApprovers = new List<uint>();
 
@@ -172,8 +172,8 @@ namespace IssueEditing
                         {
                             // Compares by user id resolved through the project from the
                             // approver's GUID; the removal loop below matches by GUID too.
-                            Approvers.BC_Approver approver = issue.GetSpan(i);
-                            uint approverID = project.FindName(approver.m_pUser.GetVersion());
+                            Approvers.BC_Approver approver = issue.GetApproverByIndex(i);
+                            uint approverID = project.GetUserIndexByGuid(approver.m_pUser.GetVersion());
 
                             // Try to find the approver in the selected approvers
                             bool bAprrowerFound = false;
@@ -210,7 +210,7 @@ namespace IssueEditing
                                 try
                                 {
                                     FieldValues.LabelEntry item = (FieldValues.LabelEntry)(cmbApprovers.Items[(int)i]);
-                                    issue.SetHash(item.Index);
+                                    issue.AddApproverByIndex(item.Index);
                                 }
                                 catch (Exception ex)
                                 {
@@ -229,9 +229,9 @@ namespace IssueEditing
                                     // The approver position is searched again on each removal
                                     // because removing one shifts the indices of the rest;
                                     // uint.MaxValue marks "not found" and skips the removal.
-                                    for (uint j = 0; j < issue.GetHash(); j++)
+                                    for (uint j = 0; j < issue.GetNumberOfApprovers(); j++)
                                     {
-                                        if (approverName == issue.GetSpan(j).m_pUser.GetVersion())
+                                        if (approverName == issue.GetApproverByIndex(j).m_pUser.GetVersion())
                                         {
                                             index = j;
                                             break;
@@ -240,7 +240,7 @@ namespace IssueEditing
 
                                     if (index != uint.MaxValue)
                                     {
-                                        issue.SetExtra(index);
+                                        issue.RemoveApproverByIndex(index);
                                     }
                                 }
                                 catch (Exception ex)
@@ -270,7 +270,7 @@ namespace IssueEditing
                     // GetLocalizedText strings; any other text changes nothing.
                     if (text == GetLocalizedText(AppSettings.TEXT_LIST_MESSAGE_APPROVED))
                     {
-                        if (issue.HasAccess(Filters.IssueOperation.operationIssueActionApprove))
+                        if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueActionApprove))
                         {
                             issue.Approve(true);
                         }
@@ -279,7 +279,7 @@ namespace IssueEditing
                     {
                         if (text == GetLocalizedText(AppSettings.TEXT_LIST_MESSAGE_DISAPPROVED))
                         {
-                            if (issue.HasAccess(Filters.IssueOperation.operationIssueActionDisapprove))
+                            if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueActionDisapprove))
                             {
                                 issue.Approve(false);
                             }
@@ -305,7 +305,7 @@ namespace IssueEditing
             // per issue.
             foreach (NativeObject issue in selectedIssues)
             {
-                if (issue.HasAccess(Filters.IssueOperation.operationIssueChangeStatus))
+                if (issue.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeStatus))
                 {
                     try
                     {

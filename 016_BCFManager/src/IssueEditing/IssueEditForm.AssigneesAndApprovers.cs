@@ -37,25 +37,25 @@ namespace IssueEditing
         {
             cmbAssignedTo.Items.Clear();
             List<LabelEntry> entries = new List<LabelEntry>();
-            bool ownerRequired = project.GetOption(FieldIds.fieldIdOwner).IsReadOnly();
+            bool ownerRequired = project.GetFieldById(FieldIds.fieldIdOwner).IsReadOnly();
             bool allNotArchived = false;
             sEnumError = string.Empty;
-            uint userCount = project.GetSubCount();
-            string selectedName = project.GetFirstChild().GetVersion();
+            uint userCount = project.GetNumberOfUsers();
+            string selectedName = project.GetAuthor().GetVersion();
 
             if (action == AppSettings.IssueEditAction.EditIssue)
             {
                 allNotArchived = issues.All(DelegateCache.PredicateHost.IsNotArchived);
-                if (issues[0].IsEnabled())
+                if (issues[0].HasOwner())
                 {
                     AssignmentFilter assignmentFilter = new AssignmentFilter();
                     assignmentFilter.assigned = issues[0].GetOwnerIndex();
                     // The issue's assignee is preselected only when every issue shares the first
                     // issue's assigned state. Otherwise the current user is preselected.
                     if (issues.All(assignmentFilter.Matches))
-                        selectedName = issues[0].GetBlob().GetVersion();
+                        selectedName = issues[0].GetOwner().GetVersion();
                     else
-                        selectedName = project.GetFirstChild().GetVersion();
+                        selectedName = project.GetAuthor().GetVersion();
                 }
                 else
                 {
@@ -70,22 +70,22 @@ namespace IssueEditing
 
             if (action == AppSettings.IssueEditAction.AddIssue)
             {
-                if (project.IsEmpty())
+                if (project.HasResponsibleUser())
                 {
-                    NativeDescriptor defaultAssignee = project.GetLastChild();
+                    NativeDescriptor defaultAssignee = project.GetResponsibleUser();
                     if (defaultAssignee.IsReadOnly())
                         selectedName = defaultAssignee.GetVersion();
                 }
             }
-            else if (AppSettings.mWS_Params.IsEnabled && singleIssue && issues[0].IsSaved()
-                && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedAssignRightRevoked)
+            else if (AppSettings.mWS_Params.IsEnabled && singleIssue && issues[0].HasActiveError()
+                && issues[0].GetActiveError().GetTarget() == PublishMessageCode.messageCodePublishFailedAssignRightRevoked)
             {
                 assignRightRevoked = true;
             }
 
             for (uint userIndex = 0; userIndex < userCount; userIndex++)
             {
-                NativeDescriptor user = project.GetSubItemAt(userIndex);
+                NativeDescriptor user = project.GetUserByIndex(userIndex);
                 // An inactive user is listed only when editing and that user is the currently
                 // selected assignee, so an existing assignment to a deactivated user still shows.
                 // When adding an issue, inactive users are always left out.
@@ -109,7 +109,7 @@ namespace IssueEditing
             // Unassigned is offered only if the project allows it, and when the owner field is
             // required only if every edited issue is not archived. When adding, allNotArchived
             // stays false, so a required owner hides this entry.
-            if (project.IsOpen() && (!ownerRequired || allNotArchived))
+            if (project.IsUnassignedIssueAllowed() && (!ownerRequired || allNotArchived))
             {
                 // Unassigned uses userCount as its index, one past the last real user index, so it
                 // never matches a real user. Its empty value matches selectedName when the edited
@@ -157,21 +157,21 @@ namespace IssueEditing
             txtApprovers.Clear();
 
             bool singleIssue = issues.Count == 1;
-            uint userCount = project.GetSubCount();
+            uint userCount = project.GetNumberOfUsers();
             List<LabelEntry> entries = new List<LabelEntry>();
             // Existing approvers are loaded only when editing a single issue. With several issues
             // the array is empty and only users who can approve are listed.
-            string[] assignedApprovers = new string[singleIssue && action == AppSettings.IssueEditAction.EditIssue ? (int)issues[0].GetHash() : 0];
+            string[] assignedApprovers = new string[singleIssue && action == AppSettings.IssueEditAction.EditIssue ? (int)issues[0].GetNumberOfApprovers() : 0];
 
             if (singleIssue && action == AppSettings.IssueEditAction.EditIssue)
             {
-                for (uint approverIndex = 0; approverIndex < issues[0].GetHash(); approverIndex++)
-                    assignedApprovers[approverIndex] = issues[0].GetSpan(approverIndex).m_pUser.GetVersion();
+                for (uint approverIndex = 0; approverIndex < issues[0].GetNumberOfApprovers(); approverIndex++)
+                    assignedApprovers[approverIndex] = issues[0].GetApproverByIndex(approverIndex).m_pUser.GetVersion();
             }
 
             for (uint userIndex = 0; userIndex < userCount; userIndex++)
             {
-                NativeDescriptor user = project.GetSubItemAt(userIndex);
+                NativeDescriptor user = project.GetUserByIndex(userIndex);
                 // A user who can no longer approve is still listed if already an approver on the
                 // issue, so that approver is not dropped silently.
                 if (!user.IsHidden() && !assignedApprovers.Contains(user.GetVersion()))
@@ -205,9 +205,9 @@ namespace IssueEditing
             {
                 // Reads issues[0] only. With several issues this checks the first issue's
                 // approvers among the listed users.
-                for (uint approverIndex = 0; approverIndex < issues[0].GetHash(); approverIndex++)
+                for (uint approverIndex = 0; approverIndex < issues[0].GetNumberOfApprovers(); approverIndex++)
                 {
-                    Approvers.BC_Approver approver = issues[0].GetSpan(approverIndex);
+                    Approvers.BC_Approver approver = issues[0].GetApproverByIndex(approverIndex);
                     string approverName = approver.m_pUser.GetVersion();
 
                     for (int itemIndex = 0; itemIndex < cmbApprovers.Items.Count; itemIndex++)

@@ -137,17 +137,17 @@ namespace IssueEditing
                 // True when any optional field is enabled; it decides the comment/snapshot layout
                 // and how much height is removed when the issue area is hidden.
                 bool hasExtendedFields = (
-                    topicModel.GetOption(
+                    topicModel.GetFieldById(
                         FieldDefinitions.FieldIds.fieldIdVisibility).HasItems() ||
-                    topicModel.GetOption(
+                    topicModel.GetFieldById(
                         FieldDefinitions.FieldIds.fieldIdCustomSelect1).HasItems() ||
-                    topicModel.GetOption(
+                    topicModel.GetFieldById(
                         FieldDefinitions.FieldIds.fieldIdCustomSelect2).HasItems() ||
-                    topicModel.GetOption(
+                    topicModel.GetFieldById(
                         FieldDefinitions.FieldIds.fieldIdCustomText1).HasItems() ||
-                    topicModel.GetOption(
+                    topicModel.GetFieldById(
                         FieldDefinitions.FieldIds.fieldIdCustomText2).HasItems() ||
-                    topicModel.GetOption(
+                    topicModel.GetFieldById(
                         FieldDefinitions.FieldIds.fieldIdApprovers).HasItems());
 
                 LayoutCommentSnapshot(hasExtendedFields, topicModel);
@@ -184,7 +184,7 @@ namespace IssueEditing
                         {
                             try
                             {
-                                string assignedTo = issues[0].IsEnabled() ? issues[0].GetBlob().GetVersion() : "";
+                                string assignedTo = issues[0].HasOwner() ? issues[0].GetOwner().GetVersion() : "";
                                 this.SelectAssignedTo(assignedTo);
                             }
                             catch (Exception)
@@ -214,7 +214,7 @@ namespace IssueEditing
                 {
                     if (isSingleIssue)
                     {
-                        this.sCurrentDeadline = issues[0].GetAuthor().Substring(0, 10);
+                        this.sCurrentDeadline = issues[0].GetDeadline().Substring(0, 10);
                     }
                 }
                 this.RefreshDeadline(null);
@@ -251,9 +251,9 @@ namespace IssueEditing
                     {
                         txtSubjectTopic.Enabled = true;
 
-                        string stext = issues[0].GetTitle();
+                        string stext = issues[0].GetGuid();
                         // OK is shown only if the first issue allows creating comments.
-                        btnOk.Visible = issues[0].HasAccess(Filters.IssueOperation.operationIssueCreateComment);
+                        btnOk.Visible = issues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueCreateComment);
                         // Setting identical text raises no change event, so button states are
                         // refreshed directly in that case.
                         if (this.txtSubjectTopic.Text != stext)
@@ -265,7 +265,7 @@ namespace IssueEditing
                             this.UpdateButtonStates();
                         }
                         // Stored line feeds are converted to Windows line breaks for the text box.
-                        this.txtDescription.Text = issues[0].GetDescription().Replace(AppSettings.NORMAL_LF, AppSettings.WINDOWS_LF);
+                        this.txtDescription.Text = issues[0].GetTitle().Replace(AppSettings.NORMAL_LF, AppSettings.WINDOWS_LF);
                         this.txtSubjectTopic.Select(0, 0);
                         this.lblIssueStatus.Text = PRIVIVEX.Localization.GetText(AppSettings.TEXT_STATUS)
                             + ": " + AppSettings.GetApprovalMessage(issues[0]);
@@ -283,8 +283,8 @@ namespace IssueEditing
                         PRIVIVEX.Localization.GetText(AppSettings.STATUS_ACTIVE);
                     // Set default for Area.
                     // Set default for Milestone.
-                    this.cmbArea.SelectedIndex = (cmbArea.Items.Count > 0 && topicModel.GetOption(FieldDefinitions.FieldIds.fieldIdArea).IsReadOnly()) ? 0 : -1;
-                    this.cmbMilestone.SelectedIndex = (cmbMilestone.Items.Count > 0 && topicModel.GetOption(FieldDefinitions.FieldIds.fieldIdMilestone).IsReadOnly()) ? 0 : -1;
+                    this.cmbArea.SelectedIndex = (cmbArea.Items.Count > 0 && topicModel.GetFieldById(FieldDefinitions.FieldIds.fieldIdArea).IsReadOnly()) ? 0 : -1;
+                    this.cmbMilestone.SelectedIndex = (cmbMilestone.Items.Count > 0 && topicModel.GetFieldById(FieldDefinitions.FieldIds.fieldIdMilestone).IsReadOnly()) ? 0 : -1;
                     this.ResetFieldValues(topicModel);
                 }
 
@@ -305,8 +305,8 @@ namespace IssueEditing
                 else if (selectedCommentIndex != uint.MaxValue && action == AppSettings.IssueEditAction.EditComment)
                 {
                     index = selectedCommentIndex;
-                    pComm = issues[0].GetNode(selectedCommentIndex);
-                    string comment_text = issues[0].GetNode(index).GetDescription();
+                    pComm = issues[0].GetCommentByIndex(selectedCommentIndex);
+                    string comment_text = issues[0].GetCommentByIndex(index).GetDescription();
                     AppSettings.NormalizeText(ref comment_text);
                     txtComment.Text = comment_text;
                     bEditComment = true;
@@ -324,10 +324,10 @@ namespace IssueEditing
                         {
                             index = uint.MaxValue;
 
-                            if (issues[0].GetBitCount() > 0)
+                            if (issues[0].GetNumberOfComments() > 0)
                             {
-                                issues[0].TryGetValue(ref commentIndex);
-                                pComm = issues[0].GetNode(commentIndex);
+                                issues[0].FindNewestComment(ref commentIndex);
+                                pComm = issues[0].GetCommentByIndex(commentIndex);
                                 index = commentIndex;
                             }
 
@@ -346,9 +346,9 @@ namespace IssueEditing
                     {
                         this.LoadCommentViewpoint(issues[0]);
 
-                        this.Text = (issues[0].HasAccess(
+                        this.Text = (issues[0].IsOperationAllowed(
                             Filters.IssueOperation.operationIssueActionEdit) ||
-                            issues[0].HasAccess(
+                            issues[0].IsOperationAllowed(
                             Filters.IssueOperation.operationIssueCreateComment)) ?
                             PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_ISSUE) :
                             PRIVIVEX.Localization.GetText(AppSettings.GUI_VIEW_ISSUE);
@@ -413,12 +413,12 @@ namespace IssueEditing
                 bool isVisibilityAllowed = false;
                 try
                 {
-                    NativeDescriptor operation_list = topicModel.GetFirstChild();
+                    NativeDescriptor operation_list = topicModel.GetAuthor();
 
-                    if (topicModel.HasOption(
+                    if (topicModel.HasField(
                         FieldDefinitions.FieldIds.fieldIdApprovers))
                     {
-                        approversAllowed = topicModel.GetOption(
+                        approversAllowed = topicModel.GetFieldById(
                             FieldDefinitions.FieldIds.fieldIdApprovers).HasItems();
                     }
 
@@ -428,10 +428,10 @@ namespace IssueEditing
                         operation_list.CheckFlag(
                         Filters.IssueOperation.operationIssueRemoveNotifiedUser);
 
-                    if (topicModel.HasOption(
+                    if (topicModel.HasField(
                         FieldDefinitions.FieldIds.fieldIdVisibility))
                     {
-                        isVisibilityAllowed = topicModel.GetOption(
+                        isVisibilityAllowed = topicModel.GetFieldById(
                             FieldDefinitions.FieldIds.fieldIdVisibility).HasItems();
                     }
 
@@ -554,9 +554,9 @@ namespace IssueEditing
                                 : string.Format(PRIVIVEX.Localization.GetText(AppSettings.GUI_EDIT_N_ISSUES), (object)issues.Count);
 
                             bool allow_comment_view =
-                                issues[0].HasAccess(
+                                issues[0].IsOperationAllowed(
                                 Filters.IssueOperation.operationIssueActionEdit) ||
-                                issues[0].HasAccess(
+                                issues[0].IsOperationAllowed(
                                 Filters.IssueOperation.operationIssueCreateComment);
 
                             if (!(allow_comment_view))
@@ -601,7 +601,7 @@ namespace IssueEditing
                         // The new issue replaces the first list entry, which all apply steps then
                         // write into. If creation fails the error is shown but the apply steps
                         // still run.
-                        issues[0] = topicModel.GetParent();
+                        issues[0] = topicModel.CreateIssue();
                     }
                     catch (Exception ex7)
                     {

@@ -372,7 +372,7 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object GetItemValue(object c, FieldDefinitions.FieldIds e) {
-        return ((DataAccess.BcfProject)c).GetOption(e);
+        return ((DataAccess.BcfProject)c).GetFieldById(e);
     }
         /// <summary>
         /// The result is unsigned. With a length of 0, an expression such as length - 1 wraps to
@@ -385,11 +385,11 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool IsRecordEnabled(object c) {
-        return ((BCF_Manager.IssueModels.NativeObject)c).IsSaved();
+        return ((BCF_Manager.IssueModels.NativeObject)c).HasActiveError();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object GetRecordName(object c) {
-        return ((BCF_Manager.IssueModels.NativeObject)c).GetPlace();
+        return ((BCF_Manager.IssueModels.NativeObject)c).GetActiveError();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static IssueCodes.PublishMessageCode GetRecordInfo(object c) {
@@ -405,7 +405,7 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static uint GetRecordWeight(object c) {
-        return ((BCF_Manager.IssueModels.NativeObject)c).GetMode();
+        return ((BCF_Manager.IssueModels.NativeObject)c).GetIssueType();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool IsHandleValid(object c) {
@@ -447,23 +447,23 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static uint GetObjectListCount(object c) {
-        return ((DataAccess.BcfProject)c).GetRevision();
+        return ((DataAccess.BcfProject)c).GetNumberOfIssuePriorities();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object GetObjectAt(object c, uint e) {
-        return ((DataAccess.BcfProject)c).GetRecordName(e);
+        return ((DataAccess.BcfProject)c).GetIssuePriorityLabelByIndex(e);
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static uint GetItemTotal(object c) {
-        return ((DataAccess.BcfProject)c).GetTotalSize();
+        return ((DataAccess.BcfProject)c).GetDefaultIssuePriorityIndex();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static uint GetRecordTotal(object c) {
-        return ((BCF_Manager.IssueModels.NativeObject)c).GetVersion();
+        return ((BCF_Manager.IssueModels.NativeObject)c).GetPriority();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool ContainsIndex2(object c, uint e) {
-        return ((DataAccess.BcfProject)c).IsIssuePriorityActive(e);
+        return ((DataAccess.BcfProject)c).GetIssuePriorityActiveByIndex(e);
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void SetDataSource(object c, object e) {
@@ -483,19 +483,19 @@ namespace IssueEditing
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static uint GetObjectCapacity(object c) {
-        return ((DataAccess.BcfProject)c).GetIndex();
+        return ((DataAccess.BcfProject)c).GetNumberOfAreas();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static uint GetRecordNewCount(object c) {
-        return ((BCF_Manager.IssueModels.NativeObject)c).GetCapacity();
+        return ((BCF_Manager.IssueModels.NativeObject)c).GetArea();
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object GetObjectByIndex(object c, uint e) {
-        return ((DataAccess.BcfProject)c).GetNameAt(e);
+        return ((DataAccess.BcfProject)c).GetAreaLabelByIndex(e);
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool HasObjectAt(object c, uint e) {
-        return ((DataAccess.BcfProject)c).IsAssigned(e);
+        return ((DataAccess.BcfProject)c).GetAreaActiveByIndex(e);
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object ToListItemArray(object c) {

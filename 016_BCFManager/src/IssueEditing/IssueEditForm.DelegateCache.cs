@@ -67,7 +67,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal bool IsNotArchived(NativeObject c)
 			{
-				// True exactly when IsArchived is false, which means when IsEnabled() returns
+				// True exactly when IsArchived is false, which means when HasOwner() returns
 				// false.
 				return !IsArchived(c);
 			}
@@ -171,20 +171,20 @@ namespace IssueEditing
 			{
 				// The parameter is object, so passing anything other than a NativeObject throws
 				// InvalidCastException rather than failing to compile. A null argument throws when
-				// GetResult is called.
-				return ((NativeObject)c).GetResult();
+				// GetApprovalStatus is called.
+				return ((NativeObject)c).GetApprovalStatus();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool HasAction(object c, IssueOperation e)
 			{
-				return ((NativeObject)c).HasAccess(e);
+				return ((NativeObject)c).IsOperationAllowed(e);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool IsArchived(object c)
 			{
-				return ((NativeObject)c).IsEnabled();
+				return ((NativeObject)c).HasOwner();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -196,8 +196,8 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool HasChangeStatusValue(object c, IssueOperation e, uint g)
 			{
-				// Returns the bool from SetAccessLevel for the given operation and target stage g.
-				return ((NativeObject)c).SetAccessLevel(e, g);
+				// Returns the bool from IsOperationAllowed for the given operation and target stage g.
+				return ((NativeObject)c).IsOperationAllowed(e, g);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -221,7 +221,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal bool Matches(NativeObject c)
 			{
-				// Only items whose IsEnabled() returns true can match, whatever their owner. If
+				// Only items whose HasOwner() returns true can match, whatever their owner. If
 				// assigned is never set it stays 0, so such an item must report owner id 0.
 				return IsArchived(c) && GetOwnerId(c) == assigned;
 			}
@@ -235,7 +235,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool IsArchived(object c)
 			{
-				return ((NativeObject)c).IsEnabled();
+				return ((NativeObject)c).HasOwner();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -301,7 +301,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object GetDescription(object c)
 			{
-				return ((NativeObject)c).GetLabel();
+				return ((NativeObject)c).GetDescription();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -342,7 +342,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static uint GetTypeCode(object c)
 			{
-				return ((NativeObject)c).GetMode();
+				return ((NativeObject)c).GetIssueType();
 			}
 		}
 
@@ -372,7 +372,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static uint GetArea(object c)
 			{
-				return ((NativeObject)c).GetCapacity();
+				return ((NativeObject)c).GetArea();
 			}
 		}
 
@@ -389,7 +389,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal bool Matches(NativeObject c)
 			{
-				// Exact match on the value from GetAlignment().
+				// Exact match on the value from GetMilestone().
 				return GetMilestone(c) == milestone;
 			}
 
@@ -402,7 +402,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static uint GetMilestone(object c)
 			{
-				return ((NativeObject)c).GetAlignment();
+				return ((NativeObject)c).GetMilestone();
 			}
 		}
 
@@ -419,7 +419,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal bool Matches(NativeObject c)
 			{
-				// Exact match on the value from GetVersion(). A higher or lower priority does not
+				// Exact match on the value from GetPriority(). A higher or lower priority does not
 				// match.
 				return GetPriority(c) == priority;
 			}
@@ -433,7 +433,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static uint GetPriority(object c)
 			{
-				return ((NativeObject)c).GetVersion();
+				return ((NativeObject)c).GetPriority();
 			}
 		}
 
@@ -450,7 +450,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal bool Matches(NativeObject c)
 			{
-				// Same test as AssignmentFilter.Matches: IsEnabled() must be true and GetOwnerId()
+				// Same test as AssignmentFilter.Matches: HasOwner() must be true and GetOwnerId()
 				// must equal assigned.
 				return IsArchived(c) && GetAssignee(c) == assigned;
 			}
@@ -464,7 +464,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static bool IsArchived(object c)
 			{
-				return ((NativeObject)c).IsEnabled();
+				return ((NativeObject)c).HasOwner();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -500,7 +500,7 @@ namespace IssueEditing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static uint GetApproverCount(object c)
 			{
-				return ((NativeObject)c).GetHash();
+				return ((NativeObject)c).GetNumberOfApprovers();
 			}
 		}
 

@@ -17,10 +17,10 @@ namespace IssueEditing
             bool valueMadeUnavailable = false;
             if (isEditMode & singleIssue)
             {
-                valueMadeUnavailable = issues[0].IsSaved()
-                    && issues[0].GetPlace().GetTarget() == IssueCodes.PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueVisibility;
+                valueMadeUnavailable = issues[0].HasActiveError()
+                    && issues[0].GetActiveError().GetTarget() == IssueCodes.PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueVisibility;
             }
-            uint valueCount = project.GetKeyTotal();
+            uint valueCount = project.GetNumberOfIssueVisibilities();
             // With no visibility values the combo box is left cleared, with no data source and no
             // selection.
             if (valueCount <= 0u)
@@ -29,7 +29,7 @@ namespace IssueEditing
             }
             for (uint value = 0u; value < valueCount; value++)
             {
-                string caption = project.GetKeyName(value);
+                string caption = project.GetIssueVisibilityLabelByIndex(value);
                 // Values without a caption are never offered.
                 if (string.IsNullOrEmpty(caption))
                 {
@@ -47,11 +47,11 @@ namespace IssueEditing
                 }
                 // A new entry counts as having visibility 0, so value 0 is preselected if it is
                 // listed.
-                int currentVisibility = isEditMode ? (int)issues[0].GetChecksum() : 0;
+                int currentVisibility = isEditMode ? (int)issues[0].GetVisibility() : 0;
                 uint currentValue = (uint)currentVisibility;
                 // Values that are no longer available are hidden, except the one the issue already
                 // has. An existing issue therefore still shows its stored visibility.
-                if (currentValue != value && !project.IsKeyValid(value))
+                if (currentValue != value && !project.GetIssueVisibilityActiveByIndex(value))
                 {
                     continue;
                 }
@@ -112,18 +112,18 @@ namespace IssueEditing
                 customField4Star.Visible = false;
                 return;
             }
-            lblTitleStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdTitle).IsReadOnly();
-            lblTypeStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdType).IsReadOnly();
-            lblAreaStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdArea).IsReadOnly();
-            lblMilestoneStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdMilestone).IsReadOnly();
-            lblLabelsStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdLabels).IsReadOnly();
-            lblPriorityStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdPriority).IsReadOnly();
-            lblAssignedToStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdOwner).IsReadOnly();
-            lblDeadlineStar.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdDeadline).IsReadOnly();
-            customField1Star.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomSelect1).IsReadOnly();
-            customField2Star.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomSelect2).IsReadOnly();
-            customField3Star.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomText1).IsReadOnly();
-            customField4Star.Visible = project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomText2).IsReadOnly();
+            lblTitleStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdTitle).IsReadOnly();
+            lblTypeStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdType).IsReadOnly();
+            lblAreaStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdArea).IsReadOnly();
+            lblMilestoneStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdMilestone).IsReadOnly();
+            lblLabelsStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdLabels).IsReadOnly();
+            lblPriorityStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdPriority).IsReadOnly();
+            lblAssignedToStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdOwner).IsReadOnly();
+            lblDeadlineStar.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdDeadline).IsReadOnly();
+            customField1Star.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomSelect1).IsReadOnly();
+            customField2Star.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomSelect2).IsReadOnly();
+            customField3Star.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomText1).IsReadOnly();
+            customField4Star.Visible = project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomText2).IsReadOnly();
         }
 
         /// <summary>
@@ -136,45 +136,45 @@ namespace IssueEditing
             {
                 return;
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdType).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdType).IsReadOnly())
             {
                 cmbType.SelectedIndex = -1;
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdArea).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdArea).IsReadOnly())
             {
                 cmbArea.SelectedIndex = -1;
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdMilestone).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdMilestone).IsReadOnly())
             {
                 cmbMilestone.SelectedIndex = -1;
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdLabels).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdLabels).IsReadOnly())
             {
                 richTextLabels.Clear();
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdPriority).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdPriority).IsReadOnly())
             {
                 cmbPriority.SelectedIndex = -1;
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdOwner).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdOwner).IsReadOnly())
             {
                 // The owner combo box can also hold typed text, so the text is cleared as well as
                 // the selection.
                 cmbAssignedTo.SelectedIndex = -1;
                 cmbAssignedTo.Text = "";
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdDeadline).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdDeadline).IsReadOnly())
             {
                 // The stored deadline is reset first so that RefreshDeadline shows the no-deadline
                 // state.
                 sCurrentDeadline = Configuration.AppSettings.NO_DEADLINE;
                 RefreshDeadline(null);
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomSelect1).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomSelect1).IsReadOnly())
             {
                 customField1ComboBox.SelectedIndex = -1;
             }
-            if (project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomSelect2).IsReadOnly())
+            if (project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomSelect2).IsReadOnly())
             {
                 customField2ComboBox.SelectedIndex = -1;
             }
@@ -189,26 +189,26 @@ namespace IssueEditing
         {
             // A null first entry is treated like an empty list, so permissions are not checked.
             bool hasIssue = issues.Count > 0 && issues[0] != null;
-            if (!IsFieldUsed(project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomSelect1))
-                || (hasIssue && !issues[0].HasAccess(Filters.IssueOperation.operationIssueChangeCustomSelectField1)))
+            if (!IsFieldUsed(project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomSelect1))
+                || (hasIssue && !issues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomSelectField1)))
             {
                 customField1ComboBox.Enabled = false;
                 customField1Label.Enabled = false;
             }
-            if (!IsFieldUsed(project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomSelect2))
-                || (hasIssue && !issues[0].HasAccess(Filters.IssueOperation.operationIssueChangeCustomSelectField2)))
+            if (!IsFieldUsed(project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomSelect2))
+                || (hasIssue && !issues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomSelectField2)))
             {
                 customField2ComboBox.Enabled = false;
                 customField2Label.Enabled = false;
             }
-            if (!IsFieldUsed(project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomText1))
-                || (hasIssue && !issues[0].HasAccess(Filters.IssueOperation.operationIssueChangeCustomTextField1)))
+            if (!IsFieldUsed(project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomText1))
+                || (hasIssue && !issues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomTextField1)))
             {
                 customField3TextBox.Enabled = false;
                 customField3Label.Enabled = false;
             }
-            if (!IsFieldUsed(project.GetOption(FieldDefinitions.FieldIds.fieldIdCustomText2))
-                || (hasIssue && !issues[0].HasAccess(Filters.IssueOperation.operationIssueChangeCustomTextField2)))
+            if (!IsFieldUsed(project.GetFieldById(FieldDefinitions.FieldIds.fieldIdCustomText2))
+                || (hasIssue && !issues[0].IsOperationAllowed(Filters.IssueOperation.operationIssueChangeCustomTextField2)))
             {
                 customField4TextBox.Enabled = false;
                 customField4Label.Enabled = false;

@@ -15,9 +15,9 @@ namespace IssueEditing
 
             internal bool Matches(NativeObject issue)
             {
-                // Compares only the first ten characters of GetAuthor against deadline; Substring
+                // Compares only the first ten characters of GetDeadline against deadline; Substring
                 // throws if the text is shorter than ten characters.
-                return issue.GetAuthor().Substring(0, 10) == this.deadline;
+                return issue.GetDeadline().Substring(0, 10) == this.deadline;
             }
         }
 
@@ -30,7 +30,7 @@ namespace IssueEditing
             internal bool Matches(NativeObject issue)
             {
                 // Matches only when the field's numeric setting equals customselect exactly.
-                return issue.GetSettingValue(this.@field) == this.customselect;
+                return issue.GetCustomSelectFieldValueById(this.@field) == this.customselect;
             }
         }
 
@@ -44,7 +44,7 @@ namespace IssueEditing
             {
                 // Ordinal, case-sensitive string equality; a null setting matches only a null
                 // customtext.
-                return issue.GetSettingText(this.@field) == this.customtext;
+                return issue.GetCustomTextFieldValueById(this.@field) == this.customtext;
             }
         }
 
@@ -66,7 +66,7 @@ namespace IssueEditing
             {
                 // Equals on the alignment value against a uint, so the match depends on how that
                 // type's Equals treats a boxed uint.
-                return issue.GetAlignment().Equals(this.issueMilestone);
+                return issue.GetMilestone().Equals(this.issueMilestone);
             }
         }
 

@@ -26,77 +26,77 @@ namespace IssueEditing
 
         internal static void SendReviewCode(object item, uint value)
         {
-            ((NativeObject)item).SetRevision(value);
+            ((NativeObject)item).AddLabel(value);
         }
 
         internal static void SetReviewStatus(object item, uint value)
         {
-            ((NativeObject)item).SetTimeout(value);
+            ((NativeObject)item).RemoveLabel(value);
         }
 
         internal static uint GetReviewId(object item)
         {
-            return ((NativeObject)item).GetDepth();
+            return ((NativeObject)item).GetEpochDeadline();
         }
 
         internal static void SetReviewIdValue(object item, uint value)
         {
-            ((NativeObject)item).SetDepth(value);
+            ((NativeObject)item).SetEpochDeadline(value);
         }
 
         internal static void SaveRecord(object project, object first, object second, object third, object fourth, object fifth)
         {
-            ((DataAccess.BcfProject)project).SetDetails((string)first, (string)second, (string)third, (string)fourth, (string)fifth);
+            ((DataAccess.BcfProject)project).AddUser((string)first, (string)second, (string)third, (string)fourth, (string)fifth);
         }
 
         internal static uint FindRecordId(object project, object name)
         {
-            return ((DataAccess.BcfProject)project).FindName((string)name);
+            return ((DataAccess.BcfProject)project).GetUserIndexByGuid((string)name);
         }
 
         internal static void ResetReview(object item)
         {
-            ((NativeObject)item).Reset();
+            ((NativeObject)item).RemoveOwner();
         }
 
         internal static void SetReviewLevel(object item, uint value)
         {
-            ((NativeObject)item).SetSize(value);
+            ((NativeObject)item).SetOwnerByIndex(value);
         }
 
         internal static void SetReviewDepth(object item, uint value)
         {
-            ((NativeObject)item).SetVersion(value);
+            ((NativeObject)item).SetPriority(value);
         }
 
         internal static void SetReviewScope(object item, uint value)
         {
-            ((NativeObject)item).SetAlignment(value);
+            ((NativeObject)item).SetMilestone(value);
         }
 
         internal static uint LookupRecordId(object project, uint index, object name)
         {
-            return ((DataAccess.BcfProject)project).FindIndex(index, (string)name);
+            return ((DataAccess.BcfProject)project).AddMilestone(index, (string)name);
         }
 
         internal static void SetReviewMode(object item, uint value)
         {
-            ((NativeObject)item).SetCapacity(value);
+            ((NativeObject)item).SetArea(value);
         }
 
         internal static void SetReviewFlag(object item, uint value)
         {
-            ((NativeObject)item).SetMode(value);
+            ((NativeObject)item).SetIssueType(value);
         }
 
         internal static void SetColumnValue(object item, FieldDefinitions.FieldIds field, uint value)
         {
-            ((NativeObject)item).SetSettingValue(field, value);
+            ((NativeObject)item).SetCustomSelectFieldValueById(field, value);
         }
 
         internal static void SetColumnText(object item, FieldDefinitions.FieldIds field, object text)
         {
-            ((NativeObject)item).SetSettingText(field, (string)text);
+            ((NativeObject)item).SetCustomTextFieldValueById(field, (string)text);
         }
 
         internal static void SetReviewOrder(object item, uint value)
@@ -106,7 +106,7 @@ namespace IssueEditing
 
         internal static void SetReviewTitle(object item, object text)
         {
-            ((NativeObject)item).SetLabel((string)text);
+            ((NativeObject)item).SetDescription((string)text);
         }
 
         internal static void SetReviewNote(object item, object text)
@@ -116,12 +116,12 @@ namespace IssueEditing
 
         internal static void ClearReviewItems(object item)
         {
-            ((NativeObject)item).Flush();
+            ((NativeObject)item).RemoveAllNotifiedUsers();
         }
 
         internal static void SetReviewLimit(object item, uint value)
         {
-            ((NativeObject)item).RemoveAt(value);
+            ((NativeObject)item).AddNotifiedUserByIndex(value);
         }
 
         /// <summary>
@@ -135,12 +135,12 @@ namespace IssueEditing
 
         internal static void SetReviewHash(object item, uint value)
         {
-            ((NativeObject)item).SetHash(value);
+            ((NativeObject)item).AddApproverByIndex(value);
         }
 
         internal static void SetReviewSpan(object item, uint value)
         {
-            ((NativeObject)item).SetExtra(value);
+            ((NativeObject)item).RemoveApproverByIndex(value);
         }
 
         internal static void ApproveReview(object item, bool approve)

@@ -23,11 +23,11 @@ namespace IssueEditing
         /// </summary>
         private void BuildLabelItems(ref BcfProject project, ref List<NativeObject> issues)
         {
-            uint numLabels = project.GetCapacity();
+            uint numLabels = project.GetNumberOfIssueLabels();
             List<CheckItem> labels = new List<CheckItem>((int)numLabels);
             for (uint ulLabel = 0; ulLabel < numLabels; ulLabel++)
             {
-                string str = project.GetEntryName(ulLabel);
+                string str = project.GetIssueLabelLabelByIndex(ulLabel);
                 // Unnamed labels are skipped, so list positions do not match project indexes.
                 // LabelIndex keeps the project index, and later lookups must use it rather than
                 // the position.
@@ -35,20 +35,20 @@ namespace IssueEditing
                 {
                     continue;
                 }
-                CheckItem li = new CheckItem(str, (int)ulLabel, project.IsEntryValid(ulLabel), issues.Count);
+                CheckItem li = new CheckItem(str, (int)ulLabel, project.GetIssueLabelActiveByIndex(ulLabel), issues.Count);
                 // Fill item state
                 foreach (var topic in issues)
                 {
                     if (topic != null)
                     {
-                        uint numTopicLabels = topic.GetRevision();
+                        uint numTopicLabels = topic.GetNumberOfLabels();
                         for (uint i = 0; i < numTopicLabels; i++)
                         {
                             // Stop at the first match so each issue adds its state to a label only
                             // once, even if the label appears more than once on it.
-                            if (topic.GetValueAt(i) == ulLabel)
+                            if (topic.GetLabelByIndex(i) == ulLabel)
                             {
-                                li.SetUsedByAll(topic.GetCount());
+                                li.SetUsedByAll(topic.GetIndex());
                                 break;
                             }
                         }
@@ -274,7 +274,7 @@ namespace IssueEditing
             {
                 // Only the first 10 characters are kept as the date. If anything fails, such as a
                 // missing milestone or a value that is too short, the result is no deadline.
-                defaultDeadlineDate = AppSettings.mDataModel.GetNextStatement().GetMilestoneDeadline(milestoneId).Substring(0, 10);
+                defaultDeadlineDate = AppSettings.mDataModel.GetNextStatement().GetMilestoneDeadlineByIndex(milestoneId).Substring(0, 10);
             }
             catch (Exception)
             {

@@ -25,7 +25,7 @@ namespace IssueEditing
 				return;
 			}
 			// If the first item is unassigned, no user can be shared, so the box is cleared.
-			if (items[0].IsEnabled())
+			if (items[0].HasOwner())
 			{
 				AssigneeFilter assignee = new AssigneeFilter();
 				assignee.assigned = items[0].GetOwnerIndex();
@@ -53,11 +53,11 @@ namespace IssueEditing
 		private void LoadApprovers(ref List<NativeObject> items)
 		{
 			ApprovalState approval = new ApprovalState();
-			approval.numberOfApprovers = items[0].GetHash();
+			approval.numberOfApprovers = items[0].GetNumberOfApprovers();
 			List<string> firstApprovers = new List<string>();
 			for (uint i = 0u; i < approval.numberOfApprovers; i++)
 			{
-				Approvers.BC_Approver approver = items[0].GetSpan(i);
+				Approvers.BC_Approver approver = items[0].GetApproverByIndex(i);
 				firstApprovers.Add(approver.m_pUser.GetVersion());
 			}
 			firstApprovers.Sort();
@@ -71,7 +71,7 @@ namespace IssueEditing
 					// having matched every item against that count.
 					for (uint j = 0u; j < approval.numberOfApprovers; j++)
 					{
-						Approvers.BC_Approver itemApprover = item.GetSpan(j);
+						Approvers.BC_Approver itemApprover = item.GetApproverByIndex(j);
 						itemApprovers.Add(itemApprover.m_pUser.GetVersion());
 					}
 					itemApprovers.Sort();
@@ -110,7 +110,7 @@ namespace IssueEditing
 			DateTime deadline;
 			// Only the first ten characters are compared and parsed, so deadlines that differ only
 			// after the date part count as equal. A value shorter than ten characters throws here.
-			filter.deadline = items[0].GetAuthor().Substring(0, 10);
+			filter.deadline = items[0].GetDeadline().Substring(0, 10);
 			this.lblDeadlineValue.Text = string.Empty;
 			if (filter.deadline.Equals(AppSettings.NO_DEADLINE))
 			{
@@ -154,7 +154,7 @@ namespace IssueEditing
 			// int.MaxValue means the items hold different choices. The caller receives it through
 			// the ref parameter.
 			int noSelection = int.MaxValue;
-			state.customselect = (int)items[0].GetSettingValue(state.@field);
+			state.customselect = (int)items[0].GetCustomSelectFieldValueById(state.@field);
 			selected = items.All(state.Matches) ? state.customselect : noSelection;
 			if (selected != noSelection)
 			{
@@ -197,11 +197,11 @@ namespace IssueEditing
 		{
 			TextFilter filter = new TextFilter();
 			filter.@field = field;
-			if (!items[0].IsSettingEnabled(filter.@field))
+			if (!items[0].HasCustomTextField(filter.@field))
 			{
 				return;
 			}
-			filter.customtext = items[0].GetSettingText(filter.@field);
+			filter.customtext = items[0].GetCustomTextFieldValueById(filter.@field);
 			// If the items hold different text, the caller and the box both get an empty string.
 			text = items.All(filter.Matches) ? filter.customtext : string.Empty;
 			textBox.Text = text;

@@ -87,22 +87,22 @@ namespace IssueEditing
       this.sOrgDescription = this.GetDescription();
       // For an existing issue the originals come from issues[0] only, so the list must not be
       // empty; for a new issue they are zero or empty.
-      this.uiOrgVisibility = isNewIssue ? 0U : issues[0].GetChecksum();
-      this.iOrgType = (int) (isNewIssue ? 0U : issues[0].GetMode());
-      this.iOrgArea = (int) (isNewIssue ? 0U : issues[0].GetCapacity());
-      this.uiOrgMilestone = isNewIssue ? 0U : issues[0].GetAlignment();
-      this.sOrgMilestone = isNewIssue ? string.Empty : (string) project.GetMilestoneLabel(issues[0].GetAlignment());
-      this.uiOrgPriority = isNewIssue ? 0U : issues[0].GetVersion();
-      this.iOrgCustomField1 = isNewIssue ? 0 : (issues[0].HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect1) ? (int) issues[0].GetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect1) : 0);
-      this.iOrgCustomField2 = isNewIssue ? 0 : (issues[0].HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect2) ? (int) issues[0].GetSettingValue(FieldDefinitions.FieldIds.fieldIdCustomSelect2) : 0);
-      this.sOrgCustomField3 = isNewIssue ? "" : (issues[0].IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText1) ? (string) issues[0].GetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText1) : "");
-      this.sOrgCustomField4 = isNewIssue ? "" : (issues[0].IsSettingEnabled(FieldDefinitions.FieldIds.fieldIdCustomText2) ? (string) issues[0].GetSettingText(FieldDefinitions.FieldIds.fieldIdCustomText2) : "");
+      this.uiOrgVisibility = isNewIssue ? 0U : issues[0].GetVisibility();
+      this.iOrgType = (int) (isNewIssue ? 0U : issues[0].GetIssueType());
+      this.iOrgArea = (int) (isNewIssue ? 0U : issues[0].GetArea());
+      this.uiOrgMilestone = isNewIssue ? 0U : issues[0].GetMilestone();
+      this.sOrgMilestone = isNewIssue ? string.Empty : (string) project.GetMilestoneLabelByIndex(issues[0].GetMilestone());
+      this.uiOrgPriority = isNewIssue ? 0U : issues[0].GetPriority();
+      this.iOrgCustomField1 = isNewIssue ? 0 : (issues[0].HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect1) ? (int) issues[0].GetCustomSelectFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomSelect1) : 0);
+      this.iOrgCustomField2 = isNewIssue ? 0 : (issues[0].HasCustomSelectField(FieldDefinitions.FieldIds.fieldIdCustomSelect2) ? (int) issues[0].GetCustomSelectFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomSelect2) : 0);
+      this.sOrgCustomField3 = isNewIssue ? "" : (issues[0].HasCustomTextField(FieldDefinitions.FieldIds.fieldIdCustomText1) ? (string) issues[0].GetCustomTextFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomText1) : "");
+      this.sOrgCustomField4 = isNewIssue ? "" : (issues[0].HasCustomTextField(FieldDefinitions.FieldIds.fieldIdCustomText2) ? (string) issues[0].GetCustomTextFieldValueById(FieldDefinitions.FieldIds.fieldIdCustomText2) : "");
       if (isNewIssue)
       {
         this.uiOrgUserIndex = 0U;
         this.sOrgUser = string.Empty;
       }
-      else if (issues[0].IsEnabled())
+      else if (issues[0].HasOwner())
       {
         this.uiOrgUserIndex = issues[0].GetOwnerIndex();
         this.sOrgUser = AppSettings.GetItemNameAt(project, this.uiOrgUserIndex, true);
@@ -117,7 +117,7 @@ namespace IssueEditing
       this.uiOrgDeadline = this.GetDeadlineUnixTime();
       // Only the first 10 characters of the deadline text are kept, so DeadlineText must be at
       // least 10 characters long or Substring throws.
-      this.sOrgDeadline = isNewIssue ? AppSettings.NO_DEADLINE : issues[0].GetAuthor().Substring(0, 10);
+      this.sOrgDeadline = isNewIssue ? AppSettings.NO_DEADLINE : issues[0].GetDeadline().Substring(0, 10);
       this.sOrgComment = this.GetCommentText();
       this.sOrgLabels = this.GetLabelsText();
       this.sOrgNotifiedUsers = this.GetNotificationText();
@@ -169,7 +169,7 @@ namespace IssueEditing
     private void UpdateDescriptionText(ref List<NativeObject> issues)
     {
       IssueEditForm.DescriptionFilter descriptionFilter = new IssueEditForm.DescriptionFilter();
-      descriptionFilter.description = issues[0].GetLabel();
+      descriptionFilter.description = issues[0].GetDescription();
       // A shared description is kept as the original; if any issue differs, the original is empty,
       // so an empty box means "mixed" rather than "blank".
       this.sOrgDescription = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(descriptionFilter.Matches)) ? descriptionFilter.description : string.Empty;
@@ -182,7 +182,7 @@ namespace IssueEditing
     {
       IssueEditForm.TypeFilter typeFilter = new IssueEditForm.TypeFilter();
       int num1 = -1;
-      typeFilter.type = (int) issues[0].GetMode();
+      typeFilter.type = (int) issues[0].GetIssueType();
       // -1 marks differing types; the combo is then cleared rather than showing the first issue's
       // type.
       this.iOrgType = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(typeFilter.Matches)) ? typeFilter.type : num1;
@@ -207,7 +207,7 @@ namespace IssueEditing
       // Area uses int.MaxValue, not -1, as its "mixed" marker, so a check for mixed area must
       // compare against int.MaxValue.
       int num1 = int.MaxValue;
-      areaFilter.area = issues[0].GetCapacity();
+      areaFilter.area = issues[0].GetArea();
       this.iOrgArea = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(areaFilter.Matches)) ? (int) areaFilter.area : num1;
       if (this.iOrgArea != num1)
       {
@@ -230,13 +230,13 @@ namespace IssueEditing
     {
       IssueEditForm.MilestoneFilter milestoneFilter = new IssueEditForm.MilestoneFilter();
       uint num2 = uint.MaxValue;
-      milestoneFilter.milestone = issues[0].GetAlignment();
+      milestoneFilter.milestone = issues[0].GetMilestone();
       // uint.MaxValue marks differing milestones; the name is looked up only when all issues share
       // one.
       this.uiOrgMilestone = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(milestoneFilter.Matches)) ? milestoneFilter.milestone : num2;
       if (this.uiOrgMilestone != num2)
       {
-        this.sOrgMilestone = (string) project.GetMilestoneLabel(issues[0].GetAlignment());
+        this.sOrgMilestone = (string) project.GetMilestoneLabelByIndex(issues[0].GetMilestone());
         this.cmbMilestone.Text = this.sOrgMilestone;
       }
       else
@@ -250,7 +250,7 @@ namespace IssueEditing
     {
       IssueEditForm.PriorityFilter priorityFilter = new IssueEditForm.PriorityFilter();
       uint num2 = uint.MaxValue;
-      priorityFilter.priority = issues[0].GetVersion();
+      priorityFilter.priority = issues[0].GetPriority();
       // uint.MaxValue marks differing priorities, in which case the combo is cleared.
       this.uiOrgPriority = ((IEnumerable<NativeObject>) issues).All<NativeObject>(new Func<NativeObject, bool>(priorityFilter.Matches)) ? priorityFilter.priority : num2;
       if (this.uiOrgPriority != num2)

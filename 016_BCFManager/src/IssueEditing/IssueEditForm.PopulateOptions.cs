@@ -52,7 +52,7 @@ namespace IssueEditing
             filter.currentOptionIndex = uint.MaxValue;
             cmbType.Items.Clear();
 
-            NativeCollectionBase typeField = project.GetOption(FieldIds.fieldIdType);
+            NativeCollectionBase typeField = project.GetFieldById(FieldIds.fieldIdType);
             uint count = typeField.GetLength();
 
             bool valueMadeUnavailable = false;
@@ -60,15 +60,15 @@ namespace IssueEditing
             {
                 // Only a failed publish that reported the issue type as withdrawn counts. Any
                 // other publish message leaves the type selectable as usual.
-                valueMadeUnavailable = issues[0].IsSaved()
-                    && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueType;
+                valueMadeUnavailable = issues[0].HasActiveError()
+                    && issues[0].GetActiveError().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueType;
             }
 
             if (count > 0)
             {
                 // The issue's own type is used only when exactly one issue is edited. For several
                 // issues the field's current index is used. uint.MaxValue marks no value.
-                filter.currentOptionIndex = useIssueValues && issues.Count == 1 ? issues[0].GetMode() : typeField.GetCapacity();
+                filter.currentOptionIndex = useIssueValues && issues.Count == 1 ? issues[0].GetIssueType() : typeField.GetCapacity();
                 // An optional type with no value falls back to option 0. A mandatory type keeps
                 // uint.MaxValue, so no entry matches and nothing is preselected.
                 if (!typeField.IsReadOnly() && filter.currentOptionIndex == uint.MaxValue)
@@ -140,10 +140,10 @@ namespace IssueEditing
             int selectedIndex = -1;
             cmbPriority.Items.Clear();
 
-            uint count = project.GetRevision();
+            uint count = project.GetNumberOfIssuePriorities();
             for (uint index = 0; index < count; index++)
             {
-                string option = project.GetRecordName(index);
+                string option = project.GetIssuePriorityLabelByIndex(index);
                 if (string.IsNullOrEmpty(option))
                 {
                     continue;
@@ -155,11 +155,11 @@ namespace IssueEditing
                     continue;
                 }
 
-                uint currentIndex = useIssueValues ? issues[0].GetVersion() : project.GetTotalSize();
+                uint currentIndex = useIssueValues ? issues[0].GetPriority() : project.GetDefaultIssuePriorityIndex();
                 // optionIndex counts only the entries actually added, so selectedIndex is a
                 // position in the list rather than a priority index. Skipped empty names do not
                 // move it. If the current priority has an empty name, nothing is selected.
-                if (index == currentIndex || project.IsIssuePriorityActive(index))
+                if (index == currentIndex || project.GetIssuePriorityActiveByIndex(index))
                 {
                     options.Add(new LabelEntry(option, index, ""));
                     optionIndex++;
@@ -179,32 +179,32 @@ namespace IssueEditing
         private void PopulateAreaOptions(BcfProject project, bool useIssueValues, ref List<NativeObject> issues)
         {
             cmbArea.Items.Clear();
-            uint count = project.GetIndex();
+            uint count = project.GetNumberOfAreas();
             bool singleIssue = issues.Count == 1;
             List<LabelEntry> options = new List<LabelEntry>();
             int currentAreaIndex = -1;
-            bool isMandatory = project.GetOption(FieldIds.fieldIdArea).IsReadOnly();
+            bool isMandatory = project.GetFieldById(FieldIds.fieldIdArea).IsReadOnly();
 
             if (singleIssue)
             {
                 // currentAreaIndex stays -1 for several issues or for project defaults. The
                 // comparisons with index are then never true, so only available areas are kept.
-                currentAreaIndex = useIssueValues ? (int)issues[0].GetCapacity() : -1;
+                currentAreaIndex = useIssueValues ? (int)issues[0].GetArea() : -1;
             }
 
             bool valueMadeUnavailable = false;
             if (useIssueValues && singleIssue)
             {
-                valueMadeUnavailable = issues[0].IsSaved()
-                    && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueArea;
+                valueMadeUnavailable = issues[0].HasActiveError()
+                    && issues[0].GetActiveError().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueArea;
             }
 
             for (uint index = 0; index < count; index++)
             {
-                string option = project.GetNameAt(index);
+                string option = project.GetAreaLabelByIndex(index);
                 if (issues.Count > 1)
                 {
-                    if (project.IsAssigned(index) || currentAreaIndex == index)
+                    if (project.GetAreaActiveByIndex(index) || currentAreaIndex == index)
                     {
                         options.Add(new LabelEntry(option, index, ""));
                     }
@@ -213,7 +213,7 @@ namespace IssueEditing
 
                 // Unavailable areas are dropped unless they are the current value. This runs
                 // before the withdrawn check, which therefore only ever sees the current area.
-                if (currentAreaIndex != index && !project.IsAssigned(index))
+                if (currentAreaIndex != index && !project.GetAreaActiveByIndex(index))
                 {
                     continue;
                 }

@@ -29,27 +29,27 @@ namespace IssueEditing
         {
             MilestoneContext context = new MilestoneContext();
             cmbMilestone.Items.Clear();
-            uint milestoneCount = project.GetOffset();
+            uint milestoneCount = project.GetNumberOfMilestones();
 
             bool singleResult = publishResults.Count == 1;
-            context.issueMilestone = publishResults[0]?.GetAlignment() ?? 0u;
+            context.issueMilestone = publishResults[0]?.GetMilestone() ?? 0u;
             // With several results, the list only preselects a milestone when every result carries
             // the first result's alignment; otherwise currentMilestone stays -1.
             bool allMatch = singleResult || publishResults.All(context.Matches);
             int currentMilestone = (afterPublish && allMatch) ? (int)context.issueMilestone : -1;
-            bool isMandatory = project.GetOption(FieldIds.fieldIdMilestone).IsReadOnly();
+            bool isMandatory = project.GetFieldById(FieldIds.fieldIdMilestone).IsReadOnly();
 
             uint noneIndex = 0u;
             bool madeUnavailable = false;
             if (afterPublish && singleResult)
             {
-                madeUnavailable = publishResults[0].IsSaved() &&
-                    publishResults.First().GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueMilestone;
+                madeUnavailable = publishResults[0].HasActiveError() &&
+                    publishResults.First().GetActiveError().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueMilestone;
             }
 
             for (uint index = 0u; index < milestoneCount; index++)
             {
-                string milestoneName = project.GetMilestoneLabel(index);
+                string milestoneName = project.GetMilestoneLabelByIndex(index);
                 if (string.IsNullOrWhiteSpace(milestoneName))
                 {
                     continue;
@@ -57,7 +57,7 @@ namespace IssueEditing
 
                 // The issue's own milestone is kept even when inactive, so an existing selection
                 // is not lost; other inactive milestones are skipped.
-                if (currentMilestone != index && !project.IsEnabled(index))
+                if (currentMilestone != index && !project.GetMilestoneActiveByIndex(index))
                 {
                     continue;
                 }

@@ -238,13 +238,13 @@ namespace IssueEditing
             var oldStatus = uiIssueOperations.GetStatus(); /* uIssueStatus */
             // The status values are 0 = active, 1 = resolved and 2 = closed, going by the trailing
             // comments. Reactivate is also hidden whenever the image was deleted.
-            btnSetActive.Visible = (oldStatus == 1 && bImageDeleted == false && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, 0)); // Resolved (Can only go Active from Resolved)
-            btnSetReopen.Visible = (oldStatus == 2 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, 0)); // Closed
-            btnSetResolved.Visible = (oldStatus == 0 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusResolved)); // Active
-            btnSetClosed.Visible = (oldStatus == 1 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
+            btnSetActive.Visible = (oldStatus == 1 && bImageDeleted == false && uiIssueOperations.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeStatus, 0)); // Resolved (Can only go Active from Resolved)
+            btnSetReopen.Visible = (oldStatus == 2 && uiIssueOperations.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeStatus, 0)); // Closed
+            btnSetResolved.Visible = (oldStatus == 0 && uiIssueOperations.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusResolved)); // Active
+            btnSetClosed.Visible = (oldStatus == 1 && uiIssueOperations.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
             // Resolve-and-close goes straight from active to closed, so it needs permission for
             // the Closed target status rather than Resolved.
-            btnResolveAndClose.Visible = (oldStatus == 0 && uiIssueOperations.SetAccessLevel(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
+            btnResolveAndClose.Visible = (oldStatus == 0 && uiIssueOperations.IsOperationAllowed(Filters.IssueOperation.operationIssueChangeStatus, (uint)eIssueStatus._IssueStatusClosed));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -263,15 +263,15 @@ namespace IssueEditing
                 // Both approval buttons are shown together when either operation is allowed. Each
                 // one is then enabled only if its own operation is allowed, so a user with just
                 // one right sees the other button greyed out.
-                if (uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionApprove))
+                if (uiIssueOperations.IsOperationAllowed( Filters.IssueOperation.operationIssueActionApprove))
                     bIsOperationActionDisapproveEnable = true;
                 else
-                    bIsOperationActionDisapproveEnable = uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionDisapprove);
+                    bIsOperationActionDisapproveEnable = uiIssueOperations.IsOperationAllowed( Filters.IssueOperation.operationIssueActionDisapprove);
 
                 btnSetApproved.Visible = bIsOperationActionDisapproveEnable;
-                btnSetApproved.Enabled = uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionApprove);
+                btnSetApproved.Enabled = uiIssueOperations.IsOperationAllowed( Filters.IssueOperation.operationIssueActionApprove);
                 btnSetDisapproved.Visible = bIsOperationActionDisapproveEnable;
-                btnSetDisapproved.Enabled = uiIssueOperations.HasAccess( Filters.IssueOperation.operationIssueActionDisapprove);
+                btnSetDisapproved.Enabled = uiIssueOperations.IsOperationAllowed( Filters.IssueOperation.operationIssueActionDisapprove);
             }
             // Returns whether the approval buttons are visible, and always false when the feature
             // is disabled.

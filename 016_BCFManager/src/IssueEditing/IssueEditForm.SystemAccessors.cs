@@ -197,7 +197,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool InsertNodeAt(object c, IssueOperation e, uint g)
 		{
-			return ((NativeObject)c).SetAccessLevel(e, g);
+			return ((NativeObject)c).IsOperationAllowed(e, g);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -239,31 +239,31 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetHandleCount(object c)
 		{
-			return ((BcfProject)c).GetCapacity();
+			return ((BcfProject)c).GetNumberOfIssueLabels();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetItemAt(object c, uint e)
 		{
-			return ((BcfProject)c).GetEntryName(e);
+			return ((BcfProject)c).GetIssueLabelLabelByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool HasItemAt(object c, uint e)
 		{
-			return ((BcfProject)c).IsEntryValid(e);
+			return ((BcfProject)c).GetIssueLabelActiveByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetItemIndex(object c, uint e)
 		{
-			return ((NativeObject)c).GetValueAt(e);
+			return ((NativeObject)c).GetLabelByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int GetCountValue(object c)
 		{
-			return ((NativeObject)c).GetCount();
+			return ((NativeObject)c).GetIndex();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -373,7 +373,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetListEntry(object c, uint e)
 		{
-			return ((BcfProject)c).GetMilestoneDeadline(e);
+			return ((BcfProject)c).GetMilestoneDeadlineByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -425,13 +425,13 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool ContainsIndex(object c, uint e)
 		{
-			return ((BcfProject)c).IsVisible(e);
+			return ((BcfProject)c).HasAreaResponsibleUserByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetEntryAt(object c, uint e)
 		{
-			return ((BcfProject)c).GetLinkAt(e);
+			return ((BcfProject)c).GetAreaResponsibleUserByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -501,13 +501,13 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetRowCount(object c)
 		{
-			return ((BcfProject)c).GetSubCount();
+			return ((BcfProject)c).GetNumberOfUsers();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRowAt(object c, uint e)
 		{
-			return ((BcfProject)c).GetSubItemAt(e);
+			return ((BcfProject)c).GetUserByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -527,49 +527,49 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetNodeAt(object c, uint e)
 		{
-			return ((NativeObject)c).GetChild(e);
+			return ((NativeObject)c).GetNotifiedUserByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetNodeLevel(object c)
 		{
-			return ((NativeObject)c).GetExtra();
+			return ((NativeObject)c).GetNumberOfNotifiedUsers();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetNodeFlags(object c)
 		{
-			return ((NativeObject)c).GetFlags();
+			return ((NativeObject)c).GetEpochModifiedOn();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool IsNodeExpanded(object c)
 		{
-			return ((BcfProject)c).IsEmpty();
+			return ((BcfProject)c).HasResponsibleUser();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLastChildEntry(object c)
 		{
-			return ((BcfProject)c).GetLastChild();
+			return ((BcfProject)c).GetResponsibleUser();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool HasNodeChildren(object c)
 		{
-			return ((BcfProject)c).IsOpen();
+			return ((BcfProject)c).IsUnassignedIssueAllowed();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetNodeSize(object c)
 		{
-			return ((NativeObject)c).GetHash();
+			return ((NativeObject)c).GetNumberOfApprovers();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetNodeValueAt(object c, uint e)
 		{
-			return ((NativeObject)c).GetSpan(e);
+			return ((NativeObject)c).GetApproverByIndex(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -645,7 +645,7 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetLength(object c)
 		{
-			return ((NativeObject)c).GetAlignment();
+			return ((NativeObject)c).GetMilestone();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -178,11 +178,11 @@ namespace IssueEditing
 
             BcfProject localData = AppSettings.mDataModel.GetNextStatement();
             // Returns an empty string when this check fails for the index.
-            if (localData.IsVisible(IndexFromComboBox))
+            if (localData.HasAreaResponsibleUserByIndex(IndexFromComboBox))
             {
-                if (localData.GetLinkAt(IndexFromComboBox).IsReadOnly())
+                if (localData.GetAreaResponsibleUserByIndex(IndexFromComboBox).IsReadOnly())
                 {
-                    newType = localData.GetLinkAt(IndexFromComboBox).GetVersion();
+                    newType = localData.GetAreaResponsibleUserByIndex(IndexFromComboBox).GetVersion();
                 }
             }
             return newType;
@@ -245,7 +245,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BuildNotificationList(ref BcfProject AppState, ref List<NativeObject> notifCategories)
         {
-            uint operationCount = AppState.GetSubCount();
+            uint operationCount = AppState.GetNumberOfUsers();
             cmbNotification.Items.Clear();
             txtNotification.Clear();
             // Computed before the loop; the preset step further down reads notifCategories[0] only
@@ -253,7 +253,7 @@ namespace IssueEditing
             bool singleCategory = notifCategories.Count == 1;
             for (uint n = 0u; n < operationCount; n++)
             {
-                NativeDescriptor area = AppState.GetSubItemAt(n);
+                NativeDescriptor area = AppState.GetUserByIndex(n);
                 // An area is listed only if it passes this check and allows both adding and
                 // removing notified users.
                 if (!area.IsArchived())
@@ -307,9 +307,9 @@ namespace IssueEditing
             // not adding a new issue.
             if (singleCategory && copyToDoStatus != AppSettings.IssueEditAction.AddIssue)
             {
-                for (uint z = 0u; z < notifCategories[0].GetExtra(); z++)
+                for (uint z = 0u; z < notifCategories[0].GetNumberOfNotifiedUsers(); z++)
                 {
-                    string toDoUser = notifCategories[0].GetChild(z).GetVersion();
+                    string toDoUser = notifCategories[0].GetNotifiedUserByIndex(z).GetVersion();
                     for (int i = 0; i < cmbNotification.Items.Count; i++)
                     {
                         // Only the first item with a matching key is marked for each recipient.

@@ -26,13 +26,13 @@ namespace IssueEditing
 			}
 			do
 			{
-				if (issue.GetNode(parameter).IsReady())
+				if (issue.GetCommentByIndex(parameter).IsReady())
 				{
-					pComm = issue.GetNode(parameter);
+					pComm = issue.GetCommentByIndex(parameter);
 					sViewpointGuid = pComm.GetKey();
 				}
 			}
-			while (issue.TryGetOffset(ref parameter));
+			while (issue.NextOldestComment(ref parameter));
 		}
 
 		private void ResetViewpointState(object sender, EventArgs e)
@@ -129,7 +129,7 @@ namespace IssueEditing
 
 		private void SaveComment(ref NativeObject issue, string path)
 		{
-			if (!issue.HasAccess(Filters.IssueOperation.operationIssueCreateComment))
+			if (!issue.IsOperationAllowed(Filters.IssueOperation.operationIssueCreateComment))
 			{
 				return;
 			}
@@ -140,7 +140,7 @@ namespace IssueEditing
 				{
 					return;
 				}
-				NativeWrapper comment = issue.GetFirstNode();
+				NativeWrapper comment = issue.CreateComment();
 				comment.SetDescription(txtComment.Text.Trim());
 				if (bViewpointPresent)
 				{

@@ -24,15 +24,15 @@ namespace IssueEditing
 			List<LabelEntry> entries = new List<LabelEntry>();
 			comboBox.Items.Clear();
 			bool singleIssue = issues.Count == 1;
-			bool mandatory = project.GetOption(fieldId).IsReadOnly();
+			bool mandatory = project.GetFieldById(fieldId).IsReadOnly();
 			bool valueMadeUnavailable = false;
 			if (editExisting & singleIssue)
 			{
-				bool select1Unavailable = fieldId == FieldIds.fieldIdCustomSelect1 && issues[0].IsSaved() && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect1;
-				bool select2Unavailable = fieldId == FieldIds.fieldIdCustomSelect2 && issues[0].IsSaved() && issues[0].GetPlace().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect2;
+				bool select1Unavailable = fieldId == FieldIds.fieldIdCustomSelect1 && issues[0].HasActiveError() && issues[0].GetActiveError().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect1;
+				bool select2Unavailable = fieldId == FieldIds.fieldIdCustomSelect2 && issues[0].HasActiveError() && issues[0].GetActiveError().GetTarget() == PublishMessageCode.messageCodePublishFailedValueMadeUnavailableIssueCustomSelect2;
 				// The publish error is reported only when a single existing issue failed to
 				// publish because the value chosen for this same field was made unavailable.
-				valueMadeUnavailable = issues[0].IsSaved() && (select1Unavailable | select2Unavailable);
+				valueMadeUnavailable = issues[0].HasActiveError() && (select1Unavailable | select2Unavailable);
 			}
 
 			uint valueCount = field.GetLength();
@@ -50,7 +50,7 @@ namespace IssueEditing
 			{
 				defaultIndex = 0u;
 			}
-			uint selectedIndex = (editExisting && issues[0].HasCustomSelectField(fieldId)) ? issues[0].GetSettingValue(fieldId) : defaultIndex;
+			uint selectedIndex = (editExisting && issues[0].HasCustomSelectField(fieldId)) ? issues[0].GetCustomSelectFieldValueById(fieldId) : defaultIndex;
 
 			for (uint index = 0u; index < valueCount; index++)
 			{
@@ -137,10 +137,10 @@ namespace IssueEditing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadCustomFieldControls(Session session, ref BcfProject project, bool editExisting, ref List<NativeObject> issues)
 		{
-			NativeCollectionBase customSelect1 = project.GetOption( FieldIds.fieldIdCustomSelect1);
-			NativeCollectionBase customSelect2 = project.GetOption( FieldIds.fieldIdCustomSelect2);
-			NativeCollectionBase customText1 = project.GetOption( FieldIds.fieldIdCustomText1);
-			NativeCollectionBase customText2 = project.GetOption( FieldIds.fieldIdCustomText2);
+			NativeCollectionBase customSelect1 = project.GetFieldById( FieldIds.fieldIdCustomSelect1);
+			NativeCollectionBase customSelect2 = project.GetFieldById( FieldIds.fieldIdCustomSelect2);
+			NativeCollectionBase customText1 = project.GetFieldById( FieldIds.fieldIdCustomText1);
+			NativeCollectionBase customText2 = project.GetFieldById( FieldIds.fieldIdCustomText2);
 
 			customField1Label.Text = customSelect1.GetName() == string.Empty ? (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_ONE) : customSelect1.GetName();
 			customField2Label.Text = customSelect2.GetName() == string.Empty ? (string)GetLocalizedText(AppSettings.GUI_LBL_CUSTOM_TWO) : customSelect2.GetName();
@@ -151,8 +151,8 @@ namespace IssueEditing
 
 			if (issues.Count > 0 && issues[0] != null)
 			{
-				customField3TextBox.Text = (issues[0].IsSettingEnabled(FieldIds.fieldIdCustomText1) ? issues[0].GetSettingText(FieldIds.fieldIdCustomText1) : "");
-				customField4TextBox.Text = (issues[0].IsSettingEnabled(FieldIds.fieldIdCustomText2) ? issues[0].GetSettingText(FieldIds.fieldIdCustomText2) : "");
+				customField3TextBox.Text = (issues[0].HasCustomTextField(FieldIds.fieldIdCustomText1) ? issues[0].GetCustomTextFieldValueById(FieldIds.fieldIdCustomText1) : "");
+				customField4TextBox.Text = (issues[0].HasCustomTextField(FieldIds.fieldIdCustomText2) ? issues[0].GetCustomTextFieldValueById(FieldIds.fieldIdCustomText2) : "");
 			}
 			UpdateCustomFieldVisibility(project, ref issues);
 		}

@@ -4,10 +4,8 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Wraps one native issue object. Each member forwards to the native entry point whose name it
-/// carries, so the C# member name does not always match what is read or changed. For example,
-/// GetTitle returns the issue GUID, GetDescription returns the title and GetLabel returns the
-/// description. When changing a caller, go by the native call, not by the wrapper's name.
+/// Wraps one native issue object. Each member forwards to the native entry point of the same
+/// name.
 /// </summary>
 internal class NativeObject : Native.Sessions.NativeSession {
     internal NativeObject(IntPtr cPtr, bool cMemoryOwn) : base(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SWIGUpcast(cPtr), cMemoryOwn)
@@ -56,15 +54,15 @@ internal class NativeObject : Native.Sessions.NativeSession {
     }
   }
 
-  public string GetTitle() {
+  public string GetGuid() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetGuid(swigCPtr);
   }
 
-  public int GetCount() {
+  public int GetIndex() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetIndex(swigCPtr);
   }
 
-  public string GetDescription() {
+  public string GetTitle() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetTitle(swigCPtr);
   }
 
@@ -76,16 +74,16 @@ internal class NativeObject : Native.Sessions.NativeSession {
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public string GetLabel() {
+  public string GetDescription() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetDescription(swigCPtr);
   }
 
-  public void SetLabel(string c) {
+  public void SetDescription(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetDescription(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public bool IsEnabled() {
+  public bool HasOwner() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasOwner(swigCPtr);
   }
 
@@ -94,7 +92,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// ownership false, so disposing it never frees native memory. The native issue remains the
   /// owner.
   /// </summary>
-  public Interop.Descriptors.NativeDescriptor GetBlob() {
+  public Interop.Descriptors.NativeDescriptor GetOwner() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetOwner(swigCPtr);
     Interop.Descriptors.NativeDescriptor ret = (cPtr == IntPtr.Zero) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
@@ -107,7 +105,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
     return ret;
   }
 
-  public void SetBlob(Interop.Descriptors.NativeDescriptor c) {
+  public void SetOwner(Interop.Descriptors.NativeDescriptor c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetOwner(swigCPtr, Interop.Descriptors.NativeDescriptor.GetHandle(c));
     if (HasPendingError()) throw TakePendingError();
   }
@@ -116,17 +114,17 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Sets the owner by an index rather than by a descriptor. The valid range is decided on the
   /// native side, and an out-of-range index surfaces as the pending exception.
   /// </summary>
-  public void SetSize(uint c) {
+  public void SetOwnerByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetOwnerByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void Reset() {
+  public void RemoveOwner() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveOwner(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public DataAccess.BcfProject GetCursor() {
+  public DataAccess.BcfProject GetProject() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetProject(swigCPtr);
     return (cPtr == IntPtr.Zero) ? null : new DataAccess.BcfProject(cPtr, false);
   }
@@ -136,23 +134,23 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// seconds as uint, and epoch microseconds as ulong. Only the string and the seconds form can be
   /// set.
   /// </summary>
-  public string GetOwner() {
+  public string GetModifiedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetModifiedOn(swigCPtr);
   }
 
-  public string GetPath() {
+  public string GetISOModifiedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetISOModifiedOn(swigCPtr);
   }
 
-  public uint GetFlags() {
+  public uint GetEpochModifiedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetEpochModifiedOn(swigCPtr);
   }
 
-  public ulong GetTimestamp() {
+  public ulong GetEpochMicroSecModifiedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetEpochMicroSecModifiedOn(swigCPtr);
   }
 
-  public void SetPath(string c) {
+  public void SetModifiedOn(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetModifiedOn(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
@@ -161,19 +159,19 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Takes epoch seconds as a 32-bit unsigned value, so dates before 1970 cannot be expressed this
   /// way.
   /// </summary>
-  public void SetFlags(uint c) {
+  public void SetEpochModifiedOn(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetEpochModifiedOn(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public Interop.Descriptors.NativeDescriptor GetParent() {
+  public Interop.Descriptors.NativeDescriptor GetModifier() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetModifier(swigCPtr);
     Interop.Descriptors.NativeDescriptor ret = (cPtr == IntPtr.Zero) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public uint GetIndex() {
+  public uint GetModifierIndex() {
     uint ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetModifierIndex(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
     return ret;
@@ -183,70 +181,70 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// The created-on date uses the same four-form pattern as modified-on: string, ISO string, epoch
   /// seconds and epoch microseconds.
   /// </summary>
-  public string GetKind() {
+  public string GetCreatedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetCreatedOn(swigCPtr);
   }
 
-  public string GetIsoCreatedOn() {
+  public string GetISOCreatedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetISOCreatedOn(swigCPtr);
   }
 
-  public uint GetPriority() {
+  public uint GetEpochCreatedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetEpochCreatedOn(swigCPtr);
   }
 
-  public ulong GetOffset() {
+  public ulong GetEpochMicroSecCreatedOn() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetEpochMicroSecCreatedOn(swigCPtr);
   }
 
-  public void SetCategory(string c) {
+  public void SetCreatedOn(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetCreatedOn(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetPriority(uint c) {
+  public void SetEpochCreatedOn(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetEpochCreatedOn(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
   /// <summary>
-  /// The deadline uses the same four-form pattern. Of the two setters, SetAuthor takes a date
-  /// string and SetDepth takes epoch seconds.
+  /// The deadline uses the same four-form pattern. Of the two setters, SetDeadline takes a date
+  /// string and SetEpochDeadline takes epoch seconds.
   /// </summary>
-  public string GetAuthor() {
+  public string GetDeadline() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetDeadline(swigCPtr);
   }
 
-  public string GetNotes() {
+  public string GetISODeadline() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetISODeadline(swigCPtr);
   }
 
-  public uint GetDepth() {
+  public uint GetEpochDeadline() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetEpochDeadline(swigCPtr);
   }
 
-  public ulong GetLimit() {
+  public ulong GetEpochMicroSecDeadline() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetEpochMicroSecDeadline(swigCPtr);
   }
 
-  public void SetAuthor(string c) {
+  public void SetDeadline(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetDeadline(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetDepth(uint c) {
+  public void SetEpochDeadline(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetEpochDeadline(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public Interop.Descriptors.NativeDescriptor GetRoot() {
+  public Interop.Descriptors.NativeDescriptor GetCreator() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetCreator(swigCPtr);
     Interop.Descriptors.NativeDescriptor ret = (cPtr == IntPtr.Zero) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public uint GetWeight() {
+  public uint GetCreatorIndex() {
     uint ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetCreatorIndex(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
     return ret;
@@ -257,35 +255,35 @@ internal class NativeObject : Native.Sessions.NativeSession {
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetWeight(uint c) {
+  public void SetCreatorByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetCreatorByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetScore() {
+  public uint GetNumberOfReferenceLinks() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfReferenceLinks(swigCPtr);
   }
 
   /// <summary>
-  /// Reads a reference link by index in the range from 0 to GetScore() minus 1. Other indices are
+  /// Reads a reference link by index in the range from 0 to GetNumberOfReferenceLinks() minus 1. Other indices are
   /// reported through the pending exception.
   /// </summary>
-  public string GetEntryName(uint c) {
+  public string GetReferenceLinkByIndex(uint c) {
     string ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetReferenceLinkByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
   /// <summary>
-  /// Despite the setter name, this adds a reference link. SetLimit removes one by index, SetOwner
-  /// removes one by value, and Clear removes them all.
+  /// Adds a reference link. RemoveReferenceLinkByIndex removes one by index, RemoveReferenceLink
+  /// removes one by value, and RemoveAllReferenceLinks removes them all.
   /// </summary>
-  public void SetNotes(string c) {
+  public void AddReferenceLink(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_AddReferenceLink(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetLimit(uint c) {
+  public void RemoveReferenceLinkByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveReferenceLinkByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
@@ -293,21 +291,21 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// <summary>
   /// Removes a reference link by its string value, not by index.
   /// </summary>
-  public void SetOwner(string c) {
+  public void RemoveReferenceLink(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveReferenceLink(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void Clear() {
+  public void RemoveAllReferenceLinks() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveAllReferenceLinks(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetMode() {
+  public uint GetIssueType() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetIssueType(swigCPtr);
   }
 
-  public void SetMode(uint c) {
+  public void SetIssueType(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetIssueType(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
@@ -321,50 +319,50 @@ internal class NativeObject : Native.Sessions.NativeSession {
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetRevision() {
+  public uint GetNumberOfLabels() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfLabels(swigCPtr);
   }
 
   /// <summary>
-  /// Labels are held as numeric ids. SetRevision adds one, SetDepthLimit removes one by position,
-  /// SetTimeout removes one by id, and Commit removes them all.
+  /// Labels are held as numeric ids. AddLabel adds one, RemoveLabelByIndex removes one by position,
+  /// RemoveLabel removes one by id, and RemoveAllLabels removes them all.
   /// </summary>
-  public uint GetValueAt(uint c) {
+  public uint GetLabelByIndex(uint c) {
     uint ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetLabelByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void SetRevision(uint c) {
+  public void AddLabel(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_AddLabel(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetDepthLimit(uint c) {
+  public void RemoveLabelByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveLabelByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetTimeout(uint c) {
+  public void RemoveLabel(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveLabel(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void Commit() {
+  public void RemoveAllLabels() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveAllLabels(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetVersion() {
+  public uint GetPriority() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetPriority(swigCPtr);
   }
 
-  public void SetVersion(uint c) {
+  public void SetPriority(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetPriority(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetChecksum() {
+  public uint GetVisibility() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetVisibility(swigCPtr);
   }
 
@@ -373,60 +371,59 @@ internal class NativeObject : Native.Sessions.NativeSession {
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetCapacity() {
+  public uint GetArea() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetArea(swigCPtr);
   }
 
-  public void SetCapacity(uint c) {
+  public void SetArea(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetArea(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetAlignment() {
+  public uint GetMilestone() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetMilestone(swigCPtr);
   }
 
-  public void SetAlignment(uint c) {
+  public void SetMilestone(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetMilestone(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetExtra() {
+  public uint GetNumberOfNotifiedUsers() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfNotifiedUsers(swigCPtr);
   }
 
-  public Interop.Descriptors.NativeDescriptor GetChild(uint c) {
+  public Interop.Descriptors.NativeDescriptor GetNotifiedUserByIndex(uint c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNotifiedUserByIndex(swigCPtr, c);
     Interop.Descriptors.NativeDescriptor ret = (cPtr == IntPtr.Zero) ? null : new Interop.Descriptors.NativeDescriptor(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void AddChild(Interop.Descriptors.NativeDescriptor c) {
+  public void AddNotifiedUser(Interop.Descriptors.NativeDescriptor c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_AddNotifiedUser(swigCPtr, Interop.Descriptors.NativeDescriptor.GetHandle(c));
     if (HasPendingError()) throw TakePendingError();
   }
 
   /// <summary>
-  /// This calls the native add-by-index entry point, so it adds a notified user, even though the
-  /// name suggests removal. SetFlagsMask is the one that removes by index.
+  /// Adds a notified user by index. RemoveNotifiedUserByIndex is the one that removes by index.
   /// </summary>
-  public void RemoveAt(uint c) {
+  public void AddNotifiedUserByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_AddNotifiedUserByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetFlagsMask(uint c) {
+  public void RemoveNotifiedUserByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveNotifiedUserByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void Flush() {
+  public void RemoveAllNotifiedUsers() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveAllNotifiedUsers(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetHash() {
+  public uint GetNumberOfApprovers() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfApprovers(swigCPtr);
   }
 
@@ -434,41 +431,41 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Unlike the pointer getters, this always builds a wrapper, with ownership true. The caller
   /// therefore owns the returned approver value and should dispose it.
   /// </summary>
-  public Approvers.BC_Approver GetSpan(uint c) {
+  public Approvers.BC_Approver GetApproverByIndex(uint c) {
     Approvers.BC_Approver ret = new Approvers.BC_Approver(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApproverByIndex(swigCPtr, c), true);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
   /// <summary>
-  /// Adds an approver, even though the name suggests removal. SetHash adds one by index, and
-  /// SetExtra removes one by index.
+  /// Adds an approver. AddApproverByIndex adds one by index, and RemoveApproverByIndex removes one
+  /// by index.
   /// </summary>
-  public void RemoveChild(Interop.Descriptors.NativeDescriptor c) {
+  public void AddApprover(Interop.Descriptors.NativeDescriptor c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_AddApprover(swigCPtr, Interop.Descriptors.NativeDescriptor.GetHandle(c));
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetHash(uint c) {
+  public void AddApproverByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_AddApproverByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetExtra(uint c) {
+  public void RemoveApproverByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveApproverByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void Shrink() {
+  public void RemoveAllApprovers() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveAllApprovers(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public bool IsLocked() {
+  public bool IsApprovalComplete() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IsApprovalComplete(swigCPtr);
   }
 
-  public bool IsReady() {
+  public bool HaveToApprove() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HaveToApprove(swigCPtr);
   }
 
@@ -476,18 +473,18 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Only marks whether the issue is included in a publish. It does not check for a pending error,
   /// so a native failure here is not rethrown by this call.
   /// </summary>
-  public void SetLocked(bool c) {
+  public void IncludeInPublish(bool c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IncludeInPublish(swigCPtr, c);
   }
 
-  public bool IsVisible() {
+  public bool IsIncludedInPublish() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IsIncludedInPublish(swigCPtr);
   }
 
   /// <summary>
   /// Native overwrite of server changes for this issue. Any failure is rethrown here.
   /// </summary>
-  public void Open() {
+  public void OverwriteServerChanges() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_OverwriteServerChanges(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
@@ -498,15 +495,15 @@ internal class NativeObject : Native.Sessions.NativeSession {
   }
 
   /// <summary>
-  /// Starts an asynchronous publish. IsDirty reports whether a publish is still active, so poll it
+  /// Starts an asynchronous publish. IsPublishActive reports whether a publish is still active, so poll it
   /// before relying on the result.
   /// </summary>
-  public void SetVisible(bool c) {
+  public void PublishAsync(bool c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_PublishAsync(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public bool IsDirty() {
+  public bool IsPublishActive() {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IsPublishActive(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
     return ret;
@@ -527,28 +524,28 @@ internal class NativeObject : Native.Sessions.NativeSession {
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public uint GetBitCount() {
+  public uint GetNumberOfComments() {
     uint ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfComments(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
   /// <summary>
-  /// Reads the comment at a given index, from 0 to GetBitCount() minus 1. The returned wrapper does
+  /// Reads the comment at a given index, from 0 to GetNumberOfComments() minus 1. The returned wrapper does
   /// not own its native object.
   /// </summary>
-  public Entities.NativeWrapper GetNode(uint c) {
+  public Entities.NativeWrapper GetCommentByIndex(uint c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetCommentByIndex(swigCPtr, c);
     Entities.NativeWrapper ret = (cPtr == IntPtr.Zero) ? null : new Entities.NativeWrapper(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public uint GetLength() {
+  public uint GetNumberOfViewPoints() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfViewPoints(swigCPtr);
   }
 
-  public Bindings.NativeProxy GetMapAt(uint c) {
+  public Bindings.NativeProxy GetViewPointByIndex(uint c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetViewPointByIndex(swigCPtr, c);
     Bindings.NativeProxy ret = (cPtr == IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
@@ -559,43 +556,43 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Looks up a viewpoint by its GUID string. It returns null when native code finds no match and
   /// raises no error.
   /// </summary>
-  public Bindings.NativeProxy GetMap(string c) {
+  public Bindings.NativeProxy GetViewPointByGuid(string c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetViewPointByGuid(swigCPtr, c);
     Bindings.NativeProxy ret = (cPtr == IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public uint GetMinimum() {
+  public uint GetNumberOfSnapshots() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfSnapshots(swigCPtr);
   }
 
-  public Interop.Streams.NativeStream GetListAt(uint c) {
+  public Interop.Streams.NativeStream GetSnapShotByIndex(uint c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetSnapShotByIndex(swigCPtr, c);
     Interop.Streams.NativeStream ret = (cPtr == IntPtr.Zero) ? null : new Interop.Streams.NativeStream(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public Interop.Streams.NativeStream GetList() {
+  public Interop.Streams.NativeStream GetDefaultSnapShot() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetDefaultSnapShot(swigCPtr);
     Interop.Streams.NativeStream ret = (cPtr == IntPtr.Zero) ? null : new Interop.Streams.NativeStream(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public bool IsEmpty() {
+  public bool HasDefaultSnapShot() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasDefaultSnapShot(swigCPtr);
   }
 
-  public Bindings.NativeProxy GetFirstMap() {
+  public Bindings.NativeProxy GetDefaultViewPoint() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetDefaultViewPoint(swigCPtr);
     Bindings.NativeProxy ret = (cPtr == IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public bool IsFull() {
+  public bool HasDefaultViewPoint() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasDefaultViewPoint(swigCPtr);
   }
 
@@ -603,7 +600,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Creates a new comment on the issue and returns a wrapper that does not own it, because the
   /// issue keeps ownership.
   /// </summary>
-  public Entities.NativeWrapper GetFirstNode() {
+  public Entities.NativeWrapper CreateComment() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_CreateComment(swigCPtr);
     Entities.NativeWrapper ret = (cPtr == IntPtr.Zero) ? null : new Entities.NativeWrapper(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
@@ -611,16 +608,16 @@ internal class NativeObject : Native.Sessions.NativeSession {
   }
 
   /// <summary>
-  /// Check this before RemoveIndex. Removing a comment that may not be removed is reported through
+  /// Check this before RemoveCommentByIndex. Removing a comment that may not be removed is reported through
   /// the pending exception.
   /// </summary>
-  public bool ContainsIndex(uint c) {
+  public bool CanRemoveCommentByIndex(uint c) {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_CanRemoveCommentByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void RemoveIndex(uint c) {
+  public void RemoveCommentByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveCommentByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
@@ -628,7 +625,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// <summary>
   /// Creates a new viewpoint whose components are sorted. The issue owns the result.
   /// </summary>
-  public Bindings.NativeProxy GetLastMap() {
+  public Bindings.NativeProxy CreateViewPointWithSortedComponents() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_CreateViewPointWithSortedComponents(swigCPtr);
     Bindings.NativeProxy ret = (cPtr == IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
@@ -638,14 +635,14 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// <summary>
   /// Creates a copy of the viewpoint named by the GUID string.
   /// </summary>
-  public Bindings.NativeProxy FindMap(string c) {
+  public Bindings.NativeProxy CreateDuplicateViewPoint(string c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_CreateDuplicateViewPoint(swigCPtr, c);
     Bindings.NativeProxy ret = (cPtr == IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public bool IsSorted() {
+  public bool HasChanges() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasChanges(swigCPtr);
   }
 
@@ -657,24 +654,24 @@ internal class NativeObject : Native.Sessions.NativeSession {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasChangedProperties(swigCPtr);
   }
 
-  public bool IsClosed() {
+  public bool HasChangedHotProperties() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasChangedHotProperties(swigCPtr);
   }
 
-  public bool IsReadOnly() {
+  public bool HasChangedColdProperties() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasChangedColdProperties(swigCPtr);
   }
 
-  public bool IsHidden() {
+  public bool HasUpdates() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasUpdates(swigCPtr);
   }
 
   /// <summary>
   /// Iterates comments through the ref index. FindOldestComment sets the start, and this method or
-  /// TryGetOffset returns true while an index was produced. The index value holds meaning only when
+  /// NextOldestComment returns true while an index was produced. The index value holds meaning only when
   /// the call returns true.
   /// </summary>
-  public bool TryGetValue(ref uint c) {
+  public bool FindNewestComment(ref uint c) {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_FindNewestComment(swigCPtr, ref c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
@@ -686,7 +683,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
     return ret;
   }
 
-  public bool TryGetOffset(ref uint c) {
+  public bool NextOldestComment(ref uint c) {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_NextOldestComment(swigCPtr, ref c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
@@ -696,13 +693,13 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Checks permission for an operation. The enum is passed as its int value, and the second
   /// argument is an extra target value whose meaning native code defines.
   /// </summary>
-  public bool SetAccessLevel(Filters.IssueOperation c, uint e) {
+  public bool IsOperationAllowed(Filters.IssueOperation c, uint e) {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IsOperationAllowed__SWIG_0(swigCPtr, (int)c, e);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public bool HasAccess(Filters.IssueOperation c) {
+  public bool IsOperationAllowed(Filters.IssueOperation c) {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IsOperationAllowed__SWIG_1(swigCPtr, (int)c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
@@ -719,28 +716,28 @@ internal class NativeObject : Native.Sessions.NativeSession {
   }
 
   /// <summary>
-  /// Reports whether the issue has an active error, not whether it was saved. GetPlace returns that
+  /// Reports whether the issue has an active error, not whether it was saved. GetActiveError returns that
   /// error.
   /// </summary>
-  public bool IsSaved() {
+  public bool HasActiveError() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasActiveError(swigCPtr);
   }
 
-  public NativeCore.BcfViewpoint GetPlace() {
+  public NativeCore.BcfViewpoint GetActiveError() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetActiveError(swigCPtr);
     NativeCore.BcfViewpoint ret = (cPtr == IntPtr.Zero) ? null : new NativeCore.BcfViewpoint(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public uint GetTotal() {
+  public uint GetNumberOfMessages() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfMessages(swigCPtr);
   }
 
   /// <summary>
-  /// Messages are read by index, from 0 to GetTotal() minus 1.
+  /// Messages are read by index, from 0 to GetNumberOfMessages() minus 1.
   /// </summary>
-  public NativeCore.BcfViewpoint GetPlaceAt(uint c) {
+  public NativeCore.BcfViewpoint GetMessageByIndex(uint c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetMessageByIndex(swigCPtr, c);
     NativeCore.BcfViewpoint ret = (cPtr == IntPtr.Zero) ? null : new NativeCore.BcfViewpoint(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
@@ -750,55 +747,55 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// <summary>
   /// Returns the issue's server URL, not error text.
   /// </summary>
-  public string GetErrorText() {
+  public string GetJaltaTraUrl() {
     string ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetJaltaTraUrl(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
   /// <summary>
-  /// Returns the number of model files. GetSetAt reads one by index, GetQueue creates one, Enqueue
-  /// removes one by index, and Dequeue removes them all.
+  /// Returns the number of model files. GetIfcFileByIndex reads one by index, CreateIfcFile creates one,
+  /// RemoveIfcFileByIndex removes one by index, and RemoveAllIfcFiles removes them all.
   /// </summary>
-  public uint GetErrorCode() {
+  public uint GetNumberOfIfcFiles() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfIfcFiles(swigCPtr);
   }
 
-  public NativeWrappers.NativeWrapper GetSetAt(uint c) {
+  public NativeWrappers.NativeWrapper GetIfcFileByIndex(uint c) {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetIfcFileByIndex(swigCPtr, c);
     NativeWrappers.NativeWrapper ret = (cPtr == IntPtr.Zero) ? null : new NativeWrappers.NativeWrapper(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public NativeWrappers.NativeWrapper GetQueue() {
+  public NativeWrappers.NativeWrapper CreateIfcFile() {
     IntPtr cPtr = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_CreateIfcFile(swigCPtr);
     NativeWrappers.NativeWrapper ret = (cPtr == IntPtr.Zero) ? null : new NativeWrappers.NativeWrapper(cPtr, false);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void Enqueue(uint c) {
+  public void RemoveIfcFileByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveIfcFileByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void Dequeue() {
+  public void RemoveAllIfcFiles() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveAllIfcFiles(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public bool IsAvailable() {
+  public bool IsPublished() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IsPublished(swigCPtr);
   }
 
-  public bool Contains(Interop.Descriptors.NativeDescriptor c) {
+  public bool CanUserAccessThisIssue(Interop.Descriptors.NativeDescriptor c) {
     bool ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_CanUserAccessThisIssue(swigCPtr, Interop.Descriptors.NativeDescriptor.GetHandle(c));
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public uint GetPosition() {
+  public uint GetDeadlineStatus() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetDeadlineStatus(swigCPtr);
   }
 
@@ -811,77 +808,77 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// Casts the native int directly to the enum. A value with no named member is kept as a numeric
   /// value without any check.
   /// </summary>
-  public Approval.ApprovalStatus GetResult() {
+  public Approval.ApprovalStatus GetApprovalStatus() {
     return (Approval.ApprovalStatus)JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetApprovalStatus(swigCPtr);
   }
 
-  public uint GetSerial() {
+  public uint GetNumberOfFavoritesSets() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetNumberOfFavoritesSets(swigCPtr);
   }
 
   /// <summary>
-  /// Favorites sets are numeric ids. SetPosition removes one by index and SetTotal removes one by
-  /// id.
+  /// Favorites sets are numeric ids. RemoveFavoritesSetByIndex removes one by index and
+  /// RemoveFavoritesSet removes one by id.
   /// </summary>
-  public uint GetSerialAt(uint c) {
+  public uint GetFavoritesSetByIndex(uint c) {
     uint ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetFavoritesSetByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void SetSerial(uint c) {
+  public void AddFavoritesSet(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_AddFavoritesSet(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetPosition(uint c) {
+  public void RemoveFavoritesSetByIndex(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveFavoritesSetByIndex(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void SetTotal(uint c) {
+  public void RemoveFavoritesSet(uint c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveFavoritesSet(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public void Trim() {
+  public void RemoveAllFavoritesSets() {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_RemoveAllFavoritesSets(swigCPtr);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public string GetName() {
+  public string GetExtendedData() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetExtendedData(swigCPtr);
   }
 
-  public void SetName(string c) {
+  public void SetExtendedData(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetExtendedData(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public bool IsNamed() {
+  public bool HasIssueLocation() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasIssueLocation(swigCPtr);
   }
 
   /// <summary>
-  /// Always returns a new wrapper with ownership true, even when IsNamed is false, so the caller
+  /// Always returns a new wrapper with ownership true, even when HasIssueLocation is false, so the caller
   /// must dispose it.
   /// </summary>
-  public Audio.Interop.MeshHandle GetIterator() {
+  public Audio.Interop.MeshHandle GetIssueLocation() {
     Audio.Interop.MeshHandle ret = new Audio.Interop.MeshHandle(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetIssueLocation(swigCPtr), true);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void RemoveRange(Audio.Interop.MeshHandle c) {
+  public void SetIssueLocation(Audio.Interop.MeshHandle c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetIssueLocation(swigCPtr, Audio.Interop.MeshHandle.GetCPtr(c));
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public string GetTag() {
+  public string GetClientIssueId() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetClientIssueId(swigCPtr);
   }
 
-  public void SetTag(string c) {
+  public void SetClientIssueId(string c) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetClientIssueId(swigCPtr, c);
     if (HasPendingError()) throw TakePendingError();
   }
@@ -889,7 +886,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// <summary>
   /// Returns whether the issue is deleted.
   /// </summary>
-  public bool IsTagged() {
+  public bool IsDeleted() {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_IsDeleted(swigCPtr);
   }
 
@@ -901,28 +898,28 @@ internal class NativeObject : Native.Sessions.NativeSession {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasCustomSelectField(swigCPtr, (int)c);
   }
 
-  public uint GetSettingValue(FieldDefinitions.FieldIds c) {
+  public uint GetCustomSelectFieldValueById(FieldDefinitions.FieldIds c) {
     uint ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetCustomSelectFieldValueById(swigCPtr, (int)c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void SetSettingValue(FieldDefinitions.FieldIds c, uint e) {
+  public void SetCustomSelectFieldValueById(FieldDefinitions.FieldIds c, uint e) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetCustomSelectFieldValueById(swigCPtr, (int)c, e);
     if (HasPendingError()) throw TakePendingError();
   }
 
-  public bool IsSettingEnabled(FieldDefinitions.FieldIds c) {
+  public bool HasCustomTextField(FieldDefinitions.FieldIds c) {
     return JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_HasCustomTextField(swigCPtr, (int)c);
   }
 
-  public string GetSettingText(FieldDefinitions.FieldIds c) {
+  public string GetCustomTextFieldValueById(FieldDefinitions.FieldIds c) {
     string ret = JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetCustomTextFieldValueById(swigCPtr, (int)c);
     if (HasPendingError()) throw TakePendingError();
     return ret;
   }
 
-  public void SetSettingText(FieldDefinitions.FieldIds c, string e) {
+  public void SetCustomTextFieldValueById(FieldDefinitions.FieldIds c, string e) {
     JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_SetCustomTextFieldValueById(swigCPtr, (int)c, e);
     if (HasPendingError()) throw TakePendingError();
   }
@@ -930,7 +927,7 @@ internal class NativeObject : Native.Sessions.NativeSession {
   /// <summary>
   /// Returns an owned conflict-status object that the caller must dispose.
   /// </summary>
-  public Native.Reporting.ResolutionTracker GetEnumerator() {
+  public Native.Reporting.ResolutionTracker GetConflictStatus() {
     Native.Reporting.ResolutionTracker ret = new Native.Reporting.ResolutionTracker(JaltaTraInterop3.JaltaTraNativeMethods.CSharp_BC_Issue_GetConflictStatus(swigCPtr), true);
     if (HasPendingError()) throw TakePendingError();
     return ret;
