@@ -206,7 +206,7 @@ namespace BCF_Manager
                     // stay hidden.
                     bAllowChange &= AreStringsEqual(commentDescriptor?.GetComment(), GetPropertyBagValue(Configuration.AppSettings.mDataModel)) & CommentBodyMatches(ucCommentDetails, Filters.IssueOperation.operationCommentActionEdit);
 
-                    if (ucCommentDetails != null && ucCommentDetails.IsReady())
+                    if (ucCommentDetails != null && ucCommentDetails.HasViewPoint())
                     {
                         viewpointCmd = (NativeProxy)GetCommentBodyDetail(ucCommentDetails);
 

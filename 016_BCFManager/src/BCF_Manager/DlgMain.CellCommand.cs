@@ -30,9 +30,9 @@ namespace BCF_Manager
                     {
                         NativeWrapper lComment = mIssue.GetCommentByIndex(mCommentIndex);
                         lHasGlobalIssueFilter = false;
-                        if (lComment.IsReady())
+                        if (lComment.HasViewPoint())
                         {
-                            NativeProxy lSelectedIssues = lComment.GetParent();
+                            NativeProxy lSelectedIssues = lComment.GetViewPoint();
                             if (lSelectedIssues.HasSnapshot())
                             {
                                 lSelectedIssues.Invalidate();

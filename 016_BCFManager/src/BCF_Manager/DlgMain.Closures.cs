@@ -192,9 +192,9 @@ namespace BCF_Manager
             {
                 // A wrapper that is already ready is reset first, so the new snapshot replaces its
                 // contents rather than being added to them.
-                if (wrapper.IsReady())
+                if (wrapper.HasViewPoint())
                 {
-                    wrapper.Reset();
+                    wrapper.RemoveViewPoint();
                 }
                 return SnapshotIO.TryWriteSnapshotFile(wrapper, imageFileName, true);
             }
@@ -206,9 +206,9 @@ namespace BCF_Manager
 
             internal bool SaveClipboardImage(NativeWrapper wrapper)
             {
-                if (wrapper.IsReady())
+                if (wrapper.HasViewPoint())
                 {
-                    wrapper.Reset();
+                    wrapper.RemoveViewPoint();
                 }
                 return SnapshotIO.TryWriteImageSnapshot(wrapper, clipboardImage, true);
             }
@@ -222,16 +222,16 @@ namespace BCF_Manager
 
             internal bool SaveImageArray(NativeWrapper wrapper)
             {
-                if (wrapper.IsReady())
+                if (wrapper.HasViewPoint())
                 {
-                    wrapper.Reset();
+                    wrapper.RemoveViewPoint();
                 }
                 // The view point is only synced after the snapshot bytes were written; on a failed
                 // write the wrapper's parent is left untouched and false is returned.
                 bool saved = SnapshotIO.TryWriteSnapshot(wrapper, imageArray, true);
                 if (saved)
                 {
-                    NativeProxy parent = wrapper.GetParent();
+                    NativeProxy parent = wrapper.GetViewPoint();
                     // The first argument is the negation of Is2D, so a 3D snapshot passes true and
                     // a 2D one passes false.
                     Dialog.SyncViewPointState(!Is2D, parent, AppSettings.saveComponentColor);

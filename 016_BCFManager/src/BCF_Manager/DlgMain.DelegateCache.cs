@@ -458,10 +458,10 @@ namespace BCF_Manager
             internal static object ReadItemValue(object c) => ((Interop.Descriptors.NativeDescriptor)c).GetLabel();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool HasViewpoint(object c) => ((Entities.NativeWrapper)c).IsReady();
+            internal static bool HasViewpoint(object c) => ((Entities.NativeWrapper)c).HasViewPoint();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void ApplyViewpoint(object c) => ((Entities.NativeWrapper)c).Reset();
+            internal static void ApplyViewpoint(object c) => ((Entities.NativeWrapper)c).RemoveViewPoint();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static int ReadRowHeight(object c) => ((DataGridViewRow)c).Height;

@@ -75,7 +75,7 @@ namespace BCF_Manager
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ApplyCommentText(object target, object text)
         {
-            ((Entities.NativeWrapper)target).SetDescription((string)text);
+            ((Entities.NativeWrapper)target).SetText((string)text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

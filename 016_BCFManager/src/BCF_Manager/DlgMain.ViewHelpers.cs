@@ -127,22 +127,22 @@ namespace BCF_Manager
 			((global::BCF_Manager.IssueModels.NativeObject)c).GetCommentByIndex(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool HasCommentBody(object c) =>
-			((global::Entities.NativeWrapper)c).IsReady();
+			((global::Entities.NativeWrapper)c).HasViewPoint();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool CheckIssueRecord(object c) =>
 			((global::BCF_Manager.IssueModels.NativeObject)c).HasDefaultSnapShot();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetCommentBodyText(object c) =>
-			((global::Entities.NativeWrapper)c).GetLastChild();
+			((global::Entities.NativeWrapper)c).GetCreator();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetPropertyBagValue(object c) =>
 			((global::Messaging.Session)c).GetDriverName();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static bool CommentBodyMatches(object c, global::Filters.IssueOperation e) =>
-			((global::Entities.NativeWrapper)c).HasFlag(e);
+			((global::Entities.NativeWrapper)c).IsOperationAllowed(e);
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetCommentBodyDetail(object c) =>
-			((global::Entities.NativeWrapper)c).GetParent();
+			((global::Entities.NativeWrapper)c).GetViewPoint();
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object GetHistoryCurrent(object c) =>
 			((global::Bindings.NativeProxy)c).GetItem();

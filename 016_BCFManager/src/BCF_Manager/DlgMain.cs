@@ -175,7 +175,7 @@ namespace BCF_Manager
                     foreach (Comment c in issue.comments)
                     {
                         var commentadd = issueadd.CreateComment();
-                        commentadd.SetDescription(c.comment);
+                        commentadd.SetText(c.comment);
                         var commentadata = commentadd.GetFirstChild();
                         if (c.viewPoint != null)
                             ViewPointConverter.WriteViewPoint(c.viewPoint, ref commentadata);

@@ -101,10 +101,10 @@ namespace BCF_Manager {
                 // The owner is kept as the parent issue. UpdateContent loads text and snapshot
                 // only when both it and the comment are present, and otherwise shows the empty
                 // tile with no text.
-                mParentIssue = value != null ? value.GetOwner() : null;
+                mParentIssue = value != null ? value.GetIssue() : null;
                 mIsCommentCreatedByCurrentUser = false;
                 if (mComment != null) {
-                    var lLastChild = mComment.GetLastChild();
+                    var lLastChild = mComment.GetCreator();
                     if (lLastChild != null)
                         mIsCommentCreatedByCurrentUser = lLastChild.GetComment() == AppSettings.mDataModel.GetDriverName();
                 }
@@ -171,7 +171,7 @@ namespace BCF_Manager {
             if (e.KeyCode == Keys.Escape && !e.Control && !e.Alt && !e.Shift) {
                 if (edCommentText.Modified) {
                     // For a missing comment, the text reverts to empty.
-                    edCommentText.Text = mComment != null ? mComment.GetDescription() : string.Empty;
+                    edCommentText.Text = mComment != null ? mComment.GetText() : string.Empty;
                     // The Text assignment above has just set Modified through TextChanged, so it
                     // is cleared again here.
                     edCommentText.Modified = false;
@@ -261,9 +261,9 @@ namespace BCF_Manager {
             /// render image based on a copy of input image stream
             Image lSnapshotImage = BcfManagerResources.Resources.Image_CommentTileEmpty;
             if (mComment != null && mParentIssue != null) {
-                lCommentText = mComment.GetDescription();
-                if (mComment.IsReady()) {
-                    var lProxy = mComment.GetParent();
+                lCommentText = mComment.GetText();
+                if (mComment.HasViewPoint()) {
+                    var lProxy = mComment.GetViewPoint();
                     if (lProxy != null && lProxy.HasSnapshot()) {
                         var lImageStream = lProxy.GetItem();
                         if (lImageStream != null) {
@@ -283,8 +283,8 @@ namespace BCF_Manager {
 
             // Comment is only dereferenced when the author flag is true, and that flag is only set
             // for a non-null comment. An empty comment is therefore read-only and never reaches
-            // HasFlag.
-            var lCanModify = mIsCommentCreatedByCurrentUser && Comment.HasFlag(IssueOperation.operationCommentActionEdit);
+            // IsOperationAllowed.
+            var lCanModify = mIsCommentCreatedByCurrentUser && Comment.IsOperationAllowed(IssueOperation.operationCommentActionEdit);
 
             // Load new content
             edCommentText.Text = lCommentText;

@@ -221,7 +221,7 @@ namespace BCF_Manager
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal static object GetCommentRecord(object comment)
 			{
-				return ((global::Entities.NativeWrapper)comment).GetLastChild();
+				return ((global::Entities.NativeWrapper)comment).GetCreator();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -254,7 +254,7 @@ namespace BCF_Manager
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal static uint GetCommentSize(object comment)
 			{
-				return ((global::Entities.NativeWrapper)comment).GetFlags();
+				return ((global::Entities.NativeWrapper)comment).GetEpochCreatedOn();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -272,13 +272,13 @@ namespace BCF_Manager
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal static bool IsCommentEmpty(object comment)
 			{
-				return ((global::Entities.NativeWrapper)comment).IsReady();
+				return ((global::Entities.NativeWrapper)comment).HasViewPoint();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal static object GetCommentBody(object comment)
 			{
-				return ((global::Entities.NativeWrapper)comment).GetParent();
+				return ((global::Entities.NativeWrapper)comment).GetViewPoint();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -518,7 +518,7 @@ namespace BCF_Manager
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			internal static ulong GetCommentTimestamp(object comment)
 			{
-				return ((global::Entities.NativeWrapper)comment).GetTimestamp();
+				return ((global::Entities.NativeWrapper)comment).GetEpochMicroSecModifiedOn();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -235,9 +235,9 @@ namespace BCF_Manager
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetSourceValue(object c) {
-            // Returns the object's GetUrl result as an untyped object. Callers cast it back to the
+            // Returns the object's GetGuid result as an untyped object. Callers cast it back to the
             // type they expect.
-            return ((global::Entities.NativeWrapper)c).GetUrl();
+            return ((global::Entities.NativeWrapper)c).GetGuid();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetToolTipTag(object c) {

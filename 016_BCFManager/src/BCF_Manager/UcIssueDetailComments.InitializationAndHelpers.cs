@@ -502,7 +502,7 @@ namespace BCF_Manager
         internal static object GetItemData(object c)
         {
             // Returns the wrapper's description, not the wrapper itself.
-            return ((Entities.NativeWrapper)c).GetDescription();
+            return ((Entities.NativeWrapper)c).GetText();
         }
 
         internal static object GetFont(object c)

@@ -212,10 +212,10 @@ namespace BCF_Manager
 
 				// The tooltip is reset only when the hovered comment changes, so moving within one
 				// card's text does not restart the tip.
-				if (!card.Comment.GetUrl().Equals(toolTipController.Tag))
+				if (!card.Comment.GetGuid().Equals(toolTipController.Tag))
 				{
-					toolTipController.SetToolTip(this, card.Comment.GetDescription());
-					toolTipController.Tag = card.Comment.GetUrl();
+					toolTipController.SetToolTip(this, card.Comment.GetText());
+					toolTipController.Tag = card.Comment.GetGuid();
 
 					try
 					{

@@ -253,11 +253,11 @@ namespace BcfExport {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetNodeValue(object c) { return ((Bindings.NativeProxy)c).GetBounds(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double GetX(object c) { return ((Audio.Interop.MeshHandle)c).ReadFirstValue(); }
+		internal static double GetX(object c) { return ((Audio.Interop.MeshHandle)c).GetX(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double GetY(object c) { return ((Audio.Interop.MeshHandle)c).ReadSecondValue(); }
+		internal static double GetY(object c) { return ((Audio.Interop.MeshHandle)c).GetY(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static double GetZ(object c) { return ((Audio.Interop.MeshHandle)c).ReadThirdValue(); }
+		internal static double GetZ(object c) { return ((Audio.Interop.MeshHandle)c).GetZ(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLocationNode(object c) { return ((Bindings.NativeProxy)c).GetTarget(); }
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -52,7 +52,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetDescription() {
+  public string GetText() {
     // Getters that do not check pending exceptions return whatever the native layer produces, with
     // no managed error check after the call.
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetText(swigCPtr);
@@ -60,7 +60,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetDescription(string value) {
+  public void SetText(string value) {
     CommentInterop.CommentNative.CSharp_BC_Comment_SetText(swigCPtr, value);
     // Errors raised inside the native setter are stored rather than thrown across the boundary;
     // they are rethrown here right after the call so the caller sees them at the failing
@@ -69,45 +69,45 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetName() {
+  public string GetCreatedOn() {
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetCreatedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetTitle() {
+  public string GetISOCreatedOn() {
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetISOCreatedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public uint GetFlags() {
-    // The native epoch creation time comes back as a 32-bit unsigned value; GetCreatedTimestamp
+  public uint GetEpochCreatedOn() {
+    // The native epoch creation time comes back as a 32-bit unsigned value; GetEpochMicroSecCreatedOn
     // gives the microsecond form as a 64-bit value.
     uint ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetEpochCreatedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public ulong GetCreatedTimestamp() {
+  public ulong GetEpochMicroSecCreatedOn() {
     ulong ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetEpochMicroSecCreatedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetTitle(string value) {
+  public void SetCreatedOn(string value) {
     CommentInterop.CommentNative.CSharp_BC_Comment_SetCreatedOn(swigCPtr, value);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetFlags(uint value) {
+  public void SetEpochCreatedOn(uint value) {
     CommentInterop.CommentNative.CSharp_BC_Comment_SetEpochCreatedOn(swigCPtr, value);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public BCF_Manager.IssueModels.NativeObject GetOwner() {
+  public BCF_Manager.IssueModels.NativeObject GetIssue() {
     System.IntPtr cPtr = CommentInterop.CommentNative.CSharp_BC_Comment_GetIssue(swigCPtr);
     // The issue is wrapped with ownership false: this comment does not free it, so it must not be
     // used after the native issue is destroyed. A null native pointer gives null rather than an
@@ -117,23 +117,23 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public bool IsReady() {
+  public bool HasViewPoint() {
     bool ret = CommentInterop.CommentNative.CSharp_BC_Comment_HasViewPoint(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public Bindings.NativeProxy GetParent() {
+  public Bindings.NativeProxy GetViewPoint() {
     System.IntPtr cPtr = CommentInterop.CommentNative.CSharp_BC_Comment_GetViewPoint(swigCPtr);
     // The viewpoint wrapper does not own its native object; a comment with no viewpoint returns
-    // null, so check IsReady or test for null before use.
+    // null, so check HasViewPoint or test for null before use.
     Bindings.NativeProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new Bindings.NativeProxy(cPtr, false);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetKey() {
+  public string GetViewPointGuid() {
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetViewPointGuid(swigCPtr);
     return ret;
   }
@@ -155,7 +155,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public Bindings.NativeProxy GetNextSibling() {
+  public Bindings.NativeProxy CreateDuplicateViewPoint() {
     // This native call creates a new duplicate viewpoint, yet the wrapper is built with ownership
     // false, so disposing it does not free the native copy.
     System.IntPtr cPtr = CommentInterop.CommentNative.CSharp_BC_Comment_CreateDuplicateViewPoint(swigCPtr);
@@ -165,7 +165,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void AddChild(Bindings.NativeProxy proxy) {
+  public void SetViewPoint(Bindings.NativeProxy proxy) {
     // A null proxy passes a zero handle to the native setter; whether that clears the link is up
     // to the native side, and any error it reports is rethrown below.
     CommentInterop.CommentNative.CSharp_BC_Comment_SetViewPoint(swigCPtr, Bindings.NativeProxy.GetHandleRef(proxy));
@@ -173,19 +173,19 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetKey(string value) {
+  public void SetViewPointGuid(string value) {
     CommentInterop.CommentNative.CSharp_BC_Comment_SetViewPointGuid(swigCPtr, value);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void Reset() {
+  public void RemoveViewPoint() {
     CommentInterop.CommentNative.CSharp_BC_Comment_RemoveViewPoint(swigCPtr);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public bool HasFlag(Filters.IssueOperation operation) {
+  public bool IsOperationAllowed(Filters.IssueOperation operation) {
     // The enum is passed as its underlying int, so its values must stay in step with the native
     // operation codes.
     bool ret = CommentInterop.CommentNative.CSharp_BC_Comment_IsOperationAllowed(swigCPtr, (int)operation);
@@ -194,7 +194,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public Interop.Descriptors.NativeDescriptor GetItem() {
+  public Interop.Descriptors.NativeDescriptor GetModifier() {
     System.IntPtr cPtr = CommentInterop.CommentNative.CSharp_BC_Comment_GetModifier(swigCPtr);
     // The modifier descriptor is borrowed from the comment and is not freed when this wrapper is
     // disposed.
@@ -204,14 +204,14 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public uint GetCount() {
+  public uint GetModifierIndex() {
     uint ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetModifierIndex(swigCPtr);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void RemoveItem(Interop.Descriptors.NativeDescriptor descriptor) {
+  public void SetModifier(Interop.Descriptors.NativeDescriptor descriptor) {
     // Despite its name this method sets the modifier descriptor on the comment; it removes
     // nothing.
     CommentInterop.CommentNative.CSharp_BC_Comment_SetModifier(swigCPtr, Interop.Descriptors.NativeDescriptor.GetHandle(descriptor));
@@ -219,7 +219,7 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetCount(uint value) {
+  public void SetModifierByIndex(uint value) {
     // Selects the modifier by index instead of by descriptor; an index the native side rejects
     // surfaces as the pending exception thrown below.
     CommentInterop.CommentNative.CSharp_BC_Comment_SetModifierByIndex(swigCPtr, value);
@@ -227,49 +227,49 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetSource() {
+  public string GetModifiedOn() {
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetModifiedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetPath() {
+  public string GetISOModifiedOn() {
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetISOModifiedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public uint GetIndex() {
+  public uint GetEpochModifiedOn() {
     uint ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetEpochModifiedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public ulong GetTimestamp() {
+  public ulong GetEpochMicroSecModifiedOn() {
     ulong ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetEpochMicroSecModifiedOn(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetPath(string value) {
+  public void SetModifiedOn(string value) {
     CommentInterop.CommentNative.CSharp_BC_Comment_SetModifiedOn(swigCPtr, value);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetIndex(uint value) {
+  public void SetEpochModifiedOn(uint value) {
     CommentInterop.CommentNative.CSharp_BC_Comment_SetEpochModifiedOn(swigCPtr, value);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetUrl() {
+  public string GetGuid() {
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetGuid(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public Interop.Descriptors.NativeDescriptor GetLastChild() {
+  public Interop.Descriptors.NativeDescriptor GetCreator() {
     System.IntPtr cPtr = CommentInterop.CommentNative.CSharp_BC_Comment_GetCreator(swigCPtr);
     // The creator descriptor is also borrowed, not owned, and is null when the native side has
     // none.
@@ -279,14 +279,14 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public uint GetLength() {
+  public uint GetCreatorIndex() {
     uint ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetCreatorIndex(swigCPtr);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void InsertItem(Interop.Descriptors.NativeDescriptor descriptor) {
+  public void SetCreator(Interop.Descriptors.NativeDescriptor descriptor) {
     // Despite its name this method sets the creator descriptor; it inserts nothing into a
     // collection.
     CommentInterop.CommentNative.CSharp_BC_Comment_SetCreator(swigCPtr, Interop.Descriptors.NativeDescriptor.GetHandle(descriptor));
@@ -294,26 +294,26 @@ internal class NativeWrapper : Native.Sessions.NativeSession {
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetLength(uint value) {
+  public void SetCreatorByIndex(uint value) {
     // Sets the creator by index; a rejected index is reported through the pending exception check.
     CommentInterop.CommentNative.CSharp_BC_Comment_SetCreatorByIndex(swigCPtr, value);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public bool IsEnabled() {
+  public bool IsPublished() {
     bool ret = CommentInterop.CommentNative.CSharp_BC_Comment_IsPublished(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetNote() {
+  public string GetExtendedData() {
     string ret = CommentInterop.CommentNative.CSharp_BC_Comment_GetExtendedData(swigCPtr);
     return ret;
   }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetNote(string value) {
+  public void SetExtendedData(string value) {
     CommentInterop.CommentNative.CSharp_BC_Comment_SetExtendedData(swigCPtr, value);
     if (CommentInterop.CommentNative.PendingExceptions.Pending) throw CommentInterop.CommentNative.PendingExceptions.Take();
   }

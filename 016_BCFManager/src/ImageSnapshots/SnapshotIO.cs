@@ -41,7 +41,7 @@ namespace ImageSnapshots
 
 			try
 			{
-				((NativeObject)issue).CreateComment().SetDescription(text);
+				((NativeObject)issue).CreateComment().SetText(text);
 
 				return true;
 			}
@@ -133,9 +133,9 @@ namespace ImageSnapshots
 				NativeProxy snapshot;
 
 				// A ready node writes into its next sibling, otherwise into its first child.
-				if (wrapper.IsReady())
+				if (wrapper.HasViewPoint())
 				{
-					snapshot = (NativeProxy)wrapper.GetNextSibling();
+					snapshot = (NativeProxy)wrapper.CreateDuplicateViewPoint();
 				}
 				else
 				{
@@ -217,9 +217,9 @@ namespace ImageSnapshots
 
 			try
 			{
-				if (((NativeWrapper)node).IsReady())
+				if (((NativeWrapper)node).HasViewPoint())
 				{
-					return TryRenderSnapshot(((NativeWrapper)node).GetParent(), out data);
+					return TryRenderSnapshot(((NativeWrapper)node).GetViewPoint(), out data);
 				}
 			}
 			catch (Exception)

@@ -344,7 +344,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetActiveItem(object c)
         {
-            return ((NativeWrapper)c).GetDescription();
+            return ((NativeWrapper)c).GetText();
         }
         /// <summary>
         /// A negative SelectionStart throws ArgumentOutOfRangeException.
@@ -367,12 +367,12 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsAvailable(object c)
         {
-            return ((NativeWrapper)c).IsReady();
+            return ((NativeWrapper)c).HasViewPoint();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSourceValue(object c)
         {
-            return ((NativeWrapper)c).GetParent();
+            return ((NativeWrapper)c).GetViewPoint();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsSupported(object c)
@@ -501,7 +501,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFirstItem(object c)
         {
-            return ((NativeWrapper)c).GetKey();
+            return ((NativeWrapper)c).GetViewPointGuid();
         }
         /// <summary>
         /// Clipboard calls need an STA thread, or they throw ThreadStateException. The clipboard
@@ -553,17 +553,17 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetPageName(object c, object e)
         {
-            ((NativeWrapper)c).SetDescription((string)e);
+            ((NativeWrapper)c).SetText((string)e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetPageTitle(object c, object e)
         {
-            ((NativeWrapper)c).SetKey((string)e);
+            ((NativeWrapper)c).SetViewPointGuid((string)e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetPageTitle(object c)
         {
-            return ((NativeWrapper)c).GetNextSibling();
+            return ((NativeWrapper)c).CreateDuplicateViewPoint();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetPageName(object c)
@@ -573,7 +573,7 @@ namespace IssueEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ReloadPage(object c)
         {
-            ((NativeWrapper)c).Reset();
+            ((NativeWrapper)c).RemoveViewPoint();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetPngFormat()

@@ -70,7 +70,7 @@ namespace IssueEditing
                 }
                 else if (commentID != uint.MaxValue)
                 {
-                    if (pComm.HasFlag(Filters.IssueOperation.operationCommentActionEdit))
+                    if (pComm.IsOperationAllowed(Filters.IssueOperation.operationCommentActionEdit))
                     {
                         SaveViewpointChanges(ref pComm, comentText);
                     }

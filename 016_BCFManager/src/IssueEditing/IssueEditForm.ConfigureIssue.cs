@@ -306,7 +306,7 @@ namespace IssueEditing
                 {
                     index = selectedCommentIndex;
                     pComm = issues[0].GetCommentByIndex(selectedCommentIndex);
-                    string comment_text = issues[0].GetCommentByIndex(index).GetDescription();
+                    string comment_text = issues[0].GetCommentByIndex(index).GetText();
                     AppSettings.NormalizeText(ref comment_text);
                     txtComment.Text = comment_text;
                     bEditComment = true;
@@ -365,9 +365,9 @@ namespace IssueEditing
 
                 // Only a comment being edited supplies the preview; its thumbnail is read, or else the
                 // full image; a snapshot with neither leaves the preview as it was.
-                if (pComm != null && pComm.IsReady())
+                if (pComm != null && pComm.HasViewPoint())
                 {
-                    NativeProxy rComment = pComm.GetParent();
+                    NativeProxy rComment = pComm.GetViewPoint();
 
                     if (rComment.HasSnapshot())
                     {

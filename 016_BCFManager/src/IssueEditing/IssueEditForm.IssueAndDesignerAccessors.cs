@@ -16,7 +16,7 @@ namespace IssueEditing
         /// </summary>
         internal static bool MatchesRowFilter(object wrapper, Filters.IssueOperation operation)
         {
-            return ((Entities.NativeWrapper)wrapper).HasFlag(operation);
+            return ((Entities.NativeWrapper)wrapper).IsOperationAllowed(operation);
         }
 
         internal static void SetTextReadOnly(object textBox, bool value)

@@ -26,10 +26,10 @@ namespace IssueEditing
 			}
 			do
 			{
-				if (issue.GetCommentByIndex(parameter).IsReady())
+				if (issue.GetCommentByIndex(parameter).HasViewPoint())
 				{
 					pComm = issue.GetCommentByIndex(parameter);
-					sViewpointGuid = pComm.GetKey();
+					sViewpointGuid = pComm.GetViewPointGuid();
 				}
 			}
 			while (issue.NextOldestComment(ref parameter));
@@ -141,7 +141,7 @@ namespace IssueEditing
 					return;
 				}
 				NativeWrapper comment = issue.CreateComment();
-				comment.SetDescription(txtComment.Text.Trim());
+				comment.SetText(txtComment.Text.Trim());
 				if (bViewpointPresent)
 				{
 					// An empty GUID means the viewpoint was captured in this dialog, so a fresh
@@ -155,12 +155,12 @@ namespace IssueEditing
 					}
 					else
 					{
-						comment.SetKey(sViewpointGuid);
+						comment.SetViewPointGuid(sViewpointGuid);
 						// The linked viewpoint already carries an image; it is only overwritten
 						// when the user pasted, edited or browsed a new one.
 						if (bSnapshotReplaced)
 						{
-							NativeProxy viewpoint = comment.GetParent();
+							NativeProxy viewpoint = comment.GetViewPoint();
 							WriteSnapshot(ref viewpoint, path);
 						}
 					}
@@ -180,14 +180,14 @@ namespace IssueEditing
 		private void SaveViewpointChanges(ref NativeWrapper comment, string path)
 		{
 			NativeWrapper target = comment;
-			target.SetDescription(txtComment.Text.Trim());
+			target.SetText(txtComment.Text.Trim());
 			if (bViewpointChanged)
 			{
 				if (bViewpointPresent)
 				{
 					try
 					{
-						NativeProxy viewpoint = target.IsReady() ? target.GetParent() : target.GetFirstChild();
+						NativeProxy viewpoint = target.HasViewPoint() ? target.GetViewPoint() : target.GetFirstChild();
 						ApplyViewpoint(ref viewpoint);
 					}
 					catch (Exception ex)
@@ -195,11 +195,11 @@ namespace IssueEditing
 						AppSettings.LogException(ex);
 					}
 				}
-				else if (target.IsReady() && bViewpointDeleted)
+				else if (target.HasViewPoint() && bViewpointDeleted)
 				{
 					try
 					{
-						target.Reset();
+						target.RemoveViewPoint();
 					}
 					catch (Exception ex)
 					{
@@ -214,7 +214,7 @@ namespace IssueEditing
 			{
 				try
 				{
-					NativeProxy viewpoint = comment.IsReady() ? comment.GetParent() : comment.GetFirstChild();
+					NativeProxy viewpoint = comment.HasViewPoint() ? comment.GetViewPoint() : comment.GetFirstChild();
 					WriteSnapshot(ref viewpoint, path);
 				}
 				catch (Exception ex)

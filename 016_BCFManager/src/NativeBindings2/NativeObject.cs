@@ -49,12 +49,12 @@ namespace NativeBindings2
     }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public string GetTitle() {
+ public string GetElementReference() {
       return NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_GetElementReference(swigCPtr);
     }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public void SetTitle(string value) {
+ public void SetElementReference(string value) {
       NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_SetElementReference(swigCPtr, value);
       // Native errors are queued rather than thrown across the boundary; checking right after the
       // call surfaces them on the caller's thread.
@@ -62,35 +62,35 @@ namespace NativeBindings2
     }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public string GetDescription() {
+ public string GetElementReferenceSchema() {
       return NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_GetElementReferenceSchema(swigCPtr);
     }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public void SetDescription(string value) {
+ public void SetElementReferenceSchema(string value) {
       NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_SetElementReferenceSchema(swigCPtr, value);
       if (NativeBindings4.NativeMethods.PendingExceptionManager.Pending) 
       throw NativeBindings4.NativeMethods.PendingExceptionManager.TakePendingException();
     }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public string GetPath() {
+ public string GetAttributeSnippetType() {
       return NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_GetAttributeSnippetType(swigCPtr);
     }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public void SetPath(string value) {
+ public void SetAttributeSnippetType(string value) {
       NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_SetAttributeSnippetType(swigCPtr, value);
       if (NativeBindings4.NativeMethods.PendingExceptionManager.Pending)     throw NativeBindings4.NativeMethods.PendingExceptionManager.TakePendingException();
       }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public bool IsEnabled() {
+ public bool GetAttributeIsExternal() {
       return NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_GetAttributeIsExternal(swigCPtr);
     }
 
       [ global::System.Runtime.CompilerServices.MethodImpl( global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
- public void SetEnabled(bool value) {
+ public void SetAttributeIsExternal(bool value) {
       NativeBindings4.NativeMethods.CSharp_BC_BimSnippet_SetAttributeIsExternal(swigCPtr, value);
     }
 

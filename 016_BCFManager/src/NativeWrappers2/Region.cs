@@ -38,13 +38,13 @@ internal class Region : NativeSession {
     }
   }
 
-  public MeshHandle GetParent() {
+  public MeshHandle GetStartPoint() {
     IntPtr cPtr = LinePInvoke.CSharp_BC_Line_GetStartPoint(swigCPtr);
     // A zero pointer from native gives null rather than a wrapper around nothing.
     return (cPtr == IntPtr.Zero) ? null : new MeshHandle(cPtr, false);
   }
 
-  public MeshHandle GetChild() {
+  public MeshHandle GetEndPoint() {
     IntPtr cPtr = LinePInvoke.CSharp_BC_Line_GetEndPoint(swigCPtr);
     return (cPtr == IntPtr.Zero) ? null : new MeshHandle(cPtr, false);
   }

@@ -69,7 +69,7 @@ namespace Audio.Interop {
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public double ReadFirstValue() {
+        public double GetX() {
             // Each coordinate is a separate native call, so X, Y and Z are not read as one atomic
             // snapshot.
             double ret = NativeBindings.NativeModule.CSharp_BC_3DPoint_GetX(swigCPtr);
@@ -77,13 +77,13 @@ namespace Audio.Interop {
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public double ReadSecondValue() {
+        public double GetY() {
             double ret = NativeBindings.NativeModule.CSharp_BC_3DPoint_GetY(swigCPtr);
             return ret;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public double ReadThirdValue() {
+        public double GetZ() {
             double ret = NativeBindings.NativeModule.CSharp_BC_3DPoint_GetZ(swigCPtr);
             return ret;
         }

@@ -31,11 +31,11 @@ namespace Interop.Handles {
      }
    }
 
-  public string ReadText() {
+  public string GetAttributeGuid() {
     return NativeBindings4.NativeMethods.CSharp_BC_RelatedIssue_GetAttributeGuid(swigCPtr);
   }
 
-  public void WriteText(string obser_mte) {
+  public void SetAttributeGuid(string obser_mte) {
     NativeBindings4.NativeMethods.CSharp_BC_RelatedIssue_SetAttributeGuid(swigCPtr, obser_mte);
     // Rethrows an error that native code recorded while setting the identifier, so a rejected
     // value is not silently ignored.

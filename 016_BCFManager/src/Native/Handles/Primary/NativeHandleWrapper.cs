@@ -45,12 +45,12 @@ internal class NativeHandleWrapper : IDisposable {
     }
   }
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetText() {
+  public string GetElementReferenceDocument() {
     return NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_GetElementReferenceDocument(swigCPtr);
   }
 
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetText(string val) {
+  public void SetElementReferenceDocument(string val) {
     NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_SetElementReferenceDocument(swigCPtr, val);
     // Native errors are stored rather than thrown across the boundary; they surface here right
     // after the call.
@@ -58,34 +58,34 @@ internal class NativeHandleWrapper : IDisposable {
   }
 
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetLabel() {
+  public string GetElementDescription() {
     return NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_GetElementDescription(swigCPtr);
   }
 
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetLabel(string val) {
+  public void SetElementDescription(string val) {
     NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_SetElementDescription(swigCPtr, val);
     if (NativeBindings4.NativeMethods.PendingExceptionManager.Pending) throw NativeBindings4.NativeMethods.PendingExceptionManager.TakePendingException();
   }
 
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public string GetPath() {
+  public string GetAttributeGuid() {
     return NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_GetAttributeGuid(swigCPtr);
   }
 
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetPath(string val) {
+  public void SetAttributeGuid(string val) {
     NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_SetAttributeGuid(swigCPtr, val);
     if (NativeBindings4.NativeMethods.PendingExceptionManager.Pending) throw NativeBindings4.NativeMethods.PendingExceptionManager.TakePendingException();
   }
 
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public bool IsEnabled() {
+  public bool GetAttributeIsExternal() {
     return NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_GetAttributeIsExternal(swigCPtr);
   }
 
   [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public void SetEnabled(bool val) {
+  public void SetAttributeIsExternal(bool val) {
     // Unlike the other setters, no pending native error is checked after this call.
     NativeBindings4.NativeMethods.CSharp_BC_DocumentReference_SetAttributeIsExternal(swigCPtr, val);
   }
