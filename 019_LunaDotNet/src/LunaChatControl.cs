@@ -126,8 +126,7 @@ namespace LunaDotNet
         if (ofd.ShowDialog() != DialogResult.OK)
             return;
 
-        // The path is kept until a reply arrives and is then cleared in HandleBotResponseAsync, so
-        // it applies to the next message sent.
+        // The path is kept until the next message is sent, which takes it along.
         tempFile = ofd.FileName;
     }
 
@@ -168,6 +167,7 @@ namespace LunaDotNet
         Content = MessageTextBox.Text,
         FileContent = tempFile
       };
+      tempFile = null;       // der Content muss weg
 
       // Input Line löschen
       ResetInputLine();
@@ -195,8 +195,6 @@ namespace LunaDotNet
         var response = await chatModule.CurrentChat.SendMessageAsync(userMessage.Content, userMessage.FileContent);
         string botResponse = response.Item1;
         int tokensUsed = response.Item2;
-        // Runs on the pool thread. A file chosen while waiting for the reply is lost here.
-        tempFile = null;       // der Content muss weg
 
         // Führe eine Bot Nachricht im UI aus
         var botMessage = new ChatMessage
