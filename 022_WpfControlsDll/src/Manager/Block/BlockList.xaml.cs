@@ -59,10 +59,6 @@ namespace WpfControlsDll.Manager.Block
 		{
 			InitializeComponent();
 
-			// The base class subscribes too, so each DataContext change creates two drag-drop
-			// managers on the same list.
-			this.DataContextChanged += BlockControl_DataContextChanged;
-			
 			// Sets the initial context-menu state, because the change callback does not run for
 			// the default value false.
 			ReadOnlyChanged(false);
