@@ -115,10 +115,9 @@ namespace BcfExport {
 				// always yields one or more entries.
 				if (GetClippingCount(source) > 0u) {
 					ResetReader(source);
-					// The component handle is fetched once, before the loop, and each pass of the
-					// loop reads its fields from that handle.
-					Native.Handles.NativeObject componentData = (Native.Handles.NativeObject)GetComponentData(source);
+					// Each pass reads the component the iterator stands on.
 					do {
+						Native.Handles.NativeObject componentData = (Native.Handles.NativeObject)GetComponentData(source);
 						BCF_Manager.Component component = new BCF_Manager.Component();
 						component.ifcGuid = (string)GetIfcGuid(componentData);
 						component.color = (string)GetColor(componentData);
