@@ -116,9 +116,9 @@ namespace BCF_Manager
                     // the body runs once before IsValid is checked, so a non-empty history always
                     // gets at least one pass.
                     ClearHistory(viewPoint);
-                    Native.Handles.NativeObject reference = (Native.Handles.NativeObject)GetCurrentValue(viewPoint);
                     do
                     {
+                        Native.Handles.NativeObject reference = (Native.Handles.NativeObject)GetCurrentValue(viewPoint);
                         try
                         {
                             if (reference != null)

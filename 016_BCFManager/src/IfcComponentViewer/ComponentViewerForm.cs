@@ -190,11 +190,11 @@ namespace IfcComponentViewer
                     {
                         marker = LookupString(19104);
                         vpT.Flush();
-                        NativeObject component = vpT.GetRecord();
                         // This is a do-while, so the first record is read before HasMore is asked.
                         // The count check above keeps it from running on an empty viewpoint.
                         do
                         {
+                            NativeObject component = vpT.GetRecord();
                             DataRow dataRow = dataTable.NewRow();
                             dataRow["ifcGUID"] = component.GetName();
                             dataRow["ifcVisible"] = component.IsLocked() ? marker : "";
