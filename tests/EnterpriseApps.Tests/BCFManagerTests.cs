@@ -47,6 +47,22 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void SavedColumnLayoutFileLoadsBackWithItsGroups()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "bcf_" + Guid.NewGuid().ToString("N"));
+            var saved = PersistentSettingsStorage.Get(root, "u1", "5b1c");
+            saved.CreateColumnSettingsGroup(PersistentSettingsStorage.ISSUE_COLUMNS_STATE_GROUP);
+            saved["Palette"] = new bcf::BCF_Manager.SettingsGroup("Palette") { ["Zoom"] = "5" };
+            Assert.True(saved.Save(ex => throw ex));
+
+            var loaded = PersistentSettingsStorage.Get(root, "u1", "5b1c");
+            Assert.True(loaded.Load(ex => throw ex));
+            Assert.IsType<bcf::BCF_Manager.DataGridColumnStateGroup>(loaded[PersistentSettingsStorage.ISSUE_COLUMNS_STATE_GROUP]);
+            Assert.Equal("5", loaded["Palette"]["Zoom"]);
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
         public void ProxyPortBoxTakesDigitsAndBackspaceOnly()
         {
             using (var form = (Form)Activator.CreateInstance(AppSettings.Assembly.GetType("SettingsUi.SettingsForm", true), true))
