@@ -54,8 +54,7 @@ namespace ArCalcCad
         }
 
         /// <summary>
-        /// Like the source hash, this mixes in fields that equality ignores, so equal types can
-        /// hash differently.
+        /// Hashes the id alone, as equality compares it alone, so rows sharing a type id hash alike.
         /// </summary>
         public override int GetHashCode()
         {
@@ -64,10 +63,6 @@ namespace ArCalcCad
                 var hash = (int)2166136261;
                 const int prime = 16777619;
                 hash = (hash * prime) ^ Id.GetHashCode();
-                hash = (hash * prime) ^ SourceId.GetHashCode();
-                hash = (hash * prime) ^ AttributeId.GetHashCode();
-                hash = (hash * prime) ^ Name.GetHashCode();
-                hash = (hash * prime) ^ Description.GetHashCode();
                 return hash;
             }
         }

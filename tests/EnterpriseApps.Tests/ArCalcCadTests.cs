@@ -618,6 +618,14 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void MappingTypeRowsSharingAnIdAreOneTypeInAHashSet()
+        {
+            CadMatProdMappingTypeMod type = CadMatProdMappingTypeBroker.Get(1);
+            var ofAnotherSource = new CadMatProdMappingTypeMod(1) { Source = new CadMatProdMappingSourceMod(2, ArCalcCadFixture.EpdSource, 0), Attribute = type.Attribute };
+            Assert.Single(new HashSet<CadMatProdMappingTypeMod> { type, ofAnotherSource });
+        }
+
+        [Fact]
         public void ReportsXmlMayHoldComments()
         {
             string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arcalc_reports_" + Guid.NewGuid().ToString("N"))).FullName;
