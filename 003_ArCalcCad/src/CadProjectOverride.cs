@@ -173,11 +173,6 @@ namespace ArCalcCad
                {
                   trans.Start();
                   DB.Get().DataProviderCadProjectOverride.DeleteByProjectId(trans, CadVariantBroker.ProjectId);
-                  // The delete is committed on its own, so a failure during the insert leaves the
-                  // project with no stored override at all.
-                  trans.Commit();
-
-                  trans.Start();
                   DataObjectCadProjectOverride dataObject = new DataObjectCadProjectOverride(DB.Get().NewDataCollectionCadProjectOverride());
                   dataObject.ProjectId.Value = CadVariantBroker.ProjectId;
                   dataObject.Data.Value = compressedBytes;

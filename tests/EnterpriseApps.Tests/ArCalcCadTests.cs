@@ -381,6 +381,18 @@ namespace EnterpriseApps.Tests
             CadProjectOverrideBroker.ProjectOverride.WriteToDB();
             Assert.NotEqual((byte)'<', ((byte[])ArCalcCadFixture.Scalar("SELECT DATA FROM CALROREX_CAD_PROJECT_OVERRIDE WHERE PROJECT_ID = 1"))[0]);
             Assert.False(CadProjectOverrideBroker.ProjectOverride.GetFullStoreyOverride("Haus", "OG", out _));
+
+            // a save that fails keeps the stored overrides
+            ArCalcCadFixture.Sql("CREATE TRIGGER override_insert_fails BEFORE INSERT ON CALROREX_CAD_PROJECT_OVERRIDE FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => CadProjectOverrideBroker.ProjectOverride.WriteToDB());
+            }
+            finally
+            {
+                ArCalcCadFixture.Sql("DROP TRIGGER override_insert_fails");
+            }
+            Assert.Equal(1L, ArCalcCadFixture.Scalar("SELECT COUNT(*) FROM CALROREX_CAD_PROJECT_OVERRIDE WHERE PROJECT_ID = 1"));
         }
 
         [Fact]
