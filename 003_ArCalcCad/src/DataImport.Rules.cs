@@ -41,7 +41,7 @@ namespace ArCalcCad
 
     public abstract class DataImportRuleMatSubst : DataImportRuleBase
     {
-        private List<ImportRow> ImportRows { get; } = new List<ImportRow>();
+        private protected List<ImportRow> ImportRows { get; } = new List<ImportRow>();
 
         public DataImportRuleMatSubst(string name, string prefix, bool deleteExisting) : base(name, prefix, deleteExisting) { }
 
@@ -204,9 +204,10 @@ namespace ArCalcCad
     public class DataImportRulePlasterThickness : DataImportRuleMatSubst
     {
         /// <summary>
-        /// Hides the base list of the same name; rows read here go only into this list.
+        /// Hides the base list of the same name; rows read here go only into this list, and are
+        /// handed to the base list for the removal of stale rules.
         /// </summary>
-        private List<ImportRow> ImportRows { get; } = new List<ImportRow>();
+        private new List<ImportRow> ImportRows { get; } = new List<ImportRow>();
 
         public DataImportRulePlasterThickness(bool deleteExisting) : base(TrtMsg.Get(TrtMsg.Group.Project, 4426, "Wandbelagsdicke"), "PLASTER", deleteExisting) { }
 
@@ -281,7 +282,8 @@ namespace ArCalcCad
                 }
             }
 
-            // Removal works on the base class list, which this class never fills.
+            // Removal works on the base class list.
+            base.ImportRows.AddRange(ImportRows);
             DeleteExistingRules();
         }
 

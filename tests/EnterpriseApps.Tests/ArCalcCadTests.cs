@@ -297,6 +297,14 @@ namespace EnterpriseApps.Tests
                 again.AddDataImport(plaster);
                 again.Import();
                 Assert.Equal((0, 1), (plaster.CountNew, plaster.CountKeep));
+
+                // an import that replaces the rules of the kind removes the rule it does not list
+                File.WriteAllText(file, "PLASTER:Gipsputz;34;PlasterThickness;0.01");
+                var replacing = new DataImport(file, 27.079);
+                plaster = new DataImportRulePlasterThickness(true);
+                replacing.AddDataImport(plaster);
+                replacing.Import();
+                Assert.Equal((1, 1), (plaster.CountNew, plaster.CountDel));
             }
             finally
             {
