@@ -169,14 +169,14 @@ namespace ArCalcCad {
 				if (mapping == null) {
 					list.Add(presetValue);
 				} else {
-					// A mapping without a global counterpart is replaced by the preset value,
-					// which remembers it as its original. Otherwise the mapping is kept only when
-					// changes take priority. The matched mapping is always removed, so it is not
+					// The mapping is replaced by the preset value, which remembers it as its
+					// original, unless it has a global counterpart and changes take priority; then
+					// the mapping is kept. The matched mapping is always removed, so it is not
 					// appended again below.
-					if (mapping.GlobalMapping == null) {
+					if (mapping.GlobalMapping == null || !prioritizeChanges) {
 						(presetValue as CadMatProdMappingPresetValueMod).OriginalMapping = mapping;
 						list.Add(presetValue);
-					} else if (prioritizeChanges) { list.Add(mapping); }
+					} else { list.Add(mapping); }
 					tmp.Remove(mapping);
 				}
 			}

@@ -646,6 +646,17 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void APresetReplacesAProjectsChangedMappingUnlessChangesComeFirst()
+        {
+            var preset = new CadMatProdMappingPresetMod("preset-1", "Preset");
+            var presetValues = new PresetValueList { new CadMatProdMappingPresetValueMod(preset, NewMapping("epd-preset")) };
+            CadMatProdMappingMod changed = NewMapping("epd-project");
+            changed.GlobalMapping = NewMapping("epd-global");
+            Assert.Equal("epd-preset", Assert.Single(presetValues.GetMerged(preset, new MatProdMappingList { changed }, false)).Value.Guid);
+            Assert.Equal("epd-project", Assert.Single(presetValues.GetMerged(preset, new MatProdMappingList { changed }, true)).Value.Guid);
+        }
+
+        [Fact]
         public void ReportsXmlMayHoldComments()
         {
             string reports = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arcalc_reports_" + Guid.NewGuid().ToString("N"))).FullName;
