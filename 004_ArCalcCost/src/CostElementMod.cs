@@ -323,9 +323,9 @@ namespace ArCalcCost
                 if (m_elementTypeGroupNo == int.MinValue)
                 {
                     // The group number is the three characters at offset 10 of the undotted EKG
-                    // name, read only from level 5 on and only when the name is longer than 13. In
-                    // every other case it is -1.
-                    if (!(Level >= 5 && ElementNameEKG.Length > 13 && int.TryParse(ElementNameEKG.Substring(10, 3), out m_elementTypeGroupNo)))
+                    // name, read only from level 5 on and only when the name has at least 13
+                    // characters. In every other case it is -1.
+                    if (!(Level >= 5 && ElementNameEKG.Length >= 13 && int.TryParse(ElementNameEKG.Substring(10, 3), out m_elementTypeGroupNo)))
                         m_elementTypeGroupNo = -1;
                 }
                 return m_elementTypeGroupNo;

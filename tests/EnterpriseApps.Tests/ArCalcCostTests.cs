@@ -115,6 +115,8 @@ namespace EnterpriseApps.Tests
             Assert.Equal(24.0, CostElementBroker.GetValueRek(Element("C 2.1")));
             Assert.True(Element("C").HasCadObj && Element("C 2").HasChildren);
             Assert.Equal((6, "C 2.1"), (Element("C 2.1.0.0.3").Level, Element("C 2.1.0.0.3").ParentName));
+            // an element of the fifth level names its type group in its last part
+            Assert.Equal(4, new CostElementMod { Element = "C 2.1.0.4" }.ElementTypeGroupNo);
             Assert.Same(Element("C 2.1.0.0.3"), CostElementBroker.GetCostElementByGUID(ArCalcCostFixture.TypeGuid));
         }
 
