@@ -20,15 +20,9 @@ namespace ArCpi
         ConcurrentQueue<Exception> mThreadExceptions;
 
         public Cpi3dObjectContainer(XElement container, XElement docroot, List<Layer> layerHierarchy, CpiXmlImportSettings settings, AttrDicts attrdict) :
-            base(settings, docroot, attrdict)
+            this(container, docroot, layerHierarchy, null, settings, attrdict)
         {
-            // Delegates to the full constructor without a progress bar and disposes that instance
-            // at once, so this object itself keeps no parsed content.
-            using (var objc = new Cpi3dObjectContainer(container, docroot, layerHierarchy, null, settings, attrdict))
-            {
-
-            }
-
+            // The full constructor without a progress bar fills this object.
         }
 
         public Cpi3dObjectContainer(XElement container, XElement docroot, List<Layer> layerHierarchy, CpiProgressBar bar, CpiXmlImportSettings settings, AttrDicts attrdict) :
