@@ -79,6 +79,7 @@ namespace EnterpriseApps.Tests
         {
             int next = 0, ticks = 0;
             bool busy = false;
+            Exception failed = null;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -99,10 +100,19 @@ namespace EnterpriseApps.Tests
                 {
                     busy = false;
                     next = index + 1;
-                    if (!answers[index](form) && next == index + 1)
-                        next = index;
-                    else
-                        ticks = 0;
+                    try
+                    {
+                        if (!answers[index](form) && next == index + 1)
+                            next = index;
+                        else
+                            ticks = 0;
+                    }
+                    catch (Exception e2)
+                    {
+                        // a failed check fails the test and does not wait for the form to time out
+                        failed ??= e2;
+                        form.Close();
+                    }
                 }));
             };
             timer.Start();
@@ -114,6 +124,8 @@ namespace EnterpriseApps.Tests
             {
                 timer.Dispose();
             }
+            if (failed != null)
+                throw failed;
             Assert.True(answers.Length == next, $"answered {next} of {answers.Length}");
         }
 
