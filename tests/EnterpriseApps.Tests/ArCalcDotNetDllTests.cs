@@ -662,10 +662,16 @@ namespace EnterpriseApps.Tests
                 list.SelectedIndex = 0;
                 Answering(() => Call(dlg, "btnAssign_Click", null, EventArgs.Empty), Press("Yes", "Ja"));
                 Assert.Empty(list.Items);
+                Assert.NotNull(group.GetSynonym("Porenbeton"));
+                // the new synonym dragged from the tree onto the list is given back
+                var tree = Field<ArCalcTreeView>(dlg, "tvMat");
+                tree.FirstSelectedNode = tree.FirstSelectedNode.Nodes[0];
+                Call(dlg, "lbxMat_DragDrop", list, new DragEventArgs(new DataObject(tree.FirstSelectedNode), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(new[] { "Porenbeton" }, list.Items.Cast<string>());
                 dlg.Close();
                 return true;
             });
-            Assert.NotNull(group.GetSynonym("Porenbeton"));
+            Assert.Null(group.GetSynonym("Porenbeton"));
         }
 
         [Fact]
