@@ -68,7 +68,7 @@ namespace EnterpriseApps.Tests
                     RoofPatRep = 2, WindowRep = 1, MappingLevel = 3, WallMaxClipping = 7 }, "controlButtonOK"),
                 (new FormIfc4ImportSetting(), new { LoadType = 2, CodingLevel = 1, CalcGenerate = true, ObstatEnabled = true, ObstatAutoFillOpen = true,
                     UseLoadBearing = true, IfcPosition = 4, ElitePosition = 2, WallConnectType = 1, ConnectWallsOfVaryingHeights = true, ConnectRoundWalls = true,
-                    DoorCreateType = 2, WindowCreateType = 2, SpaceCreateType = 2, ColumnCreateType = 2, BeamCreateType = 1, WallClippingPlaneType = 1 }, "controlButtonOk"),
+                    DoorCreateType = 2, WindowCreateType = 2, SpaceCreateType = 3, ColumnCreateType = 2, BeamCreateType = 1, WallClippingPlaneType = 1 }, "controlButtonOk"),
                 (new FormIfc4ExportSetting(), new { CodingLevel = 1, ExportAllStoreys = true, GeoRefSite = true, ExportCalcData = true, CalcDataBeforeExport = true,
                     SpaceRep = 2, DoorRep = 1, RoofPatRep = 2, WindowRep = 1, MappingLevel = 2, WallMaxClipping = 9, WallRep = 2 }, "controlButtonOK"),
             };

@@ -334,10 +334,10 @@ namespace arDotNet.Ifc4
 						// shows them again.
 						this.treeViewSetting.Nodes.Add(this.treeNodeWall);
 						this.treeViewSetting.ExpandAll();
+						// Leaving coding level 2 resets the space mode to parametric, not to the
+						// value held before. At any other level the chosen space mode stays.
+						this.userControlSettingSpace.ParametricSpaces = true;
 					}
-					// Leaving coding level 2 resets the space mode to parametric, not to the value
-					// held before.
-					this.userControlSettingSpace.ParametricSpaces = true;
 					this.userControlSettingSpace.EnableUserControlRadioButtonParamSpaces(true);
 				}
 			}
