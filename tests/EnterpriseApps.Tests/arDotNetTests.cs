@@ -200,6 +200,23 @@ namespace EnterpriseApps.Tests
             calc.CheckConsistency();
             Assert.Contains("duplicate substitution value \"" + twice + "\"", File.ReadAllText(CutilDotNet.Cutil.EliteLogFileName));
 
+            // A row already holds the id the move draws next, so the user's row cannot follow the
+            // main one: the value stays whole under its id until that row is gone.
+            DB.Get().DataProviderCadSubstValue.ResetIdCache();
+            DataCollectionCadLastId lastIds = DB.Get().NewDataCollectionCadLastId();
+            lastIds.SelectByName(DB.Get().DataProviderCadSubstValue.TableName);
+            DataObjectCadSubstValue taken = SubstValue("Belegt " + text, 100);
+            taken.ValueId.Value = lastIds.Cast<DataObjectCadLastId>().Single(l => l.RangeId.Value == LanguageModes.Main.RangeId).LastId.Value + 1;
+            transaction.Start();
+            taken.Save(transaction);
+            transaction.Commit();
+            Assert.ThrowsAny<Exception>(() => calc.PrepareDatabase());
+            values.SelectByValueId(user.ValueId.Value);
+            Assert.Equal(2, values.Count);
+            transaction.Start();
+            taken.Delete(transaction);
+            transaction.Commit();
+
             calc.PrepareDatabase();
             values = DB.Get().NewDataCollectionCadSubstValue();
             values.SelectByValue(text, 100);

@@ -888,16 +888,16 @@ namespace arDotNet.Provider.Cad
                         // lands on the same new id.
                         int newValueId = DB.Get().DataProviderCadSubstValue.GetNewKeyForTable(rangeId);
 
-                        // Each language row is moved in its own transaction; a failure cancels
-                        // only that row's move and rethrows, leaving rows already committed under
-                        // the new id.
-                        foreach (DataObjectCadSubstValue regSubstValue in regCollection)
+                        // All language rows of the value are moved in one transaction; a failure
+                        // cancels the whole move and rethrows, so the value keeps every row and
+                        // rule under the old id.
+                        Transaction transaction = DB.Get().NewTransaction();
+                        try
                         {
-                            Transaction transaction = DB.Get().NewTransaction();
-                            try
-                            {
-                                transaction.Start();
+                            transaction.Start();
 
+                            foreach (DataObjectCadSubstValue regSubstValue in regCollection)
+                            {
                                 // new subst value
                                 DataObjectCadSubstValue newSubstValue = new DataObjectCadSubstValue(newSubstCollection);
                                 newSubstValue.ValueId.Value = newValueId;
@@ -912,25 +912,25 @@ namespace arDotNet.Provider.Cad
                                 regSubstValue.Delete(transaction);
 
                                 newSubstValue.Save(transaction);
-
-
-                                // Rules and rule parameters are rewritten inside the same
-                                // transaction, so a committed move never leaves them pointing at
-                                // the old id.
-                                CorrectSubstitutionRules(transaction, oldValueId, newValueId);
-
-                                CorrectRuleParamSubstRule(transaction, oldValueId, newValueId);
-
-                                transaction.Commit();
                             }
-                            catch (Exception)
+
+
+                            // Rules and rule parameters are rewritten once inside the same
+                            // transaction, so a committed move never leaves them pointing at the
+                            // old id.
+                            CorrectSubstitutionRules(transaction, oldValueId, newValueId);
+
+                            CorrectRuleParamSubstRule(transaction, oldValueId, newValueId);
+
+                            transaction.Commit();
+                        }
+                        catch (Exception)
+                        {
+                            if (transaction.Active)
                             {
-                                if (transaction.Active)
-                                {
-                                    transaction.Cancel();
-                                }
-                                throw;
+                                transaction.Cancel();
                             }
+                            throw;
                         }
                     }
                 }
@@ -1036,14 +1036,15 @@ namespace arDotNet.Provider.Cad
                         // One new key per rule id, shared by all its language rows.
                         int newRuleId = DB.Get().DataProviderCadRule.GetNewKeyForTable(rangeId);
 
-                        foreach (DataObjectCadRule regRule in regCollection)
+                        // All language rows of the rule are moved in one transaction, so a
+                        // failure leaves the rule whole under the old id.
+                        Transaction transaction = DB.Get().NewTransaction();
+                        try
                         {
-                            Transaction transaction = DB.Get().NewTransaction();
-                            try
+                            transaction.Start();
+
+                            foreach (DataObjectCadRule regRule in regCollection)
                             {
-                                transaction.Start();
-
-
                                 // new rule
                                 DataObjectCadRule newSubstValue = new DataObjectCadRule(newRuleCollection);
                                 newSubstValue.RuleId.Value = newRuleId;
@@ -1055,20 +1056,20 @@ namespace arDotNet.Provider.Cad
                                 regRule.Delete(transaction);
 
                                 newSubstValue.Save(transaction);
-
-
-                                CorrectRuleParam(transaction, oldRuleId, newRuleId);
-
-                                transaction.Commit();
                             }
-                            catch (Exception)
+
+
+                            CorrectRuleParam(transaction, oldRuleId, newRuleId);
+
+                            transaction.Commit();
+                        }
+                        catch (Exception)
+                        {
+                            if (transaction.Active)
                             {
-                                if (transaction.Active)
-                                {
-                                    transaction.Cancel();
-                                }
-                                throw;
+                                transaction.Cancel();
                             }
+                            throw;
                         }
                     }
                 }
