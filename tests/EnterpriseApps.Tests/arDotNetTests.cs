@@ -89,6 +89,10 @@ namespace EnterpriseApps.Tests
         {
             Assert.Equal(new[] { 100, 10, 1, 0 }, DB.Get().LanguageInfoList.ConvertAll(l => l.Id));
             Assert.Equal(Norm.eNorm.SIAD, (Norm.eNorm)DB.Get().Norm.Id);
+            // An EBKP norm holds from its minimum catalogue version on (norm 1 from version 10).
+            DataCollectionEbkpNormVersion normVersions = DB.Get().NewDataCollectionEbkpNormVersion();
+            normVersions.SelectAll();
+            Assert.Equal(new[] { 0, 1 }, new[] { 5, 19 }.Select(normVersions.FindNormId));
             // Every table but the counter table itself has its id counter in each of the four ranges.
             DataCollectionCadLastId lastIds = DB.Get().NewDataCollectionCadLastId();
             lastIds.SelectAll();

@@ -27,10 +27,10 @@ namespace arDotNet.Provider.Cad
             get { return (DataObjectEbkpNormVersion)base[index]; }
         }
         /// <summary>
-        /// Returns the norm id of the loaded row with the largest VersionMin. The version argument
-        /// is not read. Ties keep the earlier row. Returns 0 when the collection is empty or no
-        /// VersionMin is above 0. Example: with minimums 3 for norm 7 and 5 for norm 9, the result
-        /// is 9.
+        /// Returns the norm id of the loaded row with the largest VersionMin up to the given
+        /// version. Ties keep the earlier row. Returns 0 when the collection is empty or no
+        /// VersionMin from 1 up to the version is loaded. Example: with minimums 3 for norm 7 and
+        /// 5 for norm 9, version 4 gives 7 and version 6 gives 9.
         /// </summary>
         public int FindNormId(int version)
         {
@@ -41,7 +41,7 @@ namespace arDotNet.Provider.Cad
             {
                 // The comparison is strict, and the start value is 0, so rows whose VersionMin is
                 // 0 or less are never picked.
-                if (dataObjectEbkpNormVersion.VersionMin.Value > versionMin)
+                if (dataObjectEbkpNormVersion.VersionMin.Value > versionMin && dataObjectEbkpNormVersion.VersionMin.Value <= version)
                 {
                     versionMin = dataObjectEbkpNormVersion.VersionMin.Value;
                     normId = dataObjectEbkpNormVersion.NormId.Value;
