@@ -318,6 +318,9 @@ namespace EnterpriseApps.Tests
             option.Text = "Beton";
             Assert.Equal(0, option.SelectedIndex);
             Assert.Equal("Beton", option.Text);
+            // the program empties the list: nothing is selected, the text stays
+            option.OptionCount = 0;
+            Assert.Equal((-1, "Beton"), (option.SelectedIndex, option.Text));
         }
 
         [Fact]

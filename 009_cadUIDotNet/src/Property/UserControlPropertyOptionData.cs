@@ -36,11 +36,11 @@ namespace cadUIDotNet.Property
                     return;
                 int count = this.propertyOptionList.Count - value;
                 this.propertyOptionList.RemoveRange(this.propertyOptionList.Count - count, count);
-                // After trimming, a selection past the new end falls back to 0, not -1, even when
-                // the list is now empty.
+                // After trimming, a selection past the new end falls back to 0, or to -1 when the
+                // list is now empty.
                 if (this.selectedIndex < value)
                     return;
-                this.selectedIndex = 0;
+                this.selectedIndex = value > 0 ? 0 : -1;
             }
         }
 
