@@ -195,6 +195,7 @@ namespace EnterpriseApps.Tests
             }
             DataObjectCadSubstValue user = SubstValue(text, 100), main = SubstValue(text, 1);
             main.ValueId.Value = user.ValueId.Value;
+            user.Description.Value = "Nadelholz";
             DbInterfaceDotNet.Transaction transaction = DB.Get().NewTransaction();
             transaction.Start();
             foreach (DataObjectCadSubstValue row in new[] { user, main, SubstValue(twice, 100), SubstValue(twice, 100) })
@@ -226,6 +227,7 @@ namespace EnterpriseApps.Tests
             values.SelectByValue(text, 100);
             Assert.Equal(1, values.Count);
             Assert.True(LanguageModes.Main.IsInRange(values[0].ValueId.Value), values[0].ValueId.Value.ToString());
+            Assert.Equal("Nadelholz", values[0].Description.Value);
             values.SelectByValueId(user.ValueId.Value);
             Assert.Equal(0, values.Count);
         }

@@ -903,6 +903,7 @@ namespace arDotNet.Provider.Cad
                                 newSubstValue.ValueId.Value = newValueId;
                                 newSubstValue.AttributeId.Value = regSubstValue.AttributeId.Value;
                                 newSubstValue.Value.Value = regSubstValue.Value.Value;
+                                newSubstValue.Description.Value = regSubstValue.Description.Value;
                                 newSubstValue.LanguageId.Value = regSubstValue.LanguageId.Value;
                                 newSubstValue.LanguageState.Value = regSubstValue.LanguageState.Value;
 
