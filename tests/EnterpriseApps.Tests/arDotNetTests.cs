@@ -85,6 +85,17 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void AClickedSpaceChoiceOfTheIfc4ImportSettingsReplacesTheEarlierOne()
+        {
+            using (var dialog = new FormIfc4ImportSetting())
+            {
+                dialog.Show();
+                ((RadioButton)dialog.Controls.Find("userControlRadioButtonGeometricSpaces", true).Single().Controls[0]).PerformClick();
+                Assert.Equal(3, dialog.SpaceCreateType);
+            }
+        }
+
+        [Fact]
         public void OpeningTheCadDatabaseResolvesTheLanguageAndChecksSchemaVersionAndFunctions()
         {
             Assert.Equal(new[] { 100, 10, 1, 0 }, DB.Get().LanguageInfoList.ConvertAll(l => l.Id));

@@ -54,7 +54,9 @@ namespace utilUIDotNet.UserControls
             radioButton.Dock = DockStyle.Fill;
             radioButton.AutoEllipsis = true;
             radioButton.AutoCheck = false;
-            radioButton.Click += (s, e) => Checked = true;
+            // Mono toggles the inner button on a click even without AutoCheck, so the click starts
+            // from unchecked and the other buttons of the choice are cleared as well.
+            radioButton.Click += (s, e) => { radioButton.Checked = false; Checked = true; };
             Controls.Add(radioButton);
             Height = radioButton.PreferredSize.Height;
         }
