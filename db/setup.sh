@@ -48,9 +48,14 @@ for entry in "${DATABASES[@]}"; do
 done
 
 # ODBC data source of the EPD cache (CutilDotNet: Cutil.InitODBC, setting OdbcDsn of CadHost)
+# through the layer of stubs/odbc, which hands the driver the catalog name's length as it reads it
 if command -v odbcinst >/dev/null 2>&1; then
-  printf '[ecad_epd]\nDriver=MariaDB Unicode\nServer=127.0.0.1\nPort=3306\nUser=%s\nPassword=%s\nDatabase=ecad_epd\n' \
-    "$DB_USER" "$DB_PASSWORD" | odbcinst -i -s -l -r >/dev/null
+  driver_dir=$(dirname "$(dpkg -L odbc-mariadb | grep '/libmaodbc.so$')")
+  mkdir -p stubs/odbc/bin
+  gcc -shared -fPIC -O2 -o stubs/odbc/bin/libmaodbc_catalog.so stubs/odbc/maodbc_catalog.c \
+    -L"$driver_dir" -Wl,--no-as-needed -l:libmaodbc.so -Wl,-rpath,"$driver_dir" -ldl
+  printf '[ecad_epd]\nDriver=%s\nServer=127.0.0.1\nPort=3306\nUser=%s\nPassword=%s\nDatabase=ecad_epd\n' \
+    "$PWD/stubs/odbc/bin/libmaodbc_catalog.so" "$DB_USER" "$DB_PASSWORD" | odbcinst -i -s -l -r >/dev/null
 fi
 
 echo "connection settings (stubs/CadHost/App.config appSettings):"
