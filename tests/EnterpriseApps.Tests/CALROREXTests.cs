@@ -180,6 +180,8 @@ namespace EnterpriseApps.Tests
             using (var db = OpenCatalogue())
             {
                 db.TransactionBegin();
+                // Not even a dummy transaction takes the place of the open one.
+                Assert.Throws<CMySQLException>(() => db.TransactionBegin(true));
                 using (var other = OpenCatalogue())
                     other.ExecuteQuery("KILL " + db.ThreadID);
                 Assert.True(db.Close());

@@ -44,7 +44,7 @@ namespace BCF_Manager
 					// The row is refreshed for every item, even when its markers did not change.
 					mDlgMain.UpdateIssueRow(item.Issue, item.IssueIndex);
 
-					if (setAll || !item.IsInFavoritesSetRed)
+					if (!setAll || !item.IsInFavoritesSetRed)
 					{
 						changed = true;
 					}
@@ -74,7 +74,7 @@ namespace BCF_Manager
 						item.IsInFavoritesSetGreen);
 					mDlgMain.UpdateIssueRow(item.Issue, item.IssueIndex);
 
-					if (setAll || !item.IsInFavoritesSetYellow)
+					if (!setAll || !item.IsInFavoritesSetYellow)
 					{
 						changed = true;
 					}
@@ -104,7 +104,7 @@ namespace BCF_Manager
 						setAll || !item.IsInFavoritesSetGreen);
 					mDlgMain.UpdateIssueRow(item.Issue, item.IssueIndex);
 
-					if (setAll || !item.IsInFavoritesSetGreen)
+					if (!setAll || !item.IsInFavoritesSetGreen)
 					{
 						changed = true;
 					}

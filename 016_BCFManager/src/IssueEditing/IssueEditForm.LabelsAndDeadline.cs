@@ -79,7 +79,7 @@ namespace IssueEditing
                 }
                 cmbLabels.Items.Add(new BCF_Manager.ComboBoxItem(li.Caption, li.LabelIndex, li.GetStateIcon()));
             }
-            cmbLabels.Width += 15;
+            cmbLabels.DropDownWidth += 15;
         }
         private void BuildLabelSummary()
         {

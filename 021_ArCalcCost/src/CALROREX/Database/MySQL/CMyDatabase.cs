@@ -659,9 +659,9 @@ namespace CALROREX.Database.MySQL
 
 		public void TransactionBegin(bool bDummyTransaktion)
 		{
-			// A dummy transaction may replace an active one; only a real transaction refuses to
-			// start over another.
-			if (!bDummyTransaktion && TransactionActive)
+			// No transaction, dummy or real, starts over an active one, which would stay open
+			// on the server unended.
+			if (TransactionActive)
 				throw new CMySQLException(CMySQLException.eError.MemberNotValid, "this.TransactionActive", "Es gibt bereits eine aktive Transaktion.");
 
 			m_Transaction = new CTrans(this, (bDummyTransaktion ? CTrans.eTransType.NothingTodo : CTrans.eTransType.Transaction), false);

@@ -4,12 +4,12 @@ using System.Linq;
 
 namespace CALROREX.Database.MySQL
 {
-    public class CMyRecEnum : System.Collections.IEnumerator
+    public class CMyRecEnumByIndexer : System.Collections.IEnumerator
     {
         private CMyRec m_rec = null;
         private int m_idx = -1;
 
-        public CMyRecEnum(CMyRec rec)
+        public CMyRecEnumByIndexer(CMyRec rec)
         {
             m_rec = rec;
         }
